@@ -1,0 +1,25 @@
+using System.DirectoryServices;
+using System.Management.Automation;
+using RASAdminEngine.Core;
+using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.OutputModels;
+using RASAdminEngine.Core.Process;
+
+namespace RASAdminEngine.Processes.RASSettingsProc
+{
+    [SignalRCommand("Get", "RASMailboxSettings", typeof(GetRASMailboxSettingsProc))]
+    public class GetRASMailboxSettingsProc : BaseProcess
+    {
+        private GenericProcessHelper GenericProcessHelper;
+
+        public GetRASMailboxSettingsProc(Context context) : base(context)
+        {
+            GenericProcessHelper = new GenericProcessHelper(CurrentSession);
+        }
+
+        protected override object BeginProcess()
+        {
+            return GenericProcessHelper.GetGenObjSettings(typeof(RASMailboxSettings)) as RASMailboxSettings;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.OutputModels.Schedule;
+using System;
+using System.Management.Automation;
+
+namespace RASAdminEngine.Processes.ScheduleProc
+{
+    public class RemoveScheduleProcModel : BaseScheduleProcModel
+    {
+        [Parameter(Mandatory = false, ParameterSetName = ParameterSetName.Name, Position = 1)]
+        [ValidateRange]
+        [RASOptions(ObjectSelector = true)]
+        public UInt32 SiteId { get => m_SiteId; set { m_SiteId = value; } }
+
+        [Parameter(Mandatory = true, ParameterSetName = ParameterSetName.Id, Position = 0)]
+        [ValidateRange]
+        [RASOptions(ObjectSelector = true)]
+        public UInt32 Id { get => m_Id; set { m_Id = value; } }
+
+        [Parameter(Mandatory = true, ParameterSetName = ParameterSetName.Name, Position = 0)]
+        [ValidateLength]
+        [RASOptions(ObjectSelector = true)]
+        public string Name { get => m_Name; set { m_Name = value; } }
+
+        [Parameter(Mandatory = true, ParameterSetName = ParameterSetName.Name)]
+        [Parameter(Mandatory = true, ParameterSetName = ParameterSetName.Id)]
+        [RASOptions(ObjectSelector = true)]
+        public ScheduleObjType ObjType { get; set; }
+
+        [ValidateNotNull]
+        [Parameter (ParameterSetName = ParameterSetName.InputObject, Mandatory = true,ValueFromPipeline =true, Position = 0)]
+        [RASOptions(ObjectSelector = true)]
+        public new Schedule InputObject { get => (Schedule)m_InputObject; set { m_InputObject = value; } }
+
+        public override string DefaultParameterSetName()
+        {
+            return ParameterSetName.Id;
+        }
+
+        public RemoveScheduleProcModel()
+        { }
+    }
+}

@@ -1,0 +1,38 @@
+using System.Management.Automation;
+using RASAdminEngine.Core;
+using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.Interfaces;
+using RASAdminEngine.Core.OutputModels.ImagesOptimization;
+
+namespace RASAdminEngine.Processes.ImageOptimizationProc
+{
+    /// <summary>
+    /// Remove windows component process
+    /// </summary>
+    [SignalRCommand("Remove", "ImageOptimizationWindowsComponent", typeof(RemoveImageOptimizationWindowsComponentProc), typeof(RemoveImageOptimizationWindowsComponentProcModel), APIVersion.v5)]
+    public class RemoveImageOptimizationWindowsComponentProc : BaseSetImageOptimizationProc<RemoveImageOptimizationWindowsComponentProcModel>
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="context"></param>
+        public RemoveImageOptimizationWindowsComponentProc(Context context) : base(context)
+        {
+        }
+    }
+
+    /// <summary>
+    /// A model for the remove image optimization windows component task
+    /// </summary>
+    public class RemoveImageOptimizationWindowsComponentProcModel : BaseSetImageOptimizationProcModel
+    {
+        public override bool UpdateObject(ImageOptimization model)
+        {
+            if (model == null)
+                return false;
+
+            model.WindowsComponents.WindowsComponentsList.Clear();
+            return true;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using RASAdminEngine.Core;
+using RASAdminEngine.Core.Interface;
+using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.OutputModels;
+using RASAdminEngine.Core.Process;
+
+namespace RASAdminEngine.Processes.RASCmdsProc
+{
+    [SignalRCommand("Get", "RASVersion", typeof(GetRASVersionProc))]
+    public class GetRASVersionProc : BaseProcess
+    {
+        public GetRASVersionProc(Context context) : base(context)
+        {
+        }
+
+        internal override bool AllowOffline()
+        {
+            return true;
+        }
+
+        protected override dynamic BeginProcess()
+        {
+            RASVersion output = new RASVersion{ Version = CurrentSession.GetVersion() };
+            return output;
+        }
+    } //End class GetRASVersionProc
+} //End namespace

@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Core.Interface
+{
+    public interface IRASConfiguration
+    {
+        string GetRASServer();
+    }
+}

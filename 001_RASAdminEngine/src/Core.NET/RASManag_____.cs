@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core
+{
+    public enum UserGroupTypes : uint
+    {
+        RDUsers = 0,
+        Administrators = 1
+    }
+}

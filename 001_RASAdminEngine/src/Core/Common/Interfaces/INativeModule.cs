@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Core.Interfaces
+{
+    public interface INativeModule
+    {
+        NativeModuleCode GetModuleCode();
+    }
+}

@@ -1,0 +1,12 @@
+using RASAdminEngine.Core.Exceptions;
+
+namespace RASAdminEngine.Core
+{
+    /// <summary>
+    /// INativeRASLogger
+    /// </summary>
+    public interface INativeRASLogger
+    {
+        void Log(InternalLogLevel logLevel, ErrorCode errorCode, string message);
+    }
+}

@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions {
+    public enum WhenAllSessionClosedAction : uint {
+        Nothing = 0,
+        LockWorkstation = 1,
+        LogOff = 2
+    }
+}

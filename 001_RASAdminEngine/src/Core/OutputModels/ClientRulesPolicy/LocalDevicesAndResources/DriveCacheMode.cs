@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.LocalDevicesAndResources {
+    public enum DriveCacheMode : uint {
+        Disable = 0,
+        Enable = 1,
+        Fast = 2,
+    }
+}

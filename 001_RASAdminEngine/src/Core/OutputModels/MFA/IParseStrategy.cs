@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Core.OutputModels.MFA
+{
+    public interface IParseStrategy
+    {
+        string Parse(string value);
+    }
+}

@@ -1,0 +1,5 @@
+namespace RASAdminEngine.Core.OutputModels.Provider {
+    public enum AWSEC2Version : uint {
+        AWSEC2 = 0, //Default
+    }
+}

@@ -1,0 +1,5 @@
+namespace RASAdminEngine.Core.OutputModels.Provider {
+    public enum CustomProviderVersion : uint {
+        CustomProvider = 0, //Default
+    }
+}

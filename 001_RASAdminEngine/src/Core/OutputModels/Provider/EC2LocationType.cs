@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Core.OutputModels.Provider {
+    public enum EC2LocationType : uint {
+        Default = 0, //Default
+        OptedIn = 1,
+        EndpointUrl = 2,
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using Newtonsoft.Json;
+using RASSerializeLib;
+using RASSerializeLib.Interfaces;
+using RASAdminEngine.Core.Constants;
+using System.Management.Automation;
+
+using RASAdminEngine.Core;
+using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.Interfaces;
+using System.Diagnostics.CodeAnalysis;
+using RASAdminEngine.Core.Exceptions;
+
+namespace RASAdminEngine.Core.OutputModels.Provider
+{
+    /// <summary>
+    /// HyperVProvider Server
+    /// </summary> 
+    public class HyperVProvider : ProviderVDIPushCredentials
+    {
+        #region Public Properties
+
+        /// <summary>
+        /// HyperVProvider Version
+        /// </summary> 
+        public HyperVVersion Version { get => (HyperVVersion) m_Version; internal set => m_Version = (uint)value; }
+
+        #endregion
+
+        #region Overrides
+
+        /// <summary>
+        /// Gets the hypervisor type defined by this instance.
+        /// </summary>
+        /// <returns>ProviderMajorType type for this instance.</returns>
+        public override ProviderMajorType GetHypervisorType()
+        {
+            return ProviderMajorType.HyperV;
+        }
+
+        #endregion
+    }
+}

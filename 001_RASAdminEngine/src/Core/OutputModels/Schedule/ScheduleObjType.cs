@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels.Schedule
+{
+  public enum ScheduleObjType : uint
+  {
+    RDS = 44, // 0x0000002C
+    VDI = 100, // 0x00000064
+    AVD = 92, // 0x0000005C
+  }
+}

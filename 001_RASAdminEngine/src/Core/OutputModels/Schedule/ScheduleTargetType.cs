@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.Schedule
+{
+  public enum ScheduleTargetType : uint
+  {
+    Host,
+    HostPool,
+  }
+}

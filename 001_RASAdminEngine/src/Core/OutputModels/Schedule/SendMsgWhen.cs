@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.Schedule
+{
+  public enum SendMsgWhen : uint
+  {
+    Before,
+    After,
+  }
+}

@@ -1,0 +1,10 @@
+namespace RASAdminEngine.Core.OutputModels.Sessions
+{
+  public enum UserProfileDisplayStatus : uint
+  {
+    Ok,
+    Warning,
+    Error,
+    Neutral,
+  }
+}

@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.Template
+{
+  public enum CloneMethod : uint
+  {
+    FullClone,
+    LinkedClone,
+  }
+}

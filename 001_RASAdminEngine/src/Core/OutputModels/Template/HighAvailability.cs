@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels.Template
+{
+  public enum HighAvailability : uint
+  {
+    NoInfrastructure,
+    AvailabilitySet,
+    AvailabilityZone,
+  }
+}

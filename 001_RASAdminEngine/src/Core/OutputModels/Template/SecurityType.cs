@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.Template
+{
+  public enum SecurityType : uint
+  {
+    TrustedLaunch,
+    Standard,
+  }
+}

@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels.Tenant
+{
+  public enum JoinStatus : uint
+  {
+    UnJoined,
+    Joined,
+    Broken,
+  }
+}

@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels.Themes
+{
+  public enum ClientPublicIPDetectMode : uint
+  {
+    Disabled,
+    Parallels,
+    Custom,
+  }
+}

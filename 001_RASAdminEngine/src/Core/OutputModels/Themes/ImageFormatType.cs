@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels.Themes
+{
+  public enum ImageFormatType : uint
+  {
+    jpg,
+    png,
+    svg,
+  }
+}

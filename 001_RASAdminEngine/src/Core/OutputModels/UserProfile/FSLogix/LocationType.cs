@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.UserProfile.FSLogix
+{
+  public enum LocationType : uint
+  {
+    SMBLocation,
+    CloudCache,
+  }
+}

@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.UserProfile.FSLogix
+{
+  public enum ProfileDiskFormat : uint
+  {
+    VHD,
+    VHDX,
+  }
+}

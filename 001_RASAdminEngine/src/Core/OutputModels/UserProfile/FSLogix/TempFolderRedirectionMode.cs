@@ -1,0 +1,10 @@
+namespace RASAdminEngine.Core.OutputModels.UserProfile.FSLogix
+{
+  public enum TempFolderRedirectionMode : uint
+  {
+    TakeNoAction,
+    RedirectTempAndTmp,
+    RedirectINetCache,
+    RedirectTempTmpAndINetCache,
+  }
+}

@@ -1,0 +1,10 @@
+namespace RASAdminEngine.Core.OutputModels.UserProfile.FSLogix
+{
+  public enum VHDAccessMode : uint
+  {
+    NormalDirectAccess,
+    DiffDiskNetwork,
+    DiffDiskLocal,
+    UniqueVHDPerSession,
+  }
+}

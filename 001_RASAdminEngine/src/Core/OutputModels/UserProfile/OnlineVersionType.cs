@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.UserProfile
+{
+  public enum OnlineVersionType : uint
+  {
+    SupportedVersion,
+    Custom,
+  }
+}

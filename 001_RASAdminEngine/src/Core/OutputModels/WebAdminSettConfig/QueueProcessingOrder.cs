@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.WebAdminSettConfig
+{
+  public enum QueueProcessingOrder : uint
+  {
+    OldestFirst,
+    NewestFirst,
+  }
+}

@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.Process
+{
+  public enum IconFormat : uint
+  {
+    ICO,
+    PNG,
+  }
+}

@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Processes.HostPoolProc
+{
+  public enum HostPoolObjType : uint
+  {
+    RDSHostPool = 19, // 0x00000013
+    VDIHostPool = 15, // 0x0000000F
+    AVDHostPool = 88, // 0x00000058
+  }
+}

@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Processes.InvokeActionsProc
+{
+  public enum RetryLastActionObjType : uint
+  {
+    AVDTemplate = 89, // 0x00000059
+    RDSTemplate = 107, // 0x0000006B
+    VDITemplate = 108, // 0x0000006C
+  }
+}

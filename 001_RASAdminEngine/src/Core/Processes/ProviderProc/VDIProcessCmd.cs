@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Processes.ProviderProc
+{
+  public enum VDIProcessCmd : uint
+  {
+    Kill = 4,
+  }
+}

@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Processes.PublishingProc
+{
+  public enum PubItemCmd : uint
+  {
+    SortFolder = 1,
+  }
+}

@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Processes.RDSProc
+{
+  public enum RDSProcessCmd : uint
+  {
+    Kill = 307, // 0x00000133
+  }
+}

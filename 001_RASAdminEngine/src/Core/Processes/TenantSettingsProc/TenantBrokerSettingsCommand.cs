@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Processes.TenantSettingsProc
+{
+  public enum TenantBrokerSettingsCommand : uint
+  {
+    GenerateHash = 0,
+  }
+}

@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Processes.VDIHostProc
+{
+  public enum VDICommand : uint
+  {
+    CancelSchedule = 311, // 0x00000137
+  }
+}

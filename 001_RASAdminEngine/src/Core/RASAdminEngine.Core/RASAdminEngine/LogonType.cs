@@ -1,0 +1,11 @@
+namespace RASAdminEngine.Core;
+
+/// <summary>
+/// Specifies the logon type.
+/// </summary>
+public enum LogonType : int
+{
+    PowerShell = 0x2,
+    WebConsole = 0x8,
+    RestAPI = 0x10
+}

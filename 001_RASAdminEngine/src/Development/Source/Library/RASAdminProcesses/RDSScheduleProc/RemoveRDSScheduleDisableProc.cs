@@ -1,0 +1,19 @@
+using RASAdminEngine.Processes.RDSScheduleProc;
+using RASAdminEngine.Core;
+using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.OutputModels;
+
+namespace RASAdminEngine.Processes.RDSScheduleProc
+{
+    public class RemoveRDSScheduleDisableProc : BaseRemoveRDSScheduleProc
+    {
+        public RemoveRDSScheduleDisableProc(Context context) : base(context)
+        {
+        }
+
+        protected override void PreProcess()
+        {
+            InputModel.actionType = ActionType.Disable;
+        }
+    }
+}

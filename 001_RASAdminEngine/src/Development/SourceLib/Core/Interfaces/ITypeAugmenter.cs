@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Core.Interfaces
+{
+    public interface ITypeAugmenter
+    {
+        object Augment(object instance, APIVersion apiVersion);
+    }
+}

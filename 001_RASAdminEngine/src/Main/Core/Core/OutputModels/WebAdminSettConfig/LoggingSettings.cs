@@ -1,0 +1,14 @@
+using RASSerializeLib;
+
+namespace RASAdminEngine.Core.OutputModels.WebAdminSettConfig
+{
+	public class LoggingSettings : RASBaseGenericObj
+	{
+		public WebAdminLoggingProviderSettings WebAdmin { get; set; }
+
+		public LoggingSettings()
+		{
+			WebAdmin = new WebAdminLoggingProviderSettings();
+		}
+  }
+}

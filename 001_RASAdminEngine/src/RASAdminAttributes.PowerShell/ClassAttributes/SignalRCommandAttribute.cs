@@ -1,0 +1,42 @@
+using RASAdminEngine.Core.Interfaces;
+using System;
+
+namespace RASAdminEngine.Core.Attributes
+{
+    [AttributeUsage(AttributeTargets.Class, Inherited = false, AllowMultiple = true)]
+    public sealed class SignalRCommandAttribute : Attribute
+    {
+        /* For AllowMultiple:
+            *  https://msdn.microsoft.com/en-us/library/system.attributeusageattribute.allowmultiple.aspx
+            */
+
+        public string FullName { get; internal set; }
+        internal readonly Type ProcessType;
+        private readonly Type[] OutputModels;
+
+        internal SignalRCommandAttribute(string verb, string name)
+        {
+            // Stamp the FullName from the attributes
+            FullName = verb + "-" + name;
+        }
+
+        public SignalRCommandAttribute(string verb, string name, Type procType, Type inputModelType, APIVersion apiVersion = APIVersion.v5) : this(verb, name)
+        {
+            // Store where to get the Process from the Attribute
+            ProcessType = procType;
+
+            var procInfo = new ProcessInfo(procType, inputModelType);
+            ProcessEngine.Register(FullName, procInfo, apiVersion);
+        }
+
+        public SignalRCommandAttribute(string verb, string name, Type procType, Type inputModelType, Type[] outputModels, APIVersion apiVersion = APIVersion.v5) : this(verb, name, procType, inputModelType, apiVersion)
+        {
+            OutputModels = outputModels;
+        }
+
+        public Type[] GetOutputModels()
+        {
+            return OutputModels;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Core.Interfaces
+{
+    public interface IWriteLock
+    {
+        bool RequireWriteLock();
+    }
+}

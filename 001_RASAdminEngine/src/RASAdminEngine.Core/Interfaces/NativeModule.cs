@@ -1,0 +1,10 @@
+namespace RASAdminEngine.Core.Interfaces
+{
+    public enum NativeModuleCode : int
+    {
+        None = 255,
+
+        PSInterface = 83,
+        WebAdminService = 105,
+    };
+}

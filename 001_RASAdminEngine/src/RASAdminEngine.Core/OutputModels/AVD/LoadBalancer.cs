@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels.AVD
+{
+    public enum LoadBalancerType : uint
+    {
+        BreadthFirst,
+        DepthFirst,
+        Persistent,
+    }
+}

@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.AVD
+{
+    public enum PoolType : uint
+    {
+        Pooled,
+        Personal,
+    }
+}

@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.AVD
+{
+    public enum PublishingType : uint
+    {
+        RemoteApp,
+        Desktop,
+    }
+}

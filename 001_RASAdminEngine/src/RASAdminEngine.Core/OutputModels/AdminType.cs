@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum AdminType : uint
+    {
+        User,
+        Group,
+        UserGroup,
+    };
+}

@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum AllowClientMode : uint
+    {
+        AllowAllClientsConnectToSystem,
+        AllowSelectedClientsConnectToSystem,
+        AllowSelectedClientsListPublishedItems,
+    };
+}

@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum AllowMultiMonitor : uint
+    {
+        Enabled,
+        Disabled,
+        UseClientSettings,
+    };
+}

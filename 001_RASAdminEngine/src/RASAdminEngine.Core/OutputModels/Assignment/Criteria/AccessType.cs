@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.Assignment.Criteria
+{
+    public enum AccessType : uint
+    {
+        DenyCriteriaWhen,
+        AllowCriteriaWhen
+    };
+}

@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.Assignment.Criteria
+{
+    public enum MatchingModeType : uint
+    {
+        IsNotOneOfTheFollowing,
+        IsOneOfTheFollowing
+    };
+}

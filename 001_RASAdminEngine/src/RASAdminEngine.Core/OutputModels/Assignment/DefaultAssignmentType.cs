@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.Assignment
+{
+    public enum DefaultAssignmentType : uint
+    {
+        Deny,
+        Allow
+    }
+}

@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum AssignmentType : uint
+    {
+        None,
+        User,
+        Device,
+    };
+}

@@ -1,0 +1,11 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum AttributeType : uint
+    {
+        UserPrincipalName,
+        ImmutableID,
+        SID,
+        sAMAccountName,
+        Custom,
+    };
+}

@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum BuildType : uint
+    {
+        Release,
+        Beta,
+        Alpha
+    }
+}

@@ -1,0 +1,10 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum CertificateType : uint
+    {
+        SelfSigned,
+        Request,
+        Imported,
+        LetsEncrypt,
+    };
+}

@@ -1,0 +1,10 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum CipherStrength : uint
+    {
+        Low,
+        Medium,
+        High,
+        Custom,
+    }
+}

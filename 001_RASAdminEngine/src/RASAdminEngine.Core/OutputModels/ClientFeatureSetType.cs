@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum ClientFeatureSetType : uint
+    {
+        Standard,
+        Advanced,
+        AdvancedWithFallback,
+    }
+}

@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions
+{
+    public enum AVDClientType : uint
+    {
+        AVDClient,
+        WindowsApp,
+        WindowsAppCustom,
+    }
+}

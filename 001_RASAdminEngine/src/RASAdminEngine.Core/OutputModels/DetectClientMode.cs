@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum DetectClientMode : uint
+    {
+        Automatic = 0,
+        Manual = 1,
+    }
+}

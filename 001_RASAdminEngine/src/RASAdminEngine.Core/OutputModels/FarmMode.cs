@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum FarmMode : uint
+    {
+        Standard,
+        TenantBroker,
+    };
+}

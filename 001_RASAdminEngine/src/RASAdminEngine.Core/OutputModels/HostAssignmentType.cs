@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum HostAssignmentType : uint
+    {
+        User = 1,
+        Device = 2,
+    }
+}

@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum IdleMode : uint
+    {
+        NoActiveSession = 0,
+        WithOrWithoutSession = 1,
+    }
+}

@@ -1,0 +1,10 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum InviteConnMode : uint
+    {
+        Gateway,
+        Direct,
+        GatewaySSL,
+        DirectSSL
+    }
+}

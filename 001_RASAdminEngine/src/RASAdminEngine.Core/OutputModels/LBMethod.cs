@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum LBMethod : uint
+    {
+        ResourceBased = 0,
+        RoundRobin = 1,
+    }
+}

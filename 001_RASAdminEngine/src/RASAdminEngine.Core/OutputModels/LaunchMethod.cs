@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum LaunchMethod : uint
+    {
+        ElratixClientAndWebClient = 0,
+        ElratixClient             = 1,
+        WebClient                   = 2,
+    };
+}

@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum LoadBalancingAlgorithm : uint
+    {
+        SourceIP,
+        Cookie,
+    }
+}

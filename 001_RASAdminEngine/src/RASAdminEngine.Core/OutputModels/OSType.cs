@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum OSType : uint
+    {
+        Unknown,
+        Windows,
+        Linux,
+    };
+}

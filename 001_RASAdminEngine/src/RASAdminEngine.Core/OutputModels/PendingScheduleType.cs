@@ -1,0 +1,10 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum PendingScheduleType : uint
+    {
+        None,
+        DisabledState,
+        Reboot,
+        Shutdown,
+    }
+}

@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum Permission
+    {
+        Deny,
+        Permit,
+    }
+}

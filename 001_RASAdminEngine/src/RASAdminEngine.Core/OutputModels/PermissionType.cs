@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum PermissionType : uint
+    {
+        PowerAdmin,
+        RootAdmin,
+        CustomAdmin
+    }
+}

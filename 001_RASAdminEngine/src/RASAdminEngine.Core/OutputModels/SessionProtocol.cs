@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum SessionProtocol: uint
+    {
+        Console = 0,
+        RDP = 2,
+        RDP_UDP = 10,
+    };
+}

@@ -1,0 +1,12 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum SubscriptionState : uint
+    {
+        Unknown,
+        Available,
+        PostPaid,
+        InUse,
+        LegacyTrial,
+        NormalTrial,
+    };
+}

@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum UPDMode : uint
+    {
+        DoNotChange = 0,
+        Enabled = 1,
+        Disabled = 2,
+    }
+}

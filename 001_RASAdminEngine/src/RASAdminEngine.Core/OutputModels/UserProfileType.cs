@@ -1,0 +1,10 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum UserProfileType : uint
+    {
+        Unknown,
+        Others,
+        UPD,
+        FSLogix,
+    }
+}

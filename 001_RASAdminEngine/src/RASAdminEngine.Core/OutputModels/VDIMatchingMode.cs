@@ -1,0 +1,7 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum VDIMatchingMode : uint
+    {
+        AnyGuest,
+    };
+}

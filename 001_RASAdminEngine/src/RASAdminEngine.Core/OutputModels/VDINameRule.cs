@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum VDINameRule : uint
+    {
+        Username,
+        IPAddress,
+    };
+}

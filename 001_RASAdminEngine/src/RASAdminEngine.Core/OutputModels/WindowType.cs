@@ -1,0 +1,9 @@
+namespace RASAdminEngine.Core.OutputModels
+{
+    public enum WindowType : uint
+    {
+        Normal = 0,
+        Maximized = 1,
+        Minimized = 2,
+    }
+}

@@ -1,0 +1,92 @@
+namespace RASAdminEngine.Core.CppConstants
+{
+    public static class SSLWrappers
+    {
+        #region SSLWrappers.h
+        public const string _2X_SSLWRAPPER_H_ = "";
+        public const int SSL_SHA256_DIGEST_LENGTH = 32;               /* length of a SHA-256 message digest */
+        public const int SSL_FIPSMODE_DISABLED = 0;               /* FIPS 140-2 mode disabled */
+        public const int SSL_FIPSMODE_ENABLED = 1;               /* FIPS 140-2 mode (FIPS 140-2 validated crypto) enabled */
+        public const int SSL_FIPSMODE_FAILED = 2;               /* Failed to enable FIPS 140-2 mode */
+        public const int SSL_FIPSMODE_UNSUPPORTED = 3;               /* FIPS 140-2 mode is unsupported */
+        public const uint SSL_LOAD_CERTIFIACATE = 0x00000001;
+        public const uint SSL_LOAD_PRIVATE_KEY = 0x00000002;
+        public const int CERTIFICATE_OK = 0;
+        public const int CERTIFICATE_ERR_UNABLE_TO_GET_ISSUER_CERT = 2;
+        public const int CERTIFICATE_ERR_UNABLE_TO_GET_CRL = 3;
+        public const int CERTIFICATE_ERR_UNABLE_TO_DECRYPT_CERT_SIGNATURE = 4;
+        public const int CERTIFICATE_ERR_UNABLE_TO_DECRYPT_CRL_SIGNATURE = 5;
+        public const int CERTIFICATE_ERR_UNABLE_TO_DECODE_ISSUER_PUBLIC_KEY = 6;
+        public const int CERTIFICATE_ERR_CERT_SIGNATURE_FAILURE = 7;
+        public const int CERTIFICATE_ERR_CRL_SIGNATURE_FAILURE = 8;
+        public const int CERTIFICATE_ERR_CERT_NOT_YET_VALID = 9;
+        public const int CERTIFICATE_ERR_CERT_HAS_EXPIRED = 10;
+        public const int CERTIFICATE_ERR_CRL_NOT_YET_VALID = 11;
+        public const int CERTIFICATE_ERR_CRL_HAS_EXPIRED = 12;
+        public const int CERTIFICATE_ERR_ERROR_IN_CERT_NOT_BEFORE_FIELD = 13;
+        public const int CERTIFICATE_ERR_ERROR_IN_CERT_NOT_AFTER_FIELD = 14;
+        public const int CERTIFICATE_ERR_ERROR_IN_CRL_LAST_UPDATE_FIELD = 15;
+        public const int CERTIFICATE_ERR_ERROR_IN_CRL_NEXT_UPDATE_FIELD = 16;
+        public const int CERTIFICATE_ERR_OUT_OF_MEM = 17;
+        public const int CERTIFICATE_ERR_DEPTH_ZERO_SELF_SIGNED_CERT = 18;
+        public const int CERTIFICATE_ERR_SELF_SIGNED_CERT_IN_CHAIN = 19;
+        public const int CERTIFICATE_ERR_UNABLE_TO_GET_ISSUER_CERT_LOCALLY = 20;
+        public const int CERTIFICATE_ERR_UNABLE_TO_VERIFY_LEAF_SIGNATURE = 21;
+        public const int CERTIFICATE_ERR_CERT_CHAIN_TOO_LONG = 22;
+        public const int CERTIFICATE_ERR_CERT_REVOKED = 23;
+        public const int CERTIFICATE_ERR_INVALID_CA = 24;
+        public const int CERTIFICATE_ERR_PATH_LENGTH_EXCEEDED = 25;
+        public const int CERTIFICATE_ERR_INVALID_PURPOSE = 26;
+        public const int CERTIFICATE_ERR_CERT_UNTRUSTED = 27;
+        public const int CERTIFICATE_ERR_CERT_REJECTED = 28;
+        public const int CERTIFICATE_ERR_SUBJECT_ISSUER_MISMATCH = 29;
+        public const int CERTIFICATE_ERR_AKID_SKID_MISMATCH = 30;
+        public const int CERTIFICATE_ERR_AKID_ISSUER_SERIAL_MISMATCH = 31;
+        public const int CERTIFICATE_ERR_KEYUSAGE_NO_CERTSIGN = 32;
+        public const int CERTIFICATE_ERR_UNABLE_TO_GET_CRL_ISSUER = 33;
+        public const int CERTIFICATE_ERR_UNHANDLED_CRITICAL_EXTENSION = 34;
+        public const int CERTIFICATE_ERR_KEYUSAGE_NO_CRL_SIGN = 35;
+        public const int CERTIFICATE_ERR_UNHANDLED_CRITICAL_CRL_EXTENSION = 36;
+        public const int CERTIFICATE_ERR_INVALID_NON_CA = 37;
+        public const int CERTIFICATE_ERR_PROXY_PATH_LENGTH_EXCEEDED = 38;
+        public const int CERTIFICATE_ERR_KEYUSAGE_NO_DIGITAL_SIGNATURE = 39;
+        public const int CERTIFICATE_ERR_PROXY_CERTIFICATES_NOT_ALLOWED = 40;
+        public const int CERTIFICATE_ERR_INVALID_EXTENSION = 41;
+        public const int CERTIFICATE_ERR_INVALID_POLICY_EXTENSION = 42;
+        public const int CERTIFICATE_ERR_NO_EXPLICIT_POLICY = 43;
+        public const int CERTIFICATE_ERR_APPLICATION_VERIFICATION = 50;
+        public const int CERTIFICATE_ERR_HOSTNAME_MISMATCH = 62;
+        public const int CERTIFICATE_ERR_IP_ADDRESS_MISMATCH = 64;
+        public const int CERT_PKEY_NONE = 0;
+        public const int CERT_PKEY_RSA = 6;
+        public const int CERT_PKEY_RSA2 = 19;
+        public const int CERT_PKEY_DSA = 116;
+        public const int CERT_PKEY_DSA1 = 67;
+        public const int CERT_PKEY_DSA2 = 66;
+        public const int CERT_PKEY_DSA3 = 113;
+        public const int CERT_PKEY_DSA4 = 70;
+        public const int CERT_PKEY_DH = 28;
+        public const int CERT_PKEY_EC = 408;
+        public const int SSL_R_TLSV1_ALERT_ACCESS_DENIED = 1049;
+        public const int SSL_R_TLSV1_ALERT_INTERNAL_ERROR = 1080;
+        public const int SSL_R_SSLV3_ALERT_CERTIFICATE_UNKNOWN = 1046;
+        public const int ERR_LIB_SSL = 20;
+        public const int SSL_ERROR_NONE = 0;
+        public const int SSL_ERROR_SSL = 1;
+        public const int SSL_ERROR_WANT_READ = 2;
+        public const int SSL_ERROR_WANT_WRITE = 3;
+        public const int SSL_ERROR_WANT_X509_LOOKUP = 4;
+        public const int SSL_ERROR_SYSCALL = 5;
+        public const int SSL_ERROR_ZERO_RETURN = 6;
+        public const int SSL_ERROR_WANT_CONNECT = 7;
+        public const int SSL_ERROR_WANT_ACCEPT = 8;
+        public const int DTLS_DEFAULT_TIMEOUT = 5;
+        public const int DTLS_NO_TIMEOUT = -1;
+        public const int DTLS_ERROR_SOCKET = -1;
+        public const int DTLS_ERROR_OPENSSL = -2;
+        public const int DTLS_ERROR_WANT_READ = -3;
+        public const int DTLS_ERROR_WANT_WRITE = -4;
+        public const int DTLS_ERROR_TIMEOUT = -5;
+        #endregion
+    }
+}

@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.Themes.UserPortal
+{
+  public enum CustomWorkAreaImageType : uint
+  {
+    URL,
+    File,
+  }
+}

@@ -1,0 +1,8 @@
+namespace RASAdminEngine.Core.OutputModels.WinDeviceGroup
+{
+  public enum Protocol : uint
+  {
+    TCP,
+    UDP,
+  }
+}

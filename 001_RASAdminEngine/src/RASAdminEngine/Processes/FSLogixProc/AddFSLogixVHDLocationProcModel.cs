@@ -1,0 +1,41 @@
+using Newtonsoft.Json;
+using RASAdminEngine.Core;
+using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.Attributes.Rest;
+using RASAdminEngine.Core.Exceptions;
+using RASAdminEngine.Core.OutputModels.UserProfile;
+using System.Management.Automation;
+using FSLogix = RASAdminEngine.Core.OutputModels.UserProfile.FSLogix;
+
+namespace RASAdminEngine.Processes.FSLogixProc
+{
+    public class AddFSLogixVHDLocationProcModel : BaseSetFSLogixProcModel
+    {
+        [Parameter(Mandatory = true)]
+        [ValidateLength]
+        public string VHDLocation { get; set; }
+
+        public override bool UpdateObject(FSLogixSettings model)
+        {
+            if (model == null) return false;
+
+            FSLogix.ContainerSettings containerSettings;
+            if (ProfileContainer)
+                containerSettings = model.ProfileContainer;
+            else if(OfficeContainer)
+                containerSettings = model.OfficeContainer;
+            else
+                throw new RASOperationException(ErrorCode.AdminEngine_InvalidArgument, ResourceName.IDS_INVALID_CONTAINERTYPE_VALUE);
+
+            foreach (var vhdLocation in containerSettings.VHDLocations)
+            {
+                if (vhdLocation.Equals(VHDLocation, System.StringComparison.CurrentCultureIgnoreCase))
+                    throw new RASOperationException(ErrorCode.AdminEngine_ResourceExists, ResourceName.IDS_VHD_LOCATION_ALREADY_IN_LIST);
+            }
+
+            containerSettings.VHDLocations.Add(VHDLocation);
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace RASAdminEngine.Processes.VirtualGenericProc
+{
+  public enum VMImageRequestType : uint
+  {
+    None = 0,
+    ListPublishers,
+    ListOffers,
+    ListSkus,
+    ListVersions,
+    LatestVersion,
+    VerifyVersion,
+  }
+}

@@ -1,0 +1,18 @@
+using RASAdminEngine.Core.Exceptions;
+
+namespace RASAdminEngine.Core.Attributes
+{
+    public class ValidateURL : ValidateLengthAttribute
+    {
+        public ValidateURL() : base(0, 1024) { }
+
+        public override void AddValidationToSchema(ref dynamic schema)
+        {
+            if (schema == null) return; // No op if there is nothing to add
+
+            //Base schema with min and max length
+            base.AddValidationToSchema(ref schema);
+            schema.Format = "uri";
+        }
+    }
+}

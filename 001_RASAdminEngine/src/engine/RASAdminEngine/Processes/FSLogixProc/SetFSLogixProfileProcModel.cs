@@ -1,0 +1,15 @@
+using RASAdminEngine.Core.Parsing;
+using Newtonsoft.Json;
+using System.Security;
+using RASAdminEngine.Core.Attributes;
+
+namespace RASAdminEngine.Processes.FSLogixProc
+{
+    public class SetFSLogixProfileProcModel : SetFSLogixProcModel
+    {
+        public override string DefaultParameterSetName()
+        {
+            return "Id-Profile";
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace VDIBackend.Azure.Models
+{
+    public class GuestOptions
+    {
+    }
+}

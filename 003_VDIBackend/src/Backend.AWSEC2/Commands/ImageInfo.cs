@@ -1,0 +1,7 @@
+namespace VDIBackend.AWSEC2.Models
+{
+    public class ImageInfo
+    {
+        public ImageInfo() { }
+    }
+}

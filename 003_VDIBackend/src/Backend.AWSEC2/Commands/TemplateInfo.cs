@@ -1,0 +1,7 @@
+namespace VDIBackend.AWSEC2.Models
+{
+    public class TemplateInfo
+    {
+        public string TemplateName { get; init; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace VDIBackend.Constants;
+
+public enum GuestOS
+{
+    Unknown,
+    Windows,
+}

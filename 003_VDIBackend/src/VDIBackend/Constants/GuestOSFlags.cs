@@ -1,0 +1,11 @@
+using System;
+
+namespace VDIBackend.Constants;
+
+[Flags]
+public enum GuestOSFlags
+{
+    None = 0,
+
+    Windows = 0x00000001,
+}

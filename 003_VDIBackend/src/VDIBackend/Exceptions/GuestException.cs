@@ -1,0 +1,8 @@
+namespace VDIBackend.Exceptions;
+
+public class GuestException : VDIBackendException
+{
+    internal GuestException(string message) : base(message)
+    {
+    }
+}

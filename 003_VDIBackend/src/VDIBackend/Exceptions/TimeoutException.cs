@@ -1,0 +1,8 @@
+namespace VDIBackend.Exceptions;
+
+public class TimeoutException : VDIBackendException
+{
+    internal TimeoutException(string message) : base(message)
+    {
+    }
+}

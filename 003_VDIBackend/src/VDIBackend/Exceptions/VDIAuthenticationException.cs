@@ -1,0 +1,8 @@
+namespace VDIBackend.Exceptions;
+
+public class VDIAuthenticationException : VDIBackendException
+{
+    internal VDIAuthenticationException(string message) : base(message)
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace VDIBackend.Exceptions;
+
+public class VDIClientException : VDIBackendException
+{
+    internal VDIClientException(string message) : base(message)
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace VDIBackend.Exceptions;
+
+public class VpcException : VDIBackendException
+{
+    internal VpcException(string message) : base(message)
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace VDIBackend.Models;
+
+public class VpcInfo
+{
+    public string ID { get; init; }
+    public string Name { get; init; }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace BuildConfig
+{
+    public static class Version
+    {
+        public const string Semver = "21.2.2 (build 27432)";
+        public const string MajorVer = "21";
+        public const string MinorVer = "2";
+        public const string Build = "27432";
+        public const bool EVSigned = true;
+    }
+}

@@ -1,0 +1,11 @@
+namespace ReportingSSRS.WebServiceModels.Common
+{
+    public enum EnumRSParameterType : int
+    {
+        BOOLEAN,
+        DATETIME,
+        INTEGER,
+        FLOAT,
+        STRING,
+    }
+}

@@ -1,0 +1,12 @@
+namespace ReportingSSRS.WebServiceModels.Deploy
+{
+    public enum EnumRSCatalogType
+    {
+        Unknown = 0,
+        Folder,
+        Report,
+        Resource,
+        LinkedReport,
+        DataSource,
+    }
+}

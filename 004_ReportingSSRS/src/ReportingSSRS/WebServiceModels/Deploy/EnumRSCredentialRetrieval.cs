@@ -1,0 +1,10 @@
+namespace ReportingSSRS.WebServiceModels.Deploy
+{
+    public enum EnumRSCredentialRetrieval : int
+    {
+        PROMPT,
+        STORE,
+        INTEGRATED,
+        NONE
+    }
+}

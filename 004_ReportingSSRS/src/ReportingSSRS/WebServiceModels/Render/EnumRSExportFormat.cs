@@ -1,0 +1,14 @@
+namespace ReportingSSRS.WebServiceModels.Render
+{
+    public enum EnumRSExportFormat
+    {
+        XML,
+        CSV,
+        PDF,
+        HTML,
+        MHTML,
+        EXCELOPENXML,
+        WORDOPENXML,
+        IMAGE,
+    }
+}

@@ -1,0 +1,8 @@
+namespace CostInsights.Infrastructure.Extensions
+{
+    public enum PriceSheetType
+    {
+        Retail,
+        Subscription
+    }
+}

@@ -1,0 +1,7 @@
+namespace CostInsights.Infrastructure.Interfaces
+{
+    public interface IDatabaseRepository
+    {
+        bool IsDatabaseConnected();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace CostInsights.API.Interfaces
+{
+    public interface IOnInstallServiceHelper
+    {
+        DateTime? GetOnInstallDate();
+    }
+}

@@ -1,0 +1,9 @@
+namespace CostInsights.Domain.Aggregates.AzureAggregate
+{
+	public class CurrencyExchangeRate
+	{
+		public string From { get; set; }
+		public string To { get; set; }
+		public decimal ExchangeRate { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace CostInsights.Domain.DTOs
+{
+	public enum ConnectionStatus
+	{
+		Success,
+		Failed
+	}
+}

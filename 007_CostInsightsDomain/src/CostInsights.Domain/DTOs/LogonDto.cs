@@ -1,0 +1,8 @@
+namespace CostInsights.Domain.DTOs
+{
+    public class LogonDto
+    {
+        public bool IsCacheDataPresent { get; set; }
+        private UserDetailsDto UserDetails { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using CostInsights.Domain.Enums;
+
+namespace CostInsights.Domain.DTOs
+{
+    public class ProviderRuntimeData
+    {
+        public CostsRuntimeData RuntimeData { get; set; } = new CostsRuntimeData();
+        public CostRetrievalStatus CostRetrievalStatus { get; set; }
+        
+        public int RetryCount { get; private set; }
+
+        public bool IsCompleted() => CostRetrievalStatus == CostRetrievalStatus.Completed;
+
+        public void IncrementRetryCount() => RetryCount += 1;
+    }
+}

@@ -1,0 +1,13 @@
+using CostInsights.Domain.Helpers.JsonSerializationHelpers;
+using Newtonsoft.Json;
+using System;
+
+namespace CostInsights.Domain.DTOs.HostPools
+{
+    public class DataPlotPointDto
+    {
+        [JsonConverter(typeof(StandardDateTimeConverter))]
+        public DateTime Date { get; set; }
+        public decimal Cost { get; set; }
+    }
+}

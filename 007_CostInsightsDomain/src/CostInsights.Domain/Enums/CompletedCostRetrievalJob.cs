@@ -1,0 +1,9 @@
+namespace CostInsights.Domain.Enums
+{
+	public enum CostRetrievalStatus : uint
+	{
+		Pending,
+		Failed,
+		Completed
+	}
+}

@@ -1,0 +1,11 @@
+namespace CostInsights.Domain.Aggregates.Enums
+{
+	public enum HostPoolActionType : uint
+	{
+		Add = 1,
+		Remove,
+		PowerOn,
+		PowerOff,
+		PowerSuspended
+	}
+}

@@ -1,0 +1,9 @@
+namespace CostInsights.Domain.Aggregates.Enums
+{
+	public enum HostPoolType : uint
+	{
+		VDI = 10,
+		RDS = 16,
+		AVD = 65
+	}
+}

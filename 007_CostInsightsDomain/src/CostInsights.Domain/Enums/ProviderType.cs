@@ -1,0 +1,8 @@
+namespace CostInsights.Domain.Aggregates.Enums
+{
+	public enum ProviderType
+	{
+		Azure = 21,
+		AVD = 22,
+	}
+}

@@ -1,0 +1,6 @@
+namespace VDIInteropServer.Middleware.Adapters.Converters;
+
+public interface IDeserializer<T>
+{
+    T Deserialize();
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using IEnumGuest = VDIInteropServer.Middleware.Generic.IEnumItem<VDIInteropServer.Models.IGuestInfo>;
+
+namespace VDIInteropServer.Middleware.Adapters
+{
+    internal class EnumGuest : Generic.EnumItem<Models.IGuestInfo>
+    {
+        internal EnumGuest(IReadOnlyList<Models.IGuestInfo> items) : base(items) { } // EnumGuest()
+
+
+        private EnumGuest(Generic.EnumItem<Models.IGuestInfo> copyFrom) : base(copyFrom) { } // EnumGuest()
+
+
+        protected override IEnumGuest CloneEnumItem()
+        {
+            return new EnumGuest(this);
+        } // CloneEnumItem()
+    } // class EnumGuest
+} // namespace VDIInteropServer.Middleware.Adapters

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using IEnumVDISubnet = VDIInteropServer.Middleware.Generic.IEnumItem<VDIInteropServer.Models.IVDISubnet>;
+
+namespace VDIInteropServer.Middleware.Adapters
+{
+    internal class EnumVDISubnet : Generic.EnumItem<Models.IVDISubnet>
+    {
+        internal EnumVDISubnet(IReadOnlyList<Models.IVDISubnet> items) : base(items) { } // EnumVDISubnet()
+
+
+        private EnumVDISubnet(Generic.EnumItem<Models.IVDISubnet> copyFrom) : base(copyFrom) { } // EnumVDISubnet()
+
+
+        protected override IEnumVDISubnet CloneEnumItem()
+        {
+            return new EnumVDISubnet(this);
+        } // CloneEnumItem()
+    } // class EnumVDISubnet
+} // namespace VDIInteropServer.Middleware.Adapters

@@ -1,0 +1,13 @@
+using RASAdmin.Attributes;
+using RASAdmin.Helpers;
+using RASAdminEngine.Processes.AssignmentProc.CriteriaProc;
+using System.Management.Automation;
+using RASAdminEngine.Core.Interfaces;
+
+namespace RASAdmin.Commands
+{
+    [Cmdlet(VerbsCommon.Add, "RASCriteriaDevice", HelpUri = "https://download.example/ras/v21/docs/en_US/RAS-v21-PowerShell-Guide/RASAdmin/index.html#Add-RASCriteriaDevice", DefaultParameterSetName = "Id")]
+    public class AddCriteriaDeviceCommand : RASCmdlet<AddCriteriaDeviceProcModel, AddCriteriaDeviceProc>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Management.Automation;
+using RASAdmin.Helpers;
+using RASAdminEngine.Processes.ImageOptimizationProc;
+
+namespace RASAdmin.Commands
+{
+    [Cmdlet(VerbsCommon.Remove, "RASImageOptimizationRegistry", DefaultParameterSetName = "Id", HelpUri = "https://docs.example/ras/v21/docs/en_US/RAS-v21-PowerShell-Guide/RASAdmin/index.html#Remove-RASImageOptimizationRegistry")]
+    public class RemoveImageOptimizationRegistryCommand : RASCmdlet<RemoveImageOptimizationRegistryProcModel, RemoveImageOptimizationRegistryProc>
+    {
+    }
+}

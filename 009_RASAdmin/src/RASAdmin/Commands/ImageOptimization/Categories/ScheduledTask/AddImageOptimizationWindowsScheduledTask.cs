@@ -1,0 +1,11 @@
+using System.Management.Automation;
+using RASAdmin.Helpers;
+using RASAdminEngine.Processes.ImageOptimizationProc;
+
+namespace RASAdmin.Commands
+{
+    [Cmdlet(VerbsCommon.Add, "RASImageOptimizationWindowsScheduledTask", DefaultParameterSetName = "Id", HelpUri = "https://docs.example/ras/v21/docs/en_US/RAS-v21-PowerShell-Guide/RASAdmin/index.html#Add-RASImageOptimizationWindowsScheduledTask")]
+    public class AddImageOptimizationWindowsScheduledTaskCommand : RASCmdlet<AddImageOptimizationWindowsScheduledTaskProcModel, AddImageOptimizationWindowsScheduledTaskProc>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Management.Automation;
+using RASAdmin.Helpers;
+using RASAdminEngine.Processes.LogonHoursProc;
+
+namespace RASAdmin.Commands
+{
+    [Cmdlet(VerbsCommon.Set, "RASLogonHours", HelpUri = "https://docs.example/ras/v21/docs/en_US/RAS-v21-PowerShell-Guide/RASAdmin/index.html#Set-RASLogonHours", DefaultParameterSetName = "Name")]
+    public class SetLogonHoursCommand : RASCmdlet<SetLogonHoursProcModel, SetLogonHoursProc>
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Logging;
+using RASAdminEngine.Core.Enumerations;
+using RASAdminEngine.Processes.PubFilterProc;
+using RASAdminEngine.Processes.PublishingProc;
+using WebAdminService.API.REST.Core;
+using WebAdminService.API.REST.Core.Filters;
+using WebAdminService.API.REST.Core.Interfaces;
+
+namespace WebAdminService.API.REST
+{
+    [ApiController]
+    [Route("api/PubRDSApps")]
+    [ApiExplorerSettings(IgnoreApi = false)]
+    public class AppUserFiltersController : PubItemUserFilterController
+    {
+        public AppUserFiltersController(IHeaderService headerService) : base(headerService)
+        {
+        }
+    }
+}

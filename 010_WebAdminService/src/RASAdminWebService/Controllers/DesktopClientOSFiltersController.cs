@@ -1,0 +1,23 @@
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Logging;
+using RASAdminEngine.Core.Enumerations;
+using RASAdminEngine.Processes.PubFilterProc;
+using RASAdminEngine.Processes.PublishingProc;
+using WebAdminService.API.REST.Core;
+using WebAdminService.API.REST.Core.Filters;
+using WebAdminService.API.REST.Core.Interfaces;
+
+namespace WebAdminService.API.REST
+{
+    [Route("api/PubRDSDesktops")]
+    [ApiController]
+    [ApiExplorerSettings(IgnoreApi = false)]
+    public class DesktopClientOSFiltersController : PubItemOSFilter
+    {
+        public DesktopClientOSFiltersController(IHeaderService headerService) : base(headerService)
+        {
+        }
+    }
+}

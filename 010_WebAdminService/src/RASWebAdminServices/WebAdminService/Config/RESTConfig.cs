@@ -1,0 +1,7 @@
+namespace WebAdminService.Helpers
+{
+    internal class RESTConfig
+    {
+        public bool Enable { get; set; } = true;
+    }
+}

@@ -1,0 +1,20 @@
+using Microsoft.AspNetCore.Mvc;
+using RASAdminEngine.Processes.SubListObjProc;
+using WebAdminService.API.REST.Core.Attributes;
+using WebAdminService.API.REST.Core.Interfaces;
+
+namespace WebAdminService.API.REST
+{
+    // FSLogixOffice default object controller
+    [Route("api/RDSDefaultSettings")]
+    [ApiController]
+    [RASGroupController("0-Infrastructure/RD Session Hosts/1-Default settings/FSLogix", "Office Container")]
+    [ApiExplorerSettings(IgnoreApi = false)]
+    [BindFromController<ServerDefObjType>(ServerDefObjType.RDSDefaultSettings)]
+    public class RDSDefaultSettingsFSLogixOfficeController : FSLogixOfficeDefObjController
+    {
+        public RDSDefaultSettingsFSLogixOfficeController(IHeaderService headerService) : base(headerService)
+        {
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using Microsoft.AspNetCore.Mvc;
+using RASAdminEngine.Processes.AssignmentProc.CriteriaProc;
+using WebAdminService.API.REST.Assignment;
+using WebAdminService.API.REST.Core.Attributes;
+using WebAdminService.API.REST.Core.Interfaces;
+
+namespace WebAdminService.API.REST
+{
+    /// <summary>
+    /// Criteria Controller
+    /// </summary>
+    [ApiController]
+    [ApiExplorerSettings(IgnoreApi = false)]
+    [Route("api/PubItems")]
+    [RASGroupController("3-Publishing/Filters/Criteria", "Security Principal")]
+    [BindFromController<CriteriaObjType>(CriteriaObjType.PUBITEM)]
+    public class PubItemsCriteriaSecurityPrincipalObjController : CriteriaSecurityPrincipalObjWithRuleIdController
+    {
+        /// <summary>
+        /// Criteria Controller Constructor
+        /// </summary>
+        public PubItemsCriteriaSecurityPrincipalObjController(IHeaderService headerService) : base(headerService)
+        {
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
+using RASAdminEngine.Processes.FSLogixProc;
+using WebAdminService.API.REST.Core;
+using WebAdminService.API.REST.Core.Attributes;
+using WebAdminService.API.REST.Core.Interfaces;
+
+namespace WebAdminService.API.REST
+{
+    /// <summary>
+    /// 3-Infrastructure->3-RD Session Host->3-Host Pool->FSLogix->Office Container->RDSHostPoolFSLogixOfficeController
+    /// </summary>
+    [Route("api/RDS/HostPool")]
+    [ApiController]
+    [RASGroupController("0-Infrastructure/RD Session Hosts/3-Host Pool/FSLogix", "Office Container")]
+    [ApiExplorerSettings(IgnoreApi = false)]
+    [BindFromController<FSLogixServerObjType>(FSLogixServerObjType.HostPool, ParameterSetName: "")]
+    public class RDSHostPoolFSLogixOfficeController
+        : FSLogixOfficeObjController
+    {
+        public RDSHostPoolFSLogixOfficeController(IHeaderService headerService) : base(headerService)
+        {
+        }
+    }
+}

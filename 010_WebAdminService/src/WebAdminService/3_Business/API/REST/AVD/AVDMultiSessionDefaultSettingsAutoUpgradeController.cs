@@ -1,0 +1,19 @@
+using RASAdminEngine.Processes.SubListObjProc;
+using RASAdminEngine.Processes;
+using WebAdminService.API.REST.Core.Attributes;
+using WebAdminService.API.REST.Core.Interfaces;
+
+namespace WebAdminService.API.REST.AVD;
+
+[Route("/api/AVD/DefaultSettings/MultiSession")]
+[ApiController]
+[RASGroupController(defaultGroup: "0-Infrastructure/AVD/1-Default settings/Multi Session", subGroup: "Auto-upgrade")]
+[ApiExplorerSettings(IgnoreApi = false)]
+[BindFromController<ServerDefObjType>(ServerDefObjType.AVD_MultiSession)]
+public class AVDMultiSessionDefaultSettingsAutoUpgradeController : AutoUpgradeDefObjController
+{
+    public AVDMultiSessionDefaultSettingsAutoUpgradeController(IHeaderService headerService) : base(headerService)
+    {
+
+    }
+}

@@ -1,0 +1,16 @@
+using Microsoft.AspNetCore.Mvc;
+using RASAdminEngine.Core.OutputModels.Template;
+using WebAdminService.API.REST.Core.Attributes;
+using WebAdminService.API.REST.Core.Interfaces;
+
+namespace WebAdminService.API.REST;
+
+[Route("api/VDI/Template")]
+[ApiController]
+[BindFromController<TemplateVersionObjType>(TemplateVersionObjType.VDITemplateVersion)]
+[RASGroupController("0-Infrastructure/VDI/Template/Version", "0-Basic Operations")]
+[ApiExplorerSettings(IgnoreApi = false)]
+public class VDITemplateVersionController : TemplateVersionController
+{
+    public VDITemplateVersionController(IHeaderService headerService) : base(headerService) { }
+}

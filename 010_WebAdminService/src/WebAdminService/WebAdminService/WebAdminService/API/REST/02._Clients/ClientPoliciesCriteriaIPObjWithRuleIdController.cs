@@ -1,0 +1,27 @@
+using Microsoft.AspNetCore.Mvc;
+using WebAdminService.API.REST.Core.Interfaces;
+using WebAdminService.API.REST.Core.Attributes;
+using RASAdminEngine.Processes.AssignmentProc.CriteriaProc;
+using WebAdminService.API.REST.Assignment;
+
+namespace WebAdminService.API.REST
+{
+    /// <summary>
+    /// Controller representing a client policy Criteria IP setting.
+    /// </summary>
+    [Route("api/ClientPolicies")]
+    [RASGroupController("4-Policies/Assignments/Criteria", "IP")]
+    [ApiController]
+    [ApiExplorerSettings(IgnoreApi = false)]
+    [BindFromController<CriteriaObjType>(CriteriaObjType.ClientPolicy, "")]
+    public class ClientPoliciesCriteriaIPObjController : CriteriaIPObjWithRuleIdController
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ClientPoliciesCriteriaIPObjController"/> class.
+        /// </summary>
+        /// <param name="headerService">A header service to extract settings.</param>
+        public ClientPoliciesCriteriaIPObjController(IHeaderService headerService) : base(headerService)
+        {
+        }        
+    }
+}

@@ -14,6 +14,14 @@ namespace CostInsights.API.Helpers
 
         public IRuntimeDataManager RuntimeDataManager { get; set; } = null!;
 
+        public CostRetrieval(ILogger<CostRetrieval> logger, IUnitOfWork unitOfWork)
+        {
+            _logger = logger;
+            UnitOfWork = unitOfWork;
+            CostsRuntimeDataLogger = unitOfWork.CostsRuntimeDataLogger;
+            RuntimeDataManager = unitOfWork.RuntimeDataManager;
+        }
+
         public async Task<bool> RetrieveHostPoolsCosts(DateTime yesterday)
         {
             _logger.LogInformation("Starting process for date: {Date}", yesterday.ToShortDateString());

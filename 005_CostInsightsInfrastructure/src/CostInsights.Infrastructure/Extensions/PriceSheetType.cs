@@ -3,6 +3,7 @@ namespace CostInsights.Infrastructure.Extensions
     public enum PriceSheetType
     {
         Retail,
-        Subscription
+        Subscription,
+        ActualCost = Retail
     }
 }

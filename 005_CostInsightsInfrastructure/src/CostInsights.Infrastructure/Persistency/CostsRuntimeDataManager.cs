@@ -124,17 +124,17 @@ public class CostsRuntimeDataManager : IRuntimeDataManager
         string data;
         switch (task)
         {
-            // CostManagementData
-            case CostsRuntimeTasks.RetrieveCostManagementData:
-            case CostsRuntimeTasks.RetrieveData:
-            // ManagedDisks
-            case CostsRuntimeTasks.RetrieveManagedDisks:
-            // Dimension values
-            case CostsRuntimeTasks.RetrieveAllDimensionValues:
+            // Resources, prices and costs
+            case CostsRuntimeTasks.ResourceIds:
+            case CostsRuntimeTasks.DiskPrices:
+            // Cost Management data
+            case CostsRuntimeTasks.AzureCosts:
+            // VM prices
+            case CostsRuntimeTasks.VMPrice:
                 data = task.ToString();
                 break;
-            case CostsRuntimeTasks.AddMissingCostRecords:
-            case CostsRuntimeTasks.UpdateCaches:
+            case CostsRuntimeTasks.AggregateCosts:
+            case CostsRuntimeTasks.PopulateRASSavings:
                 data = "CostInsightsCache";
                 break;
             default:

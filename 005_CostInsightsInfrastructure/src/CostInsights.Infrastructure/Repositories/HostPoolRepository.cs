@@ -41,7 +41,7 @@ public class HostPoolRepository : IHostPoolRepository
         {
             HashSet<string> hostpoolsToBeRetrieved = hostPoolId.ToHashSet();
             var hostpools = await _dbContext.HostPools.ToListAsync();
-            var hostpoolsDto = _mapper.Map<List<HostPoolDto>>(hostpools.Where(hp => hostpoolsToBeRetrieved.Contains(hp.AzureResourceId)));
+            var hostpoolsDto = _mapper.Map<List<HostPoolDto>>(hostpools.Where(hp => hostpoolsToBeRetrieved.Contains(hp.Id)));
             if (hostpoolsDto == null)
             {
                 _logger.LogWarning("No Hostpool found for provided Ids! {hostPoolIds}", string.Join(",",hostPoolId));

@@ -31,7 +31,7 @@ public class HostRepository : IHostRepository
             {
                 _logger.LogWarning("No hosts found in DB.");
             }
-            var hosts = _mapper.Map<IEnumerable<HostDto>?>(rawHosts.Where(h => azureIds.Any(aid => h.AzureResourceId.ToLower() == aid.ToLower())));
+            var hosts = _mapper.Map<IEnumerable<HostDto>?>(rawHosts.Where(h => azureIds.Any(aid => h.AzureId.ToLower() == aid.ToLower())));
             if (hosts == null || !hosts.Any())
             {
                 _logger.LogWarning("No hosts found for provided Azure Ids.");

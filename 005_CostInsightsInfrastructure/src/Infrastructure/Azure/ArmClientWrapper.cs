@@ -38,7 +38,7 @@ public class ArmClientWrapper : ArmClient
 	public ArmClientWrapper(
 		TokenCredential credential,
 		AzureConnectionDetails azureConnectionDetails,
-		ILogger<ArmClientWrapper> logger) : base(credential: credential, defaultSubscriptionId: azureConnectionDetails.SubscriptionId, clientOptions: azureConnectionDetails.GetArmClientOptions())
+		ILogger<ArmClientWrapper> logger) : base(credential: credential, defaultSubscriptionId: azureConnectionDetails.SubscriptionId, options: azureConnectionDetails.GetArmClientOptions())
 	{
 		TokenCredential = credential;
 		AzureConnectionDetails = azureConnectionDetails;

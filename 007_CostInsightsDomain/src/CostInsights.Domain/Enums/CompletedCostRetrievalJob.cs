@@ -4,6 +4,11 @@ namespace CostInsights.Domain.Enums
 	{
 		Pending,
 		Failed,
-		Completed
+		Completed,
+		NotStarted,
+		Draft,
+		NotRunning,
+		PartialFailure,
+		CompletedSuccessfully
 	}
 }

@@ -6,6 +6,10 @@ namespace CostInsights.Domain.Aggregates.Enums
 		Remove,
 		PowerOn,
 		PowerOff,
-		PowerSuspended
+		PowerSuspended,
+		BootOnEnablement,
+		BootOnSessionArrival,
+		ShutdownOnEmptyPool,
+		ShutdownOnEmptyDrain
 	}
 }

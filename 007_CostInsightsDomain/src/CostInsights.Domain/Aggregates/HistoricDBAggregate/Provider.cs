@@ -1,6 +1,7 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using CostInsights.Domain.Aggregates.Enums;
 using CostInsights.Domain.Attributes;
+using CostInsights.Domain.DTOs.Enums;
 
 namespace CostInsights.Domain.Aggregates.HistoricDBAggregate
 {
@@ -25,5 +26,7 @@ namespace CostInsights.Domain.Aggregates.HistoricDBAggregate
 
 		[Column("HostType_fk")]
 		public ProviderType Type { get; set; }
+
+		public CredentialType CredentialType { get; set; }
 	}
 }

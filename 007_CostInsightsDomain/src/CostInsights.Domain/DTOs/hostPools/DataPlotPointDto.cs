@@ -1,5 +1,5 @@
 using CostInsights.Domain.Helpers.JsonSerializationHelpers;
-using Newtonsoft.Json;
+using System.Text.Json.Serialization;
 using System;
 
 namespace CostInsights.Domain.DTOs.HostPools

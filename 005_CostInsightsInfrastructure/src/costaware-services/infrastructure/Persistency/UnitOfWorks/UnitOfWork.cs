@@ -10,8 +10,6 @@ using CostInsights.Domain.DTOs;
 using CostInsights.Domain.DTOs.HostPools;
 using CostInsights.Domain.Enums;
 using CostInsights.Domain.Extensions;
-using CostInsights.Domain.Models.HostPools;
-using CostInsights.Domain.Products;
 using CostInsights.Infrastructure.Azure;
 using CostInsights.Infrastructure.Interfaces;
 using Microsoft.Extensions.Logging;
@@ -177,14 +175,14 @@ public class UnitOfWork : IUnitOfWork
 
     public async Task<Dictionary<string, List<string>>> GetResourceIDs(string providerId, DateTime dateAt)
     {
-        var hostpoolsWithResourceIds = RuntimeDataManager.GetRuntimeData(CostsRuntimeTasks.GetResourceIds)?.ResourceIds;
+        var hostpoolsWithResourceIds = RuntimeDataManager.GetRuntimeData(CostsRuntimeTasks.ResourceIds)?.ResourceIds;
 
         // Get ResourceIds from Azure if not from File
         if (hostpoolsWithResourceIds == null || hostpoolsWithResourceIds.Count == 0)
         {
             hostpoolsWithResourceIds = await _unitOfWorkHelper.GetHostPoolHostsAsync(providerId, dateAt);
             // Update Runtime Data
-            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.GetResourceIds, hostpoolsWithResourceIds);
+            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.ResourceIds, hostpoolsWithResourceIds);
         }
 
         return hostpoolsWithResourceIds;
@@ -192,11 +190,11 @@ public class UnitOfWork : IUnitOfWork
 
     public async Task<IEnumerable<AzureManagedDiskData>> GetDiskPricesAsync(IEnumerable<string> componentIds, DateTime dateAt)
     {
-        var diskPrices = RuntimeDataManager.GetRuntimeData(CostsRuntimeTasks.GetDiskPrices)?.DiskPrices;
+        var diskPrices = RuntimeDataManager.GetRuntimeData(CostsRuntimeTasks.DiskPrices)?.DiskPrices;
         if (diskPrices == null || !diskPrices.Any())
         {
             diskPrices = await _azureRepository.GetManagedDiskPrices(UnitOfWorkHelper.FilterDisks(componentIds), dateAt);
-            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.GetDiskPrices, diskPrices);
+            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.DiskPrices, diskPrices);
         }
 
         return diskPrices;
@@ -204,11 +202,11 @@ public class UnitOfWork : IUnitOfWork
 
     public async Task<IEnumerable<AzureCostsQueryResult>> GetAzureCostsAsync(IEnumerable<string> componentIds, DateTime dateAt)
     {
-        var hostPoolCosts = RuntimeDataManager.GetRuntimeData(CostsRuntimeTasks.GetAzureCosts)?.AzureCosts;
+        var hostPoolCosts = RuntimeDataManager.GetRuntimeData(CostsRuntimeTasks.AzureCosts)?.AzureCosts;
         if (hostPoolCosts == null || !hostPoolCosts.Any())
         {
             hostPoolCosts = await _azureRepository.GetAzureCosts(componentIds, dateAt);
-            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.GetAzureCosts, hostPoolCosts);
+            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.AzureCosts, hostPoolCosts);
         }
 
         return hostPoolCosts;
@@ -216,11 +214,11 @@ public class UnitOfWork : IUnitOfWork
 
     public async Task<IEnumerable<VMPrice>> GetVMsTypesAsync(IEnumerable<string> componentIds)
     {
-        var vmTypes = RuntimeDataManager.GetRuntimeData(CostsRuntimeTasks.GetVMsTypes)?.VMPrice;
+        var vmTypes = RuntimeDataManager.GetRuntimeData(CostsRuntimeTasks.VMPrice)?.VMPrice;
         if (vmTypes == null || !vmTypes.Any())
         {
             vmTypes = await _azureRepository.GetVMTypesAndPrices(UnitOfWorkHelper.FilterVMs(componentIds));
-            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.GetVMsTypes, vmTypes);
+            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.VMPrice, vmTypes);
         }
 
         return vmTypes;
@@ -241,7 +239,7 @@ public class UnitOfWork : IUnitOfWork
         _logger.LogTrace("VM Types: {count}\n{vmTypes}", vmTypes?.Count(), vmTypes?.LogCollection());
         _logger.LogTrace("Date At: {dateAt}.", dateAt.ToShortDateString());
 
-        var costInsights = RuntimeDataManager.GetRuntimeData(CostsRuntimeTasks.GetCICaches)?.CostInsightsCache.ToList();
+        var costInsights = RuntimeDataManager.GetRuntimeData(CostsRuntimeTasks.AggregateCosts)?.CostInsightsCache.ToList();
 
         if (costInsights == null || costInsights.Count == 0)
         {
@@ -294,7 +292,7 @@ public class UnitOfWork : IUnitOfWork
             }
 
             // Update the ones from the RuntimeData
-            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.GetCICaches, costInsights);
+            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.AggregateCosts, costInsights);
         }
 
         return costInsights;
@@ -329,7 +327,7 @@ public class UnitOfWork : IUnitOfWork
         _logger.LogTrace("Cost Insights Caches:{costInsightsCaches}", costInsightsCaches.LogCollection());
         _logger.LogTrace("Date At: {dateAt}.", dateAt.ToShortDateString());
 
-        var costInsightsCacheDtos = RuntimeDataManager.GetRuntimeData(CostsRuntimeTasks.GetRASSavings)?.CostInsightsCache;
+        var costInsightsCacheDtos = RuntimeDataManager.GetRuntimeData(CostsRuntimeTasks.PopulateRASSavings)?.CostInsightsCache;
 
         if (costInsightsCacheDtos != null)
         {
@@ -362,7 +360,7 @@ public class UnitOfWork : IUnitOfWork
                 cache.Populate(rasSavings, hostPoolDailyActivityDto);
             }
             
-            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.GetRASSavings, costInsightsCaches);
+            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.PopulateRASSavings, costInsightsCaches);
         }
         
         await _costInsightsRepository.AddOrUpdateRange(costInsightsCaches);
@@ -371,10 +369,10 @@ public class UnitOfWork : IUnitOfWork
 
     public async Task SaveToDB()
     {
-        if (!RuntimeDataManager.CheckCompletedTasks(CostsRuntimeTasks.CommitToDb))
+        if (!RuntimeDataManager.CheckCompletedTasks(CostsRuntimeTasks.SaveToDB))
         {
             await CommitAsync();
-            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.CommitToDb, null);
+            RuntimeDataManager.UpdateStatusAndData(CostsRuntimeTasks.SaveToDB, null);
         }
     }
 }

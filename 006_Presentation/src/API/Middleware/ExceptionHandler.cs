@@ -29,7 +29,7 @@ namespace CostInsights.API.Middleware
 
                     var exceptionContext = context.Features.Get<IExceptionHandlerPathFeature>();
 
-                    problemDetails.Status = exceptionContext!.Error.GetStatusCode() ?? StatusCodes.Status500InternalServerError;
+                    problemDetails.Status = exceptionContext!.Error.GetStatusCode() ?? problemDetails.Status ?? StatusCodes.Status500InternalServerError;
                     context.Response.StatusCode = problemDetails.Status ?? StatusCodes.Status500InternalServerError;
 
                     if (exceptionContext.Error.Source!.Contains("SqlServer"))

@@ -1,4 +1,5 @@
 using CostInsights.Domain.Enums;
+using System.Text.Json.Serialization;
 
 namespace CostInsights.Domain.DTOs
 {
@@ -7,6 +8,7 @@ namespace CostInsights.Domain.DTOs
         public CostsRuntimeData RuntimeData { get; set; } = new CostsRuntimeData();
         public CostRetrievalStatus CostRetrievalStatus { get; set; }
         
+        [JsonInclude]
         public int RetryCount { get; private set; }
 
         public bool IsCompleted() => CostRetrievalStatus == CostRetrievalStatus.Completed;

@@ -59,7 +59,7 @@ namespace VDIBackend.AWSEC2
         {
             var guestControlMultiple = new GuestControlMultiple(ec2Facade, cancellationToken);
 
-            var guestControlWaiterMultiple = new GuestControlWaiterMultiple(
+            var guestControlWaiterMultiple = new GuestControls.GuestControlWaiterMultiple(
                     new GuestStateQuery(guestQuery),
                     m_Factory.CreateWaitForCancel(cancellationToken)
                 );

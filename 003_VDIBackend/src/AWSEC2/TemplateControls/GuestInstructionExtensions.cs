@@ -193,7 +193,7 @@ namespace VDIBackend.AWSEC2.TemplateControls
                     spotMarketOptions.SpotInstanceType = awsSpotMarketOptions.SpotInstanceType;
 
                     if (AWSSDKUtils.IsPropertySet(awsSpotMarketOptions, "ValidUntil"))
-                        spotMarketOptions.ValidUntilUtc = awsSpotMarketOptions.ValidUntil;
+                        spotMarketOptions.ValidUntil = awsSpotMarketOptions.ValidUntil;
                 }
 
                 if (instruction.CreditSpecification != null)

@@ -100,7 +100,7 @@ namespace VDIBackend.AWSEC2.Queries
 
         private static void AddRequestFilters(DescribeInstancesRequest request, GuestFilter filter)
         {
-            if (filter.OSFlags.HasFlag(Constants.GuestOSFlags.Windows))
+            if (filter.OSFlags.HasFlag(VDIBackend.Constants.GuestOSFlags.Windows))
             {
                 request.Filters.Add(m_WindowsFilter);
             }

@@ -30,12 +30,12 @@ namespace VDIInteropServer.Telemetry
       Log?.Invoke(logLevel, message, stackTrace);
     }
 
-    private delegate void LogDelegate(uint logLevel, string message, string stackTrace);
+    public delegate void LogDelegate(uint logLevel, string message, string stackTrace);
 
     private delegate void LogLevelChangedDelegate(uint logLevel);
 
     private event LogLevelChangedDelegate? LogLevelChanged;
 
-    private event LogDelegate? Log;
+    public event LogDelegate? Log;
   }
 }

@@ -61,8 +61,8 @@ internal class GuestExtraInfoQuery : IGuestExtraInfoQuery<GuestExtraInfo, GuestO
                 var option = new InstanceTypeOption()
                 {
                     ID = instanceType.InstanceType,
-                    VCpuCount = instanceType.VCpuInfo.DefaultVCpus,
-                    MemoryMiB = instanceType.MemoryInfo.SizeInMiB,
+                    VCpuCount = instanceType.VCpuInfo.DefaultVCpus ?? 0,
+                    MemoryMiB = instanceType.MemoryInfo.SizeInMiB ?? 0,
                     NetworkPerformance = instanceType.NetworkInfo.NetworkPerformance
                 };
                 options.Add(option);
@@ -85,9 +85,9 @@ internal class GuestExtraInfoQuery : IGuestExtraInfoQuery<GuestExtraInfo, GuestO
             {
                 DeviceName = device.DeviceName,
                 VolumeType = device.Ebs.VolumeType,
-                VolumeSize = device.Ebs.VolumeSize,
-                Iops = device.Ebs.Iops,
-                Throughput = device.Ebs.Throughput
+                VolumeSize = device.Ebs.VolumeSize ?? 0,
+                Iops = device.Ebs.Iops ?? 0,
+                Throughput = device.Ebs.Throughput ?? 0
             };
             blockDeviceInfos.Add(blockDeviceInfo);
         }

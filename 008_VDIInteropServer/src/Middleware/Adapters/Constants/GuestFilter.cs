@@ -14,12 +14,12 @@ internal static class GuestFilter
         if ((filter & c_Invalid) != 0)
             throw new InteropException($"Unknown guest filter: 0x{filter:X8}");
 
-        var modeFlags = Backend.Constants.GuestModeFlags.Unknown;
+        var modeFlags = Backend.Constants.GuestModeFlags.Instances;
         if ((filter & c_IncludeTemplates) == c_IncludeTemplates)
-            modeFlags |= Backend.Constants.GuestModeFlags.Template | Backend.Constants.GuestModeFlags.Instance;
+            modeFlags |= Backend.Constants.GuestModeFlags.Templates | Backend.Constants.GuestModeFlags.Instances;
 
         var osFlags = Backend.Constants.GuestOSFlags.Windows;
-        var stateFlags = ~Backend.Constants.GuestStateFlags.Deleting;
+        var stateFlags = ~Backend.Constants.GuestStateFlags.Deleted;
 
         return new()
         {

@@ -17,13 +17,13 @@ internal static class GuestState
     {
         return state switch
         {
-            Backend.Constants.GuestState.PoweringOn => c_PoweringOn,
-            Backend.Constants.GuestState.PoweredOn => c_PoweredOn,
-            Backend.Constants.GuestState.PoweringOff => c_PoweringOff,
-            Backend.Constants.GuestState.PoweredOff => c_PoweredOff,
+            Backend.Constants.GuestState.Starting => c_PoweringOn,
+            Backend.Constants.GuestState.Started => c_PoweredOn,
+            Backend.Constants.GuestState.Stopping => c_PoweringOff,
+            Backend.Constants.GuestState.Stopped => c_PoweredOff,
             Backend.Constants.GuestState.Suspending => c_Suspending,
             Backend.Constants.GuestState.Suspended => c_Suspended,
-            Backend.Constants.GuestState.Deleting => c_Deleting,
+            Backend.Constants.GuestState.Deleted => c_Deleting,
             _ => c_Unknown
         };
     }

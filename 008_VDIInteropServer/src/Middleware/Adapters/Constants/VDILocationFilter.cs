@@ -15,7 +15,7 @@ internal static class VDILocationFilter
         if ((filter & c_Invalid) != 0)
             throw new InteropException($"Unknown VDI location filter: 0x{filter:X8}");
 
-        var flags = Backend.Constants.VDILocationFlags.Unknown;
+        var flags = Backend.Constants.VDILocationFlags.None;
         if ((filter & c_WellKnown) == c_WellKnown)
             flags |= Backend.Constants.VDILocationFlags.WellKnown;
 

@@ -1,5 +1,5 @@
 using Backend = VDIBackend;
-using Models = VDIInteropServer.Middleware.Adapters.Models;
+using Models = VDIInteropServer.Models;
 
 namespace VDIInteropServer.Middleware.Adapters.Converters;
 

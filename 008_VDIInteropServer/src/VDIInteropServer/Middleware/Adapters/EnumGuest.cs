@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using IEnumGuest = VDIInteropServer.Middleware.Generic.IEnumItem<VDIInteropServer.Models.IGuestInfo>;
 
 namespace VDIInteropServer.Middleware.Adapters
 {
+    using IEnumGuest = VDIInteropServer.Middleware.Generic.IEnumItem<VDIInteropServer.Models.IGuestInfo>;
     internal class EnumGuest : Generic.EnumItem<Models.IGuestInfo>
     {
         internal EnumGuest(IReadOnlyList<Models.IGuestInfo> items) : base(items) { } // EnumGuest()

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using IEnumVDISubnet = VDIInteropServer.Middleware.Generic.IEnumItem<VDIInteropServer.Models.IVDISubnet>;
 
 namespace VDIInteropServer.Middleware.Adapters
 {
+    using IEnumVDISubnet = VDIInteropServer.Middleware.Generic.IEnumItem<VDIInteropServer.Models.IVDISubnet>;
     internal class EnumVDISubnet : Generic.EnumItem<Models.IVDISubnet>
     {
         internal EnumVDISubnet(IReadOnlyList<Models.IVDISubnet> items) : base(items) { } // EnumVDISubnet()

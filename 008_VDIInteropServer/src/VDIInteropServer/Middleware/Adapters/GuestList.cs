@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using IEnumGuest = VDIInteropServer.Middleware.Generic.IEnumItem<VDIInteropServer.Models.IGuestInfo>;
 
 namespace VDIInteropServer.Middleware.Adapters
 {
+    using IEnumGuest = VDIInteropServer.Middleware.Generic.IEnumItem<VDIInteropServer.Models.IGuestInfo>;
     internal class GuestList : Generic.ItemList<Models.IGuestInfo>
     {
         internal GuestList(IReadOnlyList<Models.IGuestInfo> guests) : base(guests)

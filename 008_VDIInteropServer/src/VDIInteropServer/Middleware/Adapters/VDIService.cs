@@ -11,6 +11,8 @@ namespace VDIInteropServer.Middleware.Adapters
   using VDIBackend;
   using VDIBackend.Constants;
   using VDIBackend.Models;
+  using GuestInfo = VDIBackend.Models.GuestInfo;
+  using VpcInfo = VDIBackend.Models.VpcInfo;
 
   public abstract class VDIService<TCloneInfo, TTemplateInfo, TGuestExtraInfo, TGuestOptions, TImageInfo> : IVDIService
   {

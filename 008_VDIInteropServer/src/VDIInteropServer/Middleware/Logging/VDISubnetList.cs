@@ -1,8 +1,8 @@
 using Microsoft.Extensions.Logging;
-using IEnumVDISubnet = VDIInteropServer.Middleware.Generic.IEnumItem<VDIInteropServer.Models.IVDISubnet>;
 
 namespace VDIInteropServer.Middleware.Logging
 {
+    using IEnumVDISubnet = VDIInteropServer.Middleware.Generic.IEnumItem<VDIInteropServer.Models.IVDISubnet>;
     internal class VDISubnetList : Generic.ItemList<Models.IVDISubnet>
     {
         internal VDISubnetList(ILogger<VDIService> logger, Middleware.Generic.IItemList<Models.IVDISubnet> nextMiddleware) : base(logger, nextMiddleware)

@@ -1,4 +1,4 @@
-using VDIInteropServer.Middleware.Adapters.Models;
+using VDIInteropServer.Models;
 
 namespace VDIInteropServer.Middleware.Adapters.Converters
 {

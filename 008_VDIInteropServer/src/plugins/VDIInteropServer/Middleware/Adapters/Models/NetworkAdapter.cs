@@ -1,4 +1,4 @@
-namespace VDIInteropServer.Middleware.Adapters.Models
+namespace VDIInteropServer.Models
 {
     internal class NetworkAdapter
     {

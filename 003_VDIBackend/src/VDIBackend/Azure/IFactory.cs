@@ -1,0 +1,5 @@
+namespace VDIBackend.Azure;
+
+public interface IFactory
+{
+}

@@ -1,5 +1,6 @@
 // Stand-in for the AWS EC2 service: the Query API actions the VDI backend calls, read from and applied to the Inventory,
-// answered in the response shapes of the public EC2 API (version 2016-11-15).
+// answered in the response shapes of the public EC2 API (version 2016-11-15). A state change passes through its
+// transitional state (pending, stopping, shutting-down), which the next DescribeInstances of the instance reports once.
 using System.Xml.Linq;
 
 namespace EC2;
@@ -56,7 +57,7 @@ public class Ec2Actions(Inventory inventory)
             _ => null
         });
         var page = Page(parameters, filtered, out var nextToken);
-        return
+        object[] response =
         [
             Items("reservationSet", page, instance =>
             [
@@ -66,6 +67,11 @@ public class Ec2Actions(Inventory inventory)
             ]),
             nextToken == null ? null : Element("nextToken", nextToken)
         ];
+        foreach (var instance in page.Where(instance => instance.NextState != null))
+        {
+            (instance.State, instance.NextState) = (instance.NextState, null);
+        }
+        return response;
     }
 
     private object[] DescribeRegions(IReadOnlyDictionary<string, string> parameters)
@@ -239,29 +245,29 @@ public class Ec2Actions(Inventory inventory)
     private object[] ChangeStates(IReadOnlyDictionary<string, string> parameters, string action, string currentState, string finalState)
     {
         var instances = List(parameters, "InstanceId").Select(FindInstance).ToList();
-        foreach (var instance in instances.Where(instance => instance.State == "terminated" && action != "TerminateInstances"))
+        if (action != "TerminateInstances" && instances.Find(instance => instance.State == "terminated") is { } terminated)
         {
-            throw new Ec2Exception(400, "IncorrectInstanceState", $"The instance '{instance.ID}' is not in a state from which it can be {action[..^9].ToLowerInvariant()}ed.");
+            throw new Ec2Exception(400, "IncorrectInstanceState", $"The instance '{terminated.ID}' is not in a state from which it can be changed.");
         }
         if (parameters.GetValueOrDefault("Hibernate") == "true" && instances.Find(instance => !instance.HibernationConfigured) is { } unsupported)
         {
             throw new Ec2Exception(400, "UnsupportedHibernationConfiguration", $"The instance '{unsupported.ID}' is not enabled for hibernation.");
         }
-        var changes = instances.Select(instance => (Instance: instance, Previous: instance.State)).ToList();
-        foreach (var (instance, _) in changes)
-        {
-            instance.State = finalState;
-        }
         if (currentState == null)
         {
             return [Element("return", true)];
+        }
+        var changes = instances.Select(instance => (Instance: instance, Previous: instance.State)).ToList();
+        foreach (var (instance, _) in changes.Where(change => change.Previous != finalState))
+        {
+            (instance.State, instance.NextState) = (currentState, finalState);
         }
         return
         [
             Items("instancesSet", changes, change =>
             [
                 Element("instanceId", change.Instance.ID),
-                StateXml("currentState", change.Previous == finalState ? finalState : currentState),
+                StateXml("currentState", change.Instance.State),
                 StateXml("previousState", change.Previous)
             ])
         ];
@@ -294,20 +300,14 @@ public class Ec2Actions(Inventory inventory)
             }
         }
         var count = int.Parse(parameters.GetValueOrDefault("MaxCount") ?? "1");
-        var reservationID = m_Inventory.NewID("r");
         var instances = Enumerable.Range(0, count).Select(_ =>
             m_Inventory.Launch(image, parameters.GetValueOrDefault("InstanceType") ?? "t3.medium", subnet, volumes, [.. tags])).ToList();
+        instances.ForEach(instance => (instance.State, instance.NextState) = ("pending", "running"));
         return
         [
             Element("reservationId", instances[0].ReservationID),
             Element("ownerId", "123456789012"),
-            Items("instancesSet", instances, instance =>
-            {
-                instance.State = "pending";
-                var xml = InstanceXml(instance);
-                instance.State = "running";
-                return xml;
-            })
+            Items("instancesSet", instances, InstanceXml)
         ];
     }
 

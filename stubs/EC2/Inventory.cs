@@ -58,6 +58,7 @@ public class Instance
     public string InstanceType { get; init; }
     public string Platform { get; init; }
     public string State { get; set; }
+    public string NextState { get; set; } // reached once a DescribeInstances has reported the transitional State
     public Subnet Subnet { get; init; }
     public string PrivateIP { get; init; }
     public string MAC { get; init; }

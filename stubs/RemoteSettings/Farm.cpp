@@ -1,0 +1,1258 @@
+// Stand-in for RemoteSettings.dll, the RAS farm's native API: one farm kept in memory per process.
+// It starts as a new farm does: one site (id 1, named after this machine) and the default objects of
+// each table, read from the data files in RemoteSettings.farm/ beside this library:
+//   tables/<table id>.xml        a complete new object of a table (Sett_GetNewListObj), or
+//   tables/<table id>-<type>.xml one per sub-type of a table with several kinds
+//   defaults/<default type>.xml  the default settings of a site (Sett_GetDefaultListObj)
+//   gentables/<table id>.xml     the settings of a general table (Sett_GetGenTable)
+//   pub/<pub type>.xml           a new published item (Sett_GetNewPubObj)
+//   statuses/<object type>.xml   the status of one object; its root's attribute table="N" names the
+//                                table whose objects it reports (ID, Server and SiteID are filled in)
+//   licence.xml                  the farm's licence record (not activated)
+// Adding a table is adding its data file. The farm administrator is the user named by the environment
+// variable RAS_FARM_ADMIN (default "administrator") with the password in RAS_FARM_PASSWORD
+// (default "Passw0rd"); the farm answers only for this machine (localhost, 127.0.0.1, ::1, its host name).
+#include "RemoteSettings.h"
+
+#include <libxml/parser.h>
+#include <libxml/tree.h>
+#include <openssl/rand.h>
+
+#include <dlfcn.h>
+#include <strings.h>
+#include <unistd.h>
+
+#include <algorithm>
+#include <atomic>
+#include <cstdlib>
+#include <cstring>
+#include <ctime>
+#include <fstream>
+#include <functional>
+#include <map>
+#include <mutex>
+#include <sstream>
+#include <thread>
+#include <vector>
+
+// ---------------------------------------------------------------- strings
+
+std::string ToUtf8(LPCWSTR s)
+{
+    std::string out;
+    if (!s)
+        return out;
+    for (size_t i = 0; s[i]; ++i)
+    {
+        uint32_t c = s[i];
+        if (c >= 0xD800 && c <= 0xDBFF && s[i + 1] >= 0xDC00 && s[i + 1] <= 0xDFFF)
+            c = 0x10000 + ((c - 0xD800) << 10) + (s[++i] - 0xDC00);
+        if (c < 0x80)
+            out += (char)c;
+        else if (c < 0x800)
+            out += (char)(0xC0 | (c >> 6)), out += (char)(0x80 | (c & 0x3F));
+        else if (c < 0x10000)
+            out += (char)(0xE0 | (c >> 12)), out += (char)(0x80 | ((c >> 6) & 0x3F)), out += (char)(0x80 | (c & 0x3F));
+        else
+            out += (char)(0xF0 | (c >> 18)), out += (char)(0x80 | ((c >> 12) & 0x3F)),
+                out += (char)(0x80 | ((c >> 6) & 0x3F)), out += (char)(0x80 | (c & 0x3F));
+    }
+    return out;
+}
+
+std::u16string ToUtf16(const std::string& s)
+{
+    std::u16string out;
+    for (size_t i = 0; i < s.size();)
+    {
+        unsigned char b = s[i];
+        uint32_t c;
+        int n;
+        if (b < 0x80) c = b, n = 1;
+        else if ((b >> 5) == 6) c = b & 0x1F, n = 2;
+        else if ((b >> 4) == 14) c = b & 0x0F, n = 3;
+        else c = b & 0x07, n = 4;
+        for (int k = 1; k < n && i + k < s.size(); ++k)
+            c = (c << 6) | (s[i + k] & 0x3F);
+        i += n;
+        if (c >= 0x10000)
+            c -= 0x10000, out += (char16_t)(0xD800 + (c >> 10)), out += (char16_t)(0xDC00 + (c & 0x3FF));
+        else
+            out += (char16_t)c;
+    }
+    return out;
+}
+
+char16_t* Dup16(const std::string& utf8)
+{
+    std::u16string w = ToUtf16(utf8);
+    char16_t* p = (char16_t*)malloc((w.size() + 1) * sizeof(char16_t));
+    memcpy(p, w.c_str(), (w.size() + 1) * sizeof(char16_t));
+    return p;
+}
+
+void SetOut(char16_t** out, const std::string& utf8)
+{
+    if (out)
+        *out = Dup16(utf8);
+}
+
+void SetBuf(UnicodeBuffer* buf, const std::string& utf8)
+{
+    if (!buf)
+        return;
+    buf->data = Dup16(utf8);
+    buf->length = (uint32_t)ToUtf16(utf8).size();
+}
+
+static std::string Esc(const std::string& s)
+{
+    std::string o;
+    for (char c : s)
+        switch (c)
+        {
+        case '<': o += "&lt;"; break;
+        case '>': o += "&gt;"; break;
+        case '&': o += "&amp;"; break;
+        case '"': o += "&quot;"; break;
+        default: o += c;
+        }
+    return o;
+}
+
+static bool SameName(const std::string& a, const std::string& b)
+{
+    return strcasecmp(a.c_str(), b.c_str()) == 0;
+}
+
+// ---------------------------------------------------------------- XML
+
+struct XmlDoc
+{
+    xmlDocPtr doc = nullptr;
+    explicit XmlDoc(const std::string& text)
+    {
+        if (!text.empty())
+            doc = xmlReadMemory(text.data(), (int)text.size(), nullptr, "UTF-8", XML_PARSE_NOBLANKS | XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING);
+    }
+    ~XmlDoc() { if (doc) xmlFreeDoc(doc); }
+    xmlNodePtr Root() const { return doc ? xmlDocGetRootElement(doc) : nullptr; }
+};
+
+static xmlNodePtr Child(xmlNodePtr parent, const char* name)
+{
+    for (xmlNodePtr n = parent ? parent->children : nullptr; n; n = n->next)
+        if (n->type == XML_ELEMENT_NODE && strcmp((const char*)n->name, name) == 0)
+            return n;
+    return nullptr;
+}
+
+static std::string Text(xmlNodePtr node)
+{
+    if (!node)
+        return "";
+    xmlChar* t = xmlNodeGetContent(node);
+    std::string s = t ? (const char*)t : "";
+    xmlFree(t);
+    return s;
+}
+
+static void SetChild(xmlNodePtr parent, const char* name, const std::string& value)
+{
+    if (xmlNodePtr n = Child(parent, name))
+        xmlNodeSetContent(n, BAD_CAST Esc(value).c_str());
+}
+
+static std::string Dump(xmlNodePtr node)
+{
+    xmlBufferPtr buf = xmlBufferCreate();
+    xmlNodeDump(buf, node->doc, node, 0, 0);
+    std::string s((const char*)xmlBufferContent(buf), xmlBufferLength(buf));
+    xmlBufferFree(buf);
+    return s;
+}
+
+// ---------------------------------------------------------------- data files and settings
+
+static std::string LibDir()
+{
+    Dl_info info;
+    if (dladdr((void*)&LibDir, &info) && info.dli_fname)
+    {
+        std::string p = info.dli_fname;
+        size_t slash = p.rfind('/');
+        return slash == std::string::npos ? "." : p.substr(0, slash);
+    }
+    return ".";
+}
+
+static bool ReadData(const std::string& rel, std::string& text)
+{
+    std::ifstream f(LibDir() + "/RemoteSettings.farm/" + rel, std::ios::binary);
+    if (!f)
+        return false;
+    std::stringstream ss;
+    ss << f.rdbuf();
+    text = ss.str();
+    return true;
+}
+
+static std::string Env(const char* name, const char* def)
+{
+    const char* v = getenv(name);
+    return v && *v ? v : def;
+}
+
+static std::string HostName()
+{
+    char h[256] = {0};
+    gethostname(h, sizeof(h) - 1);
+    return h;
+}
+
+static bool IsThisMachine(const std::string& server)
+{
+    std::string s = server;
+    size_t colon = s.find(':');
+    if (colon != std::string::npos && s.find(':', colon + 1) == std::string::npos)
+        s = s.substr(0, colon); // host:port
+    std::string host = HostName();
+    std::string shortHost = host.substr(0, host.find('.'));
+    return SameName(s, "localhost") || s == "127.0.0.1" || s == "::1" || SameName(s, host) || SameName(s, shortHost) ||
+           SameName(s.substr(0, s.find('.')), shortHost);
+}
+
+static bool CheckCredentials(const std::string& user, const std::string& password)
+{
+    std::string admin = Env("RAS_FARM_ADMIN", "administrator");
+    std::string name = user.substr(user.find('\\') == std::string::npos ? 0 : user.find('\\') + 1);
+    name = name.substr(0, name.find('@'));
+    return !user.empty() && (SameName(user, admin) || SameName(name, admin)) && password == Env("RAS_FARM_PASSWORD", "Passw0rd");
+}
+
+// ---------------------------------------------------------------- the farm
+
+typedef void (*NotifCallback)(LPCWSTR peSession, uint32_t type, uint32_t id, LPCWSTR param, LPCWSTR data);
+typedef void (*LogCallback)(LPCWSTR msg, int32_t level);
+
+struct Session
+{
+    uint32_t id;
+    std::string user, peSession, server;
+    uint32_t site, language;
+    uint32_t logonTime;
+};
+
+struct Object
+{
+    uint32_t id = 0, site = 0, type = 0, parent = 0, previous = 0;
+    std::string name, data, sid;
+    std::string adminCreate, adminLastMod;
+    uint32_t timeCreate = 0, timeLastMod = 0;
+    uint64_t lockedBy = 0;
+};
+
+struct Table
+{
+    uint32_t nextId = 1;
+    std::map<uint32_t, Object> objects;
+};
+
+static std::recursive_mutex g_lock;
+static NotifCallback g_notif = nullptr;
+static LogCallback g_log = nullptr;
+static bool g_debug = false;
+static bool g_created = false;
+static std::map<uint64_t, Session> g_sessions;
+static uint64_t g_nextHandle = 0x52415300;
+static uint32_t g_nextSessionId = 1;
+static std::map<uint32_t, Table> g_tables;                      // list objects per table id
+static Table g_pubs;                                            // published items
+static std::map<std::pair<uint32_t, uint32_t>, Object> g_gen;   // general tables per (table, site)
+static std::map<std::pair<uint32_t, uint32_t>, Object> g_defs;  // default objects per (type, site)
+static uint32_t g_settingsId = 1;
+static bool g_pendingChanges = false;
+static std::string g_farmGuid;
+
+enum : uint32_t { TableSite = 9, TableClientRules = 30, TableAdmin = 33, TableReporting = 29, TableTenants = 78 };
+
+static bool SiteLess(uint32_t table) { return table == TableSite || table == TableClientRules || table == TableTenants || table == TableAdmin; }
+static bool FarmWideDefault(uint32_t type) { return type == 0x31 || type == 0x5c || type == 0x70; }
+
+static uint32_t Now() { return (uint32_t)time(nullptr); }
+
+static std::string NewTemplate(uint32_t table, uint32_t type, const std::string& name, uint32_t site, std::string& doc)
+{
+    if (!(type && ReadData("tables/" + std::to_string(table) + "-" + std::to_string(type) + ".xml", doc)) &&
+        !ReadData("tables/" + std::to_string(table) + ".xml", doc))
+        return "The farm has no template for objects of table " + std::to_string(table);
+    XmlDoc x(doc);
+    if (!x.Root())
+        return "The template for table " + std::to_string(table) + " is not well-formed";
+    if (!name.empty())
+        SetChild(x.Root(), "Name", name);
+    SetChild(x.Root(), "SiteID", std::to_string(site));
+    doc = Dump(x.Root());
+    return "";
+}
+
+static Object* AddObject(Table& t, uint32_t site, const std::string& name, const std::string& data, const std::string& admin)
+{
+    Object o;
+    o.id = t.nextId++;
+    o.site = site;
+    o.name = name;
+    o.data = data;
+    o.adminCreate = o.adminLastMod = admin;
+    o.timeCreate = o.timeLastMod = Now();
+    g_pendingChanges = true;
+    return &(t.objects[o.id] = o);
+}
+
+// The farm as a new one starts: one site and the farm administrator.
+static void CreateFarm()
+{
+    if (g_created)
+        return;
+    g_created = true;
+    unsigned char g[16];
+    RAND_bytes(g, sizeof g);
+    char guid[40];
+    snprintf(guid, sizeof guid, "%02x%02x%02x%02x-%02x%02x-%02x%02x-%02x%02x-%02x%02x%02x%02x%02x%02x", g[0], g[1], g[2], g[3], g[4], g[5],
+             g[6], g[7], g[8], g[9], g[10], g[11], g[12], g[13], g[14], g[15]);
+    g_farmGuid = guid;
+    std::string doc;
+    std::string admin = Env("RAS_FARM_ADMIN", "administrator");
+    if (NewTemplate(TableSite, 0, HostName(), 0, doc).empty())
+    {
+        XmlDoc x(doc);
+        SetChild(x.Root(), "Master", "1");
+        AddObject(g_tables[TableSite], 0, HostName(), Dump(x.Root()), admin);
+    }
+    if (NewTemplate(TableAdmin, 0, admin, 0, doc).empty())
+        AddObject(g_tables[TableAdmin], 0, admin, doc, admin)->sid = admin;
+    g_pendingChanges = false;
+}
+
+static Session* FindSession(uint64_t h)
+{
+    CreateFarm();
+    auto it = g_sessions.find(h);
+    return it == g_sessions.end() ? nullptr : &it->second;
+}
+
+static std::string AdminXml(const Object& o)
+{
+    return "<RootXML><AdminCreate>" + Esc(o.adminCreate) + "</AdminCreate><AdminLastMod>" + Esc(o.adminLastMod) + "</AdminLastMod><TimeCreate>" +
+           std::to_string(o.timeCreate) + "</TimeCreate><TimeLastMod>" + std::to_string(o.timeLastMod) + "</TimeLastMod></RootXML>";
+}
+
+static std::string LockedMessage(const Object& o)
+{
+    auto it = g_sessions.find(o.lockedBy);
+    return "The object is being edited by " + (it == g_sessions.end() ? std::string("another administrator") : it->second.user) + ".";
+}
+
+static uint32_t Lock(Object& o, uint64_t h, std::string& err)
+{
+    if (o.lockedBy && o.lockedBy != h && g_sessions.count(o.lockedBy))
+        return err = LockedMessage(o), RS_ObjLocked;
+    o.lockedBy = h;
+    return RS_OK;
+}
+
+static uint32_t CheckWellFormed(const std::string& data, std::string& canonical, std::string& err)
+{
+    XmlDoc x(data);
+    if (!x.Root())
+        return err = "The object's data is not well-formed XML.", RS_UpdateObj;
+    canonical = Dump(x.Root());
+    return RS_OK;
+}
+
+static Object* FindByName(Table& t, uint32_t table, uint32_t site, const std::string& name, uint32_t exceptId = 0)
+{
+    for (auto& kv : t.objects)
+        if (kv.first != exceptId && SameName(kv.second.name, name) && (SiteLess(table) || kv.second.site == site))
+            return &kv.second;
+    return nullptr;
+}
+
+static Object* FindById(uint32_t table, uint32_t id)
+{
+    auto t = g_tables.find(table);
+    if (t == g_tables.end())
+        return nullptr;
+    auto o = t->second.objects.find(id);
+    return o == t->second.objects.end() ? nullptr : &o->second;
+}
+
+static void Release(uint64_t h)
+{
+    for (auto& t : g_tables)
+        for (auto& o : t.second.objects)
+            if (o.second.lockedBy == h) o.second.lockedBy = 0;
+    for (auto& o : g_pubs.objects)
+        if (o.second.lockedBy == h) o.second.lockedBy = 0;
+    for (auto& o : g_gen)
+        if (o.second.lockedBy == h) o.second.lockedBy = 0;
+    for (auto& o : g_defs)
+        if (o.second.lockedBy == h) o.second.lockedBy = 0;
+}
+
+// Notifications arrive as the broker's would: on another thread, after the call that caused them.
+static void Notify(const std::string& peSession, uint32_t type, uint32_t id, const std::string& param, const std::string& data)
+{
+    NotifCallback cb = g_notif;
+    if (!cb)
+        return;
+    std::thread([=] {
+        std::u16string s = ToUtf16(peSession), p = ToUtf16(param), d = ToUtf16(data);
+        cb(s.c_str(), type, id, p.c_str(), data.empty() ? nullptr : d.c_str());
+    }).detach();
+}
+
+static uint32_t SessionSite(Session* s, uint32_t site) { return site ? site : s->site; }
+
+#define SESSION(h, errOut)                                              \
+    std::lock_guard<std::recursive_mutex> guard(g_lock);                \
+    Session* s = FindSession(h);                                        \
+    if (!s)                                                             \
+        return errOut("The session is not logged on to the farm."), RS_NotLoggedIn;
+
+// ---------------------------------------------------------------- start-up, logs
+
+RS_EXPORT BOOL Sett_Init(void* notif, void* log, BOOL debug)
+{
+    std::lock_guard<std::recursive_mutex> guard(g_lock);
+    g_notif = (NotifCallback)notif;
+    g_log = (LogCallback)log;
+    g_debug = debug;
+    xmlInitParser();
+    CreateFarm();
+    return 1;
+}
+
+RS_EXPORT void Sett_Shutdown()
+{
+    std::lock_guard<std::recursive_mutex> guard(g_lock);
+    g_notif = nullptr;
+    g_log = nullptr;
+    g_sessions.clear();
+}
+
+RS_EXPORT void Sett_EnableDebugLogs(BOOL debug) { g_debug = debug; }
+
+RS_EXPORT BOOL Sett_WebAdminLogs(uint32_t level)
+{
+    g_debug = level >= 3;
+    return 1;
+}
+
+// The farm's log: echoed to the engine's log callback while debug logs are on.
+RS_EXPORT BOOL Sett_NativeLog(uint32_t level, uint32_t code, LPCWSTR msg)
+{
+    LogCallback cb = g_log;
+    if (g_debug && cb && msg)
+        cb(msg, 2 /* Debug */);
+    return 1;
+}
+
+RS_EXPORT void Sett_FreeMem(void* p) { free(p); }
+
+RS_EXPORT void Sett_GetVersion(BOOL semVer, char16_t** version) { SetOut(version, semVer ? "21.2.2" : "21.2.2 (build 27432)"); }
+
+RS_EXPORT BOOL Sett_RemoteGetVersion(uint64_t h, LPCWSTR server, char16_t** version, char16_t** err)
+{
+    if (!IsThisMachine(ToUtf8(server)))
+        return SetOut(err, "Cannot reach " + ToUtf8(server) + ": the farm runs on this machine only."), 0;
+    Sett_GetVersion(0, version);
+    return 1;
+}
+
+RS_EXPORT uint32_t Sett_GetRASServerInstallationPath(char16_t** path) { return SetOut(path, LibDir()), RS_OK; }
+RS_EXPORT uint32_t Sett_GetRASBinPath(char16_t** path) { return SetOut(path, LibDir()), RS_OK; }
+
+// ---------------------------------------------------------------- logon
+
+RS_EXPORT uint64_t Sett_Connect(int32_t logonType, LPCWSTR username, LPCWSTR password, LPCWSTR server, LPCWSTR peSession, uint32_t language,
+                                uint32_t* siteId, char16_t** connectedServer, char16_t** brokerList, char16_t** err, uint32_t* errorCode,
+                                uint32_t retries, BOOL force)
+{
+    std::lock_guard<std::recursive_mutex> guard(g_lock);
+    CreateFarm();
+    std::string servers = ToUtf8(server), match;
+    std::stringstream list(servers);
+    for (std::string item; std::getline(list, item, ';');)
+    {
+        item.erase(0, item.find_first_not_of(" ,"));
+        item.erase(item.find_last_not_of(" ,") + 1);
+        if (match.empty() && IsThisMachine(item))
+            match = item;
+    }
+    if (match.empty())
+    {
+        SetOut(err, "Cannot connect to " + servers + ": no RAS Connection Broker answers there (the farm runs on this machine only).");
+        if (errorCode) *errorCode = RS_ConnectionFailed;
+        return 0;
+    }
+    if (!CheckCredentials(ToUtf8(username), ToUtf8(password)))
+    {
+        SetOut(err, "Logon failed: the user name or password is incorrect.");
+        if (errorCode) *errorCode = RS_Logon;
+        return 0;
+    }
+    uint64_t h = g_nextHandle++;
+    g_sessions[h] = Session{g_nextSessionId++, ToUtf8(username), ToUtf8(peSession), match, 1, language, Now()};
+    if (siteId) *siteId = 1;
+    SetOut(connectedServer, match);
+    SetOut(brokerList, match);
+    if (errorCode) *errorCode = RS_OK;
+    return h;
+}
+
+RS_EXPORT uint32_t Sett_Disconnect(uint64_t h, BOOL logOff)
+{
+    std::lock_guard<std::recursive_mutex> guard(g_lock);
+    if (!g_sessions.count(h))
+        return RS_NotLoggedIn;
+    Release(h);
+    g_sessions.erase(h);
+    return RS_OK;
+}
+
+RS_EXPORT BOOL Sett_IsUserALocalAdmin(LPCWSTR username, LPCWSTR password) { return CheckCredentials(ToUtf8(username), ToUtf8(password)); }
+
+RS_EXPORT uint32_t Sett_SetLanguage(uint64_t h, uint32_t language)
+{
+    std::lock_guard<std::recursive_mutex> guard(g_lock);
+    Session* s = FindSession(h);
+    if (!s)
+        return RS_NotLoggedIn;
+    s->language = language;
+    return RS_OK;
+}
+
+static uint32_t AdminId(const std::string& user)
+{
+    for (auto& o : g_tables[TableAdmin].objects)
+        if (SameName(o.second.name, user) || SameName(o.second.sid, user))
+            return o.first;
+    return 1;
+}
+
+RS_EXPORT uint32_t Sett_GetConnectionInfo(uint64_t h, BOOL refresh, UnicodeBuffer* info)
+{
+    std::lock_guard<std::recursive_mutex> guard(g_lock);
+    Session* s = FindSession(h);
+    if (!s)
+        return SetBuf(info, "<RootXML/>"), RS_NotLoggedIn;
+    std::string host = HostName(), domain = host.find('.') == std::string::npos ? "WORKGROUP" : host.substr(host.find('.') + 1);
+    Object* site = FindById(TableSite, s->site);
+    SetBuf(info, "<RootXML><UserID>" + std::to_string(AdminId(s->user)) + "</UserID><SaveSett>" + (g_pendingChanges ? "1" : "0") +
+                     "</SaveSett><ConnSiteID>" + std::to_string(s->site) + "</ConnSiteID><SettingsID>" + std::to_string(g_settingsId) +
+                     "</SettingsID><SessID>" + std::to_string(s->id) + "</SessID><ConnSvr>" + Esc(s->server) + "</ConnSvr><LicensingSvr>" +
+                     Esc(s->server) + "</LicensingSvr><IsPrimaryPA>1</IsPrimaryPA><IsLicensingSvr>1</IsLicensingSvr><FarmInfo><Domain>" +
+                     Esc(domain) + "</Domain><FarmName>" + Esc(site ? site->name : host) + "</FarmName><FarmGUID>" + g_farmGuid +
+                     "</FarmGUID></FarmInfo></RootXML>");
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_GetAdminSessionEntries(uint64_t h, uint32_t siteId, BOOL includeAll, char16_t** data, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::string host = HostName(), xml = "<ItemList>";
+    for (auto& kv : g_sessions)
+    {
+        const Session& a = kv.second;
+        xml += "<Item><ID>" + std::to_string(a.id) + "</ID><RootXML><SiteID>" + std::to_string(a.site) + "</SiteID><UserID>" +
+               std::to_string(AdminId(a.user)) + "</UserID><IP>16777343</IP><State>0</State><ComputerName>" + Esc(host) +
+               "</ComputerName><Lang>" + std::to_string(a.language) + "</Lang><Time>" + std::to_string(a.logonTime) + "</Time></RootXML></Item>";
+    }
+    SetOut(data, xml + "</ItemList>");
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_LogOffAdmin(uint64_t h, uint32_t sessionId, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    for (auto& kv : g_sessions)
+        if (kv.second.id == sessionId)
+        {
+            uint64_t handle = kv.first;
+            Notify(kv.second.peSession, 2 /* LogoffNotif */, sessionId, "Logged off by " + s->user, "");
+            Release(handle);
+            g_sessions.erase(handle);
+            return RS_OK;
+        }
+    return SetOut(err, "No admin session has id " + std::to_string(sessionId) + "."), RS_GetObj;
+}
+
+// Apply: the settings get a new version and the broker reports them applied (SyncNotif, id 12).
+RS_EXPORT uint32_t Sett_ApplySettings(uint64_t h, char16_t** err, BOOL waitAllSiteBrokers)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    ++g_settingsId;
+    g_pendingChanges = false;
+    Notify(s->peSession, 1 /* SyncNotif */, 12, "Settings applied (version " + std::to_string(g_settingsId) + ").", "");
+    if (waitAllSiteBrokers)
+        Notify(s->peSession, 4 /* SyncNotifFromAllSites */, 0, "", "<RootXML><ErrorCode>0</ErrorCode><SettingsVersion>" + std::to_string(g_settingsId) +
+                                                            "</SettingsVersion><SettingsSuperseded>0</SettingsSuperseded></RootXML>");
+    return RS_OK;
+}
+
+// ---------------------------------------------------------------- list objects
+
+RS_EXPORT uint32_t Sett_GetNewListObj(uint64_t h, uint32_t table, LPCWSTR name, uint32_t siteId, UnicodeBuffer* data, uint32_t type, UnicodeBuffer* err)
+{
+    SESSION(h, [&](const char* m) { SetBuf(data, "<RootXML/>"); SetBuf(err, m); });
+    std::string doc, msg = NewTemplate(table, type, ToUtf8(name), SiteLess(table) ? 0 : SessionSite(s, siteId), doc);
+    if (!msg.empty())
+        return SetBuf(data, "<RootXML/>"), SetBuf(err, msg), RS_GetObj;
+    SetBuf(data, doc);
+    return RS_OK;
+}
+
+RS_EXPORT BOOL Sett_GetDefSettings(uint64_t h, uint32_t table, LPCWSTR name, uint32_t siteId, UnicodeBuffer* data, uint32_t type, UnicodeBuffer* err)
+{
+    return Sett_GetNewListObj(h, table, name, siteId, data, type, err) == RS_OK;
+}
+
+static uint32_t SaveNew(Session* s, uint32_t table, const std::string& name, LPCWSTR data, uint32_t siteId, uint32_t* id, std::string& err)
+{
+    uint32_t site = SiteLess(table) ? 0 : SessionSite(s, siteId);
+    if (name.empty())
+        return err = "The name must not be empty.", RS_CreateObj;
+    if (table != TableSite && !SiteLess(table) && !FindById(TableSite, site))
+        return err = "Site " + std::to_string(site) + " does not exist.", RS_InvalidSite;
+    Table& t = g_tables[table];
+    if (FindByName(t, table, site, name))
+        return err = "An object named '" + name + "' already exists.", RS_AlreadyThere;
+    std::string canonical;
+    if (CheckWellFormed(ToUtf8(data), canonical, err))
+        return RS_CreateObj;
+    Object* o = AddObject(t, site, name, canonical, s->user);
+    if (id) *id = o->id;
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_SaveNewListObj(uint64_t h, uint32_t table, LPCWSTR name, LPCWSTR data, int32_t installFlags, LPCWSTR rdsUsersSids,
+                                       LPCWSTR username, LPCWSTR password, uint32_t siteId, uint32_t* id, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::string msg;
+    uint32_t rc = SaveNew(s, table, ToUtf8(name), data, siteId, id, msg);
+    if (rc)
+        SetOut(err, msg);
+    return rc;
+}
+
+RS_EXPORT uint32_t Sett_GetListObjByID(uint64_t h, uint32_t table, uint32_t id, uint32_t onBehalfId, BOOL azureStatus, BOOL lock, char16_t** data,
+                                       char16_t** adminData, uint32_t* siteId, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    Object* o = FindById(table, id);
+    if (!o)
+        return RS_OK; // no data: the engine reports the object as not found
+    std::string msg;
+    if (lock && Lock(*o, h, msg))
+        return SetOut(err, msg), RS_ObjLocked;
+    SetOut(data, o->data);
+    SetOut(adminData, AdminXml(*o));
+    if (siteId) *siteId = o->site;
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_GetListObjByName(uint64_t h, uint32_t table, LPCWSTR name, BOOL lock, uint32_t siteId, char16_t** data, char16_t** adminData,
+                                         uint32_t* id, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    Object* o = FindByName(g_tables[table], table, SessionSite(s, siteId), ToUtf8(name));
+    if (id) *id = 0;
+    if (!o)
+        return RS_OK; // id 0: the engine reports the name as not found
+    std::string msg;
+    if (lock && Lock(*o, h, msg))
+        return SetOut(err, msg), RS_ObjLocked;
+    SetOut(data, o->data);
+    SetOut(adminData, AdminXml(*o));
+    if (id) *id = o->id;
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_GetListOfListObj(uint64_t h, uint32_t table, uint32_t siteId, char16_t** data, char16_t** adminData, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::string items = "<ItemList>", admin = "<ItemList>";
+    for (auto& kv : g_tables[table].objects)
+        if (siteId == 0 || SiteLess(table) || kv.second.site == siteId)
+        {
+            std::string id = "<Item><ID>" + std::to_string(kv.first) + "</ID>";
+            items += id + kv.second.data + "</Item>";
+            admin += id + AdminXml(kv.second) + "</Item>";
+        }
+    SetOut(data, items + "</ItemList>");
+    SetOut(adminData, admin + "</ItemList>");
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_GetUniqueName(uint64_t h, uint32_t table, LPCWSTR name, uint32_t siteId, char16_t** unique)
+{
+    std::lock_guard<std::recursive_mutex> guard(g_lock);
+    Session* s = FindSession(h);
+    if (!s)
+        return RS_NotLoggedIn;
+    std::string base = ToUtf8(name), candidate = base;
+    for (int n = 1; FindByName(g_tables[table], table, SessionSite(s, siteId), candidate); ++n)
+        candidate = base + " (" + std::to_string(n) + ")";
+    SetOut(unique, candidate);
+    return RS_OK;
+}
+
+static uint32_t SetObject(uint64_t h, Session* s, uint32_t table, uint32_t id, LPCWSTR name, LPCWSTR data, std::string& err)
+{
+    Object* o = FindById(table, id);
+    if (!o)
+        return err = "Object " + std::to_string(id) + " does not exist.", RS_UpdateObj;
+    if (o->lockedBy && o->lockedBy != h && g_sessions.count(o->lockedBy))
+        return err = LockedMessage(*o), RS_ObjLocked;
+    std::string newName = name && *name ? ToUtf8(name) : o->name, canonical;
+    if (FindByName(g_tables[table], table, o->site, newName, id))
+        return err = "An object named '" + newName + "' already exists.", RS_AlreadyThere;
+    if (CheckWellFormed(ToUtf8(data), canonical, err))
+        return RS_UpdateObj;
+    o->name = newName;
+    o->data = canonical;
+    o->adminLastMod = s->user;
+    o->timeLastMod = Now();
+    o->lockedBy = 0;
+    g_pendingChanges = true;
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_SetListObj(uint64_t h, uint32_t table, uint32_t id, uint32_t siteId, LPCWSTR name, uint32_t flags, LPCWSTR data, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::string msg;
+    uint32_t rc = SetObject(h, s, table, id, name, data, msg);
+    if (rc)
+        SetOut(err, msg);
+    return rc;
+}
+
+RS_EXPORT uint32_t Sett_SetListObjWithUninstall(uint64_t h, uint32_t table, uint32_t id, uint32_t siteId, LPCWSTR name, uint32_t flags, LPCWSTR data,
+                                                BOOL uninstall, LPCWSTR username, LPCWSTR password, char16_t** err)
+{
+    return Sett_SetListObj(h, table, id, siteId, name, flags, data, err);
+}
+
+// A host pool's data lists its members (SrvID/item_N); the map is the pool's data.
+RS_EXPORT uint32_t Sett_UpdateRDSGroupMap(uint64_t h, uint32_t poolId, uint32_t siteId, BOOL removeMembers, LPCWSTR data, char16_t** err)
+{
+    return Sett_SetListObj(h, 19 /* RDSHostPool */, poolId, siteId, nullptr, 0, data, err);
+}
+
+RS_EXPORT uint32_t Sett_GetGroupIdForRDS(uint64_t h, uint32_t rdsId, uint32_t* groupId, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    if (groupId) *groupId = 0;
+    for (auto& kv : g_tables[19].objects)
+    {
+        XmlDoc x(kv.second.data);
+        for (xmlNodePtr n = Child(Child(x.Root(), "SrvID"), "item_0"); n; n = n->next)
+            if (Text(n) == std::to_string(rdsId))
+                return *groupId = kv.first, RS_OK;
+    }
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, uint32_t id, BOOL uninstall, LPCWSTR agentName, LPCWSTR username,
+                                      LPCWSTR password, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    Object* o = FindById(table, id);
+    if (!o && name && *name)
+        o = FindByName(g_tables[table], table, s->site, ToUtf8(name));
+    if (!o)
+        return SetOut(err, "Object " + std::to_string(id) + " does not exist."), RS_DeleteObj;
+    if (o->lockedBy && o->lockedBy != h && g_sessions.count(o->lockedBy))
+        return SetOut(err, LockedMessage(*o)), RS_ObjLocked;
+    if (table == TableSite)
+    {
+        for (auto& kv : g_sessions)
+            if (kv.second.site == o->id)
+                return SetOut(err, "The site is in use by a logged-on administrator."), RS_DeleteSiteInUse;
+    }
+    g_tables[table].objects.erase(o->id);
+    g_pendingChanges = true;
+    return RS_OK;
+}
+
+static uint32_t LockOrUnlock(uint64_t h, uint32_t table, uint32_t id, bool lock, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    Object* o = FindById(table, id);
+    if (!o)
+        return SetOut(err, "Object " + std::to_string(id) + " does not exist."), lock ? RS_ObjLocked : RS_UnlockObj;
+    std::string msg;
+    if (lock)
+        return Lock(*o, h, msg) ? (SetOut(err, msg), RS_ObjLocked) : RS_OK;
+    if (o->lockedBy == h)
+        o->lockedBy = 0;
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_LockObjByID(uint64_t h, uint32_t table, uint32_t id, char16_t** err) { return LockOrUnlock(h, table, id, true, err); }
+RS_EXPORT uint32_t Sett_UnlockObjByID(uint64_t h, uint32_t table, uint32_t id, char16_t** err) { return LockOrUnlock(h, table, id, false, err); }
+
+// ---------------------------------------------------------------- administrators (table 33, farm-wide, looked up by SID)
+
+RS_EXPORT uint32_t Sett_GetNewAdminObj(LPCWSTR name, char16_t** data)
+{
+    std::string doc, msg = NewTemplate(TableAdmin, 0, ToUtf8(name), 0, doc);
+    SetOut(data, msg.empty() ? doc : "<RootXML/>");
+    return msg.empty() ? RS_OK : RS_GetObj;
+}
+
+RS_EXPORT uint32_t Sett_SaveNewAdminObj(uint64_t h, LPCWSTR name, LPCWSTR data, LPCWSTR sid, uint32_t adminType, uint32_t* id, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::string msg;
+    uint32_t rc = SaveNew(s, TableAdmin, ToUtf8(name), data, 0, id, msg);
+    if (rc)
+        return SetOut(err, msg), rc;
+    FindById(TableAdmin, *id)->sid = ToUtf8(sid);
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_GetListOfAdminObj(uint64_t h, char16_t** data, char16_t** adminData, char16_t** err)
+{
+    return Sett_GetListOfListObj(h, TableAdmin, 0, data, adminData, err);
+}
+
+RS_EXPORT uint32_t Sett_GetAdminObj(uint64_t h, LPCWSTR sid, BOOL lock, uint32_t* id, char16_t** data, char16_t** adminData, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::string key = ToUtf8(sid);
+    if (id) *id = 0;
+    for (auto& kv : g_tables[TableAdmin].objects)
+        if (SameName(kv.second.sid, key))
+        {
+            std::string msg;
+            if (lock && Lock(kv.second, h, msg))
+                return SetOut(err, msg), RS_ObjLocked;
+            SetOut(data, kv.second.data);
+            SetOut(adminData, AdminXml(kv.second));
+            if (id) *id = kv.first;
+            return RS_OK;
+        }
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_SetAdminObj(uint64_t h, uint32_t id, LPCWSTR name, LPCWSTR sid, uint32_t adminType, BOOL enabled, LPCWSTR data, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::string msg;
+    uint32_t rc = SetObject(h, s, TableAdmin, id, name, data, msg);
+    if (rc)
+        return SetOut(err, msg), rc;
+    if (sid && *sid)
+        FindById(TableAdmin, id)->sid = ToUtf8(sid);
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_RemoveAdminObj(uint64_t h, uint32_t id, BOOL force, char16_t** err)
+{
+    {
+        SESSION(h, [&](const char* m) { SetOut(err, m); });
+        Object* o = FindById(TableAdmin, id);
+        if (o && AdminId(s->user) == id)
+            return SetOut(err, "The administrator of the current session cannot be removed."), RS_DeleteObj;
+    }
+    return Sett_RemoveListObj(h, TableAdmin, nullptr, id, 0, nullptr, nullptr, nullptr, err);
+}
+
+// ---------------------------------------------------------------- general tables and default objects
+
+static uint32_t LoadGeneric(std::map<std::pair<uint32_t, uint32_t>, Object>& store, const std::string& folder, uint32_t key, uint32_t site,
+                            Object*& out, std::string& err)
+{
+    auto it = store.find({key, site});
+    if (it == store.end())
+    {
+        std::string doc;
+        if (!ReadData(folder + "/" + std::to_string(key) + ".xml", doc))
+            return err = "The farm has no settings for " + folder + " " + std::to_string(key) + ".", RS_GetTableData;
+        std::string canonical;
+        if (CheckWellFormed(doc, canonical, err))
+            return RS_GetTableData;
+        Object o;
+        o.id = key;
+        o.site = site;
+        o.data = canonical;
+        o.adminCreate = o.adminLastMod = Env("RAS_FARM_ADMIN", "administrator");
+        o.timeCreate = o.timeLastMod = Now();
+        it = store.emplace(std::make_pair(key, site), o).first;
+    }
+    out = &it->second;
+    return RS_OK;
+}
+
+static uint32_t SetGeneric(Object* o, uint64_t h, Session* s, LPCWSTR data, std::string& err)
+{
+    if (o->lockedBy && o->lockedBy != h && g_sessions.count(o->lockedBy))
+        return err = LockedMessage(*o), RS_ObjLocked;
+    std::string canonical;
+    if (CheckWellFormed(ToUtf8(data), canonical, err))
+        return RS_UpdateObj;
+    o->data = canonical;
+    o->adminLastMod = s->user;
+    o->timeLastMod = Now();
+    o->lockedBy = 0;
+    g_pendingChanges = true;
+    return RS_OK;
+}
+
+static uint32_t GenSite(Session* s, uint32_t table, uint32_t site) { return table == TableReporting ? 0 : SessionSite(s, site); }
+static uint32_t DefSite(Session* s, uint32_t type, uint32_t site) { return FarmWideDefault(type) ? 0 : SessionSite(s, site); }
+
+RS_EXPORT uint32_t Sett_GetGenTable(uint64_t h, uint32_t table, uint32_t siteId, BOOL lock, UnicodeBuffer* data, UnicodeBuffer* err)
+{
+    SESSION(h, [&](const char* m) { SetBuf(data, "<RootXML/>"); SetBuf(err, m); });
+    Object* o;
+    std::string msg;
+    uint32_t rc = LoadGeneric(g_gen, "gentables", table, GenSite(s, table, siteId), o, msg);
+    if (!rc && lock)
+        rc = Lock(*o, h, msg);
+    if (rc)
+        return SetBuf(data, "<RootXML/>"), SetBuf(err, msg), rc;
+    SetBuf(data, o->data);
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_SetGenTable(uint64_t h, uint32_t table, uint32_t siteId, LPCWSTR newData, char16_t** oldData, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    Object* o;
+    std::string msg;
+    uint32_t rc = LoadGeneric(g_gen, "gentables", table, GenSite(s, table, siteId), o, msg);
+    if (!rc)
+        rc = SetGeneric(o, h, s, newData, msg);
+    if (rc)
+        SetOut(err, msg);
+    return rc;
+}
+
+static uint32_t UnlockGeneric(std::map<std::pair<uint32_t, uint32_t>, Object>& store, uint64_t h, uint32_t key, uint32_t site)
+{
+    auto it = store.find({key, site});
+    if (it != store.end() && it->second.lockedBy == h)
+        it->second.lockedBy = 0;
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_LockTable(uint64_t h, uint32_t table, uint32_t siteId, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    Object* o;
+    std::string msg;
+    uint32_t rc = LoadGeneric(g_gen, "gentables", table, GenSite(s, table, siteId), o, msg);
+    if (!rc)
+        rc = Lock(*o, h, msg);
+    if (rc)
+        SetOut(err, msg);
+    return rc;
+}
+
+RS_EXPORT uint32_t Sett_UnlockTable(uint64_t h, uint32_t table, uint32_t siteId, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    return UnlockGeneric(g_gen, h, table, GenSite(s, table, siteId));
+}
+
+RS_EXPORT uint32_t Sett_GetDefaultListObj(uint64_t h, uint32_t type, uint32_t siteId, BOOL lock, UnicodeBuffer* data, UnicodeBuffer* adminData,
+                                          UnicodeBuffer* err)
+{
+    SESSION(h, [&](const char* m) { SetBuf(data, "<RootXML/>"); SetBuf(adminData, "<RootXML/>"); SetBuf(err, m); });
+    Object* o;
+    std::string msg;
+    uint32_t rc = LoadGeneric(g_defs, "defaults", type, DefSite(s, type, siteId), o, msg);
+    if (!rc && lock)
+        rc = Lock(*o, h, msg);
+    if (rc)
+        return SetBuf(data, "<RootXML/>"), SetBuf(adminData, "<RootXML/>"), SetBuf(err, msg), rc;
+    SetBuf(data, o->data);
+    SetBuf(adminData, AdminXml(*o));
+    return RS_OK;
+}
+
+RS_EXPORT BOOL Sett_GetDefaultSettings(uint32_t type, UnicodeBuffer* data)
+{
+    std::string doc, canonical, err;
+    bool ok = ReadData("defaults/" + std::to_string(type) + ".xml", doc) && !CheckWellFormed(doc, canonical, err);
+    SetBuf(data, ok ? canonical : "<RootXML/>");
+    return ok;
+}
+
+RS_EXPORT uint32_t Sett_SetDefaultListObj(uint64_t h, uint32_t type, uint32_t siteId, LPCWSTR data, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    Object* o;
+    std::string msg;
+    uint32_t rc = LoadGeneric(g_defs, "defaults", type, DefSite(s, type, siteId), o, msg);
+    if (!rc)
+        rc = SetGeneric(o, h, s, data, msg);
+    if (rc)
+        SetOut(err, msg);
+    return rc;
+}
+
+RS_EXPORT uint32_t Sett_UnlockDefaultListObj(uint64_t h, uint32_t type, uint32_t siteId, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    return UnlockGeneric(g_defs, h, type, DefSite(s, type, siteId));
+}
+
+// ---------------------------------------------------------------- published items
+
+static std::string PubXml(const Object& o)
+{
+    XmlDoc x(o.data);
+    xmlNodePtr root = x.Root();
+    std::string id = std::to_string(o.id);
+    if (xmlNodePtr idNode = Child(root, "ID"))
+        xmlNodeSetContent(idNode, BAD_CAST id.c_str());
+    else if (root->children)
+        xmlAddPrevSibling(root->children, xmlNewDocNode(x.doc, nullptr, BAD_CAST "ID", BAD_CAST id.c_str()));
+    else
+        xmlNewChild(root, nullptr, BAD_CAST "ID", BAD_CAST id.c_str());
+    return Dump(root);
+}
+
+RS_EXPORT uint32_t Sett_GetNewPubObj(uint32_t pubType, LPCWSTR name, uint32_t siteId, char16_t** data)
+{
+    std::string doc;
+    if (!ReadData("pub/" + std::to_string(pubType) + ".xml", doc))
+        return SetOut(data, "<RootXML/>"), RS_GetObj;
+    XmlDoc x(doc);
+    if (!x.Root())
+        return SetOut(data, "<RootXML/>"), RS_GetObj;
+    SetChild(x.Root(), "SiteID", std::to_string(siteId));
+    SetOut(data, Dump(x.Root()));
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_CreatePubObj(uint64_t h, uint32_t pubType, LPCWSTR name, uint32_t parentId, uint32_t iconId, uint32_t hdIconId, uint32_t siteId,
+                                     LPCWSTR dataIn, uint32_t* previous, uint32_t* id, char16_t** dataOut, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::string canonical, msg;
+    if (CheckWellFormed(ToUtf8(dataIn), canonical, msg))
+        return SetOut(err, msg), RS_CreateObj;
+    if (parentId && !g_pubs.objects.count(parentId))
+        return SetOut(err, "The parent folder " + std::to_string(parentId) + " does not exist."), RS_CreateObj;
+    Object* o = AddObject(g_pubs, SessionSite(s, siteId), ToUtf8(name), canonical, s->user);
+    o->type = pubType;
+    o->parent = parentId;
+    o->previous = previous ? *previous : 0;
+    if (id) *id = o->id;
+    SetOut(dataOut, PubXml(*o));
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_GetPubObjByID(uint64_t h, uint32_t id, uint32_t pubType, uint32_t siteId, BOOL lock, char16_t** data, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    auto it = g_pubs.objects.find(id);
+    if (it == g_pubs.objects.end() || (pubType && it->second.type != pubType))
+        return SetOut(err, "Published item " + std::to_string(id) + " does not exist."), RS_GetObj;
+    std::string msg;
+    if (lock && Lock(it->second, h, msg))
+        return SetOut(err, msg), RS_ObjLocked;
+    SetOut(data, PubXml(it->second));
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_GetListOfPubObj(uint64_t h, uint32_t parentId, LPCWSTR pubName, uint32_t pubType, uint32_t siteId, BOOL lock, char16_t** data,
+                                        char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::string name = ToUtf8(pubName), xml = "<RootXML>";
+    int n = 1;
+    for (auto& kv : g_pubs.objects)
+    {
+        const Object& o = kv.second;
+        if ((parentId && o.parent != parentId) || (pubType && o.type != pubType) || (!name.empty() && !SameName(o.name, name)))
+            continue;
+        XmlDoc x(PubXml(o));
+        char tag[24];
+        snprintf(tag, sizeof tag, "PubObj%04d", n++);
+        xmlNodeSetName(x.Root(), BAD_CAST tag);
+        xml += Dump(x.Root());
+    }
+    SetOut(data, xml + "</RootXML>");
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_SetPubObj(uint64_t h, uint32_t id, uint32_t siteId, uint32_t pubType, LPCWSTR pubName, uint32_t iconId, uint32_t hdIconId,
+                                  LPCWSTR data, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    auto it = g_pubs.objects.find(id);
+    if (it == g_pubs.objects.end())
+        return SetOut(err, "Published item " + std::to_string(id) + " does not exist."), RS_UpdateObj;
+    std::string msg;
+    if (uint32_t rc = SetGeneric(&it->second, h, s, data, msg))
+        return SetOut(err, msg), rc;
+    if (pubName && *pubName)
+        it->second.name = ToUtf8(pubName);
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_RemovePubObj(uint64_t h, uint32_t id, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    auto it = g_pubs.objects.find(id);
+    if (it == g_pubs.objects.end())
+        return SetOut(err, "Published item " + std::to_string(id) + " does not exist."), RS_DeleteObj;
+    if (it->second.lockedBy && it->second.lockedBy != h && g_sessions.count(it->second.lockedBy))
+        return SetOut(err, LockedMessage(it->second)), RS_ObjLocked;
+    std::function<void(uint32_t)> drop = [&](uint32_t pid) {
+        g_pubs.objects.erase(pid);
+        std::vector<uint32_t> children;
+        for (auto& kv : g_pubs.objects)
+            if (kv.second.parent == pid) children.push_back(kv.first);
+        for (uint32_t c : children) drop(c);
+    };
+    drop(id);
+    g_pendingChanges = true;
+    return RS_OK;
+}
+
+// ---------------------------------------------------------------- statuses
+
+static bool StatusOf(uint32_t objType, const Object& o, std::string& out)
+{
+    std::string doc;
+    if (!ReadData("statuses/" + std::to_string(objType) + ".xml", doc))
+        return false;
+    XmlDoc x(doc);
+    if (!x.Root())
+        return false;
+    xmlUnsetProp(x.Root(), BAD_CAST "table");
+    SetChild(x.Root(), "ID", std::to_string(o.id));
+    SetChild(x.Root(), "Server", o.name);
+    SetChild(x.Root(), "SiteID", std::to_string(o.site));
+    out = Dump(x.Root());
+    return true;
+}
+
+static uint32_t StatusTable(uint32_t objType)
+{
+    std::string doc;
+    if (!ReadData("statuses/" + std::to_string(objType) + ".xml", doc))
+        return 0;
+    XmlDoc x(doc);
+    xmlChar* t = x.Root() ? xmlGetProp(x.Root(), BAD_CAST "table") : nullptr;
+    uint32_t table = t ? (uint32_t)strtoul((const char*)t, nullptr, 10) : 0;
+    xmlFree(t);
+    return table;
+}
+
+RS_EXPORT uint32_t Sett_GetListOfStatuses(uint64_t h, uint32_t objType, uint32_t siteId, uint32_t flags, uint32_t providerId, UnicodeBuffer* list,
+                                          UnicodeBuffer* err)
+{
+    SESSION(h, [&](const char* m) { SetBuf(list, "<ItemList/>"); SetBuf(err, m); });
+    std::string xml = "<ItemList>", one;
+    if (uint32_t table = StatusTable(objType))
+        for (auto& kv : g_tables[table].objects)
+            if ((siteId == 0 || kv.second.site == siteId) && StatusOf(objType, kv.second, one))
+                xml += one;
+    SetBuf(list, xml + "</ItemList>");
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_GetStatusByID(uint64_t h, uint32_t objType, uint32_t id, uint32_t flags, LPCWSTR vmId, UnicodeBuffer* status, uint32_t* siteId,
+                                      UnicodeBuffer* err)
+{
+    SESSION(h, [&](const char* m) { SetBuf(status, "<RootXML/>"); SetBuf(err, m); });
+    std::string one;
+    Object* o = FindById(StatusTable(objType), id);
+    SetBuf(status, o && StatusOf(objType, *o, one) ? one : "<RootXML/>");
+    if (o && siteId) *siteId = o->site;
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_GetObjStatusByServerAndName(uint64_t h, uint32_t objType, LPCWSTR server, LPCWSTR name, uint32_t siteId, uint32_t flags,
+                                                    BOOL retList, UnicodeBuffer* status, uint32_t* id, UnicodeBuffer* err)
+{
+    SESSION(h, [&](const char* m) { SetBuf(status, "<RootXML/>"); SetBuf(err, m); });
+    std::string wanted = ToUtf8(server), xml, one;
+    for (auto& kv : g_tables[StatusTable(objType)].objects)
+        if ((siteId == 0 || kv.second.site == siteId) && SameName(kv.second.name, wanted) && StatusOf(objType, kv.second, one))
+        {
+            if (id) *id = kv.first;
+            xml += one;
+            if (!retList)
+                break;
+        }
+    SetBuf(status, retList ? "<ItemList>" + xml + "</ItemList>" : (xml.empty() ? "<RootXML/>" : xml));
+    return RS_OK;
+}
+
+// No RD session hosts run here, so the farm has no user sessions.
+RS_EXPORT uint32_t Sett_GetListOfRDSessions(uint64_t h, uint32_t siteId, uint32_t source, uint32_t serverId, LPCWSTR serverName, LPCWSTR hostId,
+                                            LPCWSTR hostName, uint32_t state, LPCWSTR user, LPCWSTR ip, uint32_t themeId, uint32_t groupId,
+                                            uint32_t appId, uint32_t sessionType, uint32_t sessionId, UnicodeBuffer* sessions, UnicodeBuffer* err)
+{
+    SESSION(h, [&](const char* m) { SetBuf(sessions, "{}"); SetBuf(err, m); });
+    SetBuf(sessions, "{\"ItemList\":{\"JSON\":[]}}");
+    return RS_OK;
+}
+
+// ---------------------------------------------------------------- licence: the farm is not activated
+
+RS_EXPORT uint32_t Sett_GetLicenseDetails(uint64_t h, BOOL useCache, UnicodeBuffer* details, UnicodeBuffer* err)
+{
+    SESSION(h, [&](const char* m) { SetBuf(details, "<RootXML/>"); SetBuf(err, m); });
+    std::string doc, canonical, msg;
+    if (!ReadData("licence.xml", doc) || CheckWellFormed(doc, canonical, msg))
+        return SetBuf(details, "<RootXML/>"), SetBuf(err, "The farm's licence record is missing."), RS_GetTableData;
+    SetBuf(details, canonical);
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_GetLicenseUsage(uint64_t h, UnicodeBuffer* usage)
+{
+    SESSION(h, [&](const char*) { SetBuf(usage, "<RootXML/>"); });
+    SetBuf(usage, "<RootXML/>"); // no user has connected to the farm's hosts
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_ActivateLicense(uint64_t h, LPCWSTR email, LPCWSTR password, LPCWSTR key, LPCWSTR mac, BOOL activate, char16_t** result)
+{
+    SESSION(h, [&](const char* m) { SetOut(result, m); });
+    SetOut(result, "The licensing server refused the request: this farm cannot be activated or deactivated.");
+    return RS_IntSettLicensing;
+}
+
+RS_EXPORT uint32_t Sett_GetSubscriptions(uint64_t h, LPCWSTR email, LPCWSTR password, UnicodeBuffer* subscriptions, UnicodeBuffer* err)
+{
+    SetBuf(subscriptions, "<RootXML/>");
+    SetBuf(err, "The licensing server refused the sign-in.");
+    return RS_LicenseSignin;
+}
+
+RS_EXPORT uint32_t Sett_DoPromotePA(uint64_t h, uint32_t brokerId, LPCWSTR email, LPCWSTR password, LPCWSTR key, LPCWSTR mac, BOOL activate,
+                                    LPCWSTR paUser, LPCWSTR paPassword, BOOL force, char16_t** err)
+{
+    SetOut(err, "The licensing server refused the request: the licence cannot move to another broker.");
+    return RS_IntSettLicensing;
+}
+
+RS_EXPORT uint32_t Sett_DoPromoteSite(uint64_t h, uint32_t siteId, uint32_t brokerId, LPCWSTR email, LPCWSTR password, LPCWSTR key, LPCWSTR mac,
+                                      BOOL activate, LPCWSTR paUser, LPCWSTR paPassword, BOOL force, char16_t** err)
+{
+    SetOut(err, "The licensing server refused the request: the licence cannot move to another site.");
+    return RS_IntSettLicensing;
+}

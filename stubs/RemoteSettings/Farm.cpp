@@ -400,15 +400,25 @@ static void Release(uint64_t h)
         if (o.second.lockedBy == h) o.second.lockedBy = 0;
 }
 
-// Notifications arrive as the broker's would: on another thread, after the call that caused them.
-static void Notify(const std::string& peSession, uint32_t type, uint32_t id, const std::string& param, const std::string& data)
+// Notifications arrive as the broker's would: on another thread, in order, after the call that caused them.
+struct Notification
+{
+    uint32_t type, id;
+    std::string param, data;
+};
+
+static void Notify(const std::string& peSession, std::vector<Notification> notifications)
 {
     NotifCallback cb = g_notif;
     if (!cb)
         return;
     std::thread([=] {
-        std::u16string s = ToUtf16(peSession), p = ToUtf16(param), d = ToUtf16(data);
-        cb(s.c_str(), type, id, p.c_str(), data.empty() ? nullptr : d.c_str());
+        std::u16string session = ToUtf16(peSession);
+        for (const Notification& n : notifications)
+        {
+            std::u16string p = ToUtf16(n.param), d = ToUtf16(n.data);
+            cb(session.c_str(), n.type, n.id, p.c_str(), n.data.empty() ? nullptr : d.c_str());
+        }
     }).detach();
 }
 
@@ -580,7 +590,7 @@ RS_EXPORT uint32_t Sett_LogOffAdmin(uint64_t h, uint32_t sessionId, char16_t** e
         if (kv.second.id == sessionId)
         {
             uint64_t handle = kv.first;
-            Notify(kv.second.peSession, 2 /* LogoffNotif */, sessionId, "Logged off by " + s->user, "");
+            Notify(kv.second.peSession, {{2 /* LogoffNotif */, sessionId, "Logged off by " + s->user, ""}});
             Release(handle);
             g_sessions.erase(handle);
             return RS_OK;
@@ -594,10 +604,11 @@ RS_EXPORT uint32_t Sett_ApplySettings(uint64_t h, char16_t** err, BOOL waitAllSi
     SESSION(h, [&](const char* m) { SetOut(err, m); });
     ++g_settingsId;
     g_pendingChanges = false;
-    Notify(s->peSession, 1 /* SyncNotif */, 12, "Settings applied (version " + std::to_string(g_settingsId) + ").", "");
-    if (waitAllSiteBrokers)
-        Notify(s->peSession, 4 /* SyncNotifFromAllSites */, 0, "", "<RootXML><ErrorCode>0</ErrorCode><SettingsVersion>" + std::to_string(g_settingsId) +
-                                                            "</SettingsVersion><SettingsSuperseded>0</SettingsSuperseded></RootXML>");
+    std::vector<Notification> n = {{1 /* SyncNotif */, 12, "Settings applied (version " + std::to_string(g_settingsId) + ").", ""}};
+    if (waitAllSiteBrokers) // every site's brokers (this farm has one) synced
+        n.push_back({4 /* SyncNotifFromAllSites */, 0, "", "<RootXML><SettingsID>" + std::to_string(g_settingsId) +
+                                                         "</SettingsID><ErrCode>0</ErrCode><SettingsSuperseded>0</SettingsSuperseded></RootXML>"});
+    Notify(s->peSession, n);
     return RS_OK;
 }
 

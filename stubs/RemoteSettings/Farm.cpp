@@ -642,6 +642,12 @@ static uint32_t SaveNew(Session* s, uint32_t table, const std::string& name, LPC
     std::string canonical;
     if (CheckWellFormed(ToUtf8(data), canonical, err))
         return RS_CreateObj;
+    if (!SiteLess(table))
+    {
+        XmlDoc x(canonical);
+        SetChild(x.Root(), "SiteID", std::to_string(site));
+        canonical = Dump(x.Root());
+    }
     Object* o = AddObject(t, site, name, canonical, s->user);
     if (id) *id = o->id;
     return RS_OK;
@@ -655,6 +661,8 @@ RS_EXPORT uint32_t Sett_SaveNewListObj(uint64_t h, uint32_t table, LPCWSTR name,
     uint32_t rc = SaveNew(s, table, ToUtf8(name), data, siteId, id, msg);
     if (rc)
         SetOut(err, msg);
+    else if (installFlags & 0x1 /* Install */) // saved; the engine logs this as a warning
+        SetOut(err, "The RAS agent was not installed on " + ToUtf8(name) + ": the farm on this machine cannot reach other servers.");
     return rc;
 }
 
@@ -793,6 +801,16 @@ RS_EXPORT uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, 
         for (auto& kv : g_sessions)
             if (kv.second.site == o->id)
                 return SetOut(err, "The site is in use by a logged-on administrator."), RS_DeleteSiteInUse;
+        uint32_t site = o->id; // the site's objects and settings go with it
+        auto drop = [site](auto& objects) {
+            for (auto it = objects.begin(); it != objects.end();)
+                it = it->second.site == site ? objects.erase(it) : std::next(it);
+        };
+        for (auto& t : g_tables)
+            drop(t.second.objects);
+        drop(g_pubs.objects);
+        drop(g_gen);
+        drop(g_defs);
     }
     g_tables[table].objects.erase(o->id);
     g_pendingChanges = true;

@@ -6,7 +6,6 @@ using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Interfaces;
-using RASSerializeLib.Serialization.RESTful;
 using System;
 using System.Security;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.OutputModels;
-using RASSerializeLib.Serialization.RESTful;
 using System.Management.Automation;
 using System.Security;
 using RASAdminEngine.Core.Interfaces;

@@ -4,8 +4,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Xml;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Logging;
-using RASAdminEngine.Core.RASDBUtils;
 using System.Xml.XPath;
 using RASAdminEngine.Core.Process;
 

@@ -1,5 +1,4 @@
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.MessageSerialization;
 using RASAdminEngine.Core.Process;
 using System.Security;
 

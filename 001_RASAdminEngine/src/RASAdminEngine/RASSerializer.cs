@@ -13,7 +13,6 @@ using RASAdminEngine.Core.CodeEmission;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.ErrorHelpers;
 using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.OutputModels.MFA;
 

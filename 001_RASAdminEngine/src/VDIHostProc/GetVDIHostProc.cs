@@ -3,7 +3,6 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
-using RASAdminEngine.Core.OutputModels.Desktop;
 using RASAdminEngine.Core.OutputModels.Template;
 using RASAdminEngine.Core.Process;
 using System;

@@ -151,7 +151,7 @@ namespace RASAdminEngine.Core.Process
             return moniker;
         }
 
-        internal void GenerateHash(Tenant.JoinHashType joinHashType, out string hash)
+        internal void GenerateHash(OutputModels.Tenant.JoinHashType joinHashType, out string hash)
         {
             bool bCreate = CurrentSession.GenerateHash(joinHashType, out hash);
             if (!bCreate)

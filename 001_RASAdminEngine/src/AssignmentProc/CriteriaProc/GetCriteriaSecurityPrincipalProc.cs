@@ -6,7 +6,6 @@ using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.Assignment.Criteria;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Processes.ProcHelpers;
 using RASAdminEngine.Processes.SubListObjProc;
 using System.Management.Automation;
 

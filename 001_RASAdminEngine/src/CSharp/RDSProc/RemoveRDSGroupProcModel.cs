@@ -2,7 +2,6 @@ using System;
 
 using Newtonsoft.Json;
 
-using RASAdminEngine.Caching;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;

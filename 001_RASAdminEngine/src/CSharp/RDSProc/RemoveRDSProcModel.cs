@@ -3,7 +3,6 @@ using System.Security;
 
 using Newtonsoft.Json;
 
-using RASAdminEngine.Caching;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;

@@ -1,6 +1,5 @@
 using System;
 
-using RASAdminEngine.Caching;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;

@@ -3,7 +3,6 @@ namespace RASAdminEngine.Core.OutputModels
     using System.Collections.Generic;
     using System.Xml;
     using RASAdminEngine.Core.Attributes;
-    using RASSerialize;
 
     public class ExcludeADGroupsSettings : RASBaseGenericDefaultObj
     {

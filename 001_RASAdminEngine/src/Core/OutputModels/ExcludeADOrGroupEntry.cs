@@ -4,7 +4,6 @@ namespace RASAdminEngine.Core.OutputModels
     using System.Linq;
     using System.Xml;
     using RASAdminEngine.Core.Interfaces;
-    using RASSerialize;
 
     public class ExcludeADGroupEntry : UserFilter
     {

@@ -7,7 +7,6 @@ namespace RASAdminEngine.Core.OutputModels
     using RASAdminEngine.Core.CodeEmission;
     using RASAdminEngine.Core.Interfaces;
     using RASAdminEngine.Core.Process;
-    using RASSerialize;
 
     public class Gateway : GenericServer
     {

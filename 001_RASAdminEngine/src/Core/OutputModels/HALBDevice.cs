@@ -3,7 +3,6 @@ using System;
 using System.Xml;
 using RASAdminEngine.Core.Exceptions;
 using RASSerializeLib;
-using RASAdminEngine.Core.Status;
 
 namespace RASAdminEngine.Core.OutputModels
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Status;
 using RASSerializeLib;
 using RASSerializeLib.Interfaces;
 using ISerializable = RASSerializeLib.Interfaces.ISerializable;

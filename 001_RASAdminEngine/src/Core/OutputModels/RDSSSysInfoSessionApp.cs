@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Shared.Contracts;
 
 namespace RASAdminEngine.Core.OutputModels
 {

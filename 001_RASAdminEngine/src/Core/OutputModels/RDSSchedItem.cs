@@ -4,7 +4,6 @@ using System.Linq;
 using System.Management.Automation.Runspaces;
 using System.Xml;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Shared.Contracts;
 
 namespace RASAdminEngine.Core.OutputModels
 {

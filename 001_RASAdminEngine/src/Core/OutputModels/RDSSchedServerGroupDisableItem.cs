@@ -1,6 +1,5 @@
 using System;
 using System.Management.Automation.Runspaces;
-using RASAdminEngine.Shared.Contracts;
 
 namespace RASAdminEngine.Core.OutputModels
 {

@@ -1,5 +1,4 @@
 using System.Management.Automation.Runspaces;
-using RASAdminEngine.Shared.Contracts;
 
 namespace RASAdminEngine.Core.OutputModels
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using RASAdminEngine.Shared.Contracts;
 
 namespace RASAdminEngine.Core.OutputModels
 {

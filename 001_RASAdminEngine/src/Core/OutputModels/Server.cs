@@ -4,7 +4,6 @@ namespace RASAdminEngine.Core.OutputModels
     using RASAdminEngine.Core.Attributes;
     using RASAdminEngine.Core.CodeEmission;
     using RASAdminEngine.Core.Interfaces;
-    using RASSerialize;
 
     public class EnrollmentServer : GenericServer
     {

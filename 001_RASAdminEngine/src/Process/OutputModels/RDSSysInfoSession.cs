@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.RASDBUtils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

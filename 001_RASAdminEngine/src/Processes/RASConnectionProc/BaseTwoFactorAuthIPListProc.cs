@@ -5,7 +5,6 @@ namespace RASAdminEngine.Processes.RASConnectionProc
     using Core;
     using Core.Attributes;
     using Core.Exceptions;
-    using Core.Helper;
     using Core.OutputModels;
     using Core.Process;
     using Parameter = System.Management.Automation.ParameterAttribute;

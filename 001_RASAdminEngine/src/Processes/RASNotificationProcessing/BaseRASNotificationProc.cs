@@ -6,7 +6,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Interface;
-using RASAdminEngine.Core.ConversionMaps;
 using Newtonsoft.Json.Serialization;
 
 namespace RASAdminEngine.Processes.RASNotificationProc

@@ -4,14 +4,12 @@ using Newtonsoft.Json;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Building;
 using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Services;
-using RASSerializeLib.XmlSerialization;
 
 namespace RASAdminEngine.Processes.SessionProc
 {

@@ -9,7 +9,6 @@ using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Services;
-using RASSerializeLib.Cryptography;
 
 namespace RASAdminEngine.Processes.SettingsProc
 {

@@ -1,6 +1,5 @@
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Models;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Exceptions;

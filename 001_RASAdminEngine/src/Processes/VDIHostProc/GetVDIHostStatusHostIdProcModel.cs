@@ -1,4 +1,3 @@
-using RASAdminEngine.Commands.Core.Options;
 
 namespace RASAdminEngine.Processes.VDIHostProc
 {

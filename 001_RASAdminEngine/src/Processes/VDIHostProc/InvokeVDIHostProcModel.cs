@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using RASAdminEngine.Commands.Core.Options;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.Template;

@@ -6,6 +6,8 @@ using RASAdminEngine.Core.Process;
 using System.Management.Automation;
 using System.Security;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.VDIHostProc
 {
     /// <summary>

@@ -3,7 +3,6 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.HostPool;
-using RASAdminEngine.Core.OutputModels.RAApp;
 using RASAdminEngine.Core.OutputModels.UserProfile;
 using RASAdminEngine.Core.Process;
 using System.Management.Automation;

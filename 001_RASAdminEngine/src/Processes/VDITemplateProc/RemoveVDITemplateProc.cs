@@ -3,7 +3,6 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.SignalR;
 using System;
 using System.Management.Automation;
 

@@ -5,7 +5,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.SignalR;
 using RASAdminEngine.Processes.VDIGuestProc;
 using System;
 using System.Management.Automation;

@@ -2,7 +2,6 @@ using System.Management.Automation;
 
 using RASAdminEngine.Core.CodeEmission;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.ErrorHelpers;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 

@@ -1,5 +1,4 @@
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.OutputModels.Brokers;
 using RASAdminEngine.Core.OutputModels.Tenant;
 using System.Globalization;
 using System.Xml;

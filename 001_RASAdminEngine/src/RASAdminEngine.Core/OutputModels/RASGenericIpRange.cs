@@ -1,5 +1,4 @@
 using System.Linq;
-using RASAdminEngine.Core.Enums;
 using RASAdminEngine.Core.Exceptions;
 using System.Net;
 using System.Net.Sockets;

@@ -1,7 +1,6 @@
 using System;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.OutputModels.Core;
-using RASAdminEngine.Core.Utilities;
 using RASSerializeLib.Interfaces;
 
 namespace RASAdminEngine.Core.OutputModels

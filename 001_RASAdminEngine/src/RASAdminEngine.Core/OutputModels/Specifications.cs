@@ -5,7 +5,6 @@ using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Core.OutputModels.Core;
 using RASAdminEngine.Core.OutputModels.Provider;
 using RASAdminEngine.Core.OutputModels.Template;
-using RASAdminEngine.Core.Utilities;
 using RASSerializeLib.Interfaces;
 
 namespace RASAdminEngine.Core.OutputModels

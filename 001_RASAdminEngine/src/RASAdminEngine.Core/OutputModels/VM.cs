@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Enums;
 using RASAdminEngine.Core.Exceptions;
 using System;
 using System.Net;

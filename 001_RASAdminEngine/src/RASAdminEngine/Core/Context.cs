@@ -7,7 +7,6 @@ using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Processes.AdminAccountProc;
 using RASAdminEngine.Processes.SessionProc;
-using RASAdminEngine.Processes.ShellProc;
 
 namespace RASAdminEngine.Core
 {

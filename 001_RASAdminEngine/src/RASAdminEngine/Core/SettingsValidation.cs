@@ -2,7 +2,6 @@ using System;
 using RASAdminEngine.Core.OutputModels.RASBase;
 using RASAdminEngine.Core.OutputModels;
 using System.Xml;
-using RASAdminEngine.Core.OutputModels.NotificationConfiguration;
 using RASAdminEngine.Core.OutputModels.MFA;
 using RASAdminEngine.Core.Process;
 

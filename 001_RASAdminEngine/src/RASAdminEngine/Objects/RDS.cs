@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.RASDBUtils;
-using RASAdminEngine.Core.WMI;
 
 namespace RASAdminEngine.Core.OutputModels
 {

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
 using System.Xml;
-using RASAdminEngine.Core.RASDBUtils;
-using RASAdminEngine.Core.WMI;
 
 namespace RASAdminEngine.Core.OutputModels
 {

@@ -5068,7 +5068,7 @@ namespace RASAdminEngine.Core
         /// <param name="xmlDoc">HTTP response</param> 
         /// <param name="rError">error message</param>
         /// <returns>retuns true if the authentication is successful and sever sent accept message, else false</returns>
-        public bool MFACheckConnection(string szServer, string szBackupServer, uint dwPort, bool bIsSerialMode, uint dwTimeout, uint dwRetries, PasswordEncoding dwPwdEncoding, bool bEnforceMessageAuthenticator, ref XmlDocument xmlDoc, ref string rError)
+        public bool MFACheckConnection(string szServer, string szBackupServer, uint dwPort, bool bIsSerialMode, uint dwTimeout, uint dwRetries, RASAdminEngine.Core.OutputModels.MFA.PasswordEncoding dwPwdEncoding, bool bEnforceMessageAuthenticator, ref XmlDocument xmlDoc, ref string rError)
         {
             IntPtr rawData = IntPtr.Zero;
             bool resultCode = NativeMethods.Sett_CheckConnectionMFA(szServer, szBackupServer, dwPort, bIsSerialMode, dwTimeout, dwRetries, dwPwdEncoding, bEnforceMessageAuthenticator, ref rawData);

@@ -1,8 +1,5 @@
 using System;
-using RASAdminEngine.Core.Listeners;
 using RASSerializeLib;
-using RASAdminEngine.Core.EventsArgs;
-using TestSerialize;
 using RASAdminEngine.Core.Exceptions;
 
 namespace RASAdminEngine.Core.OutputModels

@@ -1,9 +1,6 @@
 using System;
-using RASAdminEngine.Core.Listeners;
 using RASSerializeLib;
 using System.Xml;
-using RASAdminEngine.Core.EventsArgs;
-using TestSerialize;
 using RASAdminEngine.Core.Exceptions;
 
 namespace RASAdminEngine.Core.OutputModels

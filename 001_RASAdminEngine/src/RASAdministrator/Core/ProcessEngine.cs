@@ -4,7 +4,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Services;
-using RASService;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

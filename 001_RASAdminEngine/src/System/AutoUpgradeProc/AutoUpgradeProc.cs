@@ -1,11 +1,7 @@
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Cache;
-using RASAdminEngine.Core.Configuration;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Helpers;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.Log;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Core.OutputModels.HostPool;

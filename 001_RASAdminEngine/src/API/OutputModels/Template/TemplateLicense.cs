@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using RASSerializeLib.Expansion;
 
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
@@ -52,9 +51,9 @@ namespace RASAdminEngine.Core.OutputModels.Template
             System.Xml.XmlNode subnode = parentNode.SelectSingleNode("SysPrep");
             if (subnode != null)
             {
-                LicenseKeyType = RASSerializeLib.RASSerialize.Property(LicenseKeyType, bLoad, ref subnode, "IsMAK", true);
+                LicenseKeyType = RASSerialize.Property(LicenseKeyType, bLoad, ref subnode, "IsMAK", true);
                 
-                RASSerializeLib.RASSerialize.List(Keys, bLoad, ref subnode, "LicKeys/item_0000", 1);
+                RASSerialize.List(Keys, bLoad, ref subnode, "LicKeys/item_0000", 1);
             }
         }
     }
@@ -95,8 +94,8 @@ namespace RASAdminEngine.Core.OutputModels.Template
 
         internal override void Serialize(bool bLoad, ref System.Xml.XmlNode parentNode)
         {
-            LicenseKey = RASSerializeLib.RASSerialize.Property(LicenseKey, bLoad, ref parentNode, "Key", true);
-            KeyLimit = RASSerializeLib.RASSerialize.Property(KeyLimit, bLoad, ref parentNode, "Max", true);
+            LicenseKey = RASSerialize.Property(LicenseKey, bLoad, ref parentNode, "Key", true);
+            KeyLimit = RASSerialize.Property(KeyLimit, bLoad, ref parentNode, "Max", true);
         }
 
         internal override string GetObjectTableDesc()

@@ -63,26 +63,26 @@ namespace RASAdminEngine.Core.OutputModels.Tenant
 
         internal override void Serialize(bool bLoad, ref System.Xml.XmlNode parentNode)
         {
-            Name = RASSerializeLib.RASSerialize.Property(Name, bLoad, ref parentNode, "TenantName", false);
-            Description = RASSerializeLib.RASSerialize.Property(Description, bLoad, ref parentNode, "Desc", false);
-            GUID = RASSerializeLib.RASSerialize.Property(GUID, bLoad, ref parentNode, "GUID", false);
-            HideBillingInfo = RASSerializeLib.RASSerialize.Property(HideBillingInfo, bLoad, ref parentNode, "HideLicenseInfo", false);
-            PublicAddresses = RASSerializeLib.RASSerialize.Property(PublicAddresses, bLoad, ref parentNode, "PublicAddress", false);
-            HashKey = RASSerializeLib.RASSerialize.Property(HashKey, bLoad, ref parentNode, "RegistrationHash", false);
-            SiteName = RASSerializeLib.RASSerialize.Property(SiteName, bLoad, ref parentNode, "SiteName", false);
-            Enabled = RASSerializeLib.RASSerialize.Property(Enabled, bLoad, ref parentNode, "Enabled", false);            
-            ConnectByServerIP = RASSerializeLib.RASSerialize.Property(ConnectByServerIP, bLoad, ref parentNode, "ResolveToIP", false);
-            ClientIdleLogoffTimeout = RASSerializeLib.RASSerialize.Property(ClientIdleLogoffTimeout, bLoad, ref parentNode, "ClientIdleLogoffTimeout", false);
-            FarmName = RASSerializeLib.RASSerialize.Property(FarmName, bLoad, ref parentNode, "FarmName", false);
-            SitePubKey = RASSerializeLib.RASSerialize.Property(SitePubKey, bLoad, ref parentNode, "SitePubKey", false);
-            LastSecPatchOnly = RASSerializeLib.RASSerialize.Property(LastSecPatchOnly, bLoad, ref parentNode, "LastSecPatchOnly", false);
-            EmailTemplate = RASSerializeLib.RASSerialize.Property(EmailTemplate, bLoad, ref parentNode, "EmailTemplate", false);
-            HashExpiresIn = RASSerializeLib.RASSerialize.Property(HashExpiresIn, bLoad, ref parentNode, "HashExpiresIn", false);
-            InviteRecipient = RASSerializeLib.RASSerialize.Property(InviteRecipient, bLoad, ref parentNode, "InviteRecipient", false);
-            JoinedBySecretKey = RASSerializeLib.RASSerialize.Property(JoinedBySecretKey, bLoad, ref parentNode, "JoinedBySecretKey", false);
+            Name = RASSerialize.Property(Name, bLoad, ref parentNode, "TenantName", false);
+            Description = RASSerialize.Property(Description, bLoad, ref parentNode, "Desc", false);
+            GUID = RASSerialize.Property(GUID, bLoad, ref parentNode, "GUID", false);
+            HideBillingInfo = RASSerialize.Property(HideBillingInfo, bLoad, ref parentNode, "HideLicenseInfo", false);
+            PublicAddresses = RASSerialize.Property(PublicAddresses, bLoad, ref parentNode, "PublicAddress", false);
+            HashKey = RASSerialize.Property(HashKey, bLoad, ref parentNode, "RegistrationHash", false);
+            SiteName = RASSerialize.Property(SiteName, bLoad, ref parentNode, "SiteName", false);
+            Enabled = RASSerialize.Property(Enabled, bLoad, ref parentNode, "Enabled", false);            
+            ConnectByServerIP = RASSerialize.Property(ConnectByServerIP, bLoad, ref parentNode, "ResolveToIP", false);
+            ClientIdleLogoffTimeout = RASSerialize.Property(ClientIdleLogoffTimeout, bLoad, ref parentNode, "ClientIdleLogoffTimeout", false);
+            FarmName = RASSerialize.Property(FarmName, bLoad, ref parentNode, "FarmName", false);
+            SitePubKey = RASSerialize.Property(SitePubKey, bLoad, ref parentNode, "SitePubKey", false);
+            LastSecPatchOnly = RASSerialize.Property(LastSecPatchOnly, bLoad, ref parentNode, "LastSecPatchOnly", false);
+            EmailTemplate = RASSerialize.Property(EmailTemplate, bLoad, ref parentNode, "EmailTemplate", false);
+            HashExpiresIn = RASSerialize.Property(HashExpiresIn, bLoad, ref parentNode, "HashExpiresIn", false);
+            InviteRecipient = RASSerialize.Property(InviteRecipient, bLoad, ref parentNode, "InviteRecipient", false);
+            JoinedBySecretKey = RASSerialize.Property(JoinedBySecretKey, bLoad, ref parentNode, "JoinedBySecretKey", false);
         }
         
-        internal override void LoadOverriddenSetings(Interfaces.Network.IRemoteSettings session)
+        internal override void LoadOverriddenSetings(IRemoteSettings session)
         {
         }
 

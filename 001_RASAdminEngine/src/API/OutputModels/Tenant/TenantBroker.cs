@@ -42,14 +42,14 @@ namespace RASAdminEngine.Core.OutputModels.Tenant
 
         internal override void Serialize(bool bLoad, ref System.Xml.XmlNode parentNode)
         {
-            Name = RASSerializeLib.RASSerialize.Property(Name, bLoad, ref parentNode, "TenantBroker", false);
-            HashKey = RASSerializeLib.RASSerialize.Property(HashKey, bLoad, ref parentNode, "GUID", false);
-            Address = RASSerializeLib.RASSerialize.Property(Address, bLoad, ref parentNode, "BrokerAddress", false);
-            BackupAddresses = RASSerializeLib.RASSerialize.Property(BackupAddresses, bLoad, ref parentNode, "BrokerBackupAddresses", false);
-            PublicAddress = RASSerializeLib.RASSerialize.Property(PublicAddress, bLoad, ref parentNode, "PublicAddress", false);
-            Enabled = RASSerializeLib.RASSerialize.Property(Enabled, bLoad, ref parentNode, "Enabled", false);
-            JoinStatus = RASSerializeLib.RASSerialize.Property(JoinStatus, bLoad, ref parentNode, "JoinStatus", false);
-            HideLicenseInfo = RASSerializeLib.RASSerialize.Property(HideLicenseInfo, bLoad, ref parentNode, "HideLicenseInfo", false);
+            Name = RASSerialize.Property(Name, bLoad, ref parentNode, "TenantBroker", false);
+            HashKey = RASSerialize.Property(HashKey, bLoad, ref parentNode, "GUID", false);
+            Address = RASSerialize.Property(Address, bLoad, ref parentNode, "BrokerAddress", false);
+            BackupAddresses = RASSerialize.Property(BackupAddresses, bLoad, ref parentNode, "BrokerBackupAddresses", false);
+            PublicAddress = RASSerialize.Property(PublicAddress, bLoad, ref parentNode, "PublicAddress", false);
+            Enabled = RASSerialize.Property(Enabled, bLoad, ref parentNode, "Enabled", false);
+            JoinStatus = RASSerialize.Property(JoinStatus, bLoad, ref parentNode, "JoinStatus", false);
+            HideLicenseInfo = RASSerialize.Property(HideLicenseInfo, bLoad, ref parentNode, "HideLicenseInfo", false);
         }
 
         internal override string GetObjectTableDesc() => "Tenant Broker Settings";

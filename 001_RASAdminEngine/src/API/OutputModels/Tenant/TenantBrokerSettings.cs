@@ -2,11 +2,9 @@ using System;
 
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Interfaces.Network;
 
 using RASSerializeLib;
 using RASSerializeLib.Interfaces;
-using RASSerializeLib.Expansion;
 
 namespace RASAdminEngine.Core.OutputModels.Tenant
 {
@@ -39,12 +37,12 @@ namespace RASAdminEngine.Core.OutputModels.Tenant
 
         internal override void Serialize(bool bLoad, ref System.Xml.XmlNode parentNode)
         {
-            BrokerAddress = RASSerializeLib.RASSerialize.Property(BrokerAddress, bLoad, ref parentNode, "BrokerAddress", false);
-            HideBillingInfo = RASSerializeLib.RASSerialize.Property(HideBillingInfo, bLoad, ref parentNode, "HideLicenseInfoEx", false);            
-            OverrideAddress = RASSerializeLib.RASSerialize.Property(OverrideAddress, bLoad, ref parentNode, "OverwriteAddress", false);
-            encSecretKey = RASSerializeLib.RASSerialize.Property(encSecretKey, bLoad, ref parentNode, "TenantBrokerSecretKey", false);              
-            TenantDomain = RASSerializeLib.RASSerialize.Property(TenantDomain, bLoad, ref parentNode, "TenantDomain", false);
-            AllowRegistrationWithSecretKey = RASSerializeLib.RASSerialize.Property(AllowRegistrationWithSecretKey, bLoad, ref parentNode, "UseTenantBroker", false);
+            BrokerAddress = RASSerialize.Property(BrokerAddress, bLoad, ref parentNode, "BrokerAddress", false);
+            HideBillingInfo = RASSerialize.Property(HideBillingInfo, bLoad, ref parentNode, "HideLicenseInfoEx", false);            
+            OverrideAddress = RASSerialize.Property(OverrideAddress, bLoad, ref parentNode, "OverwriteAddress", false);
+            encSecretKey = RASSerialize.Property(encSecretKey, bLoad, ref parentNode, "TenantBrokerSecretKey", false);              
+            TenantDomain = RASSerialize.Property(TenantDomain, bLoad, ref parentNode, "TenantDomain", false);
+            AllowRegistrationWithSecretKey = RASSerialize.Property(AllowRegistrationWithSecretKey, bLoad, ref parentNode, "UseTenantBroker", false);
         }
 
         /// <summary>

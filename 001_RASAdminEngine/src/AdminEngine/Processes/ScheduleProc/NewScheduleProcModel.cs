@@ -4,7 +4,6 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels.Schedule;
-using RASAdminEngine.Core.OutputModels.Settings;
 using System;
 using System.Management.Automation;
 

@@ -4,7 +4,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels.Schedule;
-using RASAdminEngine.Core.ResourceModule;
 using System;
 using System.Management.Automation;
 

@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Serializer.NewtonsoftJSON.Attributes;
 using RASSerializeLib;
 using System.Xml;
 

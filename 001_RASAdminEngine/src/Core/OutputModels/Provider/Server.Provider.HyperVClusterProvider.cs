@@ -5,7 +5,6 @@ using System.Linq;
 using RASSerializeLib;
 using RASSerializeLib.Interfaces;
 using RASAdminEngine.Core;
-using RASAdminEngine.Core.Constants;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Exceptions;

@@ -2,7 +2,6 @@ using System;
 using Newtonsoft.Json;
 using RASSerializeLib;
 using RASSerializeLib.Interfaces;
-using RASAdminEngine.Core.Constants;
 using System.Management.Automation;
 
 using RASAdminEngine.Core;

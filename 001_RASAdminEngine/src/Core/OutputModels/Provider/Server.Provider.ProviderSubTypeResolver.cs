@@ -7,7 +7,7 @@ namespace RASAdminEngine.Core.OutputModels.Provider
 {
 	public class ProviderSubTypeResolver : SubTypeResolver
 	{
-		public override RASSerilazableObj GetSubType(IdentifierExtractor identifierExtractor)
+		public override RASSerilazableObj GetSubType(RASSerializeLib.IdentifierExtractor identifierExtractor)
 		{
 			if (identifierExtractor == null || identifierExtractor.data == null)
 				return new Provider();

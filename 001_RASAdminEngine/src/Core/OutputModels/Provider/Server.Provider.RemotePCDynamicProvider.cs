@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using System.Xml;
 using RASSerializeLib;
 using RASSerializeLib.Interfaces;
-using RASAdminEngine.Core.Constants;
 using System.Management.Automation;
 
 using RASAdminEngine.Core;

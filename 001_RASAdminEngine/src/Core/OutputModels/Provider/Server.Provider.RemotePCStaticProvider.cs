@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using System.Xml;
 using RASSerializeLib;
 using RASSerializeLib.Interfaces;
-using RASAdminEngine.Core.Constants;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Interfaces;
 using System.Diagnostics.CodeAnalysis;

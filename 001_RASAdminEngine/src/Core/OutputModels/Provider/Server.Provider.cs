@@ -4,7 +4,6 @@ using System.Xml;
 using RASSerializeLib;
 using RASSerializeLib.Interfaces;
 using System.Linq;
-using RASAdminEngine.Core.Constants;
 using System.Management.Automation;
 
 using RASAdminEngine.Core;

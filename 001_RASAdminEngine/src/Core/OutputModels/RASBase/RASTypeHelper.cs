@@ -1,8 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using RASAdminEngine.Core.Serializer;
-using RASAdminEngine.Core.Serializer.NewtonsoftJSON;
-using RASSerializer;
 
 namespace RASAdminEngine.Core.OutputModels.RASBase
 {

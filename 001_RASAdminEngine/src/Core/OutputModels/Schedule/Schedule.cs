@@ -1,5 +1,4 @@
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Extentions;
 using RASSerializeLib;
 using RASSerializeLib.Interfaces;
 using System;

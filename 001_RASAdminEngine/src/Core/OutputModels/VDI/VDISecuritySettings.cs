@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RASSerializeLib.Interfaces;
-using RASSerializeLib.OSDIRECTORYSERVICESAPILib;
 using System.Xml;
 
 namespace RASAdminEngine.Core.OutputModels

@@ -1,13 +1,10 @@
 using System;
 using System.Management.Automation;
-using RASSerialize;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels.AVD;
-using RASAdminEngine.Core.Utils.Constants;
-using RASAdminEngine.Core.StorageLib.DataModel;
 using RASAdminEngine.Core.Attributes;
 
 namespace RASAdminEngine.Processes.AVDProc.AVDHostPoolProc

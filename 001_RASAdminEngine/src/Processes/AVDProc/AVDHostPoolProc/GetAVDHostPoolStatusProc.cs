@@ -1,10 +1,7 @@
-using RASSerialize;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels.AVD;
-using RASAdminEngine.Core.Utils.Constants;
-using RASAdminEngine.Core.StorageLib.DataModel;
 using RASAdminEngine.Core.Attributes;
 using System.Management.Automation;
 using System.Collections;

@@ -7,7 +7,6 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.Objects.Extensions;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Core.OutputModels.HostPool;
 using RASAdminEngine.Core.OutputModels.Template;

@@ -3,7 +3,6 @@ using Parameter = System.Management.Automation.ParameterAttribute;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Objects.Extensions;
 using RASAdminEngine.Core.OutputModels.AVD;
 
 namespace RASAdminEngine.Processes.AVDProc.AVDHostPoolProc

@@ -1,16 +1,13 @@
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Helpers;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.Log;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Core.OutputModels.HostPool;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Processes.HostPoolProc;
 using System.Management.Automation;
-using RASAdminEngine.Core.Configuration;
 
 namespace RASAdminEngine.Processes.AVDProc.AVDHostPoolProc
 {

@@ -1,4 +1,3 @@
-using RASSerialize;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Interfaces;

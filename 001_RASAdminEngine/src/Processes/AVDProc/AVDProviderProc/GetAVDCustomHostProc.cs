@@ -1,6 +1,5 @@
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Configuration;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Core.Process;

@@ -2,10 +2,7 @@ namespace RASAdminEngine.Core.OutputModels
 {
     using System;
     using System.Xml;
-    using RAS.Console.Utils;
-    using RAS.Sys.Interop.Utils;
     using RASAdminEngine.Core.Attributes;
-    using RASAdminEngine.Core.OutputModels.BrokerServer;
     using RASAdminEngine.Core.Services;
     using System.Globalization;
 

@@ -43,7 +43,7 @@ namespace RASAdminEngine.Core.OutputModels
         /// <returns>table description.</returns>
         internal abstract string GetObjectTableDesc();
 
-        internal abstract void Serialize(bool bLoad, ref XmlNode parentNode);
+        internal virtual void Serialize(bool bLoad, ref XmlNode parentNode) => throw new NotImplementedException();
 
         internal virtual void Serialize(bool bLoad, ref JToken parentNode) => throw new NotImplementedException();
 

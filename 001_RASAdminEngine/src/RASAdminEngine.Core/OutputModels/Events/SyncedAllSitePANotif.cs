@@ -1,6 +1,8 @@
+using RASAdminEngine.Core.Exceptions;
+
 namespace RASAdminEngine.Core
 {
-    public class SyncedAllSitePANotif : ThreadSafeEvent
+    public class SyncedAllSiteBrokerNotif : ThreadSafeEvent
     {
         public uint SettingsSuperseded { get; set; }
         public uint SettingsVersion { get; set; }
@@ -8,7 +10,7 @@ namespace RASAdminEngine.Core
 
         #region Construction
 
-        internal SyncedAllSitePANotif(string xml)
+        internal SyncedAllSiteBrokerNotif(string xml)
         {
             var xd = new System.Xml.XmlDocument();
             xd.LoadXml(xml);

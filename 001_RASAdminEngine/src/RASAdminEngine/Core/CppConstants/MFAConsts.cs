@@ -1,6 +1,4 @@
 using System;
-using RASAdminEngine.Commands;
-using RASAdminEngine.Support.RASClasses;
 
 namespace RASAdminEngine.Core.CppConstants
 {

@@ -1,4 +1,3 @@
-using RASAdminEngine.Support.RASClasses;
 
 namespace RASAdminEngine.Core.CppConstants
 {

@@ -1,6 +1,3 @@
-using RASAdminEngine.DTO.Common;
-using RASAdminEngine.DTO.CoreOutputModels;
-using RASAdminEngine.DTO.NotificationOutputModels;
 
 namespace RASAdminEngine.Core.Events
 {

@@ -1,9 +1,6 @@
-using RASAdminEngine.Core.Collections;
-using RASAdminEngine.Core.Constants;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.Provider;
-using RASAdminEngine.DTO.CoreOutputModels;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -12,7 +9,6 @@ using System.Resources;
 using System.Security;
 using System.Security.AccessControl;
 using System.Security.Cryptography;
-using QueryPath = RASAdminEngine.Core.Constants.QueryPath;
 
 namespace RASAdminEngine.Core.Extensions
 {

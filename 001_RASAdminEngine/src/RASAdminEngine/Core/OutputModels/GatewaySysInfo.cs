@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Xml;
 using System.Security.Cryptography.X509Certificates;
-using RASSerialize;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Process;
 

@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using RASAdminEngine.Core.Helpers;
 using RASAdminEngine.Core.OutputModels.Core;
 using RASAdminEngine.Core.Process;
 using RASSerializeLib.Interfaces;

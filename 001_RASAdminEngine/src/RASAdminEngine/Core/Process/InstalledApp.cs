@@ -10,7 +10,7 @@ namespace RASAdminEngine.Core.Process
     /// Represents an installed application that can be published
     /// </summary>
     /// <seealso cref="RASAdminEngine.Core.OutputModels.RASSerilazableObj" />
-    public class InstalledApp : RASSerilazableObj
+    public class InstalledApp : RASBaseGenericObj
     {
         /// <summary>
         /// Gets a value indicating whether this <see cref="InstalledApp"/> is checked.
@@ -164,5 +164,10 @@ namespace RASAdminEngine.Core.Process
         }
 
         #endregion
+
+        internal override string GetObjectTableDesc()
+        {
+            return "Installed Application";
+        }
     }
 }

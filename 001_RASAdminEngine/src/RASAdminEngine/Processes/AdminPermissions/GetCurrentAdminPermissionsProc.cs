@@ -2,7 +2,6 @@ using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Utility;
 using System.Management.Automation;
 
 namespace RASAdminEngine.Processes.AdminPermissionsProc

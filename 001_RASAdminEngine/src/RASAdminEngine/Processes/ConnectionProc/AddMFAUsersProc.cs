@@ -9,7 +9,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Parsing;
 using System.Security;
 using RASAdminEngine.Core.OutputModels.MFA;
-using RASAdminEngine.Core.Server;
 
 namespace RASAdminEngine.Processes.ConnectionProc
 {

@@ -1,7 +1,6 @@
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.Objects.Context;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 using System;

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Attributes.Rest;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels.UserProfile;
 using System.Management.Automation;

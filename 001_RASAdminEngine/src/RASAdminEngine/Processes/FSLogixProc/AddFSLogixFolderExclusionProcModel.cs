@@ -1,5 +1,4 @@
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Attributes.Rest;
 using System.Management.Automation;
 using FSLogix = RASAdminEngine.Core.OutputModels.UserProfile.FSLogix;
 

@@ -1,5 +1,4 @@
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Attributes.Rest;
 using System.Management.Automation;
 
 namespace RASAdminEngine.Processes.FSLogixProc

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Attributes.Rest;
 using RASAdminEngine.Core.OutputModels.UserProfile;
 using RASAdminEngine.Processes.SubListObjProc;
 using System.Management.Automation;

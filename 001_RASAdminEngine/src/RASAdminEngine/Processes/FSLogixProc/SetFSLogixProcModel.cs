@@ -2,7 +2,6 @@ using System.Management.Automation;
 using Newtonsoft.Json;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Attributes.Rest;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Processes.SubListObjProc;
 using RASAdminEngine.Core.OutputModels.UserProfile;
@@ -11,6 +10,19 @@ namespace RASAdminEngine.Processes.FSLogixProc
 {
     public class BaseSetFSLogixProcModel : SetSubListObjProcModel<FSLogixSettings>
     {
+        protected const string ParameterSetNameProfile = "Name-Profile";
+        protected const string ParameterSetIdProfile = "Id-Profile";
+        protected const string ParameterSetDefaultProfile = "Default-Profile";
+        protected const string ParameterSetInputObjectProfile = "InputObject-Profile";
+        protected const string ParameterSetNameOffice = "Name-Office";
+        protected const string ParameterSetIdOffice = "Id-Office";
+        protected const string ParameterSetDefaultOffice = "Default-Office";
+        protected const string ParameterSetInputObjectOffice = "InputObject-Office";
+        protected const string ParameterSetNameGeneral = "Name-General";
+        protected const string ParameterSetIdGeneral = "Id-General";
+        protected const string ParameterSetDefaultGeneral = "Default-General";
+        protected const string ParameterSetInputObjectGeneral = "InputObject-General";
+
         [Parameter(ParameterSetName = "Name-Profile", Mandatory = true, Position = 0)]
         [Parameter(ParameterSetName = "Name-Office", Mandatory = true, Position = 0)]
         [Parameter(ParameterSetName = "Name-General", Mandatory = true, Position = 0)]

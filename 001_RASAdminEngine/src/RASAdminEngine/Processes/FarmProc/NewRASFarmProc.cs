@@ -1,6 +1,5 @@
 using System.Management.Automation;
 using RASAdminEngine.Core;
-using RASAdminEngine.Core.Api;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;

@@ -6,8 +6,6 @@ using Newtonsoft.Json;
 using RASAdminEngine.Core.Parsing;
 using System.Security;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Processes;
-using RASAdminEngine.Core.RASPoco;
 
 namespace RASAdminEngine.Processes.FarmProc
 {

@@ -5,9 +5,7 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.ResourceHelper;
 using RASAdminEngine.Processes.SubListObjProc;
-using RASAdminEngine.Core.Attributes.Rest;
 
 namespace RASAdminEngine.Processes.GatewayProc
 {

@@ -1,6 +1,5 @@
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.DataObjEnums;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels.ImagesOptimization;
 using RASAdminEngine.Core.OutputModels.ImagesOptimization.Categories;

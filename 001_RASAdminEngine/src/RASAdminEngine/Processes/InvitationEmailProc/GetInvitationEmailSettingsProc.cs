@@ -1,11 +1,9 @@
 using RASAdminEngine.Core;
-using RASAdminEngine.Core.DataObjEnums;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.IO;
 
 namespace RASAdminEngine.Processes.InvitationEmailProc
 {

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.DataObjEnums;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Parsing;

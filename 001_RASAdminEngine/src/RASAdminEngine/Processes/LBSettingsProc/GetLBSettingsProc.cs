@@ -2,13 +2,11 @@ using RASAdminEngine.Core;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.IO;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 using Newtonsoft.Json;
 using System.Management.Automation;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.DataObjEnums;
 
 namespace RASAdminEngine.Processes.LBSettingsProc
 {

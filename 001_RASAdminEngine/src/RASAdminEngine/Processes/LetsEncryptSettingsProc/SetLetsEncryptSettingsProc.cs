@@ -2,7 +2,6 @@ using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.IO;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 using System;

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.CustomAttributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels.MFA;

@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using System.Management.Automation;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.InputModels;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels.MFA;
 using RASAdminEngine.Core.Parsing;

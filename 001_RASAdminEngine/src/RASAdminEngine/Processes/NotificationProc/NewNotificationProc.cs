@@ -6,7 +6,6 @@ using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Process.SignalRProc;
 using System;
 using System.Collections.Generic;
 using System.Management.Automation;

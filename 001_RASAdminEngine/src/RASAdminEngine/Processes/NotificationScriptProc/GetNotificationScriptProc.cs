@@ -4,9 +4,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Process.SignalRProc;
-using RASAdminEngine.Core.RASSerializeObjects;
-using RASAdminEngine.Core.Settings;
 using System.Management.Automation;
 
 namespace RASAdminEngine.Processes.NotificationScriptProc

@@ -3,7 +3,6 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Processes.PublishingProc;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
-using RASAdminEngine.Core.RASApi;
 using RASAdminEngine.Core.Process;
 
 namespace RASAdminEngine.Processes.PubDesktopProc

@@ -2,7 +2,6 @@ using System.Management.Automation;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.OutputModels;
-using RASAdminEngine.Core.Api;
 using RASAdminEngine.Core.Attributes;
 using Newtonsoft.Json;
 using RASAdminEngine.Core.Parsing;

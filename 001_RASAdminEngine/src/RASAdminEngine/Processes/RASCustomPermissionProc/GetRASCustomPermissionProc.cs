@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Api;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;

@@ -1,5 +1,4 @@
 using RASAdminEngine.Core;
-using RASAdminEngine.Core.Api;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;

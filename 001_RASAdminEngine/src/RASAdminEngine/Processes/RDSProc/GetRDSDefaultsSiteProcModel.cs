@@ -1,5 +1,4 @@
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Enums;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.OutputModels;
 using System.Management.Automation;

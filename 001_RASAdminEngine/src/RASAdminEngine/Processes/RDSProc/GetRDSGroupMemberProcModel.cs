@@ -1,5 +1,4 @@
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Enums;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 using System.Management.Automation;

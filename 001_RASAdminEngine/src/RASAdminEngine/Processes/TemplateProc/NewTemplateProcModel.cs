@@ -5,7 +5,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.HostPool.ProviderSettings;
 using RASAdminEngine.Core.OutputModels.Provider;
-using RASAdminEngine.Core.OutputModels.Settings;
 using RASAdminEngine.Core.OutputModels.Template;
 using RASAdminEngine.Core.Parsing;
 using System;

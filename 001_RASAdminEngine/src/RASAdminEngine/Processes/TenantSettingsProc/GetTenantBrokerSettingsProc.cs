@@ -2,7 +2,6 @@ using System.Management.Automation;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Authentication;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels.Tenant;
 

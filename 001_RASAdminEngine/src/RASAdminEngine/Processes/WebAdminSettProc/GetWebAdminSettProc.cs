@@ -5,7 +5,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Manager;
 
 namespace RASAdminEngine.Processes.WebAdminSettProc
 {

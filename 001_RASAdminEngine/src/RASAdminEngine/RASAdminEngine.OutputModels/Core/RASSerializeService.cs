@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Constants;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Services;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.Util;
 using RASSerializeLib;
 using RASSerializeLib.Interfaces;
 
@@ -202,7 +201,7 @@ namespace RASAdminEngine.Core.OutputModels
     }
     public class LicenseSubTypeResolver : SubTypeResolver
     {
-        public override RASSerilazableObj GetSubType(IdentifierExtractor identifierExtractor)
+        public override RASSerilazableObj GetSubType(RASSerializeLib.IdentifierExtractor identifierExtractor)
         {
             if (identifierExtractor == null || identifierExtractor.data == null)
                 return null;

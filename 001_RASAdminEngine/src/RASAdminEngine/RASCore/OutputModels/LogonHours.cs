@@ -1,7 +1,6 @@
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.Assignment.Criteria;
-using RASAdminEngine.Core.Util.Linq;
 using RASSerializeLib;
 
 namespace RASAdminEngine.Core.OutputModels

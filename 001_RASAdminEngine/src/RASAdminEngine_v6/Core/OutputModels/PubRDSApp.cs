@@ -2,22 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Management.Automation;
 using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.CodeEmission;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.protocol;
-using static RASAdminEngine.Core.StaticTool;
 using System.Xml;
 using RASAdminEngine.Core.Interfaces;
 using RASSerializeLib;
-using RASSerializeLib.Attributes;
 
 namespace RASAdminEngine.Core.OutputModels
 {
     public class PubRDSApp : PubApp
     {
-        [FormatTableView(order = 6, width = 18)]
+        [FormatTableView(Order = 6, Width = 18)]
         public List<uint> PublishFromServer { get; internal set; }
 
-        [FormatTableView(order = 5, width = 18)]
+        [FormatTableView(Order = 5, Width = 18)]
         public List<uint> PublishFromHostPool { get; internal set; }
 
         [NoEmission]

@@ -3,21 +3,18 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Management.Automation;
 using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.CodeEmission;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.protocol;
 using RASSerializeLib;
-using RASSerializeLib.Attributes;
 using RASSerializeLib.Interfaces;
-using RASSerializeLib.Objects;
-using static RASAdminEngine.Core.StaticTool;
 
 namespace RASAdminEngine.Core.OutputModels
 {
     [RASAdminEngine.Core.CodeEmission.LegacyName("PubVDIApp_v4", APIVersion.v4)]
     public class PubVDIApp : PubApp
     {
-        [FormatTableView(order = 5, width = 18)]
+        [FormatTableView(Order = 5, Width = 18)]
         public uint VDIHostPoolId { get; internal set; }
 
         [NoEmission] internal VDINameRule NameRule { get; set; }

@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using System.Xml;
 using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.CodeEmission;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.protocol;
 using RASSerializeLib;
-using RASSerializeLib.Attributes;
-using RASSerializeLib.Objects;
-using static RASAdminEngine.Core.StaticTool;
 
 namespace RASAdminEngine.Core.OutputModels
 {
@@ -43,10 +40,10 @@ namespace RASAdminEngine.Core.OutputModels
             FillAllValues(defaultValue);
         }
 
-        [FormatTableView(order = 0, width = 6)]
+        [FormatTableView(Order = 0, Width = 6)]
         public bool Windows { get; internal set; }
         public bool Android { get; internal set; }
-        [FormatTableView(order = 1, width = 6)]
+        [FormatTableView(Order = 1, Width = 6)]
         public bool Linux { get; internal set; }
         public bool WebClient { get; internal set; }
         public bool Mac { get; internal set; }
@@ -306,7 +303,7 @@ namespace RASAdminEngine.Core.OutputModels
         [RASAdminEngine.Core.CodeEmission.NoEmission]
         internal PubMaintenanceSettings DefMaintenanceSettings;
 
-        [FormatTableView(order = 0, width = 6)]
+        [FormatTableView(Order = 0, Width = 6)]
         public uint SiteId
         {
             get { return m_SiteId; }
@@ -320,7 +317,7 @@ namespace RASAdminEngine.Core.OutputModels
         [NoEmission]
         internal bool InheritLicening { get; set; }
 
-        [FormatTableView(order = 1, width = 18)]
+        [FormatTableView(Order = 1, Width = 18)]
         public string StartPath
         {
             get => DefPubShrtSettings.StartPath;

@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Structs;
 using System;
 
 namespace RASAdminEngine.Core

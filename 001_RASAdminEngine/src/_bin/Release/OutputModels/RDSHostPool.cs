@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.MessageSerialization;
 using RASSerializeLib.Interfaces;
 
 namespace RASAdminEngine.Core.OutputModels

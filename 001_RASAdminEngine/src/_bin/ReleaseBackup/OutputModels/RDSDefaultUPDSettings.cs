@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RASAdminEngine.Core.MessageSerialization;
 
 namespace RASAdminEngine.Core.OutputModels
 {

@@ -4,7 +4,6 @@ namespace RASAdminEngine.Core.OutputModels
     using System.Collections.Generic;
     using System.Globalization;
     using Newtonsoft.Json.Linq;
-    using RAS.Sys.Interop.Utils;
     using RASAdminEngine.Core.Exceptions;
     using RASAdminEngine.Core.Services;
     using RASSerializeLib;

@@ -7,10 +7,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Proxy;
-using RASAdminEngine.Core.Proxy.Impl;
-using RASAdminEngine.Core.Proxy.Impl.Commands;
-using RASAdminEngine.Core.Proxy.Impl.Structs;
 using RASAdminEngine.Processes.SubListObjProc;
 
 namespace RASAdminEngine.Processes.AppPackageProc

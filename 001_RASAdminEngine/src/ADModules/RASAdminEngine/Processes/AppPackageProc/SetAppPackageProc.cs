@@ -4,10 +4,6 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
-using RASAdminEngine.Core.Proxy;
-using RASAdminEngine.Core.Proxy.Impl;
-using RASAdminEngine.Core.Proxy.Impl.Commands;
-using RASAdminEngine.Core.Proxy.Impl.Structs;
 using System;
 using System.Collections.Generic;
 

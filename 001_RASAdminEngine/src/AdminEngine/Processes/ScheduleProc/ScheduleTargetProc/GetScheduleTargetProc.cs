@@ -3,8 +3,6 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels.Schedule;
-using RASAdminEngine.Core.ResourceModule;
-using RASAdminEngine.Processes.DataBaseHelper.ListObj;
 
 namespace RASAdminEngine.Processes.ScheduleProc.ScheduleTargetProc
 {

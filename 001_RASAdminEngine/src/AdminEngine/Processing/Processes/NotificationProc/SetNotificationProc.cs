@@ -8,7 +8,6 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Process;
 using Parameter = System.Management.Automation.ParameterAttribute;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Logging;
 using RASAdminEngine.Core.Extensions;
 
 namespace RASAdminEngine.Processes.NotificationProc

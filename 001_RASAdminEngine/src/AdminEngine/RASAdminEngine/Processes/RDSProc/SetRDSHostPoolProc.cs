@@ -1,7 +1,5 @@
 using System.Management.Automation;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.Engine;
-using RASAdminEngine.Core.Utilities;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.Template;

@@ -3,17 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
 using RASAdminEngine.Core.OutputModels;
-using RASAdminEngine.Core.Engine;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.Utilities;
 using RASAdminEngine.Core.OutputModels.UserProfile;
 using RASAdminEngine.Core.Parsing;
 using Newtonsoft.Json;
 using RASAdminEngine.Core.CodeEmission;
-using RASAdminEngine.Core.SignalR;
 
 namespace RASAdminEngine.Processes.RDSProc
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Management.Automation;
-using RASAdminEngine.Core.Engine;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;

@@ -3,7 +3,7 @@ using System.Xml;
 
 namespace RASAdminEngine.Core.OutputModels.Publishing.PubLocalApp
 {
-    public class BaseOS : RASBaseGenericListObj
+    public class BaseOS : RASBaseGenericObj
     {
         public bool Enabled { get; internal set; }
         public bool UseIfAvailable { get; internal set; }

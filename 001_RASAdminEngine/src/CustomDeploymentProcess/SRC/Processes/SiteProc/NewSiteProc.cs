@@ -11,7 +11,6 @@ using System.Management.Automation;
 using System.Net;
 using System.Net.Sockets;
 using System.Security;
-using RASAdminEngine.Core.Common;
 
 namespace RASAdminEngine.Processes.SiteProc
 {

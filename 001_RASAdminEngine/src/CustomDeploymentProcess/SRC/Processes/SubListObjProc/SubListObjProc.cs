@@ -4,7 +4,6 @@ using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
-using RASAdminEngine.Core.Common;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Core.OutputModels.MFA;
 

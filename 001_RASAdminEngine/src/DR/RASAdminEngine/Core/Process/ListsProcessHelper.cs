@@ -1010,7 +1010,7 @@ namespace RASAdminEngine.Core.Process
             }
         }
 
-        public string MFACheckConnection(string szServer, string szBackupServer, UInt32 dwPort, bool bIsSerialMode, UInt32 dwTimeout, UInt32 dwRetries, PasswordEncoding dwPwdEncoding, bool bEnforceMessageAuthenticator, List<MFARadiusAttr> szAttr)
+        public string MFACheckConnection(string szServer, string szBackupServer, UInt32 dwPort, bool bIsSerialMode, UInt32 dwTimeout, UInt32 dwRetries, RASAdminEngine.Core.OutputModels.MFA.PasswordEncoding dwPwdEncoding, bool bEnforceMessageAuthenticator, List<MFARadiusAttr> szAttr)
         {
             string szOutput = "";
             XmlDocument objXmlDoc = new XmlDocument();

@@ -1,6 +1,5 @@
 using RASSerializeLib;
 using System.Xml;
-using TestSerialize;
 
 namespace RASAdminEngine.Core.OutputModels
 {

@@ -1,6 +1,5 @@
 using RASAdminEngine.Core.Attributes;
 using System.Xml;
-using TestSerialize;
 
 namespace RASAdminEngine.Core.OutputModels
 {

@@ -1,10 +1,7 @@
 using RASSerializeLib;
 using System.Xml;
-using RASAdminEngine.Core.Listeners;
-using RASAdminEngine.Core.EventsArgs;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Exceptions;
-using TestSerialize;
 
 namespace RASAdminEngine.Core.OutputModels
 {

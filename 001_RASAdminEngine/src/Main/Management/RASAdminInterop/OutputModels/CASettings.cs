@@ -1,12 +1,9 @@
 using System;
 using RASSerializeLib;
 using System.Xml;
-using RASAdminEngine.Core.Listeners;
-using RASAdminEngine.Core.EventsArgs;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.OutputModels.Provider;
 using RASAdminEngine.Core.Exceptions;
-using TestSerialize;
 
 namespace RASAdminEngine.Core.OutputModels
 {

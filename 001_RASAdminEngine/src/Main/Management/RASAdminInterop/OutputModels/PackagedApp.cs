@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml;
-using RASAdminEngine.Core.Listeners;
 using RASSerializeLib;
 namespace RASAdminEngine.Core.OutputModels
 {

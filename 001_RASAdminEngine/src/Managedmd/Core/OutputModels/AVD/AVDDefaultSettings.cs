@@ -5,6 +5,8 @@ using RASSerializeLib.Interfaces;
 using System;
 using System.Xml;
 
+using AVDHostPoolProc = RASAdminEngine.Processes.AVDProc.AVDHostPoolProc;
+
 namespace RASAdminEngine.Core.OutputModels.AVD
 {
     public class AVDDefaultSettings : RASBaseGenericDefaultObj

@@ -5,16 +5,14 @@ using RASSerializeLib.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using NewRemoteProv.Core.Process;
 using RASAdminEngine.Processes.AVDProc;
 using RASAdminEngine.Core.Process;
 using Newtonsoft.Json;
 using RASAdminEngine.Core.OutputModels.UserProfile;
-using RASAdminEngine.Processes.RemoteAppProc;
-using RASAdminEngine.Core.Groups;
-using RASAdminEngine.Core.OutputModels.Server;
 using RASAdminEngine.Core.OutputModels.Template;
 using RASAdminEngine.Core.OutputModels.Provider;
+
+using AVDHostPoolProc = RASAdminEngine.Processes.AVDProc.AVDHostPoolProc;
 
 namespace RASAdminEngine.Core.OutputModels.AVD
 {

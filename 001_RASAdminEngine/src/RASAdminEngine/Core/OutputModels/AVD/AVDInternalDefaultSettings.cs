@@ -57,5 +57,10 @@ namespace RASAdminEngine.Core.OutputModels.AVD
             VDISessionResetTimeout = RASSerialize.Property(VDISessionResetTimeout, bLoad, ref parentNode, "VDISessionResetTimeout");
             UserProfileDiskLocation = RASSerialize.Property(UserProfileDiskLocation, bLoad, ref parentNode, "UserProfileDiskLocation", true);
         }
+
+        internal override string GetObjectTableDesc()
+        {
+            return "AVD Internal Default Settings";
+        }
     }
 }

@@ -25,5 +25,10 @@ namespace RASAdminEngine.Core.OutputModels.AVD
             Publisher = RASSerialize.Property(Publisher, bLoad, ref parentNode, "Publisher", true);
             Sku = RASSerialize.Property(Sku, bLoad, ref parentNode, "Sku", true);
         }
+
+        internal override string GetObjectTableDesc()
+        {
+            return "AVD Predefined VM Image";
+        }
     }
 }

@@ -3,7 +3,7 @@ using RASAdminEngine.Core.OutputModels.HostPool;
 
 namespace RASAdminEngine.Core.OutputModels.AVD
 {
-    public class AVDProvisioningSettings : Core.OutputModels.HostPool.ProvisioningSettings
+    public class AVDProvisioningSettings : HostPool.ProvisioningSettings
     {
         public uint? MaxHosts { get { return AutoScale != null ? (uint?) null : m_MaxHosts; } internal set { if (AutoScale == null) m_MaxHosts = (uint)value;  } }
         public uint? PreCreatedHosts { get { return AutoScale != null ? (uint?) null : m_PreCreatedHosts; } internal set { if (AutoScale == null) m_PreCreatedHosts = (uint)value; } }

@@ -25,7 +25,7 @@ namespace RASAdminEngine.Core.OutputModels.AVD
         {
             return "AVD Resource Group";
         }
-        internal override void LoadOverriddenSetings(RASSerializeLib.Interfaces.IRemoteSettings session)
+        internal override void LoadOverriddenSetings(IRemoteSettings session)
         {
             return;
         }

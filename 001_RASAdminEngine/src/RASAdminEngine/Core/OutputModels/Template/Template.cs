@@ -4,14 +4,10 @@ namespace RASAdminEngine.Core.OutputModels.Template
 {
 	using RASAdminEngine.Core;
 	using RASAdminEngine.Core.Attributes;
-	using RASAdminEngine.Core.Classes;
-	using RASAdminEngine.Core.HostPool.Auth;
 	using RASAdminEngine.Core.OutputModels.HostPool.ProviderSettings;
 	using RASAdminEngine.Core.OutputModels.ImagesOptimization;
 	using RASAdminEngine.Core.OutputModels.Provider;
 	using RASAdminEngine.Core.Process;
-	using RASAdminEngine.Core.ScriptCMDLets;
-	using RASAdminEngine.Core.ScriptCMDLets.Template;
 	using RASSerializeLib;
 	using System.Collections.Generic;
 	using System.Security;

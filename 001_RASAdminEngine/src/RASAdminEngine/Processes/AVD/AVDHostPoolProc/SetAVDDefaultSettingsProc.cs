@@ -1,5 +1,4 @@
 using RASAdminEngine.Core;
-using RASAdminEngine.Core.APIResult;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;

@@ -2,7 +2,6 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Process.SignalRProc;
 using System;
 using System.Management.Automation;
 

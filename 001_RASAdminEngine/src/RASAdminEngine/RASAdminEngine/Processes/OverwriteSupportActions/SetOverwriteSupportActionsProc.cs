@@ -4,7 +4,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Process.SignalRProc;
 using System;
 using System.Management.Automation;
 

@@ -5,7 +5,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.SideChannelDataProvider;
 using RASAdminEngine.Processes;
 using RASAdminEngine.Processes.PublishingProc;
 using System.Management.Automation;

@@ -6,7 +6,6 @@ using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.Template;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.SideChannelDataProvider;
 using RASAdminEngine.Processes;
 using RASAdminEngine.Processes.PublishingProc;
 using System.Collections.Generic;

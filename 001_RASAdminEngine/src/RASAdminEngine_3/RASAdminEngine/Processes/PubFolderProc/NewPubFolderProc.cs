@@ -7,7 +7,6 @@ using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.SideChannelDataProvider;
 using RASAdminEngine.Processes;
 using RASAdminEngine.Processes.PublishingProc;
 

@@ -5,7 +5,6 @@ using RASAdminEngine.Processes;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.CodeEmission;
-using RASAdminEngine.Core.LSProxyWrapper;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 

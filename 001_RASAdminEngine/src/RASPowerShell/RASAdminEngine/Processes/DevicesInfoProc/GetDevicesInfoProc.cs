@@ -6,8 +6,6 @@ using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.CodeEmission;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.LSProxyWrapper;
-using RASAdminEngine.Core.LSProxyWrapper.DeviceInfo;
 using RASAdminEngine.Core.Process;
 
 namespace RASAdminEngine.Processes.DevicesInfoProc

@@ -8,8 +8,6 @@ using RASAdminEngine.Processes.DevicesInfoProc;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.CodeEmission;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.LSProxyWrapper;
-using RASAdminEngine.Core.LSProxyWrapper.DeviceInfo;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;

@@ -4,7 +4,6 @@ using RASAdminEngine;
 using RASAdminEngine.Processes;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.CodeEmission;
-using RASAdminEngine.Core.LSProxyWrapper;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Attributes;

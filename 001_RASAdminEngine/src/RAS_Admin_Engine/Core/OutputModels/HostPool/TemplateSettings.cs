@@ -3,7 +3,6 @@ using RASAdminEngine.Core.Interface;
 using RASAdminEngine.Core.OutputModels.Provider;
 using RASAdminEngine.Core.OutputModels.Template;
 using RASAdminEngine.Core.Process;
-using RASCommon;
 using RASSerializeLib.Interfaces;
 using System.Xml;
 

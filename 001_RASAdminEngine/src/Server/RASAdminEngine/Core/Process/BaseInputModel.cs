@@ -3,7 +3,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
-using RASAdminEngine.Core.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;

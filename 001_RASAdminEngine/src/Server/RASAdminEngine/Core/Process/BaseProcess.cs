@@ -1,6 +1,5 @@
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.CodeEmission;
-using RASAdminEngine.Core.Concrete;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.Interfaces;

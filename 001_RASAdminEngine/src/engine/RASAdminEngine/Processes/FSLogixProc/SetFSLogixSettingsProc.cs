@@ -5,7 +5,6 @@ using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.UserProfile;
-using RASAdminEngine.Core.UserProfile;
 using System.Security.Cryptography;
 
 namespace RASAdminEngine.Processes.FSLogixProc

@@ -7,7 +7,6 @@ using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.UserProfile;
 using System.Management.Automation;
 using Newtonsoft.Json;
-using RASAdminEngine.Core.UserProfile;
 using System.Security.Cryptography;
 using System.IO;
 using System;

@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Helpers;
 using RASAdminEngine.Core.Process;
 using System;
 using System.Collections.Generic;

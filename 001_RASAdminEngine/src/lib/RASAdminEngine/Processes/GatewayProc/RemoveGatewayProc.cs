@@ -7,7 +7,6 @@ using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Parsing;
 using System.Security;
 using Newtonsoft.Json;
-using RASAdminEngine.Core.Remoting;
 using RASAdminEngine.Core.Interfaces;
 
 namespace RASAdminEngine.Processes.GatewayProc

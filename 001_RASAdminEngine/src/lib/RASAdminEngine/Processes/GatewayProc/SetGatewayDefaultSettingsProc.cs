@@ -4,7 +4,6 @@ using System;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.ViewModels;
 using RASAdminEngine.Core.Parsing;
 using Newtonsoft.Json;
 using System.Collections.Generic;

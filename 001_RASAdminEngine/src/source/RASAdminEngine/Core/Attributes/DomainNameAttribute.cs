@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Resources;
 
 namespace RASAdminEngine.Core.Attributes
 {

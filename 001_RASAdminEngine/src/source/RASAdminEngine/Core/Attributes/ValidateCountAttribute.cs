@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Newtonsoft.Json.Linq;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Resources;
 
 namespace RASAdminEngine.Core.Attributes
 {

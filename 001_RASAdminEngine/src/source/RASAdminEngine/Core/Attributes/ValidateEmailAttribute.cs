@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Resources;
 
 namespace RASAdminEngine.Core.Attributes
 {

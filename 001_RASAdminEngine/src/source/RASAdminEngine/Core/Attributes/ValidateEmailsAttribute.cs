@@ -1,5 +1,4 @@
 using System;
-using RASAdminEngine.Core.Resources;
 
 namespace RASAdminEngine.Core.Attributes
 {

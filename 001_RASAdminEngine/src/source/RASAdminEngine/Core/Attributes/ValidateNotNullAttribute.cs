@@ -1,6 +1,5 @@
 using Newtonsoft.Json.Linq;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Resources;
 
 namespace RASAdminEngine.Core.Attributes
 {

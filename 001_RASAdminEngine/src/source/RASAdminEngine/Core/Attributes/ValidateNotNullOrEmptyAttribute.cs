@@ -2,7 +2,6 @@ using System.Collections;
 using System.Security;
 using Newtonsoft.Json.Linq;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Resources;
 
 namespace RASAdminEngine.Core.Attributes
 {

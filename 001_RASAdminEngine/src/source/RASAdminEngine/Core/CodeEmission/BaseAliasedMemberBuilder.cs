@@ -4,8 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.Utils;
-using RASSerializeLib.Attributes;
 
 namespace RASAdminEngine.Core.CodeEmission
 {

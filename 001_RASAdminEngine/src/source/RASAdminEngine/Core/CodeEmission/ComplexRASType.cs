@@ -14,7 +14,7 @@ namespace RASAdminEngine.Core.CodeEmission
                               APIVersion apiVersion)
             : base(originalProperty, memberType, typeCtor, parentClassCtorILGen, typeBuilder, apiVersion) { }
 
-        protected override void InternalBuildType(PropertyInfo originalProperty, global::RASSerializeLib.Attributes.LegacyNameAttribute legacyName, FieldBuilder backingField, Label jumpNext)
+        protected override void InternalBuildType(PropertyInfo originalProperty, LegacyNameAttribute legacyName, FieldBuilder backingField, Label jumpNext)
         {
             ParentClassCtorILGen.Emit(OpCodes.Ldarg_0);
             ParentClassCtorILGen.Emit(OpCodes.Ldarg_1);

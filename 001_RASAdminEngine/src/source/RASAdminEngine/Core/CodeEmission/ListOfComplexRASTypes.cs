@@ -22,7 +22,7 @@ namespace RASAdminEngine.Core.CodeEmission
             GenericTypes = genericTypes;
         }
 
-        protected override void InternalBuildType(PropertyInfo originalProperty, global::RASSerializeLib.Attributes.LegacyNameAttribute legacyName, FieldBuilder backingField, Label jumpNext)
+        protected override void InternalBuildType(PropertyInfo originalProperty, LegacyNameAttribute legacyName, FieldBuilder backingField, Label jumpNext)
         {
             Label forEachGen = ParentClassCtorILGen.DefineLabel();
             Label forEachBody = ParentClassCtorILGen.DefineLabel();

@@ -1,7 +1,6 @@
 using System.Management.Automation;
 using Newtonsoft.Json;
 using RASAdminEngine.Core;
-using RASAdminEngine.Core.ErrorHelpers;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Attributes;

@@ -1,4 +1,3 @@
-using RASSerializeLib.Attributes;
 using RASSerializeLib.Interfaces;
 using System.Xml;
 

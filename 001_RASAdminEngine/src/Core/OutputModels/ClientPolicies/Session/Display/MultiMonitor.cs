@@ -1,5 +1,4 @@
 using RASAdminEngine.Core.OutputModels.ClientRulesPolicy.Session.Display;
-using RASSerializeLib.Attributes;
 using RASSerializeLib.Interfaces;
 using System.Xml;
 

@@ -1,5 +1,3 @@
-using RASSerializeLib.Attributes;
-using RASSerializeLib.Implementations;
 using RASSerializeLib.Interfaces;
 using System.Xml;
 

@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Logger;
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;

@@ -13,5 +13,10 @@ namespace RASAdminEngine.Core.OutputModels.WebAdminSettConfig
 				{"Default", "None"}
 			}; 
     }
+
+		internal override string GetObjectTableDesc()
+		{
+			return "Logging Provider Config";
+		}
   }
 }

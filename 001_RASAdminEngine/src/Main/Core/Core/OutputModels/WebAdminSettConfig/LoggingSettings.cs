@@ -10,5 +10,10 @@ namespace RASAdminEngine.Core.OutputModels.WebAdminSettConfig
 		{
 			WebAdmin = new WebAdminLoggingProviderSettings();
 		}
+
+		internal override string GetObjectTableDesc()
+		{
+			return "Logging Config";
+		}
   }
 }

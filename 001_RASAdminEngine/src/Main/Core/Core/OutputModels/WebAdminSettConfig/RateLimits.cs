@@ -12,5 +12,10 @@ namespace RASAdminEngine.Core.OutputModels.WebAdminSettConfig
 			Global = new RateLimit(10, 1000);
 			Logon = new RateLimit(10, 100);
 		}
+
+		internal override string GetObjectTableDesc()
+		{
+			return "Rate Limits Config";
+		}
   }
 }

@@ -1,6 +1,5 @@
 using RASAdminEngine.Core.Attributes;
 using RASSerializeLib;
-using RASSerializeLib.Constants;
 using RASSerializeLib.Interfaces;
 using System.Xml;
 

@@ -1,5 +1,4 @@
 using RASSerializeLib;
-using RASSerializeLib.Constants;
 using RASSerializeLib.Interfaces;
 using System.Xml;
 

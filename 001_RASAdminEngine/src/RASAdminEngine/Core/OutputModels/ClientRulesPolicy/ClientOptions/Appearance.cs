@@ -7,13 +7,13 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions
     {
         public bool Enabled { get; internal set; } = false;   // this is the first flag on this page
 
-        public Enums.UIType UIType { get; internal set; }
+        public UIType UIType { get; internal set; }
         public bool PromptSwitchToModern { get; internal set; } = false;
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            this.Enabled = RASSerializeLib.RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00100000u, true);
-            this.UIType = RASSerialize.Property<Enums.UIType>(this.UIType, bLoad, ref parentNode, "UIType", true);
+            this.Enabled = RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00100000u, true);
+            this.UIType = RASSerialize.Property<UIType>(this.UIType, bLoad, ref parentNode, "UIType", true);
             this.PromptSwitchToModern = RASSerialize.Property<bool>(this.PromptSwitchToModern, bLoad, ref parentNode, "PromptSwitchToModern", true);
         }
 

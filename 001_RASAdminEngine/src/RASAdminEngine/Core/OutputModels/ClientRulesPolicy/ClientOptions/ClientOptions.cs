@@ -30,7 +30,7 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            Enabled = RASSerializeLib.RASSerialize.PropertyFlag(Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000010u, true);
+            Enabled = RASSerialize.PropertyFlag(Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000010u, true);
             Connection.Serialize(bLoad, ref RootNode, ref parentNode);
             Logging.Serialize(bLoad, ref RootNode, ref parentNode);
             Update.Serialize(bLoad, ref RootNode, ref parentNode);

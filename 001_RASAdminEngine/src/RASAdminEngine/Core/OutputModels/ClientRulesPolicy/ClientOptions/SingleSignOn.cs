@@ -12,7 +12,7 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            this.Enabled = RASSerializeLib.RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000100u, true);
+            this.Enabled = RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000100u, true);
             this.ForceThirdPartySSO = RASSerialize.Property<bool>(this.ForceThirdPartySSO, bLoad, ref parentNode, "ForceThirdPartySSO", true);
             this.SSOProvGUID = RASSerialize.Property<string>(this.SSOProvGUID, bLoad, ref parentNode, "SSOProvGUID", true);
         }

@@ -10,15 +10,15 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions
         public bool CheckForUpdateOnLaunch { get; internal set; } = false;
         public string UpdateClientXmlUrl { get; internal set; } = null;
 
-        public Enums.AVDClientType UpdateAVDClientType { get; internal set; }
+        public AVDClientType UpdateAVDClientType { get; internal set; }
         public string UpdateAVDClientXMLURL { get; internal set; } = null;
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            this.Enabled = RASSerializeLib.RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000040u, true);
+            this.Enabled = RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000040u, true);
             this.CheckForUpdateOnLaunch = RASSerialize.Property<bool>(this.CheckForUpdateOnLaunch, bLoad, ref parentNode, "CheckForUpdateOnLaunch", true);
             this.UpdateClientXmlUrl = RASSerialize.Property<string>(this.UpdateClientXmlUrl, bLoad, ref parentNode, "UpdateClientXMLURL", true);
-            this.UpdateAVDClientType = RASSerialize.Property<Enums.AVDClientType>(this.UpdateAVDClientType, bLoad, ref parentNode, "UpdateAVDClientType", true);
+            this.UpdateAVDClientType = RASSerialize.Property<AVDClientType>(this.UpdateAVDClientType, bLoad, ref parentNode, "UpdateAVDClientType", true);
             this.UpdateAVDClientXMLURL = RASSerialize.Property<string>(this.UpdateAVDClientXMLURL, bLoad, ref parentNode, "UpdateWVDClientXMLURL", true);
         }
 

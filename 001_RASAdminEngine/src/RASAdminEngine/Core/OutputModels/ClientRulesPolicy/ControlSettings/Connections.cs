@@ -13,7 +13,7 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ControlSettings
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            this.Enabled = RASSerializeLib.RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000002u, true);
+            this.Enabled = RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000002u, true);
             this.DontAddNewASXGConns = RASSerialize.Property<bool>(this.DontAddNewASXGConns, bLoad, ref parentNode, "DontAddNewASXGConns", true);
             this.DontAddNewStdConns = RASSerialize.Property<bool>(this.DontAddNewStdConns, bLoad, ref parentNode, "DontAddNewStdConns", true);
         }

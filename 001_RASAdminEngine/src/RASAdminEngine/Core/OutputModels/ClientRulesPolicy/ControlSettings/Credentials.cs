@@ -14,7 +14,7 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ControlSettings
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            this.Enabled = RASSerializeLib.RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000004u, true);
+            this.Enabled = RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000004u, true);
             this.DontSaveUsername = RASSerialize.Property<bool>(this.DontSaveUsername, bLoad, ref parentNode, "DontSaveUsername", true);
             this.DontSavePwds = RASSerialize.Property<bool>(this.DontSavePwds, bLoad, ref parentNode, "DontSavePwds", true);
             this.DontChangePwds = RASSerialize.Property<bool>(this.DontChangePwds, bLoad, ref parentNode, "DontChangePwds", true);

@@ -20,7 +20,7 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ControlSettings
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            this.Enabled = RASSerializeLib.RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000008u, true);
+            this.Enabled = RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000008u, true);
             this.DontImport = RASSerialize.Property<bool>(this.DontImport, bLoad, ref parentNode, "DontImport", true);
             this.DontExport = RASSerialize.Property<bool>(this.DontExport, bLoad, ref parentNode, "DontExport", true);
 

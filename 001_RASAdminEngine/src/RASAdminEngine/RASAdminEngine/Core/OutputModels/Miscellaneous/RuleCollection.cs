@@ -1,5 +1,4 @@
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Models.Miscellaneous;
 using RASAdminEngine.Core.Process;
 using RASSerializeLib.Interfaces;
 using System;

@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Data;
 using RASAdminEngine.Core.Exceptions;
 using System.Xml;
 

@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Models.Miscellaneous;
 using System;
 using System.Xml;
 

@@ -1,13 +1,10 @@
 using Newtonsoft.Json.Linq;
-using RASAdminEngine.Core.Models.Miscellaneous;
 using RASAdminEngine.Core.Process;
 using System;
 using System.Dynamic;
 using System.Xml;
 using RASAdminEngine.Core.CodeEmission;
-using RASAdminEngine.Core.Data;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.PowerShellAdmin;
 
 namespace RASAdminEngine.Core.OutputModels
 {

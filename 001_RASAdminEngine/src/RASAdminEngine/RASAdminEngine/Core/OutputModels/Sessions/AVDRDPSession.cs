@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using RASAdminEngine.Core.Model;
 using RASAdminEngine.Core.Process;
 using System.Collections.Generic;
 using System.Xml;

@@ -1,7 +1,6 @@
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels.AVD;
-using RASAdminEngine.Core.RESTfulAPI;
 using System.Management.Automation;
 
 namespace RASAdminEngine.Processes.AVDProc.AVDVMSizeProc

@@ -8,7 +8,6 @@ using System.Xml;
 
 using RASSerializeLib;
 using RASSerializeLib.Interfaces;
-using RASSerializeLib.Expansion;
 
 namespace RASAdminEngine.Core.OutputModels.Themes.UserPortal
 {
@@ -22,7 +21,7 @@ namespace RASAdminEngine.Core.OutputModels.Themes.UserPortal
         /// <summary>
         /// Gets/Sets the HTML5 theme default language.
         /// </summary>
-        public RASAdminEngine.Core.OutputModels.Themes.UserPortal.LanguageType Default { get; internal set; }
+        public LanguageType Default { get; internal set; }
 
         public bool de_DE
         {

@@ -8,7 +8,6 @@ using System.Xml;
 
 using RASSerializeLib;
 using RASSerializeLib.Interfaces;
-using RASSerializeLib.Expansion;
 
 namespace RASAdminEngine.Core.OutputModels.Themes.UserPortal
 {
@@ -27,7 +26,7 @@ namespace RASAdminEngine.Core.OutputModels.Themes.UserPortal
         
         public bool OverrideGatewaySettings { get; internal set; } = false;
 
-        public RASAdminEngine.Core.OutputModels.Themes.UserPortal.LaunchSession LaunchMethod { get; internal set; }
+        public LaunchSession LaunchMethod { get; internal set; }
 
         public bool AllowLaunchMethod { get; internal set; } = false;
 
@@ -62,7 +61,7 @@ namespace RASAdminEngine.Core.OutputModels.Themes.UserPortal
 
         public string ClientIPPDetectionServiceURL { get; internal set; }
 
-        public RASAdminEngine.Core.OutputModels.Themes.UserPortal.DetectClientMode DetectClientMode { get; internal set; }
+        public DetectClientMode DetectClientMode { get; internal set; }
 
         public uint ClientDetectionTimeout { get; internal set; }
 

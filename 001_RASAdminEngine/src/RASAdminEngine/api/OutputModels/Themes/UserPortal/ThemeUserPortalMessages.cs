@@ -7,7 +7,6 @@ using System.Xml;
 
 using RASSerializeLib;
 using RASSerializeLib.Interfaces;
-using RASSerializeLib.Expansion;
 
 namespace RASAdminEngine.Core.OutputModels.Themes.UserPortal
 {

@@ -3,7 +3,6 @@ using System.Xml;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Serialization;
 using RASSerializeLib.Interfaces;
 
 

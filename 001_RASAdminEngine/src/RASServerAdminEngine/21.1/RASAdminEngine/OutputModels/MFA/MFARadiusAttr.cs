@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Serialization;
 
 
 namespace RASAdminEngine.Core.OutputModels.MFA

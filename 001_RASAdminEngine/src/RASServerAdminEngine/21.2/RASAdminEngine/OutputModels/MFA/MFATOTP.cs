@@ -1,7 +1,6 @@
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Serialization;
 using System;
 using System.Globalization;
 using System.Xml;

@@ -2,7 +2,6 @@ using RASAdminEngine.Core;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Serialization;
 using RASAdminEngine.Processes.MFAProc;
 using System;
 

@@ -4,10 +4,7 @@ using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Native.Interop;
-using RASAdminEngine.Native.Interop.Structures.RASADMINRPC;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Converters;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Interfaces;
 

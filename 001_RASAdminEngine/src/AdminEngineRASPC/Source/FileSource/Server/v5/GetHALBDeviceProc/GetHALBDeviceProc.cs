@@ -1,7 +1,6 @@
 using System.Management.Automation;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.ErrorHelpers;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;

@@ -32,7 +32,7 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions.Advan
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            Enabled = RASSerializeLib.RASSerialize.PropertyFlag(Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000200u, true);
+            Enabled = RASSerialize.PropertyFlag(Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000200u, true);
             Global.Serialize(bLoad, ref RootNode, ref parentNode);
             Language.Serialize(bLoad, ref RootNode, ref parentNode);
             Printing.Serialize(bLoad, ref RootNode, ref parentNode);

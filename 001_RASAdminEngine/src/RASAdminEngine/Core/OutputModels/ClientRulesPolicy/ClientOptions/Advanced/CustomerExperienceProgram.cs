@@ -16,7 +16,7 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions.Advan
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            this.Enabled = RASSerializeLib.RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x01000000u, true);
+            this.Enabled = RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x01000000u, true);
             this.ParticipateInCEP = RASSerialize.Property<bool>(this.ParticipateInCEP, bLoad, ref parentNode, "Telemetry", true);
         }
 

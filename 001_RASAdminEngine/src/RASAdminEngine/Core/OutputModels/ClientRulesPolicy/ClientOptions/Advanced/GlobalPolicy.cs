@@ -21,7 +21,7 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions.Advan
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            this.Enabled = RASSerializeLib.RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000400u, true);
+            this.Enabled = RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00000400u, true);
             this.ShowFolders = RASSerialize.Property<bool>(this.ShowFolders, bLoad, ref parentNode, "ShowFolders", true);
             this.MinimizeToTrayOnClose = RASSerialize.Property<bool>(this.MinimizeToTrayOnClose, bLoad, ref parentNode, "MinimizeToTrayOnClose", true);
             this.SSLNoWarning = RASSerialize.Property<bool>(this.SSLNoWarning, bLoad, ref parentNode, "SSLNoWarning", true);

@@ -7,12 +7,12 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions.Advan
     {
         public bool Enabled { get; internal set; } = false;   // this is the first flag on this page
 
-        public Enums.LanguageType Lang { get; internal set; }
+        public LanguageType Lang { get; internal set; }
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            this.Enabled = RASSerializeLib.RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00002000u, true);
-            this.Lang = RASSerialize.Property<Enums.LanguageType>(this.Lang, bLoad, ref parentNode, "Lang", true);
+            this.Enabled = RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00002000u, true);
+            this.Lang = RASSerialize.Property<LanguageType>(this.Lang, bLoad, ref parentNode, "Lang", true);
         }
 
         internal override string GetObjectTableDesc()

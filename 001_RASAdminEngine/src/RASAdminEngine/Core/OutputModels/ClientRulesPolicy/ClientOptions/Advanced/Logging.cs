@@ -10,7 +10,7 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions.Advan
 
         public bool Enabled { get; internal set; } = false;   // this is the first flag on this page
 
-        public Enums.LogLevelsType LogLevel { get; internal set; }
+        public LogLevelsType LogLevel { get; internal set; }
 
         // FutureLogLevel
         internal uint m_FutureLogLevel { get; set; } = 0;
@@ -42,9 +42,9 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions.Advan
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            this.Enabled = RASSerializeLib.RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00200000u, true);
+            this.Enabled = RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg2", 0x00200000u, true);
 
-            this.LogLevel = RASSerialize.Property<Enums.LogLevelsType>(this.LogLevel, bLoad, ref parentNode, "LogLevel", true);
+            this.LogLevel = RASSerialize.Property<LogLevelsType>(this.LogLevel, bLoad, ref parentNode, "LogLevel", true);
 
             this.m_FutureLogLevel = RASSerialize.Property<uint>(this.m_FutureLogLevel, bLoad, ref parentNode, "FutureLogLevel", true);
             this.m_LoggingStart_Depr = RASSerialize.Property<uint>(this.m_LoggingStart_Depr, bLoad, ref parentNode, "LogDurationStart", true);

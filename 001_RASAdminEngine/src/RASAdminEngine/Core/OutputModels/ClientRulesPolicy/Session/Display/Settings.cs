@@ -10,13 +10,13 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.Session.Display
         /// </summary>
         public bool Enabled { get; internal set; } = false; // false by default
 
-        public Enums.Settings.SettingsColorDepth ColorDepths { get; internal set; }
+        public SettingsColorDepth ColorDepths { get; internal set; }
         public AccelerationMode GraphicsAcceleration { get; internal set; }
 
         internal void Serialize(bool bLoad, ref System.Xml.XmlNode RootNode, ref System.Xml.XmlNode parentNode)
         {
-            this.Enabled = RASSerializeLib.RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg1", 0x00000080u, true);
-            this.ColorDepths = RASSerialize.Property<Enums.Settings.SettingsColorDepth>(this.ColorDepths, bLoad, ref parentNode, "ColorDepth", true);
+            this.Enabled = RASSerialize.PropertyFlag(this.Enabled, bLoad, ref RootNode, "PushFlg1", 0x00000080u, true);
+            this.ColorDepths = RASSerialize.Property<SettingsColorDepth>(this.ColorDepths, bLoad, ref parentNode, "ColorDepth", true);
             this.GraphicsAcceleration = RASSerialize.Property<AccelerationMode>(this.GraphicsAcceleration, bLoad, ref parentNode, "GraphicsAcceleration", true);
         }
 

@@ -1,7 +1,6 @@
 using System.Xml;
 using System.Security;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Serialization;
 using RASAdminEngine.Core.Process;
 
 namespace RASAdminEngine.Core.OutputModels.ImagesOptimization.Categories

@@ -7,7 +7,7 @@ namespace RASAdminEngine.Core.OutputModels
 	#region public class PubItemSubTypeResolver : SubTypeResolver
 	public class PubItemSubTypeResolver : SubTypeResolver
 	{
-		public override RASSerilazableObj GetSubType(IdentifierExtractor identifierExtractor)
+		public override RASSerilazableObj GetSubType(RASSerializeLib.IdentifierExtractor identifierExtractor)
 		{
 			if (identifierExtractor == null || identifierExtractor.data == null)
 				return null;

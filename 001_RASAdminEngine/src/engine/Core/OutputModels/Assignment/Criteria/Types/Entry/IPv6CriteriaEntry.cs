@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.OutputModels.IP;
 using System.Xml;
 
 namespace RASAdminEngine.Core.OutputModels.Assignment.Criteria.Types.Entry

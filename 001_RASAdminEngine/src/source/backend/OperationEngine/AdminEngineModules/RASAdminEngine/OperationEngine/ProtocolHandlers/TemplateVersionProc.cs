@@ -5,7 +5,6 @@ using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.Template;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Process.Interface;
 using System;
 using System.Collections;
 using System.Collections.Generic;

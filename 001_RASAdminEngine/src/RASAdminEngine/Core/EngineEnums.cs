@@ -1,0 +1,106 @@
+using System;
+
+namespace RASAdminEngine.Core
+{
+    /// <summary>
+    /// State of a session as the farm reports it (Windows terminal services connect states); All selects every state.
+    /// </summary>
+    public enum SessionState : uint
+    {
+        Active = 0,
+        Connected = 1,
+        Disconnected = 4,
+        Idle = 5,
+        Reset = 7,
+        All = 0xFFFFFFFF
+    }
+
+    /// <summary>
+    /// Kind of support request: an email to support, or a report gathered from the farm.
+    /// </summary>
+    public enum SupportType : uint
+    {
+        Email = 0,
+        SupportRequestEmail = Email,
+        DiagnosticReport = 1,
+        FullSystemReport = 2
+    }
+
+    /// <summary>
+    /// Resource a virtual list is read for.
+    /// </summary>
+    public enum ResourceType : uint
+    {
+        NotFound = 0,
+        AVDProvider = 1,
+        AVDWorkspace = 2
+    }
+
+    /// <summary>
+    /// Local group of the VDI host the users are added to.
+    /// </summary>
+    public enum UserGroupType : uint
+    {
+        RemoteDesktopUsers = 0,
+        Administrators = 1
+    }
+
+    /// <summary>
+    /// Kind of a session as the farm reports it; All selects every kind.
+    /// </summary>
+    public enum SessionType : uint
+    {
+        Desktop = 0,
+        PublishedApps = 1,
+        Application = 2,
+        Admin = 3,
+        RemoteApps = 4,
+        DirectRDP = 5,
+        VDI = 6,
+        VDIApp = 7,
+        PC = 8,
+        All = 0xFFFFFFFF
+    }
+
+    /// <summary>
+    /// What a session publishes; the values of the session kinds it is taken from.
+    /// </summary>
+    public enum SessionPublishingType : uint
+    {
+        Desktop = SessionType.Desktop,
+        PublishedApps = SessionType.PublishedApps,
+        Application = SessionType.Application,
+        Admin = SessionType.Admin,
+        RemoteApps = SessionType.RemoteApps,
+        DirectRDP = SessionType.DirectRDP,
+        Unknown = 0xFFFFFFFF
+    }
+
+    /// <summary>
+    /// Extra session state flags.
+    /// </summary>
+    [Flags]
+    public enum SessionStatesExt : uint
+    {
+        SessionStateNone = 0,
+        SessionStateIdle = 1
+    }
+
+    /// <summary>
+    /// Power state of a VDI host's guest operating system.
+    /// </summary>
+    public enum VDIHostOSState : uint
+    {
+        Unknown = 0,
+        PoweredOff = 1,
+        PoweredOn = 2,
+        PoweringOff = 3,
+        PoweringOn = 4,
+        Suspended = 5,
+        Suspending = 6,
+        Saving = 7,
+        ShuttingDown = 8,
+        Stopping = 9,
+        Migrating = 10
+    }
+}

@@ -53,7 +53,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetStatusObjType()
         {
-            return (uint)RASObjType.RDSH_OBJ;
+            return (uint)RASServerType.RDSHost;
         }
 
         internal override string GetObjectTableDesc()
@@ -63,7 +63,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal SessionLoginStatus GetLoginStatus(uint agentflags)
         {
-            ARIFFlags flagValue = (ARIFFlags)(agentflags & (uint)ARIFMask.ARIF_LOGON_MASK);
+            ARIFFlags flagValue = (ARIFFlags)(agentflags & (uint)ARIFFlags.ARIF_LOGON_MASK);
             switch (flagValue)
             {
                 case ARIFFlags.ARIF_LOGON_DRAIN:
@@ -82,10 +82,10 @@ namespace RASAdminEngine.Core.OutputModels
             if (m_AgentState == AgentState.NeedsUpdate)
                 return PendingScheduleType.None;
 
-            uint AgentFlags = agentflags & (uint)ARIFMask.ARIF_LOGON_MASK;
+            uint AgentFlags = agentflags & (uint)ARIFFlags.ARIF_LOGON_MASK;
             if ((AgentFlags & (uint)ARIFFlags.ARIF_LOGON_DRAIN) == (uint)ARIFFlags.ARIF_LOGON_DRAIN)//Priority to Drain
                 return PendingScheduleType.Reboot;
-            if ((agentflags & (uint)ARIFFlags.ARIF_SHUTDOWN) == (uint)ARIFFlags.ARIF_SHUTDOWN)//Priority to Shutdown
+            if ((agentflags & (uint)ARIFFlags.ARIF_SCHED_SHUTDOWN_PENDING) == (uint)ARIFFlags.ARIF_SCHED_SHUTDOWN_PENDING)//Priority to Shutdown
                 return PendingScheduleType.Shutdown;
             if (m_AgentState == AgentState.RASScheduleInProgress)
                 return PendingScheduleType.DisabledState;
@@ -97,7 +97,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal SessionUPDStatus GetUPDStatus(uint agentflags)
         {
-            ARIFFlags flagValue = (ARIFFlags)(agentflags & (uint)ARIFMask.ARIF_UPD_MASK);
+            ARIFFlags flagValue = (ARIFFlags)(agentflags & (uint)ARIFFlags.ARIF_UPD_MASK);
             switch (flagValue)
             {
                 case ARIFFlags.ARIF_UPD_ENABLED:

@@ -18,7 +18,7 @@ namespace RASAdminEngine.Core.OutputModels
         }
         internal override uint GetStatusObjType()
         {
-            return (uint)RASObjType.RDSHP_OBJ;
+            return (uint)RASServerType.RDSHostPool;
         }
         internal override string GetObjectTableDesc()
         {

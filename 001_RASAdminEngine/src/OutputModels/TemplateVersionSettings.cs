@@ -39,7 +39,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetDefaultType()
         {
-            return (uint)DefaultType.TemplateVersionSettings;
+            return (uint)RASDefaultObject.TemplateVersion;
         }
 
         internal override string GetObjectTableDesc()

@@ -63,7 +63,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetDBTableID()
 		{
-			return (uint)DBTableId.Theme;
+			return (uint)RASObject.Theme;
 		}
 
 		internal override string GetObjectTableDesc()

@@ -43,7 +43,7 @@ namespace RASAdminEngine.Core.OutputModels
 
 		internal override uint GetDBTableID()
 		{
-            return (uint)DBTableId.TunnelingPolicy;
+            return (uint)RASObject.TunnelingPolicy;
 		}
 
 		internal override string GetObjectTableDesc()

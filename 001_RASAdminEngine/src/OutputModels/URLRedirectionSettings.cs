@@ -38,7 +38,7 @@ namespace RASAdminEngine.Core.OutputModels
 
 		internal override uint GetDefaultType()
 		{
-            return (uint)DefaultType.UrlRedirectionSettings;
+            return (uint)RASDefaultObject.URLRedirection;
 		}
 
 		internal override string GetObjectTableDesc()

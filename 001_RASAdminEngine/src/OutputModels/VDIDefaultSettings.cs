@@ -71,7 +71,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetDBTableID()
         {
-            return (uint)DBTableId.VdiDefaultSettings;
+            return (uint)RASObject.VDI;
         }
 
         internal override string GetObjectTableDesc()

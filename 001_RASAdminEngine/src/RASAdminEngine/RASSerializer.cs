@@ -16,6 +16,8 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.OutputModels.MFA;
 
+using RASBase = RASAdminEngine.Core.OutputModels.RASBase;
+
 namespace RASAdminEngine
 {
     [System.Runtime.InteropServices.ComVisible(true)]

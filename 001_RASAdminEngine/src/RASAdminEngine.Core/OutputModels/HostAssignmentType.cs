@@ -4,5 +4,6 @@ namespace RASAdminEngine.Core.OutputModels
     {
         User = 1,
         Device = 2,
+        NotAssigned = 0
     }
 }

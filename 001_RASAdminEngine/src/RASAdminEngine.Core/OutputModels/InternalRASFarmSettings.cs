@@ -22,7 +22,7 @@ namespace RASAdminEngine.Core.OutputModels
         internal OverlayIconType m_OverlayIcon;
         internal bool m_EnableOverlayIcons
         {
-            get => m_OverlayIcon != OverlayIconType.Integrate;
+            get => m_OverlayIcon != OverlayIconType.None;
             // ReSharper disable once ValueParameterNotUsed
             set
             {

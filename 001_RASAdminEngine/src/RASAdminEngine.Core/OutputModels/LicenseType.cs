@@ -15,5 +15,7 @@ namespace RASAdminEngine.Core.OutputModels
         PostPaid = 3,
         LegacyTrial = 5,
         NormalTrial = 6,
+        SaaS = 7,
+        PerpetualUpgrade = 8
     }
 }

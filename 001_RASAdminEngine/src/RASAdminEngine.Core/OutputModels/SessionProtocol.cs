@@ -5,5 +5,6 @@ namespace RASAdminEngine.Core.OutputModels
         Console = 0,
         RDP = 2,
         RDP_UDP = 10,
+        RDP_TCP = 11
     };
 }

@@ -178,12 +178,12 @@ namespace RASAdminEngine.Core.OutputModels
             m_OwnerName = RASSerialize.Property<string>(m_OwnerName, true, ref parentNode, "PersUser");
             // this setting should be optional as cloud providers which are using powershell commands to provision VMs
             // won't be setting this property
-            m_DiskOptimizationState = RASSerialize.Property<DiskCostOptimizationState>(m_DiskOptimizationState, bLoad, ref parentNode, "DiskOptimizationState", isMandatory: false);
+            m_DiskOptimizationState = RASSerialize.Property<DiskCostOptimizationState>(m_DiskOptimizationState, bLoad, ref parentNode, "DiskOptimizationState", failOnError: false);
             m_ResourceGroup = RASSerialize.Property<string>(m_ResourceGroup, bLoad, ref parentNode, "VDI_RESOURCE_GROUP", false);
             m_Location = RASSerialize.Property<string>(m_Location, bLoad, ref parentNode, "VDI_LOCATION", false);
             m_VMSize = RASSerialize.Property<string>(m_VMSize, bLoad, ref parentNode, "VDI_VM_SIZE", false);
             m_OSDiskType = RASSerialize.Property<AzureDiskType>(m_OSDiskType, bLoad, ref parentNode, "VDI_OS_DISK_TYPE", false);
-            m_SecurityTypeStr = RASSerialize.Property<string>(m_SecurityTypeStr, bLoad, ref parentNode, "VDI_AZURE_SECURITYTYPE", isMandatory: false);
+            m_SecurityTypeStr = RASSerialize.Property<string>(m_SecurityTypeStr, bLoad, ref parentNode, "VDI_AZURE_SECURITYTYPE", failOnError: false);
 
             var sessionNode = parentNode.SelectSingleNode("Session");
             if (sessionNode != null)

@@ -476,7 +476,7 @@ namespace RASAdminEngine.Core
                     contextEntry.RefreshTimeout();
 
                     // Refresh state if needed
-                    contextEntry.State = contextEntry.IsOnline() ? ContextState.Online : ContextState.Disconnected;
+                    contextEntry.State = contextEntry.IsOnline() ? ContextState.Connected : ContextState.Disconnected;
 
                     return contextEntry;
                 }

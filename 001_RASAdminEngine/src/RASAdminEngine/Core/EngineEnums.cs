@@ -103,4 +103,20 @@ namespace RASAdminEngine.Core
         Stopping = 9,
         Migrating = 10
     }
+
+    /// <summary>
+    /// Kind of defaults imported into the farm from a file.
+    /// </summary>
+    public enum AddRemoveDefaultsType : uint
+    {
+        Client_Policy_File = 1
+    }
+
+    /// <summary>
+    /// Template kind of a VM as the farm reports it (TemplType); None for a VM that is no template.
+    /// </summary>
+    public enum TemplateType : uint
+    {
+        TemplateType_None = 0
+    }
 }

@@ -54,6 +54,7 @@ namespace RASAdminEngine.Core
         AVDResourceGroup = 2016,
         AVDLocation = 2017,
         AVDVMSize = 2019,
-        AVDVirtualNetwork = 2020
+        AVDVirtualNetwork = 2020,
+        JoinedBroker = 45
     }
 }

@@ -28,6 +28,8 @@ namespace RASAdminEngine.Core
         AVDHost = 67,
         AVDHostPool = 65,
         AVDWorkspace = 64,
-        All = 0xFFFFFFFF
+        All = 0xFFFFFFFF,
+        HOST_DEPRECATED = 2,
+        LicenseServer = 87
     }
 }

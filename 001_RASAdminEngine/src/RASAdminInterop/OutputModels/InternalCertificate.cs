@@ -17,7 +17,7 @@ namespace RASAdminEngine.Core.OutputModels
 		#endregion
 
 		#region TestSerialize.ITestSerializable implemeentation
-		internal override uint GetDBTableID() { return (uint)TableID.Certificate; }
+		internal override uint GetDBTableID() { return (uint)RASObject.Certificate; }
 
 		internal override string GetObjectTableDesc() { return "Certificate"; }
 		#endregion

@@ -14,7 +14,7 @@ namespace RASAdminEngine.Core.Interfaces
 		Current = 5 // Modular Admin
 	}
 
-	public interface IContext
+	public interface IContext : IDisposable
 	{
 		ContextState State { get; set; }
 

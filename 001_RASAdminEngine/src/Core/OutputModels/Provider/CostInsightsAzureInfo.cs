@@ -22,9 +22,9 @@ namespace RASAdminEngine.Core.OutputModels.Provider
         internal override void Serialize(bool bLoad, ref XmlNode parent)
         {
             XmlNode vdiInfo = parent.SelectSingleNode("CostInsights");
-            CollectCostsForThisProvider = RASSerialize.Property(CollectCostsForThisProvider, bLoad, ref vdiInfo, "Enabled", checkNleafNode: false);
-            UseSameAppRegAsProvider = RASSerialize.Property(UseSameAppRegAsProvider, bLoad, ref vdiInfo, "UseSameAppRegAsProvider", checkNleafNode: false);
-            CostInsightsAppID = RASSerialize.Property(CostInsightsAppID, bLoad, ref vdiInfo, "AppID", checkNleafNode: false);
+            CollectCostsForThisProvider = RASSerialize.Property(CollectCostsForThisProvider, bLoad, ref vdiInfo, "Enabled", failOnError: false);
+            UseSameAppRegAsProvider = RASSerialize.Property(UseSameAppRegAsProvider, bLoad, ref vdiInfo, "UseSameAppRegAsProvider", failOnError: false);
+            CostInsightsAppID = RASSerialize.Property(CostInsightsAppID, bLoad, ref vdiInfo, "AppID", failOnError: false);
             CostInsightsAppKey.Serialize(bLoad, ref vdiInfo, "AppKey", "AppKeyBuffSize");
         }
     }

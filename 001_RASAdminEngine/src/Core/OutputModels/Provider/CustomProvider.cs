@@ -28,7 +28,7 @@ namespace RASAdminEngine.Core.OutputModels.Provider
             Command = RASSerialize.Property(Command, bLoad, ref parentNode, "Command");
             Arguments = RASSerialize.Property(Arguments, bLoad, ref parentNode, "Arguments");
             Workdir = RASSerialize.Property(Workdir, bLoad, ref parentNode, "WorkDir");
-            RASSerialize.List(Variables, bLoad, ref parentNode, "CustomSettings/item_0", rootNodeType: 0);
+            RASSerialize.List(Variables, bLoad, ref parentNode, "CustomSettings/item_0", initCounter: 0);
         }
     }
 }

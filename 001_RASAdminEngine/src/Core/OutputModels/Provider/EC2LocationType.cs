@@ -3,5 +3,9 @@ namespace RASAdminEngine.Core.OutputModels.Provider {
         Default = 0, //Default
         OptedIn = 1,
         EndpointUrl = 2,
+        RegionName = Default,
+        RegionCode = OptedIn,
+        IPAddress = Default,
+        EC2RegionCode = OptedIn
     }
 }

@@ -15,5 +15,8 @@ namespace RASAdminEngine.Core.OutputModels.Provider
         RemotePCDynamic = 0x18,
         AWSEC2 = 0x19,
         Custom = 0x1A,
+        None = 0,
+        Dummy = 0x1C,
+        VMwareCloud = 0x1D
     }
 }

@@ -105,9 +105,9 @@ namespace RASAdminEngine.Core.OutputModels.Provider
         /// <param name="parentNode">parent XML node.</param>
         internal override void Serialize(Boolean bLoad, ref XmlNode parentNode)
         {
-            m_StartMacAddress = Property(m_StartMacAddress, bLoad, ref parentNode, VDIPropertyList.VDI_START_MAC_ADDRESS, isRequired: false);
-            m_EndMacAddress = Property(m_EndMacAddress, bLoad, ref parentNode, VDIPropertyList.VDI_END_MAC_ADDRESS, isRequired: false);
-            CurrentNumber = Property(CurrentNumber, bLoad, ref parentNode, VDIPropertyList.VDI_CURRENT_MAC_NUMBER, isRequired: false);
+            m_StartMacAddress = Property(m_StartMacAddress, bLoad, ref parentNode, VDIPropertyList.VDI_START_MAC_ADDRESS, failOnError: false);
+            m_EndMacAddress = Property(m_EndMacAddress, bLoad, ref parentNode, VDIPropertyList.VDI_END_MAC_ADDRESS, failOnError: false);
+            CurrentNumber = Property(CurrentNumber, bLoad, ref parentNode, VDIPropertyList.VDI_CURRENT_MAC_NUMBER, failOnError: false);
         }
 
         /// <summary>

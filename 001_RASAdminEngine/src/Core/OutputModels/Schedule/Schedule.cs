@@ -106,7 +106,7 @@ namespace RASAdminEngine.Core.OutputModels.Schedule
             Description = RASSerialize.Property(Description, bLoad, ref parentNode, "Description");
             Type = RASSerialize.PropertyIfNotNull(Type, bLoad, ref parentNode, "Type", false);
             RASSerialize.ListIfNotNull(TargetIDs, bLoad, ref parentNode, "TargetIDs/TargetIDs0000/TargetIDs");
-            RASSerialize.ListIfNotNull(TargetNativeHosts, bLoad, ref parentNode, "TargetHosts/item_0", rootNodeType: 0);
+            RASSerialize.ListIfNotNull(TargetNativeHosts, bLoad, ref parentNode, "TargetHosts/item_0", initCounter: 0);
             Trigger.Serialize(bLoad, ref parentNode);
             Options.Serialize(bLoad, ref parentNode);
         }

@@ -5,5 +5,6 @@ namespace RASAdminEngine.Core.OutputModels.Template
     NoInfrastructure,
     AvailabilitySet,
     AvailabilityZone,
+    VirtualMachineScaleSet,
   }
 }

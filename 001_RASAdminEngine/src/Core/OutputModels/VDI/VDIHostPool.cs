@@ -96,7 +96,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override string GetWarningMsg()
         {
-            if (m_ProviderType != ProviderMajorType.Undefined)
+            if (m_ProviderType != ProviderMajorType.None)
                 return string.Format("Parameter %s is not supported by {0} Provider", m_ProviderType);
             else
                 return "Parameter %s is not supported";
@@ -104,7 +104,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetDBTableID()
         {
-            return (uint)DBTableNameID.T_VDI_HOST_POOL;
+            return (uint)RASObject.VDIHostPool;
         }
 
         internal override string GetObjectTableDesc()

@@ -30,7 +30,7 @@ namespace RASAdminEngine.Core.OutputModels
         {
             IsUsersGrantedRDPermissions = RASSerialize.Property<bool>(IsUsersGrantedRDPermissions, bLoad, ref parentNode, "VDIGrantRDPerm", true);
             GroupType = RASSerialize.Property<UserGroupType>(GroupType, bLoad, ref parentNode, "VDIGrantRDPermGrp", true);
-            RASSerialize.List(VDIRemoteAsstGrp, bLoad, ref parentNode, "VDIRemoteAsstGrp/item_0", startIdx: 0);
+            RASSerialize.List(VDIRemoteAsstGrp, bLoad, ref parentNode, "VDIRemoteAsstGrp/item_0", initCounter: 0);
         }
     }
 }

@@ -67,7 +67,7 @@ namespace RASAdminEngine.Core.OutputModels.WinDeviceGroup
             UseClientAsDesktop = RASSerialize.Property<bool>(UseClientAsDesktop, bLoad, ref parentNode, "ClntDsktp");
             AdminModePassword.Serialize(bLoad, ref parentNode, "LclAdminPW", "PWBuffSize");
             EnableFirewall = RASSerialize.Property<bool>(EnableFirewall, bLoad, ref parentNode, "FWSetts");
-            InboundPorts = RASSerialize.ParseObjectCSVList(InboundPorts, bLoad, ref parentNode, "InboundPorts", separator: ';');
+            InboundPorts = RASSerialize.ParseObjectCSVList(InboundPorts, bLoad, ref parentNode, "InboundPorts", delimiter: ';');
             RequestAuthorization = RASSerialize.Property<bool>(RequestAuthorization, bLoad, ref parentNode, "ConfrmShdw");
 
             // Shadow
@@ -84,7 +84,7 @@ namespace RASAdminEngine.Core.OutputModels.WinDeviceGroup
         // Shadow
         internal override uint GetDBTableID()
         {
-            return (uint)DBTableNameID.T_DEVICE_GROUP;
+            return (uint)RASObject.WinDeviceGroup;
         }
 
         public override string ToString()

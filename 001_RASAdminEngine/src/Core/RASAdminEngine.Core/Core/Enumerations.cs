@@ -125,7 +125,8 @@ namespace RASAdminEngine.Core
     {
         IDProviderToTheme = 82,
         ThemeToMFA = 96,
-        ThemeToImage = 106
+        ThemeToImage = 106,
+        __Links__ = 0
     }
 
     [Flags]

@@ -27,7 +27,7 @@ namespace RASAdminEngine.Core.OutputModels
         /// <param name="objTableID">objTableID.</param>
         /// <param name="identifierExtractor">Identifier extractor.</param>
         /// <returns>RASSerilazableObj.</returns>
-        public static RASSerilazableObj GetNewObject(RASObject objTableID, IdentifierExtractor identifierExtractor)
+        public static RASSerilazableObj GetNewObject(RASObject objTableID, IdentifierExtractor identifierExtractor = null)
         {
             switch (objTableID)
             {

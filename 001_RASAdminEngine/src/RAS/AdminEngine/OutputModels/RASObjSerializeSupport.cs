@@ -47,6 +47,13 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal virtual void Serialize(bool bLoad, ref JToken parentNode) => throw new NotImplementedException();
 
+        // The serializer's helpers, for the models that call them as their own.
+        internal T Property<T>(T value, bool bLoad, ref XmlNode parentNode, string XMLName, bool failOnError = true)
+            => RASSerialize.Property(value, bLoad, ref parentNode, XMLName, failOnError);
+
+        internal void List(IList list, bool bLoad, ref XmlNode parentNode, string XMLName, int initCounter = 0)
+            => RASSerialize.List(list, bLoad, ref parentNode, XMLName, initCounter);
+
         internal abstract bool SerializeObject(IRemoteSettings session, bool bLoad, ref XmlDocument xmlDoc, ref uint objId, ref uint objSiteId, ref bool bLock, ref string error, XmlDocument xmlAdminDoc = null, bool hasPerSiteSett = false, bool comingFromNewProc = false);
 
         internal virtual bool SerializeObject(IRemoteSettings session, bool bLoad, ref JToken jsonToken, ref uint objId, ref uint objSiteId, ref bool bLock, ref string error, JToken xmlAdminDoc = null, bool hasPerSiteSett = false, bool comingFromNewProc = false)

@@ -37,7 +37,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetDefaultType()
         {
-            return (uint)EDefaultObjTypes.DefAPType_CPUOptimization;
+            return (uint)RASDefaultObject.CPUOptimization;
         }
 
         internal override string GetObjectTableDesc()

@@ -42,7 +42,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetDBTableID()
         {
-            return (uint)EDBTableIDs.DBTableID_ClientRules;
+            return (uint)RASObject.ClientRules;
         }
 
         internal override string GetObjectTableDesc()

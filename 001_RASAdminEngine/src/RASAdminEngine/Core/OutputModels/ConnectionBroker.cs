@@ -43,7 +43,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetDBTableID()
         {
-            return (uint)EDBTableIDs.DBTableID_ConnectionBroker;
+            return (uint)RASObject.ConnectionBroker;
         }
 
         internal override string GetObjectTableDesc()

@@ -29,7 +29,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetDefaultType()
         {
-            return (uint)EDefaultObjTypes.DefAPType_ConnectionBrokerAutoPromotion;
+            return (uint)RASDefaultObject.AutoPromotion;
         }
 
         internal override string GetObjectTableDesc()

@@ -12,7 +12,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetStatusObjType()
         {
-            return (uint)EDBTableIDs.DBTableID_ConnectionBroker;
+            return (uint)RASObject.ConnectionBroker;
         }
 
         internal override string GetObjectTableDesc()

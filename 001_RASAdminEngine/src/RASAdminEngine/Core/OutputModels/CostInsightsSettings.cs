@@ -18,7 +18,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetUniqueObjectIdentifier()
         {
-            return (uint)ERASObjectType.ROT_DomReportingCostInsightsSett;
+            return (uint)RASObject.Reporting;
         }
 
         internal override string GetObjectTableDesc()

@@ -331,7 +331,7 @@ namespace RASAdminEngine.Core.OutputModels
         /// <returns></returns>
         internal override UInt32 GetStatusObjType()
         {
-            return (UInt32)RASObjType.RAS_GATEWAY_STATUS;
+            return (UInt32)RASServerType.Gateway;
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetDefaultType()
         {
-            return (uint)EDefaultObjTypes.DefAPType_AllowedDevicesSettings;
+            return (uint)RASDefaultObject.AllowedDevicesSettings;
         }
 
         internal override string GetObjectTableDesc()

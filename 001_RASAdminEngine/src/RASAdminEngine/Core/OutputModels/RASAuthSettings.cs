@@ -33,7 +33,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetDefaultType()
         {
-            return (uint)EDefaultObjTypes.DefAPType_AuthenticationSettings;
+            return (uint)RASDefaultObject.AuthenticationSettings;
         }
 
         internal override string GetObjectTableDesc()

@@ -28,7 +28,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetDefaultType()
         {
-            return (uint)EDefaultObjTypes.DefAPType_SessionSettings;
+            return (uint)RASDefaultObject.ConnectionSettings;
         }
 
         internal override string GetObjectTableDesc()

@@ -8,6 +8,8 @@ using System.Linq;
 using System.Threading;
 using System.Xml;
 
+using RASBase = RASAdminEngine.Core.OutputModels.RASBase;
+
 namespace RASAdminEngine.Core.Process
 {
     internal class AdminRuntimeProcessHelpers : CommonProcessHelper

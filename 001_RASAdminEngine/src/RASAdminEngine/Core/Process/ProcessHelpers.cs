@@ -1,6 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Collections.Generic;
 using System.Security;
+using RASAdminEngine.Core.OutputModels;
 
 namespace RASAdminEngine.Core.Process
 {
@@ -65,6 +67,54 @@ namespace RASAdminEngine.Core.Process
         public static long LocalDateTimeToUnixTime(DateTime localTime)
         {
             return new DateTimeOffset(localTime.Kind == DateTimeKind.Utc ? localTime : DateTime.SpecifyKind(localTime, DateTimeKind.Local)).ToUnixTimeSeconds();
+        }
+
+        /// <summary>
+        /// Resolves an account (name, UPN or SID://domain/account) through the farm's Active Directory: its SID, type and name.
+        /// With addSIDPrefix the account is returned in the SID:// form.
+        /// </summary>
+        public static void TranslateAccount(IRemoteSettings session, ref UserType type, ref string account, ref string sid, bool addSIDPrefix = false, bool addComputerFilterFlag = false)
+        {
+            new AdminRuntimeProcessHelpers(session).TranslateAccount(ref type, ref account, ref sid, ADAttributeFlags.None, addComputerFilterFlag);
+            if (addSIDPrefix)
+                account = "SID://" + account;
+        }
+
+        /// <summary>
+        /// SID of an account (or of the given SID).
+        /// </summary>
+        public static string TranslateAccountToSid(IRemoteSettings session, string account, string sid = "", bool addComputerFilterFlag = false)
+        {
+            UserType type = UserType.User;
+            TranslateAccount(session, ref type, ref account, ref sid, false, addComputerFilterFlag);
+            return sid;
+        }
+
+        /// <summary>
+        /// Resolves an administrator account: its type (user or group), name, SID and e-mail address.
+        /// </summary>
+        public static void TranslateAdminAccount(IRemoteSettings session, ref AdminType adminType, ref string name, ref string sid, ref string email)
+        {
+            UserType type = UserType.User;
+            Dictionary<string, string> adData = new AdminRuntimeProcessHelpers(session).TranslateAccount(ref type, ref name, ref sid, ADAttributeFlags.Email);
+            adminType = type == UserType.Group ? AdminType.Group : AdminType.User;
+            email = adData.TryGetValue("mail", out string mail) ? mail : string.Empty;
+        }
+
+        /// <summary>
+        /// The OpenSSL cipher list of the "High" cipher strength for the lowest TLS version accepted.
+        /// </summary>
+        public static string GetHighCipherStr(AcceptedSSLVersion minSSLVersion)
+        {
+            switch (minSSLVersion)
+            {
+                case AcceptedSSLVersion.TLSv1_3:
+                    return "TLS_AES_256_GCM_SHA384:TLS_CHACHA20_POLY1305_SHA256:TLS_AES_128_GCM_SHA256";
+                case AcceptedSSLVersion.TLSv1_2:
+                    return "ECDHE-ECDSA-AES256-GCM-SHA384:ECDHE-RSA-AES256-GCM-SHA384:ECDHE-ECDSA-CHACHA20-POLY1305:ECDHE-RSA-CHACHA20-POLY1305:ECDHE-ECDSA-AES128-GCM-SHA256:ECDHE-RSA-AES128-GCM-SHA256";
+                default:
+                    return "ALL:!aNULL:!ADH:!eNULL:!LOW:!EXP:!MEDIUM:!RC4:+HIGH";
+            }
         }
     }
 }

@@ -191,6 +191,14 @@ namespace RASAdminEngine.Core.OutputModels
         }
 
         /// <summary>
+        /// Single XML node named as the property passed in
+        /// </summary>
+        public static T Property<T>(T value, bool bLoad, ref XmlNode parentNode, [System.Runtime.CompilerServices.CallerArgumentExpression(nameof(value))] string XMLName = null)
+        {
+            return _serializerService.Property(value, bLoad, ref parentNode, XMLName, true);
+        }
+
+        /// <summary>
         /// Save single XML node only if value is not null
         /// </summary>
         /// <typeparam name="T">Type of the single item</typeparam>

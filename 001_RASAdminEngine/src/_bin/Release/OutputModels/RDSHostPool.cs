@@ -143,7 +143,7 @@ namespace RASAdminEngine.Core.OutputModels
             if ((InheritDefaultAgentSettings || InheritDefaultPrinterSettings || InheritDefaultUserProfileSettings || InheritDefaultDesktopAccessSettings) || InheritDefaultAppPackageSettings)
             {
                 RDSDefaultSettings = new RDSDefaultSettings();
-                new Core.Process.ListsProcessHelper(session).GetDefaultListObject(RDSDefaultSettings, SiteId, false, false);
+                new Process.ListsProcessHelper(session).GetDefaultListObject(RDSDefaultSettings, SiteId, false, false);
             }
             if (RDSDefaultSettings == null) return;
             if (InheritDefaultAgentSettings) RDSDefSettings.GetDefAgentSettings().CopyFrom(RDSDefaultSettings.GetDefAgentSettings());

@@ -59,7 +59,7 @@ namespace RASAdminEngine.Core.Extensions
                 this.m_list.Add(boundParameter.ToLower(CultureInfo.CurrentCulture));
         }
 
-        internal void AddRange(List<string> boundParameters)
+        internal void AddRange(IEnumerable<string> boundParameters)
         {
             foreach (var param in boundParameters)
                 this.Add(param);

@@ -538,14 +538,6 @@ namespace RASAdminEngine.Core.OutputModels
     #endregion
 
     #region RGS ADMIN ENGINE OUTPUT - SSL/TLS CONFIGURATION
-    public enum AcceptedSSLVersion
-    {
-        TLSV1_2_1_1,
-        TLSV1_2,
-        TLSV1_1,
-        TLSV1
-    }
-
     public enum CipherStrength
     {
         Low,
@@ -659,12 +651,6 @@ namespace RASAdminEngine.Core.OutputModels
         LaunchWithRdpFile,
         [Description("Always Launch in Browser")]
         AlwaysLaunchInBrowser
-    }
-
-    public enum ClipboardDirections
-    {
-        Disabled,
-        Both
     }
 
     public class GatewayDefaultUserPortalSettings : RASBaseGenericObj

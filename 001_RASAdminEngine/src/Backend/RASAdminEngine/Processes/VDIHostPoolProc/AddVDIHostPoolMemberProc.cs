@@ -61,7 +61,7 @@ namespace RASAdminEngine.Processes.VDIHostPoolProc
         [Parameter(ParameterSetName = InputObjectWithCredsParamSetName, Mandatory = true, Position = 0, ValueFromPipeline = true)]
         public new VDIHostPool InputObject
         {
-            get { return this.m_InputObject; }
+            get { return (VDIHostPool)this.m_InputObject; }
             set { this.m_InputObject = value; }
         }
 
@@ -350,7 +350,7 @@ namespace RASAdminEngine.Processes.VDIHostPoolProc
                     // This will retrieve all active host members list
                     List<VM> listVMs = vdiProcessHelper.GetVMList<VM>("",
                                                                      InputModel.ProviderId.Value,
-                                                                     InputModel.m_SiteId
+                                                                     InputModel.m_SiteId, 0
                                                                      );
 
                     InputModel.VMIds = listVMs.Select((vm) => vm.Id).ToList();

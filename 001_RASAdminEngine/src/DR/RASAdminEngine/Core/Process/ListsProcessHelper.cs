@@ -8,6 +8,8 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Processes.ADIntegrationSettingsProc;
 using RASAdminEngine.Core.OutputModels.MFA;
 
+using RASBase = RASAdminEngine.Core.OutputModels.RASBase;
+
 namespace RASAdminEngine.Core.Process
 {
     public class ListsProcessHelper : CommonProcessHelper
@@ -152,7 +154,7 @@ namespace RASAdminEngine.Core.Process
             return rasObj;
         }
 
-        internal virtual RASListObj GetListObjByID(RASObject objTableID, uint objId, bool bLock, bool bForUpdate = false, uint OnBehalfObjId = 0, bool bGetAzureStatus = false)
+        internal virtual RASListObj GetListObjByID(RASObject objTableID, uint objId, bool bLock = false, bool bForUpdate = false, uint OnBehalfObjId = 0, bool bGetAzureStatus = false)
         {
 
             RASListObj rasObj = InitialiseOrGetCachedObj(bLock,objTableID,objId);
@@ -768,7 +770,7 @@ namespace RASAdminEngine.Core.Process
             String error = "";
 
             uint ret = CurrentSession.VerifyADSettings(inputModel.SiteId, inputModel.EnrollmentServerId,
-                    (inputModel.ValidateAWS.IsPresent ? CAType.ADCS : CAType.Selfish),
+                    (inputModel.ValidateAWS.IsPresent ? CAType.AWSPrivateCA : CAType.MicrosoftADCS),
                     inputModel.CertificateAuthority, inputModel.EnrollmentAgentUsername,
                     EnrollmentAgentPassword, inputModel.NLAUsername, NLAPassword, inputModel.AccessKeyId, SecretAccessKey,
                     inputModel.Region, ref error);

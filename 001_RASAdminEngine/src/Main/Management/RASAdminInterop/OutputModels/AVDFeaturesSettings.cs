@@ -43,7 +43,7 @@ namespace RASAdminEngine.Core.OutputModels
 		#endregion // Constructor
 
 		#region Interfaces.IListeners implementation
-		internal override uint GetDefaultType() { return (uint)TableID.AVDFeaturesSettings; }
+		internal override uint GetDefaultType() { return (uint)RASDefaultObject.AVDFeatures; }
 		#endregion
 
 		#region TestSerialize.ITestSerializable implemeentation

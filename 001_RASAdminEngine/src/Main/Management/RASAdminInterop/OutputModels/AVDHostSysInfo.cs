@@ -36,7 +36,7 @@ namespace RASAdminEngine.Core.OutputModels
 		}
 
 		#region TestSerialize.ITestSerializable implemeentation
-		internal override uint GetStatusObjType() { return (uint)TableID.AVDHostStatus; }
+		internal override uint GetStatusObjType() { return (uint)RASServerType.AVDHost; }
 
 		internal override string GetObjectTableDesc() { return "AVD Host System Information"; }
 		#endregion
@@ -112,7 +112,7 @@ namespace RASAdminEngine.Core.OutputModels
 		}
 
 		#region TestSerialize.ITestSerializable implemeentation
-		internal override uint GetStatusObjType() { return (uint)TableID.AVDHostStatus; }
+		internal override uint GetStatusObjType() { return (uint)RASServerType.AVDHost; }
 
 		internal override string GetObjectTableDesc() { return "AVD Host System Session Information"; }
 		#endregion

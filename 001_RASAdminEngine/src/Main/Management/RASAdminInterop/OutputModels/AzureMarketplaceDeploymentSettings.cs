@@ -27,7 +27,7 @@ namespace RASAdminEngine.Core.OutputModels
 		#endregion // Constructor
 
 		#region Interfaces.IListeners implementation
-        internal override uint GetDefaultType() { return (uint)TableID.AzureMarketplaceDeploymentSettings; }
+        internal override uint GetDefaultType() { return (uint)RASDefaultObject.AzureMarketplace; }
 
         #endregion
 

@@ -131,7 +131,7 @@ namespace RASAdminEngine.Core.OutputModels
 
 		#region TestSerializeLib.ITestSerializable implementation
 
-		internal override uint GetDBTableID() { return (uint)TableID.AppPackage; }
+		internal override uint GetDBTableID() { return (uint)RASObject.AppPackage; }
 
 		internal override string GetObjectTableDesc() { return "Application Package"; }
 
@@ -230,7 +230,7 @@ namespace RASAdminEngine.Core.OutputModels
 
 		internal void CreateIcons(IRemoteSettings session)
 		{
-			Core.Process.PubProcessHelper helper = new Core.Process.PubProcessHelper(session);
+			Process.PubProcessHelper helper = new Process.PubProcessHelper(session);
 			foreach (PackagedApp app in PackagedApps)
 			{
 				if (app.HDIcon != null && app.HDIcon.Size > 0)
@@ -310,7 +310,7 @@ namespace RASAdminEngine.Core.OutputModels
 		public bool SetVersion(IRemoteSettings session, uint siteId, string newVersion)
 		{
 			// Validate that this version is available
-			Core.Process.CommonProcessHelper helper = new Core.Process.CommonProcessHelper(session);
+			Process.CommonProcessHelper helper = new Process.CommonProcessHelper(session);
 			List<AppPackageVersion> availVersions = helper.GetListOfAppPackageAvailVersions(siteId, PackageName);
 
 			string checkVersion = newVersion.ToLower();
@@ -414,7 +414,7 @@ namespace RASAdminEngine.Core.OutputModels
 		#endregion // Constructor
 
 		#region Interfaces.IListeners implementation
-		internal override uint GetDefaultType() { return (uint)TableID.AppPackageSettings; }
+		internal override uint GetDefaultType() { return (uint)RASDefaultObject.AppPackage; }
 		#endregion
 
 		#region TestSerialize.ITestSerializable implemeentation

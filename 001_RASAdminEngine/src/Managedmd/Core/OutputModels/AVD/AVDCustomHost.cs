@@ -68,7 +68,7 @@ namespace RASAdminEngine.Core.OutputModels.AVD
         }
         internal override uint GetDBTableID()
         {
-            return (uint)DBTableIDs.WVDCustomHostsTable;
+            return (uint)RASObject.AVDCustomHost;
         }
         internal override string GetObjectTableDesc()
         {

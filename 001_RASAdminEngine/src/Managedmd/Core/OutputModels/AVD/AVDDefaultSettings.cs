@@ -71,7 +71,7 @@ namespace RASAdminEngine.Core.OutputModels.AVD
         {
             if (!DefObjType.HasValue)
             {
-                return (uint)DefaultType.AVDSessionHostDefault;
+                return (uint)RASDefaultObject.AVDMultiSessionDefaultSettings;
             }
             return (uint)DefObjType.Value;
         }

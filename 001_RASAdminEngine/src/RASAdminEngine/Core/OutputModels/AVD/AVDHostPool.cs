@@ -231,7 +231,7 @@ namespace RASAdminEngine.Core.OutputModels.AVD
                 return null;
             ListsProcessHelper processHelper = new ListsProcessHelper(currentSession);
             Template.Template foundTemplate = (Template.Template)processHelper.GetListObjByID(RASObject.AVDTemplate, TemplateSettings.TemplateId);
-            if (foundTemplate.Advanced.Azure.AvailabilityOptions != AvailabilityOptions.VirtualMachineScaleSet)
+            if (foundTemplate.Advanced.Azure.AvailabilityOptions != Template.HighAvailability.VirtualMachineScaleSet)
                 return null;
             List<AVDVMSize> availableSizes = processHelper.GetListOfVirtualListObj(RASObject.AVDVMSize, WorkspaceId, 64u, foundTemplate.AzureId).Cast<AVDVMSize>().ToList();
             return availableSizes.Find(vm => String.Equals(vm.Offering, VMSizeSplit[0], global::System.StringComparison.Ordinal) == true && String.Equals(vm.Size, VMSizeSplit[1], global::System.StringComparison.Ordinal) == true);

@@ -8,7 +8,6 @@ namespace RASAdminEngine.Core.OutputModels.Template
 	using RASAdminEngine.Core.OutputModels.ImagesOptimization;
 	using RASAdminEngine.Core.OutputModels.Provider;
 	using RASAdminEngine.Core.Process;
-	using RASSerializeLib;
 	using System.Collections.Generic;
 	using System.Security;
 	using System.Security.Authentication;

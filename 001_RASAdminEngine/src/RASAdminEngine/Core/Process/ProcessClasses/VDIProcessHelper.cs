@@ -8,7 +8,6 @@ using RASAdminEngine.Processes.VDIHostPoolProc;
 using RASAdminEngine.Processes.VDIHostProc;
 using System.Xml;
 using System.Globalization;
-using RASSerializeLib;
 
 namespace RASAdminEngine.Core.Process
 {
@@ -277,7 +276,7 @@ namespace RASAdminEngine.Core.Process
             string objTypeDesc = rlObj.GetObjectTableDesc();
 
             uint newId = 0;
-            if (!rlObj.SerializeObject(CurrentSession, true, ref doc, ref newId, ref objSiteId, ref bInstalled, ref err, isRemoving:true))
+            if (!rlObj.SerializeObject(CurrentSession, true, ref doc, ref newId, ref objSiteId, ref bInstalled, ref err))
                 throw new RASSerializationException(ResourceName.IDS_ERROR_MESSAGE, err);
 
             model.UpdateObject(rlObj);
@@ -472,7 +471,7 @@ namespace RASAdminEngine.Core.Process
             uint objID = 0, siteId = 0;
             bool bInstalled = false;
             string err = "";
-            if (!templateObj.SerializeObject(CurrentSession, false, ref doc, ref objID, ref siteId, ref bInstalled, ref err, isRemoving: false))
+            if (!templateObj.SerializeObject(CurrentSession, false, ref doc, ref objID, ref siteId, ref bInstalled, ref err))
                 throw new RASSerializationException(ResourceName.IDS_ERROR_MESSAGE, err);
 
             string objName = templateObj.GetObjectName();

@@ -22,7 +22,7 @@ namespace RASAdminEngine.Core.OutputModels.ConnectionBrokers
             //
             // This is declared as PUBLIC in the IDL
             //
-            return (UInt32)eFormatCB.eFormatCBAPIGLOBAL;
+            return (UInt32)RASDefaultObject.ConnectionBrokerAPISettings;
         }
 
         internal override string GetObjectTableDesc()

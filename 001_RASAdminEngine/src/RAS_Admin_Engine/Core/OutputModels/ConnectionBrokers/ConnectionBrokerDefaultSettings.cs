@@ -40,7 +40,7 @@ namespace RASAdminEngine.Core.OutputModels.ConnectionBrokers
         internal override UInt32 GetDefaultType()
         {
             // this is declared as public in the idl
-            return (UInt32)eCBSSettingsDefault.eCBSSettingsDefaultConnectionBroker;
+            return (UInt32)RASDefaultObject.ConnectionBrokerDefaultSettings;
         }
 
         internal override string GetObjectTableDesc()

@@ -41,7 +41,7 @@ namespace RASAdminEngine.Core.OutputModels.HostPool
         public uint TemplateTagId { get; internal set; } = 0;
 
 
-        internal ProviderMajorType m_ProviderType { get; private set; } = ProviderMajorType.NotSet;
+        internal ProviderMajorType m_ProviderType { get; private set; } = ProviderMajorType.None;
 
         public TemplateSettings(TemplateObjType objType)
         {

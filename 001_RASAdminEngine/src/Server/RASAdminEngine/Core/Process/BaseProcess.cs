@@ -177,7 +177,7 @@ namespace RASAdminEngine.Core.Process
                             {
                                 throw new RASAttributeValidationException(
                                     rx,
-                                    RASAdminEngine.Core.Exceptions.ResourceName.IDS_VALIDATION_FAILED_FOR_PARAMATER,
+                                    ResourceName.IDS_VALIDATION_FAILED_FOR_PARAMATER,
                                     new Object[] { paramName }
                                 );
                             }
@@ -193,7 +193,7 @@ namespace RASAdminEngine.Core.Process
             foreach (var kv in parameters)
             {
                 if (kv.Value)
-                    throw new RASAttributeValidationException(RASAdminEngine.Core.Exceptions.ResourceName.IDS_KEY_IS_A_MANDATORY_PARAMETER, new Object[] { kv.Key });
+                    throw new RASAttributeValidationException(ResourceName.IDS_KEY_IS_A_MANDATORY_PARAMETER, new Object[] { kv.Key });
             }
 
             parameters.Clear();

@@ -166,7 +166,7 @@ namespace RASAdminEngine.Core.OutputModels.ImagesOptimization.Categories
             if (o_parentNode != null)
             {
                 // Load a list of predefined services to optimize given setting
-                PredefinedList = RASSerialize.CSVList<String>(this.PredefinedList, bLoad, ref o_parentNode, "Opts", ',');
+                PredefinedList = RASSerialize.CSVList(this.PredefinedList, bLoad, ref o_parentNode, "Opts", ',');
 
                 // Load a list of custom defined services to optimize given setting
                  RASSerialize.List(this.CustomList, bLoad, ref o_parentNode, "CustomOpts/Custom_0", 0, false, null, null);

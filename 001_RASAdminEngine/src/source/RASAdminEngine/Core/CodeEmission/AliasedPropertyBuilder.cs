@@ -14,7 +14,7 @@ namespace RASAdminEngine.Core.CodeEmission
 
         public void BuildParameter(Label jumpNext)
         {
-            foreach (global::RASSerializeLib.Attributes.LegacyNameAttribute legacyName in LegacyNameAttrs)
+            foreach (LegacyNameAttribute legacyName in LegacyNameAttrs)
             {
                 PropertyBuilder propertyBuilder = TypeBuilder.DefineProperty(legacyName.Alias, // the key property exposed to PowerShell
                                                                              PropertyAttributes.HasDefault,

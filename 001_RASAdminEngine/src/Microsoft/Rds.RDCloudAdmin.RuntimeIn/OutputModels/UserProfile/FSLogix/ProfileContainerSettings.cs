@@ -38,7 +38,7 @@ namespace RASAdminEngine.Core.OutputModels.UserProfile.FSLogix
                 CustomizeProfileFolders = RASSerialize.Property(CustomizeProfileFolders, bLoad, ref folder_Settings, "CustomizeProfileFolders");
                 ExcludeCommonFolders = RASSerialize.Property(ExcludeCommonFolders, bLoad, ref folder_Settings, "ExcludeCommonFolders");
                 FolderInclusionList = RASSerialize.CSVList(FolderInclusionList, bLoad, ref folder_Settings, "IncludeFolders");
-                RASSerialize.List(FolderExclusionList, bLoad, ref folder_Settings, relativePath: "ExcludeFolders/ExcludeFolder_0");
+                RASSerialize.List(FolderExclusionList, bLoad, ref folder_Settings, XMLName: "ExcludeFolders/ExcludeFolder_0");
             }
 
             XmlNode adv_Settings = parentNode.SelectSingleNode("AdvancedSett");

@@ -8,8 +8,8 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.LocalDevicesAndReso
 
     internal bool RedirectFileTrans
     {
-      get => this.FileTransferMode != FileTransferControlMode.FT_DIRECTION_DISABLED;
-      set => this.FileTransferMode = value ? FileTransferControlMode.FT_DIRECTION_UPLOADANDDOWNLOAD : FileTransferControlMode.FT_DIRECTION_DISABLED;
+      get => this.FileTransferMode != FileTransferControlMode.Disabled;
+      set => this.FileTransferMode = value ? FileTransferControlMode.Bidirectional : FileTransferControlMode.Disabled;
     }
 
     public FileTransferControlMode FileTransferMode { get; internal set; }

@@ -27,7 +27,7 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions.Advan
             {
                 m_LoggingStart_Date = value.ToString("yyyy-MM-dd", Inv);
                 m_LoggingStart_Time = value.ToString("HH:mm:ss", Inv);
-                m_LoggingStart_Depr = (uint)Core.Process.ProcessHelpers.LocalDateTimeToUnixTime(value);
+                m_LoggingStart_Depr = (uint)Process.ProcessHelpers.LocalDateTimeToUnixTime(value);
             }
         }
         internal UInt32 m_LoggingStart_Depr { get; set; } = 0;

@@ -189,7 +189,7 @@ namespace RASAdminEngine.Core.OutputModels
             if (this.Type != RASPubObject.AVDApp && this.Type != RASPubObject.AVDDesktop && this.Type != RASPubObject.LocalApp)
 			{
 				this.PreferredRoutingEnabled = RASSerialize.Property<bool>(this.PreferredRoutingEnabled, bLoad, ref node, "EnableOptimalRouting", true);
-				RASSerialize.List<PubPreferredRoute>(this.PreferredRoutes, bLoad, ref node, "Routes/Obj0000");
+				RASSerialize.List(this.PreferredRoutes, bLoad, ref node, "Routes/Obj0000");
 			}
 
 			// Assignments

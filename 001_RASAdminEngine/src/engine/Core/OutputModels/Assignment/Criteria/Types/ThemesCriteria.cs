@@ -43,7 +43,7 @@ namespace RASAdminEngine.Core.OutputModels.Assignment.Criteria.Types
 
         internal override void Serialize(bool bLoad, ref XmlNode parentNode)
         {
-            Enabled = RASSerialize.Property(Enabled, bLoad, ref parentNode, "Flt_Theme", bIsMandatory: false);
+            Enabled = RASSerialize.Property(Enabled, bLoad, ref parentNode, "Flt_Theme", failOnError: false);
             MatchingMode = RASSerialize.Property(MatchingMode, bLoad, ref parentNode, "Flt_MatchModeTheme", false);
 
             RASSerialize.List(

@@ -117,7 +117,13 @@ namespace RASAdminEngine.Core.Process
         /// of objects within the range based on other parameters specified in the invocation.
         /// </summary>
         /// <returns>Returns true</returns>
-        public virtual bool ValidateInputModel() { return true; }
+        public virtual bool ValidateInputModel() { return Validate(); }
+
+        /// <summary>
+        /// The Validate method is the name the models of the older process API override for the same check.
+        /// </summary>
+        /// <returns>Returns true</returns>
+        public virtual bool Validate() { return true; }
 
         public virtual bool ValidateMissingParameters()
         {

@@ -7,7 +7,6 @@ using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Processes.AdminAccountProc;
 using RASAdminEngine.Processes.SessionProc;
-using RASAdminEngine.Processes.ShellProc;
 
 namespace RASAdminEngine.Core
 {
@@ -477,7 +476,7 @@ namespace RASAdminEngine.Core
                     contextEntry.RefreshTimeout();
 
                     // Refresh state if needed
-                    contextEntry.State = contextEntry.IsOnline() ? ContextState.Online : ContextState.Disconnected;
+                    contextEntry.State = contextEntry.IsOnline() ? ContextState.Connected : ContextState.Disconnected;
 
                     return contextEntry;
                 }

@@ -1,9 +1,6 @@
 using System;
-using RASAdminEngine.Core.Listeners;
 using RASSerializeLib;
 using System.Xml;
-using RASAdminEngine.Core.EventsArgs;
-using TestSerialize;
 using RASAdminEngine.Core.Exceptions;
 
 namespace RASAdminEngine.Core.OutputModels
@@ -20,7 +17,7 @@ namespace RASAdminEngine.Core.OutputModels
 		#endregion
 
 		#region TestSerialize.ITestSerializable implemeentation
-		internal override uint GetDBTableID() { return (uint)TableID.Certificate; }
+		internal override uint GetDBTableID() { return (uint)RASObject.Certificate; }
 
 		internal override string GetObjectTableDesc() { return "Certificate"; }
 		#endregion

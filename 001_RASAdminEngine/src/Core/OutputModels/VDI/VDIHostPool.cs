@@ -2,12 +2,11 @@ using System;
 using System.Xml;
 using RASSerializeLib.Interfaces;
 using RASAdminEngine.Core.OutputModels.HostPool;
+using RASAdminEngine.Core.OutputModels.HostPool.ProviderSettings;
 using RASAdminEngine.Core.OutputModels.UserProfile;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.OutputModels.Provider.ProviderSettings;
 using RASAdminEngine.Core.OutputModels.Provider;
-using RASAdminEngine.Core.OutputModels.Conf;
 using RASAdminEngine.Core.OutputModels.Template;
 using RASAdminEngine.Core.OutputModels.ImagesOptimization;
 using static RASAdminEngine.Core.OutputModels.Optimization;
@@ -97,7 +96,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override string GetWarningMsg()
         {
-            if (m_ProviderType != ProviderMajorType.Undefined)
+            if (m_ProviderType != ProviderMajorType.None)
                 return string.Format("Parameter %s is not supported by {0} Provider", m_ProviderType);
             else
                 return "Parameter %s is not supported";
@@ -105,7 +104,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal override uint GetDBTableID()
         {
-            return (uint)DBTableNameID.T_VDI_HOST_POOL;
+            return (uint)RASObject.VDIHostPool;
         }
 
         internal override string GetObjectTableDesc()

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RASSerializeLib.Interfaces;
-using RASSerializeLib.OSDIRECTORYSERVICESAPILib;
 using System.Xml;
 
 namespace RASAdminEngine.Core.OutputModels
@@ -31,7 +30,7 @@ namespace RASAdminEngine.Core.OutputModels
         {
             IsUsersGrantedRDPermissions = RASSerialize.Property<bool>(IsUsersGrantedRDPermissions, bLoad, ref parentNode, "VDIGrantRDPerm", true);
             GroupType = RASSerialize.Property<UserGroupType>(GroupType, bLoad, ref parentNode, "VDIGrantRDPermGrp", true);
-            RASSerialize.List(VDIRemoteAsstGrp, bLoad, ref parentNode, "VDIRemoteAsstGrp/item_0", startIdx: 0);
+            RASSerialize.List(VDIRemoteAsstGrp, bLoad, ref parentNode, "VDIRemoteAsstGrp/item_0", initCounter: 0);
         }
     }
 }

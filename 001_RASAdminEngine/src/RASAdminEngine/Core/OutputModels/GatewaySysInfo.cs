@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Xml;
 using System.Security.Cryptography.X509Certificates;
-using RASSerialize;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Process;
 
@@ -332,7 +331,7 @@ namespace RASAdminEngine.Core.OutputModels
         /// <returns></returns>
         internal override UInt32 GetStatusObjType()
         {
-            return (UInt32)RASObjType.RAS_GATEWAY_STATUS;
+            return (UInt32)RASServerType.Gateway;
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Constants;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Services;
@@ -189,6 +188,14 @@ namespace RASAdminEngine.Core.OutputModels
         public static T Property<T>(T value, bool bLoad, ref XmlNode parentNode, string XMLName, bool failOnError = true)
         {
             return _serializerService.Property(value, bLoad, ref parentNode, XMLName, failOnError);
+        }
+
+        /// <summary>
+        /// Single XML node named as the property passed in
+        /// </summary>
+        public static T Property<T>(T value, bool bLoad, ref XmlNode parentNode, [System.Runtime.CompilerServices.CallerArgumentExpression(nameof(value))] string XMLName = null)
+        {
+            return _serializerService.Property(value, bLoad, ref parentNode, XMLName, true);
         }
 
         /// <summary>

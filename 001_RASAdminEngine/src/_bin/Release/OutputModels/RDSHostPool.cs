@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using RASAdminEngine.Core.Attributes;
-using RASAdminEngine.Core.MessageSerialization;
 using RASSerializeLib.Interfaces;
 
 namespace RASAdminEngine.Core.OutputModels
@@ -144,7 +143,7 @@ namespace RASAdminEngine.Core.OutputModels
             if ((InheritDefaultAgentSettings || InheritDefaultPrinterSettings || InheritDefaultUserProfileSettings || InheritDefaultDesktopAccessSettings) || InheritDefaultAppPackageSettings)
             {
                 RDSDefaultSettings = new RDSDefaultSettings();
-                new Core.Process.ListsProcessHelper(session).GetDefaultListObject(RDSDefaultSettings, SiteId, false, false);
+                new Process.ListsProcessHelper(session).GetDefaultListObject(RDSDefaultSettings, SiteId, false, false);
             }
             if (RDSDefaultSettings == null) return;
             if (InheritDefaultAgentSettings) RDSDefSettings.GetDefAgentSettings().CopyFrom(RDSDefaultSettings.GetDefAgentSettings());

@@ -2,12 +2,10 @@ using Newtonsoft.Json;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
-using RASAdminEngine.Core.Helpers;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.ProcedureInterface;
 using RASAdminEngine.Core.Services;
 using RASSerializeLib;
 using System;
@@ -63,7 +61,7 @@ namespace RASAdminEngine.Processes.VDIHostPoolProc
         [Parameter(ParameterSetName = InputObjectWithCredsParamSetName, Mandatory = true, Position = 0, ValueFromPipeline = true)]
         public new VDIHostPool InputObject
         {
-            get { return this.m_InputObject; }
+            get { return (VDIHostPool)this.m_InputObject; }
             set { this.m_InputObject = value; }
         }
 
@@ -352,7 +350,7 @@ namespace RASAdminEngine.Processes.VDIHostPoolProc
                     // This will retrieve all active host members list
                     List<VM> listVMs = vdiProcessHelper.GetVMList<VM>("",
                                                                      InputModel.ProviderId.Value,
-                                                                     InputModel.m_SiteId
+                                                                     InputModel.m_SiteId, 0
                                                                      );
 
                     InputModel.VMIds = listVMs.Select((vm) => vm.Id).ToList();

@@ -1,10 +1,7 @@
 using RASSerializeLib;
 using System.Xml;
-using RASAdminEngine.Core.Listeners;
-using RASAdminEngine.Core.EventsArgs;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Exceptions;
-using TestSerialize;
 
 namespace RASAdminEngine.Core.OutputModels
 {
@@ -30,7 +27,7 @@ namespace RASAdminEngine.Core.OutputModels
 		#endregion // Constructor
 
 		#region Interfaces.IListeners implementation
-        internal override uint GetDefaultType() { return (uint)TableID.AzureMarketplaceDeploymentSettings; }
+        internal override uint GetDefaultType() { return (uint)RASDefaultObject.AzureMarketplace; }
 
         #endregion
 

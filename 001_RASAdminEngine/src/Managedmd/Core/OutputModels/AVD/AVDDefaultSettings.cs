@@ -5,6 +5,8 @@ using RASSerializeLib.Interfaces;
 using System;
 using System.Xml;
 
+using AVDHostPoolProc = RASAdminEngine.Processes.AVDProc.AVDHostPoolProc;
+
 namespace RASAdminEngine.Core.OutputModels.AVD
 {
     public class AVDDefaultSettings : RASBaseGenericDefaultObj
@@ -69,7 +71,7 @@ namespace RASAdminEngine.Core.OutputModels.AVD
         {
             if (!DefObjType.HasValue)
             {
-                return (uint)DefaultType.AVDSessionHostDefault;
+                return (uint)RASDefaultObject.AVDMultiSessionDefaultSettings;
             }
             return (uint)DefObjType.Value;
         }

@@ -5,16 +5,14 @@ using RASSerializeLib.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using NewRemoteProv.Core.Process;
 using RASAdminEngine.Processes.AVDProc;
 using RASAdminEngine.Core.Process;
 using Newtonsoft.Json;
 using RASAdminEngine.Core.OutputModels.UserProfile;
-using RASAdminEngine.Processes.RemoteAppProc;
-using RASAdminEngine.Core.Groups;
-using RASAdminEngine.Core.OutputModels.Server;
 using RASAdminEngine.Core.OutputModels.Template;
 using RASAdminEngine.Core.OutputModels.Provider;
+
+using AVDHostPoolProc = RASAdminEngine.Processes.AVDProc.AVDHostPoolProc;
 
 namespace RASAdminEngine.Core.OutputModels.AVD
 {
@@ -233,7 +231,7 @@ namespace RASAdminEngine.Core.OutputModels.AVD
                 return null;
             ListsProcessHelper processHelper = new ListsProcessHelper(currentSession);
             Template.Template foundTemplate = (Template.Template)processHelper.GetListObjByID(RASObject.AVDTemplate, TemplateSettings.TemplateId);
-            if (foundTemplate.Advanced.Azure.AvailabilityOptions != AvailabilityOptions.VirtualMachineScaleSet)
+            if (foundTemplate.Advanced.Azure.AvailabilityOptions != Template.HighAvailability.VirtualMachineScaleSet)
                 return null;
             List<AVDVMSize> availableSizes = processHelper.GetListOfVirtualListObj(RASObject.AVDVMSize, WorkspaceId, 64u, foundTemplate.AzureId).Cast<AVDVMSize>().ToList();
             return availableSizes.Find(vm => String.Equals(vm.Offering, VMSizeSplit[0], global::System.StringComparison.Ordinal) == true && String.Equals(vm.Size, VMSizeSplit[1], global::System.StringComparison.Ordinal) == true);

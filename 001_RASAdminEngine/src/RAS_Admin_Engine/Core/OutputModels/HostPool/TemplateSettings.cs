@@ -3,7 +3,6 @@ using RASAdminEngine.Core.Interface;
 using RASAdminEngine.Core.OutputModels.Provider;
 using RASAdminEngine.Core.OutputModels.Template;
 using RASAdminEngine.Core.Process;
-using RASCommon;
 using RASSerializeLib.Interfaces;
 using System.Xml;
 
@@ -42,7 +41,7 @@ namespace RASAdminEngine.Core.OutputModels.HostPool
         public uint TemplateTagId { get; internal set; } = 0;
 
 
-        internal ProviderMajorType m_ProviderType { get; private set; } = ProviderMajorType.NotSet;
+        internal ProviderMajorType m_ProviderType { get; private set; } = ProviderMajorType.None;
 
         public TemplateSettings(TemplateObjType objType)
         {

@@ -1,0 +1,120 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Collections.Generic;
+using System.Security;
+using RASAdminEngine.Core.OutputModels;
+
+namespace RASAdminEngine.Core.Process
+{
+    /// <summary>
+    /// Conversions shared by the processes and the output models.
+    /// </summary>
+    public static class ProcessHelpers
+    {
+        /// <summary>
+        /// Returns the plain text of a secure string (null stays null).
+        /// </summary>
+        public static string SecureStringToString(SecureString value)
+        {
+            if (value == null)
+                return null;
+
+            IntPtr ptr = Marshal.SecureStringToGlobalAllocUnicode(value);
+            try
+            {
+                return Marshal.PtrToStringUni(ptr);
+            }
+            finally
+            {
+                Marshal.ZeroFreeGlobalAllocUnicode(ptr);
+            }
+        }
+
+        /// <summary>
+        /// Returns a read-only secure string holding the given text (null stays null).
+        /// </summary>
+        public static SecureString StringToSecureString(string value)
+        {
+            if (value == null)
+                return null;
+
+            var secure = new SecureString();
+            foreach (char c in value)
+                secure.AppendChar(c);
+            secure.MakeReadOnly();
+            return secure;
+        }
+
+        /// <summary>
+        /// Writes an error of the engine to the native log.
+        /// </summary>
+        public static void WriteNativeError(IRemoteSettings session, PSErrorCodes errorCode, string message)
+        {
+            session?.WriteNativeLog(1, (uint)errorCode, message);
+        }
+
+        /// <summary>
+        /// Local time of a Unix time stamp (seconds since 1970-01-01 UTC), as the farm stores times.
+        /// </summary>
+        public static DateTime LocalDateTimeFromUnixTime(long unixTime)
+        {
+            return DateTimeOffset.FromUnixTimeSeconds(unixTime).LocalDateTime;
+        }
+
+        /// <summary>
+        /// Unix time stamp (seconds since 1970-01-01 UTC) of a local time.
+        /// </summary>
+        public static long LocalDateTimeToUnixTime(DateTime localTime)
+        {
+            return new DateTimeOffset(localTime.Kind == DateTimeKind.Utc ? localTime : DateTime.SpecifyKind(localTime, DateTimeKind.Local)).ToUnixTimeSeconds();
+        }
+
+        /// <summary>
+        /// Resolves an account (name, UPN or SID://domain/account) through the farm's Active Directory: its SID, type and name.
+        /// With addSIDPrefix the account is returned in the SID:// form.
+        /// </summary>
+        public static void TranslateAccount(IRemoteSettings session, ref UserType type, ref string account, ref string sid, bool addSIDPrefix = false, bool addComputerFilterFlag = false)
+        {
+            new AdminRuntimeProcessHelpers(session).TranslateAccount(ref type, ref account, ref sid, ADAttributeFlags.None, addComputerFilterFlag);
+            if (addSIDPrefix)
+                account = "SID://" + account;
+        }
+
+        /// <summary>
+        /// SID of an account (or of the given SID).
+        /// </summary>
+        public static string TranslateAccountToSid(IRemoteSettings session, string account, string sid = "", bool addComputerFilterFlag = false)
+        {
+            UserType type = UserType.User;
+            TranslateAccount(session, ref type, ref account, ref sid, false, addComputerFilterFlag);
+            return sid;
+        }
+
+        /// <summary>
+        /// Resolves an administrator account: its type (user or group), name, SID and e-mail address.
+        /// </summary>
+        public static void TranslateAdminAccount(IRemoteSettings session, ref AdminType adminType, ref string name, ref string sid, ref string email)
+        {
+            UserType type = UserType.User;
+            Dictionary<string, string> adData = new AdminRuntimeProcessHelpers(session).TranslateAccount(ref type, ref name, ref sid, ADAttributeFlags.Email);
+            adminType = type == UserType.Group ? AdminType.Group : AdminType.User;
+            email = adData.TryGetValue("mail", out string mail) ? mail : string.Empty;
+        }
+
+        /// <summary>
+        /// The OpenSSL cipher list of the "High" cipher strength for the lowest TLS version accepted.
+        /// </summary>
+        public static string GetHighCipherStr(AcceptedSSLVersion minSSLVersion)
+        {
+            switch (minSSLVersion)
+            {
+                case AcceptedSSLVersion.TLSv1_3:
+                    return "TLS_AES_256_GCM_SHA384:TLS_CHACHA20_POLY1305_SHA256:TLS_AES_128_GCM_SHA256";
+                case AcceptedSSLVersion.TLSv1_2:
+                    return "ECDHE-ECDSA-AES256-GCM-SHA384:ECDHE-RSA-AES256-GCM-SHA384:ECDHE-ECDSA-CHACHA20-POLY1305:ECDHE-RSA-CHACHA20-POLY1305:ECDHE-ECDSA-AES128-GCM-SHA256:ECDHE-RSA-AES128-GCM-SHA256";
+                default:
+                    return "ALL:!aNULL:!ADH:!eNULL:!LOW:!EXP:!MEDIUM:!RC4:+HIGH";
+            }
+        }
+    }
+}

@@ -18,6 +18,8 @@ namespace RASAdminEngine.Core
         /// <summary>
         /// Indicates the DP client is disconnecting from a TS terminal server.
         /// </summary>
-        Disconnecting = 2
+        Disconnecting = 2,
+
+        Inactive = 3
     }
 }

@@ -11,7 +11,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Process;
-using RASAdminEngine.Core.Interfaces.Elements;
 using System.Reflection;
 using RASAdmin.Attributes;
 

@@ -7,7 +7,6 @@ using RASAdminEngine.Core;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Extensions;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.Interfaces.Elements;
 using RASAdmin.Attributes;
 
 namespace RASAdmin.Helpers

@@ -11,7 +11,9 @@ namespace RASAdminEngine.Core.Interfaces
 		v4 = 4,
 		v5 = 5,
 
-		Current = 5 // Modular Admin
+		Current = 5, // Modular Admin
+		v20 = 20, // the PowerShell module's default
+		Ignore = uint.MaxValue // a cmdlet alias made whatever the API version
 	}
 
 	public interface IContext : IDisposable

@@ -16,7 +16,7 @@ namespace RASAdmin.Commands
     {
         protected override void ProcessRecord()
         {
-            var context = ContextManager.Context(CurrentPSSession.AuthToken);
+            var context = (Context)ContextManager.Context(CurrentPSSession.AuthToken);
             if (context.State == ContextState.Inactive)
             {
                 var remSess = new RemoveSessionProc(context);

@@ -22,24 +22,24 @@ namespace RASAdminEngine.Processes.ProviderProc
         public string Name { get => m_Name; set => m_Name = value; }
 
         [Parameter(Mandatory = false, Position = 1, ParameterSetName = "Name")]
-        [ValidateRange(MinRange = 1, MaxRange = uint.MaxValue)]
+        [ValidateRange(1, uint.MaxValue)]
         [RASOptions(ObjectSelector = true)]
         public uint SiteId { get => m_SiteId; set => m_SiteId = value; }
 
         [Parameter(Mandatory = true, Position = 0, ParameterSetName = "Id")]
-        [ValidateRange(MinRange = 1, MaxRange = uint.MaxValue)]
+        [ValidateRange(1, uint.MaxValue)]
         [RASOptions(ObjectSelector = true)]
         public uint Id { get => m_Id; set => m_Id = value; }
         [Parameter(Mandatory = false)]
         public bool? Enabled { get; set; }
         [Parameter(Mandatory = true)]
-        [ValidateLength(MinLength = 2, MaxLength = 60)]
+        [ValidateLength(2, 60)]
         public string Username { get; set; }
         [Parameter(Mandatory = false)]
-        [ValidateLength(MinLength = 2, MaxLength = 60)]
+        [ValidateLength(2, 60)]
         public string NewUsername { get; set; }
         [Parameter(Mandatory = false)]
-        [ValidateLength(MinLength = 2, MaxLength = 60)]
+        [ValidateLength(2, 60)]
         public string Password { get; set; }
         public override bool UpdateObject(Core.OutputModels.Provider.Provider model)
         {

@@ -17,10 +17,10 @@ namespace RASAdminEngine.Processes.ProviderProc
         [RASOptions(HiddenInREST = true)]
         public string VariableName { get; set; }
         [Parameter(Mandatory = false)]
-        [ValidateLength(MinLength = 0, MaxLength = 40)]
+        [ValidateLength(0, 40)]
         public string NewVariableName { get; set; }
         [Parameter(Mandatory = false)]
-        [ValidateLength(MinLength = 0, MaxLength = 250)]
+        [ValidateLength(0, 250)]
         public string Value { get; set; }
         [Parameter(Mandatory = false)]
         [ValidatePassword(MaxLength = 250)]

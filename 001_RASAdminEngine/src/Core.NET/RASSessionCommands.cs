@@ -17,13 +17,6 @@ namespace RASAdminEngine.Core
     // Session enums and flags
     //
 
-    public enum SessionAction : uint
-    {
-        Disconnect                = 0x00000000,
-        Logoff                    = 0x00000001
-    }
-       
-
     //
     // RAS enums and flags
     //
@@ -72,17 +65,6 @@ namespace RASAdminEngine.Core
         CreateGuests = 0x00000004
     }
 
-    public enum PerformAction : uint
-    {
-        DoNothing = 0,
-        Shutdown = 0x2,
-        Restart = 0x3,
-        Suspend = 0x4,
-        Delete = 0x07,
-        Unassign = 0x08,
-        Recreate = 0x09
-    }
-
     public enum VDIPerformAction : uint
     {
         DoNothing = 0,
@@ -96,14 +78,6 @@ namespace RASAdminEngine.Core
         TLSv1   = 2,
         TLSv1_1 = 3,
         TLSv1_2 = 4
-    }
-
-    public enum CertificateKeySize : uint
-    {
-        KeySize1024 = 0,
-        KeySize2048 = 1,
-        KeySize4096 = 2,
-        KeySizeUnknown = 0xFF
     }
 
     public enum CertificateStatus : uint

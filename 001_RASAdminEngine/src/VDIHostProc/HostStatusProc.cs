@@ -6,6 +6,8 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.VDIHostProc
 {
     public class GetVDIHostStatusProcModel : BaseInputModel

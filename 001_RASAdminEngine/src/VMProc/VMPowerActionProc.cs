@@ -8,6 +8,8 @@ using RASAdminEngine.Core.Process;
 using System;
 using System.Management.Automation;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.VMProc
 {
     public class VMPowerActionProcModel : BaseInputModel

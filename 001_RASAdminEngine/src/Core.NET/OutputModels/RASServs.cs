@@ -15,17 +15,4 @@ namespace RASAdminEngine.Core.OutputModels {
 
 namespace RASAdminEngine.Core {
 
-    public enum SafeNetAuthMode : uint
-    {
-        MandatoryForAllUsers = 0,
-        CreateTokenForDomainAuthenticatedUsers = 1,
-        UsersWithSafeNetAcc = 2
-    }
-
-    public enum DeepnetAuthMode : uint
-    {
-        MandatoryForAllUsers = 0,
-        CreateTokenForDomainAuthenticatedUsers = 1,
-        UsersWithDeepnetAcc = 2
-    }
 }

@@ -12,7 +12,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
     /// <summary>
     /// This class gets the status of VDI Hosts
     /// </summary>
-    [SignalRCommand(CommandAction.Get, "VDIHostStatus", typeof(GetVDIHostStatusProc), typeof(GetVDIHostStatusProcModel), APIVersion.v5)]
+    [SignalRCommand(Verbs.Get, "VDIHostStatus", typeof(GetVDIHostStatusProc), typeof(GetVDIHostStatusProcModel), APIVersion.v5)]
     public class GetVDIHostStatusProc : BaseProcess<GetVDIHostStatusProcModel>
     {
         private readonly StatusProcessHelper StatusProcessHelper;

@@ -8,7 +8,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
     /// <summary>
     /// This class gets the list of persistent VDI Hosts
     /// </summary>
-    [SignalRCommand(CommandAction.Get, "VDIPersistentHost", typeof(GetVDIPersistentHostProc), typeof(GetVDIPersistentHostProcModel), APIVersion.v5)]
+    [SignalRCommand(Verbs.Get, "VDIPersistentHost", typeof(GetVDIPersistentHostProc), typeof(GetVDIPersistentHostProcModel), APIVersion.v5)]
     public class GetVDIPersistentHostProc : BaseProcess<GetVDIProcModel>
     {
         private readonly VDIProcessHelper VDIProcessHelper;

@@ -10,7 +10,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
     /// <summary>
     /// This class invokes a command on VDI Hosts 
     /// </summary>
-    [SignalRCommand(CommandAction.Invoke, "VDIHost", typeof(InvokeVDIHostProc), typeof(InvokeVDIHostProcModel), APIVersion.v5)]
+    [SignalRCommand(Verbs.Invoke, "VDIHost", typeof(InvokeVDIHostProc), typeof(InvokeVDIHostProcModel), APIVersion.v5)]
     public class InvokeVDIHostProc : BaseProcess<InvokeVDIHostProcModel>
     {
         private readonly VDIProcessHelper VDIProcessHelper;

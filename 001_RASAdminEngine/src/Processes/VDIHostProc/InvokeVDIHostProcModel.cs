@@ -6,6 +6,8 @@ using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
 using System.Management.Automation;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.VDIHostProc
 {
     public class InvokeVDIHostProcModel : BaseInputModel

@@ -11,7 +11,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
     /// <summary>
     /// This class gets parameters(ProviderId and Id) and removes the VDI host.
     /// </summary>
-    [SignalRCommand(CommandAction.Remove, "VDIHost", typeof(RemoveVDIHostProc), typeof(RemoveVDIHostProcModel), APIVersion.v5)]
+    [SignalRCommand(Verbs.Remove, "VDIHost", typeof(RemoveVDIHostProc), typeof(RemoveVDIHostProcModel), APIVersion.v5)]
     public class RemoveVDIHostProc : BaseProcess<RemoveVDIHostProcModel>
     {
         private readonly VDIProcessHelper VDIProcessHelper;

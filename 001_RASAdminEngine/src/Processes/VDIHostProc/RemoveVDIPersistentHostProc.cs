@@ -9,7 +9,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
     /// <summary>
     /// This class removes persistent VDI hosts from the persistent pool.
     /// </summary>
-    [SignalRCommand(CommandAction.Remove, "VDIPersistentHost", typeof(RemoveVDIPersistentHostProc), typeof(RemoveVDIPersistentHostProcModel), APIVersion.v5)]
+    [SignalRCommand(Verbs.Remove, "VDIPersistentHost", typeof(RemoveVDIPersistentHostProc), typeof(RemoveVDIPersistentHostProcModel), APIVersion.v5)]
     public class RemoveVDIPersistentHostProc : BaseProcess<RemoveVDIPersistentHostProcModel>
     {
         private readonly VDIProcessHelper VDIProcessHelper;

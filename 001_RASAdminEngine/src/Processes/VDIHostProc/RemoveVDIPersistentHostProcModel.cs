@@ -3,6 +3,8 @@ using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 using System.Management.Automation;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.VDIHostProc
 {
     /// <summary>

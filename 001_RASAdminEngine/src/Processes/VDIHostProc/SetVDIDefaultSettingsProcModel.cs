@@ -7,6 +7,8 @@ using RASAdminEngine.Core.OutputModels.UserProfile;
 using RASAdminEngine.Core.Process;
 using System.Management.Automation;
 
+using static RASAdminEngine.Core.ProcessConstants;
+
 namespace RASAdminEngine.Processes.VDIHostProc
 {
     /// <summary>

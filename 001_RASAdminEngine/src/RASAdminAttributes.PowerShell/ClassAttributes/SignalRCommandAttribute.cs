@@ -10,6 +10,17 @@ namespace RASAdminEngine.Core.Attributes
             *  https://msdn.microsoft.com/en-us/library/system.attributeusageattribute.allowmultiple.aspx
             */
 
+        // Verbs and nouns some processes register under
+        public const string COMMAND_GET = "Get";
+        public const string COMMAND_SET = "Set";
+        public const string COMMAND_NEW = "New";
+        public const string COMMAND_REMOVE = "Remove";
+        public const string COMMAND_NOTIFICATION = "Notification";
+        public const string COMMAND_NOTIFICATIONEVENT = "NotificationEvent";
+        public const string COMMAND_NOTIFICATIONRESOURCE = "NotificationResource";
+        public const string COMMAND_NOTIFICATIONSCRIPT = "NotificationScript";
+        public const string COMMAND_OVERWRITESUPPORTACTIONS = "OverwriteSupportActions";
+
         public string FullName { get; internal set; }
         internal readonly Type ProcessType;
         private readonly Type[] OutputModels;

@@ -119,4 +119,29 @@ namespace RASAdminEngine.Core
     {
         TemplateType_None = 0
     }
+
+    /// <summary>
+    /// How much status to read: the server itself (Level1), with its sessions (Level2), or with their processes (Level3).
+    /// The other names are the ones the front ends use for the same levels.
+    /// </summary>
+    public enum StatusLevel : uint
+    {
+        Level1 = 0,
+        Level2 = 1,
+        Level3 = 2,
+        Basic = Level1,
+        BASIC = Level1,
+        Normal = Level1,
+        Minimal = Level1,
+        Recovery = Level1,
+        VALIDATION = Level1,
+        BasicEx = Level2,
+        Extended = Level2,
+        Session = Level2,
+        SessionStatus = Level2,
+        BasicExApps = Level3,
+        ApplicationLevelStatus = Level3,
+        PROCESS = Level3,
+        Min = Level3
+    }
 }

@@ -10,10 +10,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
 using System.Security;
-using ValidateLengthAttribute = RASAdminEngine.Core.Attributes.ValidateLengthAttribute;
-using ValidateRangeAttribute = RASAdminEngine.Core.Attributes.ValidateRangeAttribute;
-using ValidateNotNullOrEmptyAttribute = RASAdminEngine.Core.Attributes.ValidateNotNullOrEmptyAttribute;
-using ValidateNotNullAttribute = RASAdminEngine.Core.Attributes.ValidateNotNullAttribute;
 
 namespace RASAdminEngine.Processes.MFAProc
 {

@@ -20,6 +20,14 @@ namespace RASAdminEngine.Processes
     public abstract class ListObjInputModel<T> : BaseListObjInputModel<T>
         where T : Core.OutputModels.RASListObj
     {
+        /// <summary>
+        /// Positions of the parameters that select the object.
+        /// </summary>
+        public enum PositionIdx
+        {
+            First = 0,
+            Second = 1
+        }
     }
 
     /// <summary>

@@ -6,6 +6,8 @@ using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.CertificateProc
 {
     public class RemoveCertificateProcModel : BaseInputModel

@@ -11,6 +11,8 @@ using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.CertificateProc
 {
     public class SetCertificateProcModel : BaseInputModel<Certificate>

@@ -9,8 +9,8 @@ using RASAdminEngine.Core.Process;
 
 namespace RASAdminEngine.Processes.ConnectionBrokerProc
 {
-    [SignalRCommand(SignalR.Verbs.Get, Nouns.BrokerStatus, typeof(GetConnectionBrokerStatusProc), typeof(GetConnectionBrokerStatusProcModel), APIVersion.v4)]
-    [SignalRCommand(SignalR.Verbs.Get, Nouns.ConnectionBrokerStatus, typeof(GetConnectionBrokerStatusProc), typeof(GetConnectionBrokerStatusProcModel), APIVersion.v5)]
+    [SignalRCommand(Verbs.Get, Nouns.BrokerStatus, typeof(GetConnectionBrokerStatusProc), typeof(GetConnectionBrokerStatusProcModel), APIVersion.v4)]
+    [SignalRCommand(Verbs.Get, Nouns.ConnectionBrokerStatus, typeof(GetConnectionBrokerStatusProc), typeof(GetConnectionBrokerStatusProcModel), APIVersion.v5)]
     public class GetConnectionBrokerStatusProc : BaseProcess<GetConnectionBrokerStatusProcModel>
     {
         readonly StatusProcessHelper StatusProcessHelper;

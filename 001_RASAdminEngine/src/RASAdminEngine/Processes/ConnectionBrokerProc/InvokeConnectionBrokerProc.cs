@@ -7,6 +7,8 @@ using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Parsing;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.ConnectionBrokerProc
 {
     #region Input Model
@@ -59,7 +61,7 @@ namespace RASAdminEngine.Processes.ConnectionBrokerProc
     }
     #endregion
 
-    [SignalRCommand(SignalR.Verbs.Invoke, Nouns.ConnectionBroker, typeof(InvokeConnectionBrokerProc), typeof(InvokeConnectionBrokerProcModel),
+    [SignalRCommand(Verbs.Invoke, Nouns.ConnectionBroker, typeof(InvokeConnectionBrokerProc), typeof(InvokeConnectionBrokerProcModel),
                     APIVersion.v5)]
     public class InvokeConnectionBrokerProc : GetListObjProc<InvokeConnectionBrokerProcModel, ConnectionBroker>
     {

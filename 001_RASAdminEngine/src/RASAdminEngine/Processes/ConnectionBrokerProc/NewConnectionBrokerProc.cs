@@ -10,6 +10,8 @@ using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.ConnectionBrokerProc
 {
     #region Input Model
@@ -115,9 +117,9 @@ namespace RASAdminEngine.Processes.ConnectionBrokerProc
     }
         #endregion
 
-    [SignalRCommand(SignalR.Verbs.New, Nouns.Broker, typeof(NewConnectionBrokerProc), typeof(NewConnectionBrokerProcModel),
+    [SignalRCommand(Verbs.New, Nouns.Broker, typeof(NewConnectionBrokerProc), typeof(NewConnectionBrokerProcModel),
                     APIVersion.v4)]
-    [SignalRCommand(SignalR.Verbs.New, Nouns.ConnectionBroker, typeof(NewConnectionBrokerProc), typeof(NewConnectionBrokerProcModel),
+    [SignalRCommand(Verbs.New, Nouns.ConnectionBroker, typeof(NewConnectionBrokerProc), typeof(NewConnectionBrokerProcModel),
                     APIVersion.v5)]
     public class NewConnectionBrokerProc : NewListObjProc<NewConnectionBrokerProcModel, ConnectionBroker>
     {

@@ -12,6 +12,8 @@ using Newtonsoft.Json;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Processes.PromoteProc;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.ConnectionBrokerProc
 {
     #region Input Model
@@ -134,9 +136,9 @@ namespace RASAdminEngine.Processes.ConnectionBrokerProc
     }
     #endregion
 
-    [SignalRCommand(SignalR.Verbs.Invoke, Nouns.BrokerPromote, typeof(InvokeConnectionBrokerPromoteProc), typeof(InvokeConnectionBrokerPromoteProcModel),
+    [SignalRCommand(Verbs.Invoke, Nouns.BrokerPromote, typeof(InvokeConnectionBrokerPromoteProc), typeof(InvokeConnectionBrokerPromoteProcModel),
                    APIVersion.v4)]
-    [SignalRCommand(SignalR.Verbs.Invoke, Nouns.ConnectionBrokerPromote, typeof(InvokeConnectionBrokerPromoteProc), typeof(InvokeConnectionBrokerPromoteProcModel),
+    [SignalRCommand(Verbs.Invoke, Nouns.ConnectionBrokerPromote, typeof(InvokeConnectionBrokerPromoteProc), typeof(InvokeConnectionBrokerPromoteProcModel),
                     APIVersion.v5)]
     public class InvokeConnectionBrokerPromoteProc : InvokePromoteProc<InvokeConnectionBrokerPromoteProcModel, ConnectionBroker>
     {

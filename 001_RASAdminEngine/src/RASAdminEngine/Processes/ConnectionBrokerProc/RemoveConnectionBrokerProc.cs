@@ -10,6 +10,8 @@ using System.Security;
 using Newtonsoft.Json;
 using RASAdminEngine.Core.Parsing;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.ConnectionBrokerProc
 {
     #region Input Model
@@ -112,9 +114,9 @@ namespace RASAdminEngine.Processes.ConnectionBrokerProc
     }
     #endregion
 
-    [SignalRCommand(SignalR.Verbs.Remove, Nouns.Broker, typeof(RemoveConnectionBrokerProc), typeof(RemoveConnectionBrokerProcModel),
+    [SignalRCommand(Verbs.Remove, Nouns.Broker, typeof(RemoveConnectionBrokerProc), typeof(RemoveConnectionBrokerProcModel),
                     APIVersion.v4)]
-    [SignalRCommand(SignalR.Verbs.Remove, Nouns.ConnectionBroker, typeof(RemoveConnectionBrokerProc), typeof(RemoveConnectionBrokerProcModel),
+    [SignalRCommand(Verbs.Remove, Nouns.ConnectionBroker, typeof(RemoveConnectionBrokerProc), typeof(RemoveConnectionBrokerProcModel),
                     APIVersion.v5)]
     public class RemoveConnectionBrokerProc : GetListObjProc<RemoveConnectionBrokerProcModel, ConnectionBroker>
     {

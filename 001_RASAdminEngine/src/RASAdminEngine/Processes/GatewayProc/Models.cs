@@ -85,7 +85,7 @@ namespace RASAdminEngine.Processes.GatewayProc
         public string BindV4Addresses { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(maxLength: 255)]
+        [ValidateLength(1, 255)]
         public string OptimizeConnectionIPv4 { get; set; }
 
         [Parameter(Mandatory = false)]
@@ -93,7 +93,7 @@ namespace RASAdminEngine.Processes.GatewayProc
         public string BindV6Addresses { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(maxLength: 255)]
+        [ValidateLength(1, 255)]
         public string OptimizeConnectionIPv6 { get; set; }
 
         [Parameter(Mandatory = false)]
@@ -125,7 +125,7 @@ namespace RASAdminEngine.Processes.GatewayProc
 
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(maxLength: 255)]
+        [ValidateLength(1, 255)]
         public string ForwardGatewayServers { get; set; }
 
         [Parameter(Mandatory = false)]
@@ -144,14 +144,14 @@ namespace RASAdminEngine.Processes.GatewayProc
 
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(maxLength: 255)]
+        [ValidateLength(1, 255)]
         public string ForwardHttpServers { get; set; }
 
         [Parameter(Mandatory = false)]
         public bool? EnableGatewayPort { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(min: 1, max: 65535)]
+        [ValidateRange(1, 65535)]
         public uint? GatewayPort { get; set; }
 
         [Parameter(Mandatory = false)]
@@ -161,7 +161,7 @@ namespace RASAdminEngine.Processes.GatewayProc
         public bool? EnableRDP { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(min: 1, max: 65535)]
+        [ValidateRange(1, 65535)]
         public uint? RDPPort { get; set; }
 
         [Parameter(Mandatory = false)]
@@ -180,7 +180,7 @@ namespace RASAdminEngine.Processes.GatewayProc
         public bool? EnableSSL { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(min: 1, max: 65535)]
+        [ValidateRange(1, 65535)]
         public uint? SSLPort { get; set; }
 
         [Parameter(Mandatory = false)]
@@ -190,7 +190,7 @@ namespace RASAdminEngine.Processes.GatewayProc
         public CipherStrength? CipherStrength { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(maxLength: 255)]
+        [ValidateLength(1, 255)]
         public string Cipher { get; set; }
 
         [Parameter(Mandatory = false)]
@@ -209,7 +209,7 @@ namespace RASAdminEngine.Processes.GatewayProc
         public uint? CertificateId { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(maxLength: 255)]
+        [ValidateLength(1, 255)]
         [RASOptions(HiddenInREST = true)]
         [FilePath(new[] { ".pfx" })]
         public string PfxFile
@@ -232,7 +232,7 @@ namespace RASAdminEngine.Processes.GatewayProc
         public SecureString PfxPassword { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(maxLength: 255)]
+        [ValidateLength(1, 255)]
         [RASOptions(HiddenInREST = true)]
         [FilePath(new[] { ".crt", ".p12", ".pem" })]
         public string CertificateFile
@@ -251,7 +251,7 @@ namespace RASAdminEngine.Processes.GatewayProc
 
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(maxLength: 255)]
+        [ValidateLength(1, 255)]
         [RASOptions(HiddenInREST = true)]
         [FilePath(new[] { ".crt", ".p12", ".pem" })]
         public string PrivateKeyFile
@@ -272,7 +272,7 @@ namespace RASAdminEngine.Processes.GatewayProc
         public bool? EnableHSTS { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(min:4, max:120)]
+        [ValidateRange(4, 120)]
         public uint? HSTSMaxAge { get; set; }
 
         [Parameter(Mandatory = false)]
@@ -285,7 +285,7 @@ namespace RASAdminEngine.Processes.GatewayProc
         public bool? EnableUserPortal { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(min: 1, max: 65535)]
+        [ValidateRange(1, 65535)]
         public uint? UserPortalPort { get; set; }
 
         [Parameter(Mandatory = false)]
@@ -329,11 +329,11 @@ namespace RASAdminEngine.Processes.GatewayProc
         public DetectClientMode? DetectClientMode { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(min: 15, max: 120)]
+        [ValidateRange(15, 120)]
         public uint? ClientDetectionTimeout { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(min: 4, max: 120)]
+        [ValidateRange(4, 120)]
         public uint? BrowserCacheTimeInMonths { get; set; }
 
         [Parameter(Mandatory = false)]
@@ -347,7 +347,7 @@ namespace RASAdminEngine.Processes.GatewayProc
         public bool? EnableAlternateNLBPort { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(min: 1, max: 65535)]
+        [ValidateRange(1, 65535)]
         public uint? AlternateNLBPort { get; set; }
 
         [Parameter(Mandatory = false)]
@@ -385,11 +385,11 @@ namespace RASAdminEngine.Processes.GatewayProc
         public string WebAPISecret { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(maxLength: 255)]
+        [ValidateLength(1, 255)]
         public string WebRequestsURL { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(maxLength: 255)]
+        [ValidateLength(1, 255)]
         public string WebCookie { get; set; }
 
         [Parameter(Mandatory = false)]

@@ -9,6 +9,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.AgentProc
 {
     public class BaseAgentLogProcModel : BaseInputModel

@@ -9,6 +9,8 @@ using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Processes.SubListObjProc;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.AppPackageProc
 {
     public class SetAppPackageAssignedProcModel : SetSubListObjProcModel<AppPackagesAssigned>

@@ -7,6 +7,8 @@ using RASAdminEngine.Core.OutputModels;
 using System;
 using System.Collections.Generic;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.AppPackageProc
 {
     public class SetAppPackageProcModel : ListObjInputModel<AppPackage>

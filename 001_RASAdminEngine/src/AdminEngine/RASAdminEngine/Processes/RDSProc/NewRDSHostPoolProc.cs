@@ -239,7 +239,7 @@ namespace RASAdminEngine.Processes.RDSProc {
         // ///<HostPool.LogoffDisconnectedSessionAfter/>
         // ///</summary>
         [Parameter(Mandatory = false)]
-        [ValidateRange(20, 1641600, 0, 1)]
+        [ValidateRange(20, 1641600, new uint[] { 0, 1 })]
         public uint? LogoffDisconnectedSessionAfter { get; set; }
 
         //<summary>

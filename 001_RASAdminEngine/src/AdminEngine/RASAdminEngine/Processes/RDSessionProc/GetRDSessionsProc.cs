@@ -4,6 +4,7 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Process;
+using SessionState = RASAdminEngine.Core.SessionState;
 
 namespace RASAdminEngine.Processes.RDSessionProc
 {

@@ -10,6 +10,8 @@ using System.Linq;
 using ParameterAttribute = System.Management.Automation.ParameterAttribute;
 using System.Security;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.TemplateProc
 {
     public class SetTemplateProcModel : ListObjInputModel<Core.OutputModels.Template.Template>

@@ -118,7 +118,7 @@ namespace RASAdminEngine.Processes.RDSProc
         public uint? WorkLoadToDrain { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(minValue: 0u, maxValue: 28800)]
+        [ValidateRange(0u, 28800)]
         public uint? DrainRemainsBelowSec { get; set; }
 
         [Parameter(Mandatory = false)]
@@ -151,11 +151,11 @@ namespace RASAdminEngine.Processes.RDSProc
         public uint? MaxSessions { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(minValue: 20u, maxValue: 1641600u, permittedOutOfRangeVals: new uint[] { 0 })]
+        [ValidateRange(20u, 1641600u, new uint[] { 0 })]
         public uint? DisconnectActiveSessionAfter { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(minValue: 20u, maxValue: 1641600u, permittedOutOfRangeVals: new uint[] { 0, 1 })]
+        [ValidateRange(20u, 1641600u, new uint[] { 0, 1 })]
         public uint? LogoffDisconnectedSessionAfter { get; set; }
 
         [Parameter(Mandatory = false)]

@@ -19,7 +19,7 @@ namespace RASAdminEngine.Processes.HALBProc
 
         [Parameter(Position = 0, ParameterSetName = DEFAULT_PARAMETER_SET, Mandatory = true)]
         [RASOptions(ObjectSelector = true)]
-        [@ValidateLength(1, 127)]
+        [ValidateLength(1, 127)]
         public string HALBName
         {
             get { return m_Name; }
@@ -28,7 +28,7 @@ namespace RASAdminEngine.Processes.HALBProc
 
         [Parameter(Position = 1, ParameterSetName = DEFAULT_PARAMETER_SET)]
         [RASOptions(ObjectSelector = true)]
-        [@ValidateRange]
+        [ValidateRange]
         public uint SiteId
         {
             get { return m_SiteId; }
@@ -37,7 +37,7 @@ namespace RASAdminEngine.Processes.HALBProc
 
         [Parameter(Position = 0, ParameterSetName = "Id")]
         [RASOptions(ObjectSelector = true)]
-        [@ValidateRange]
+        [ValidateRange]
         public uint HALBId
         {
             get { return m_Id; }

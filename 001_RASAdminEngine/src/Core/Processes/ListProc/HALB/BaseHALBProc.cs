@@ -17,7 +17,7 @@ namespace RASAdminEngine.Processes.HALBProc
         /// Description
         /// </summary>
         [Parameter(Position = 2)]
-        [@ValidateLength(1, 127)]
+        [ValidateLength(1, 127)]
         public string Description { get; set; }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace RASAdminEngine.Processes.HALBProc
         /// HALB automatic IPv6 / prefix
         /// </summary>
         [Parameter(Position = 7)]
-        [@ValidateRange(1, 64)]
+        [ValidateRange(1, 64)]
         public uint? PrefixIPV6 { get; set; }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace RASAdminEngine.Processes.HALBProc
         /// Maximum connections per TCP connection
         /// </summary>
         [Parameter]
-        [@ValidateRange(100, 20000)]
+        [ValidateRange(100, 20000)]
         public uint? MaxTCPConnections { get; set; }
 
         /// <summary>
@@ -79,77 +79,77 @@ namespace RASAdminEngine.Processes.HALBProc
         /// Client-Side Idle Timeout
         /// </summary>
         [Parameter]
-        [@ValidateRange(20, 172800)]
+        [ValidateRange(20, 172800)]
         public uint? ClientIdleTimeout { get; set; }
 
         /// <summary>
         /// Gateway Connection Timeout
         /// </summary>
         [Parameter]
-        [@ValidateRange(1, 999)]
+        [ValidateRange(1, 999)]
         public uint? GatewayConnectionTimeout { get; set; }
 
         /// <summary>
         /// Client-Side Queue Timeout
         /// </summary>
         [Parameter]
-        [@ValidateRange(5, 999)]
+        [ValidateRange(5, 999)]
         public uint? ClientQueueTimeout { get; set; }
 
         /// <summary>
         /// Gateway Idle Timeout
         /// </summary>
         [Parameter]
-        [@ValidateRange(5, 172800)]
+        [ValidateRange(5, 172800)]
         public uint? GatewayIdleTimeout { get; set; }
 
         /// <summary>
         /// Accepted sessions per second
         /// </summary>
         [Parameter]
-        [@ValidateRange(10, 100000)]
+        [ValidateRange(10, 100000)]
         public uint? SessionRate { get; set; }
 
         /// <summary>
         /// Gateway Health check intervals
         /// </summary>
         [Parameter]
-        [@ValidateRange(1, 999)]
+        [ValidateRange(1, 999)]
         public uint? GatewayHealthCheckIntervals { get; set; }
 
         /// <summary>
         /// Virtual Router ID for VRRP
         /// </summary>
         [Parameter]
-        [@ValidateRange(1, 255)]
+        [ValidateRange(1, 255)]
         public uint? VRRPVirtualRouterID { get; set; }
 
         /// <summary>
         /// Broadcast Interval for VRRP
         /// </summary>
         [Parameter]
-        [@ValidateRange(1, 999)]
+        [ValidateRange(1, 999)]
         public uint? VRRPBroadcastInterval { get; set; }
 
         /// <summary>
         /// Health script check interval for VRRP
         /// </summary>
         [Parameter]
-        [@ValidateRange(1, 999)]
+        [ValidateRange(1, 999)]
         public uint? VRRPHealthScriptCheckInterval { get; set; }
 
         /// <summary>
         /// Health script timeout interval for VRRP
         /// </summary>
         [Parameter]
-        [@ValidateRange(5, 999)]
+        [ValidateRange(5, 999)]
         public uint? VRRPHealthScriptCheckTimeout { get; set; }
 
         /// <summary>
         /// Advertisement Interval for VRRP
         /// </summary>
         [Parameter]
-        [@ValidateRange(1, 999)]
+        [ValidateRange(1, 999)]
         public uint? VRRPAdvertisementInterval { get; set; }
 
         [Parameter]
@@ -168,7 +168,7 @@ namespace RASAdminEngine.Processes.HALBProc
         /// Gateway port where the gateways listen for non-SSL connections
         /// </summary>
         [Parameter(Position = 11)]
-        [@ValidateRange(1, ushort.MaxValue)]
+        [ValidateRange(1, ushort.MaxValue)]
         public uint? LBGatewayPort { get; set; }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace RASAdminEngine.Processes.HALBProc
         public List<string> LBSSLGateways { get; set; }
 
         [Parameter(Position = 15)]
-        [@ValidateRange(1, ushort.MaxValue)]
+        [ValidateRange(1, ushort.MaxValue)]
         public uint? LBSSLGatewayPort { get; set; }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace RASAdminEngine.Processes.HALBProc
         /// Choose custom ssl cipher
         /// </summary>
         [Parameter(Position = 18)]
-        [@ValidateLength(1, 512)]
+        [ValidateLength(1, 512)]
         public string SSLCustomCipher { get; set; }
 
         /// <summary>

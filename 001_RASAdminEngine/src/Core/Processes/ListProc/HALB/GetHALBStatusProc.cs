@@ -14,17 +14,17 @@ namespace RASAdminEngine.Processes.HALBProc
 
         [Parameter(Position = 0, ParameterSetName = "Id", Mandatory = true)]
         [RASOptions(ObjectSelector = true)]
-        [@ValidateRange]
+        [ValidateRange]
         public uint Id { get; set; }
 
         [Parameter(Position = 0, ParameterSetName = DEFAULT_PARAMETER_SET)]
         [RASOptions(ObjectSelector = true)]
-        [@ValidateLength(1, 127)]
+        [ValidateLength(1, 127)]
         public string Name { get; set; }
 
         [Parameter(Position = 1, ParameterSetName = DEFAULT_PARAMETER_SET)]
         [RASOptions(ObjectSelector = true)]
-        [@ValidateRange]
+        [ValidateRange]
         public uint SiteId { get; set; }
 
         public override string DefaultParameterSetName()

@@ -31,7 +31,7 @@ namespace RASAdminEngine.Processes.AVDProc.AVDHostPoolProc
         public uint? DisconnectActiveSessionAfter { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(20u, 1641600u, 0u, 1u)]
+        [ValidateRange(20u, 1641600u, new uint[] { 0u, 1u })]
         public uint? LogoffDisconnectedSessionAfter { get; set; }
 
         [Parameter(Mandatory = false)]

@@ -9,6 +9,8 @@ using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Core.Process;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.AVDHostProc
 {
     public class GetAVDHostStatusProcModel : BaseInputModel

@@ -9,7 +9,7 @@ namespace RASAdminEngine.Processes.PubPreferredRouteProc {
     public class AddPubItemPreferredRouteProcModel : BaseSetPubItemPreferredRouteProcModel {
 
         [Parameter(Mandatory = true)]
-        [@ValidateLength]
+        [ValidateLength]
         public string Name {
             set; get;
         }
@@ -26,7 +26,7 @@ namespace RASAdminEngine.Processes.PubPreferredRouteProc {
         }
 
         [Parameter(Mandatory = true)]
-        [@ValidateRange]
+        [ValidateRange]
         public uint ReferenceId {
             set; get;
         }

@@ -8,7 +8,7 @@ using System.Management.Automation;
 namespace RASAdminEngine.Processes.PubPreferredRouteProc {
     public class RemovePubItemPreferredRouteProcModel : BaseSetPubItemPreferredRouteProcModel {
         [Parameter(Mandatory = true)]
-        [@ValidateRange]
+        [ValidateRange]
         [RASOptions(HiddenInREST = true)]
         public uint PreferredRouteId { get; set; }
 

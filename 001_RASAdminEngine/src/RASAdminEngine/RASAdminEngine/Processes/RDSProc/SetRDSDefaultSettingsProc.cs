@@ -30,11 +30,11 @@ namespace RASAdminEngine.Processes.RDSProc
         public uint? MaxSessions { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(20,1641600,0)]
+        [ValidateRange(20, 1641600, new uint[] { 0 })]
         public uint? DisconnectActiveSessionAfter { get; set; }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(20, 1641600,0,1)]
+        [ValidateRange(20, 1641600, new uint[] { 0, 1 })]
         public uint? LogoffDisconnectedSessionAfter { get; set; }
 
         [Parameter(Mandatory = false)]

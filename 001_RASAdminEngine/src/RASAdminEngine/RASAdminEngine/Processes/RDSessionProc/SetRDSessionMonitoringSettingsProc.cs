@@ -12,7 +12,7 @@ namespace RASAdminEngine.Processes.RDSessionProc {
     public class SetRDSessionMonitoringSettingsProcModel : BaseInputModel<RDSessionMonitoringSettings> {
 
         [Parameter(Mandatory = false)]
-        [@ValidateRange]
+        [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public uint SiteId { get; set; }
 
@@ -20,11 +20,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? LogonDuration_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 3600)]
+        [ValidateRange(1, 3600)]
         public uint? LogonDuration_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 3600)]
+        [ValidateRange(1, 3600)]
         public uint? LogonDuration_Critical { get; set; }
 
 
@@ -32,11 +32,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? ConnectionDuration_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 60000)]
+        [ValidateRange(1, 60000)]
         public uint? ConnectionDuration_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 60000)]
+        [ValidateRange(1, 60000)]
         public uint? ConnectionDuration_Critical { get; set; }
 
 
@@ -44,11 +44,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? AuthDuration_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 60000)]
+        [ValidateRange(1, 60000)]
         public uint? AuthDuration_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 60000)]
+        [ValidateRange(1, 60000)]
         public uint? AuthDuration_Critical { get; set; }
 
 
@@ -56,11 +56,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? RASPolicyLookup_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 60000)]
+        [ValidateRange(1, 60000)]
         public uint? RASPolicyLookup_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 60000)]
+        [ValidateRange(1, 60000)]
         public uint? RASPolicyLookup_Critical { get; set; }
 
 
@@ -68,11 +68,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? HostPreparation_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 60000)]
+        [ValidateRange(1, 60000)]
         public uint? HostPreparation_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 60000)]
+        [ValidateRange(1, 60000)]
         public uint? HostPreparation_Critical { get; set; }
 
 
@@ -80,11 +80,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? GPLoadTime_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 900)]
+        [ValidateRange(1, 900)]
         public uint? GPLoadTime_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 900)]
+        [ValidateRange(1, 900)]
         public uint? GPLoadTime_Critical { get; set; }
 
 
@@ -92,11 +92,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? UserProfileLoadTime_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 1800)]
+        [ValidateRange(1, 1800)]
         public uint? UserProfileLoadTime_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 1800)]
+        [ValidateRange(1, 1800)]
         public uint? UserProfileLoadTime_Critical { get; set; }
 
 
@@ -104,11 +104,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? DesktopLoadTime_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 1800)]
+        [ValidateRange(1, 1800)]
         public uint? DesktopLoadTime_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 1800)]
+        [ValidateRange(1, 1800)]
         public uint? DesktopLoadTime_Critical { get; set; }
 
 
@@ -116,11 +116,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? Others_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 3600)]
+        [ValidateRange(1, 3600)]
         public uint? Others_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 3600)]
+        [ValidateRange(1, 3600)]
         public uint? Others_Critical { get; set; }
 
 
@@ -128,11 +128,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? UXEvaluator_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 60000)]
+        [ValidateRange(1, 60000)]
         public uint? UXEvaluator_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 60000)]
+        [ValidateRange(1, 60000)]
         public uint? UXEvaluator_Critical { get; set; }
 
 
@@ -140,11 +140,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? NetworkLatency_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 60000)]
+        [ValidateRange(1, 60000)]
         public uint? NetworkLatency_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 60000)]
+        [ValidateRange(1, 60000)]
         public uint? NetworkLatency_Critical { get; set; }
 
 
@@ -152,11 +152,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? Reconnects_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 999999)]
+        [ValidateRange(1, 999999)]
         public uint? Reconnects_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 999999)]
+        [ValidateRange(1, 999999)]
         public uint? Reconnects_Critical { get; set; }
 
 
@@ -164,11 +164,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? LastReconnects_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 999999)]
+        [ValidateRange(1, 999999)]
         public uint? LastReconnects_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 999999)]
+        [ValidateRange(1, 999999)]
         public uint? LastReconnects_Critical { get; set; }
 
 
@@ -176,11 +176,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? IncomingData_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 99999999)]
+        [ValidateRange(1, 99999999)]
         public uint? IncomingData_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 99999999)]
+        [ValidateRange(1, 99999999)]
         public uint? IncomingData_Critical { get; set; }
 
 
@@ -188,11 +188,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? OutgoingData_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 99999999)]
+        [ValidateRange(1, 99999999)]
         public uint? OutgoingData_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 99999999)]
+        [ValidateRange(1, 99999999)]
         public uint? OutgoingData_Critical { get; set; }
 
 
@@ -200,11 +200,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? BandwidthAvailable_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 999999)]
+        [ValidateRange(1, 999999)]
         public uint? BandwidthAvailable_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 999999)]
+        [ValidateRange(1, 999999)]
         public uint? BandwidthAvailable_Critical { get; set; }
 
 
@@ -212,11 +212,11 @@ namespace RASAdminEngine.Processes.RDSessionProc {
         public bool? BandwidthUsed_Enabled { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 999999)]
+        [ValidateRange(1, 999999)]
         public uint? BandwidthUsed_Warning { get; set; }
 
         [Parameter]
-        [@ValidateRange(1, 999999)]
+        [ValidateRange(1, 999999)]
         public uint? BandwidthUsed_Critical { get; set; }
 
 

@@ -5,6 +5,8 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels.Template;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.TemplateProc
 {
     public class RemoveTemplateLicenseKeyProcModel : ListObjInputModel<Core.OutputModels.Template.Template>

@@ -20,19 +20,4 @@ namespace RASAdminEngine.Processes.ImageOptimizationProc
         {
         }
     }
-
-    /// <summary>
-    /// A model for the remove image optimization windows component task
-    /// </summary>
-    public class RemoveImageOptimizationWindowsComponentProcModel : BaseSetImageOptimizationProcModel
-    {
-        public override bool UpdateObject(ImageOptimization model)
-        {
-            if (model == null)
-                return false;
-
-            model.WindowsComponents.WindowsComponentsList.Clear();
-            return true;
-        }
-    }
 }

@@ -7,6 +7,8 @@ using System.Management.Automation;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.OutputModels.AVD;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.AVDProc.AVDWorkspaceProc
 {
     public class GetAVDWorkspaceProcModel : ListObjInputModel<AVDWorkspace>

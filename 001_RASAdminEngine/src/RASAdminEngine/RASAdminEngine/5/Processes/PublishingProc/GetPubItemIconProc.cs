@@ -10,9 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Management.Automation;
-using ValidateRangeAttribute = RASAdminEngine.Core.Attributes.ValidateRangeAttribute;
-using ValidateLengthAttribute = RASAdminEngine.Core.Attributes.ValidateLengthAttribute;
-using ValidateNotNullOrEmptyAttribute = RASAdminEngine.Core.Attributes.ValidateNotNullOrEmptyAttribute;
 using SessionState = RASAdminEngine.Core.SessionState;
 
 namespace RASAdminEngine.Processes.PublishingProc

@@ -9,9 +9,6 @@ using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels.MFA;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
-using ValidateLengthAttribute = RASAdminEngine.Core.Attributes.ValidateLengthAttribute;
-using ValidateRangeAttribute = RASAdminEngine.Core.Attributes.ValidateRangeAttribute;
-using ValidateNotNullOrEmptyAttribute = RASAdminEngine.Core.Attributes.ValidateNotNullOrEmptyAttribute;
 
 namespace RASAdminEngine.Processes.MFAProc;
 

@@ -8,6 +8,8 @@ using RASAdminEngine.Core.OutputModels.Template;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.TemplateProc
 {
     public class RemoveTemplateProcModel : ListObjInputModel<Core.OutputModels.Template.Template>

@@ -18,8 +18,6 @@ namespace RASAdminEngine.Core
         /// <summary>
         /// Indicates the DP client is disconnecting from a TS terminal server.
         /// </summary>
-        Disconnecting = 2,
-
-        Inactive = 3
+        Disconnecting = 2
     }
 }

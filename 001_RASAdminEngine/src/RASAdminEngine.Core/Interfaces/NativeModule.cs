@@ -6,6 +6,5 @@ namespace RASAdminEngine.Core.Interfaces
 
         PSInterface = 83,
         WebAdminService = 105,
-        Allocator = PSInterface, // the PowerShell module (RASAdmin)
     };
 }

@@ -643,6 +643,5 @@ namespace RASAdminEngine.Core
         IDS_PROVIDER_WAS_NOT_FOUND,
         IDS_FAILED_TO_RETRIEVE_PUB_EFFECTIVE_ACCESS,
         IDS_INCORRECT_PREFERREDZONE,
-        ProcessSystem,
     }
 }

@@ -489,15 +489,6 @@ namespace RASAdminEngine.Core.Exceptions
 		AdminEngine_PermissionDenied,
 		AdminEngine_ResourceExists,
 		AdminEngine_WriteError,
-		AdminEngine_MailServerNotConfigured,
-
-		/* Names the PowerShell module maps to error categories */
-		PSAuthenticationError = AdminEngine_AuthenticationError, PSInvalidArgument = AdminEngine_InvalidArgument, InvalidData = AdminEngine_InvalidData,
-		PSInvalidOperation = AdminEngine_InvalidOperation, PSInvalidType = AdminEngine_InvalidType, PSLimitsExceeded = AdminEngine_LimitsExceeded,
-		PSNotImplemented = AdminEngine_NotImplemented, PSNotInstalled = AdminEngine_NotInstalled, PSObjectNotFound = AdminEngine_ObjectNotFound,
-		PSOperationTimeout = AdminEngine_OperationTimeout, PSParserError = AdminEngine_ParserError, PSPermissionDenied = AdminEngine_PermissionDenied,
-		PSResourceExists = AdminEngine_ResourceExists, PSWriteError = AdminEngine_WriteError,
-		AuthenticationFailed = 0x900100, InvalidArgument, InvalidParameter, ProcessNotFound, ListenerInvalidState, IllegalOperation, InvalidType,
-		ListenerNotFound, ProcessorNotFound, ProcessExecutionDenied, ReadFailed, ListenerAlreadyExists, PathAlreadyExists, WriteFailed
+		AdminEngine_MailServerNotConfigured
 	}
 }

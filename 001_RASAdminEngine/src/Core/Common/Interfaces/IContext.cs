@@ -11,9 +11,7 @@ namespace RASAdminEngine.Core.Interfaces
 		v4 = 4,
 		v5 = 5,
 
-		Current = 5, // Modular Admin
-		v20 = 20, // the PowerShell module's default
-		Ignore = uint.MaxValue // a cmdlet alias made whatever the API version
+		Current = 5 // Modular Admin
 	}
 
 	public interface IContext : IDisposable

@@ -7,6 +7,5 @@ public enum LogonType : int
 {
     PowerShell = 0x2,
     WebConsole = 0x8,
-    RestAPI = 0x10,
-    CoreAdmin = PowerShell // the PowerShell module (RASAdmin)
+    RestAPI = 0x10
 }

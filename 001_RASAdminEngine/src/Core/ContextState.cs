@@ -18,6 +18,11 @@ namespace RASAdminEngine.Core
         /// <summary>
         /// Indicates the DP client is disconnecting from a TS terminal server.
         /// </summary>
-        Disconnecting = 2
+        Disconnecting = 2,
+
+        /// <summary>
+        /// The name the PowerShell module uses for a context that waits to be disconnected.
+        /// </summary>
+        Inactive = Disconnecting
     }
 }

@@ -6,5 +6,9 @@ namespace RASAdminEngine.Core.Interfaces
 
         PSInterface = 83,
         WebAdminService = 105,
+
+        // the names the front ends use
+        Allocator = PSInterface,
+        WebAdmin = WebAdminService,
     };
 }

@@ -643,5 +643,24 @@ namespace RASAdminEngine.Core
         IDS_PROVIDER_WAS_NOT_FOUND,
         IDS_FAILED_TO_RETRIEVE_PUB_EFFECTIVE_ACCESS,
         IDS_INCORRECT_PREFERREDZONE,
+
+        // keys the front ends (web service) name
+        __API_ERRORS__,
+        WebAdmin_Console_HubProxyConnection,
+        WebAdmin_Error_NullRemoteAddress,
+        WebAdminService,
+        HttpContext,
+        Configuration,
+        ContextObject,
+        ProcessSystem,
+        InvalidContext,
+        NoPfxRetrieved,
+        ProcParametersNotOnRASProc,
+        InValidInputModel,
+        RefParameterFile,
+        ParameterFileEmpty,
+        MissingResponseType,
+        ProcessTypeMissing,
+        GetMessage_Empty_JSON_Request
     }
 }

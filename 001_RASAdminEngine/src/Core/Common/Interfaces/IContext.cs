@@ -11,7 +11,14 @@ namespace RASAdminEngine.Core.Interfaces
 		v4 = 4,
 		v5 = 5,
 
-		Current = 5 // Modular Admin
+		Current = 5, // Modular Admin
+
+		// the versions the front ends name
+		Ignore = 0,
+		One_0_0 = 1,
+		v2_AlfaBeta = 2,
+		Latest = Current,
+		v20 = 20
 	}
 
 	public interface IContext : IDisposable

@@ -93,6 +93,15 @@ namespace RASAdminEngine.Core
         Extended,
         Verbose,
         None = uint.MaxValue,
+
+        // the names the web service's logger uses
+        MUSTHAVE = Critical,
+        ERROR = Error,
+        WARNING = Warning,
+        INFO = Standard,
+        VERBOSE = Verbose,
+        EVENTLOG_WARNING_TYPE = Warning,
+        EVENTLOG_INFORMATION_TYPE = Standard,
     }
 
     [Flags]

@@ -41,6 +41,8 @@ namespace RASAdminEngine.Core
         VerboseLog = 0x7,
         UpdateObjNotif = 0x8,
         VerifyADSettings = 0x9,
-        AdminRuntimeEvent = 0xa
+        AdminRuntimeEvent = 0xa,
+        PSNOTIFTYPE_PSECORE = 0xb,
+        PSNOTIFTYPE_LOGGING = 0xc
     }
 }

@@ -55,6 +55,7 @@ namespace RASAdminEngine.Processes.SAMLIDPProc
 	[SignalRCommand("Get", "SAMLIDP", typeof(GetSAMLIDPProc), typeof(GetSAMLIDPProcModel), APIVersion.v5)]
 	public class GetSAMLIDPProc : GetListObjProc<GetSAMLIDPProcModel, SAMLIDP>
     {
+		public const string ParameterSet_Name = "Name";
 		public GetSAMLIDPProc(IContext context) : base(context, RASObject.IDProvider) { }
 	}
 	#endregion
@@ -211,6 +212,7 @@ namespace RASAdminEngine.Processes.SAMLIDPProc
 	[SignalRCommand("New", "SAMLIDP", typeof(NewSAMLIDPProc), typeof(NewSAMLIDPProcModel), APIVersion.v5)]
 	public class NewSAMLIDPProc : NewListObjProc<NewSAMLIDPProcModel, SAMLIDP>
 	{
+		public const string ParameterSet__AllParameterSets = "__AllParameterSets";
 		private readonly CommonProcessHelper CommonProcessHelper;
 		public NewSAMLIDPProc(Context context) : base(context, RASObject.IDProvider)
 		{
@@ -297,6 +299,7 @@ namespace RASAdminEngine.Processes.SAMLIDPProc
     [SignalRCommand("Remove", "SAMLIDP", typeof(RemoveSAMLIDPProc), typeof(RemoveSAMLIDPProcModel), APIVersion.v5)]
     public class RemoveSAMLIDPProc : RemoveListObjProc<RemoveSAMLIDPProcModel, SAMLIDP>
     {
+        public const string ParameterSet_Id = "Id";
 		public RemoveSAMLIDPProc(Context context) : base(context, RASObject.IDProvider){}
         protected override object BeginProcess()
         {

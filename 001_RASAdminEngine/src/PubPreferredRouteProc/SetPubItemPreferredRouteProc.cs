@@ -13,6 +13,7 @@ namespace RASAdminEngine.Processes.PubPreferredRouteProc
     [SignalRCommand(ResourceName.VERB_SET, "PubItemPreferredRoute", typeof(SetPubItemPreferredRouteProc), typeof(SetPubItemPreferredRouteProcModel), Core.Interfaces.APIVersion.v5)]
     public class SetPubItemPreferredRouteProc : BaseSetPubItemPreferredRouteProc
     {
+        public const string ParameterSet_Id = "Id";
         public SetPubItemPreferredRouteProc(Context context)
                 : base(context)
         {

@@ -14,6 +14,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("Move", "RDSHostPoolMember", typeof(MoveRDSHostPoolMemberProc), typeof(MoveRDSHostPoolMemberProcModel), APIVersion.v5)]
     public class MoveRDSHostPoolMemberProc : BaseProcess<MoveRDSHostPoolMemberProcModel>
     {
+        public const string ParameterSet_HostPoolNameWithRDSServer = "HostPoolNameWithRDSServer";
         private readonly ListsProcessHelper ListsProcessHelper;
         protected dynamic InputModel => Convert.ChangeType(base.InputModel, base.InputModel.GetType(), CultureInfo.CurrentCulture);
 

@@ -27,5 +27,6 @@ namespace RASAdmin.Helpers
     public static class IdParameter { public const string Body = "Id"; }
     public static class NameParameter { public const string Body = "Name"; }
     public static class CredentialsParameter { public const string Body = "Credentials"; }
+    public static class ServerParameter { public const string Body = "Server"; }
     public static class IDTargetIDParameter { public const string Body = "Id-TargetID"; }
 }

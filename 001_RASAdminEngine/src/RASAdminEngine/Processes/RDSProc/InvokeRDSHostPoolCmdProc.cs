@@ -43,6 +43,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("Invoke", "RDSHostPoolCmd", typeof(InvokeRDSHostPoolCmdProc), typeof(InvokeRDSHostPoolCmdProcModel), APIVersion.v5)]
     public class InvokeRDSHostPoolCmdProc : BaseProcess<InvokeRDSHostPoolCmdProcModel>
     {
+        public const string ParameterSet_Id = "Id";
         private readonly ListsProcessHelper ListsProcessHelper;
 
         public InvokeRDSHostPoolCmdProc(Context context) : base(context)

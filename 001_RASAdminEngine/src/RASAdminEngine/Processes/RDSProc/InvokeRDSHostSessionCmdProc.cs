@@ -68,6 +68,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("Invoke", "RDSHostSessionCmd", typeof(InvokeRDSHostSessionCmdProc), typeof(InvokeRDSHostSessionCmdProcModel), APIVersion.v5)]
     public class InvokeRDSHostSessionCmdProc : BaseProcess<InvokeRDSHostSessionCmdProcModel>
     {
+        public const string ParameterSet_RDSId = "RDSId";
         private readonly ListsProcessHelper ListsProcessHelper;
 
         public InvokeRDSHostSessionCmdProc(Context context) : base(context)

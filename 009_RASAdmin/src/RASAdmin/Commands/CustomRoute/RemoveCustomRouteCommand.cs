@@ -1,5 +1,4 @@
 using RASAdmin.Helpers;
-using RASAdminEngine.Core.DataModels;
 using RASAdminEngine.Processes.CustomRouteProc;
 using System.Management.Automation;
 

@@ -1,5 +1,4 @@
 using RASAdmin.Helpers;
-using RASAdminEngine.Core.DataModels;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Processes.GatewayProc;
 using System.Management.Automation;

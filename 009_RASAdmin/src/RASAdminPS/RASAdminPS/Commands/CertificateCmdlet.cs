@@ -4,9 +4,7 @@ using System.Management.Automation;
 using System.Security;
 using RASAdminEngine.Processes.CertificateProc;
 using RASAdminEngine.Core;
-using RASAdminEngine.Error;
 using RASAdminEngine.Processes.CertificateEnrollmentProc;
-using RASAdminEngine.Legacy.UserData;
 using RASAdminEngine.Core.OutputModels;
 
 namespace RASAdmin.Commands

@@ -12,6 +12,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand(Verb.Set, RASObject.RDSHostPool, typeof(SetRDSHostPoolProcModel), RASAdminEngine.Core.Interfaces.APIVersion.v5)]
     public class SetRDSHostPoolProc : SetListObjProc<SetRDSHostPoolProcModel, Core.OutputModels.RDSHostPool>
     {
+        public const string ParameterSet_Name = "Name";
         public SetRDSHostPoolProc(IContext context) : base(context, RASObject.RDSHostPool)
         {
 

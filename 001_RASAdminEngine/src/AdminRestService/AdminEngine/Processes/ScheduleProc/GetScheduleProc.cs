@@ -11,6 +11,7 @@ namespace RASAdminEngine.Processes.ScheduleProc
 
     public class GetScheduleProc : BaseGetScheduleProc<GetScheduleProcModel>
     {
+        public const string ParameterSet_Name = "Name";
         public GetScheduleProc(Context context) : base(context) { }
     }
 }

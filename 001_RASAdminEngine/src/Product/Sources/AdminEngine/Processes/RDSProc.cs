@@ -17,6 +17,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("New", "RDSHostPool", typeof(NewRDSHostPoolProc), typeof(NewRDSHostPoolProcModel), APIVersion.v5)]
     public class NewRDSHostPoolProc : NewListObjProc<NewRDSHostPoolProcModel, RDSHostPool>
     {
+        public const string ParameterSet__AllParameterSets = "__AllParameterSets";
         public NewRDSHostPoolProc(Core.Interfaces.IContext context) :
             base(context, RASObject.RDSHostPool)
         {
@@ -128,6 +129,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("New", "RDSHost", typeof(NewRDSHostProc), typeof(NewRDSHostProcModel), APIVersion.v5)]
     public class NewRDSHostProc : NewListObjProc<NewRDSHostProcModel, RDSHost>
     {
+        public const string ParameterSet_Server = "Server";
         public NewRDSHostProc(Context context)
             : base(context, RASObject.RDSHost)
         {
@@ -312,6 +314,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("Get", "RDSHostStatus", typeof(GetRDSHostStatusProc), typeof(GetRDSHostStatusProcModel), APIVersion.v5)]
     public class GetRDSHostStatusProc : GetRDSHostGenericStatusProc<GetRDSHostStatusProcModel>
     {
+        public const string ParameterSet_Server = "Server";
         public GetRDSHostStatusProc(Context context)
             : base(context)
         {
@@ -348,6 +351,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("Remove", "RDSHostPool", typeof(RemoveRDSHostPoolProc), typeof(RemoveRDSHostPoolProcModel), APIVersion.v5)]
     public class RemoveRDSHostPoolProc : RemoveListObjProc<RemoveRDSHostPoolProcModel, RDSHostPool>
     {
+        public const string ParameterSet_Id = "Id";
         public RemoveRDSHostPoolProc(Context context)
             : base(context, RASObject.RDSHostPool)
         {
@@ -416,6 +420,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("Remove", "RDSHost", typeof(RemoveRDSHostProc), typeof(RemoveRDSHostProcModel), APIVersion.v5)]
     public class RemoveRDSHostProc : RemoveListObjProc<RemoveRDSHostProcModel, RDSHost>
     {
+        public const string ParameterSet_Id = "Id";
         public RemoveRDSHostProc(Context context)
             : base(context, RASObject.RDSHost)
         {

@@ -72,6 +72,7 @@ namespace RASAdminEngine.Processes.PubPreferredRouteProc {
 
     [SignalRCommand("Add", "PubItemPreferredRoute", typeof(AddPubItemPreferredRouteProc), typeof(AddPubItemPreferredRouteProcModel), APIVersion.v5)]
     public sealed class AddPubItemPreferredRouteProc : BaseSetPubItemPreferredRouteProc {
+        public const string ParameterSet_Id = "Id";
         public AddPubItemPreferredRouteProc(Context context) : base(context) { }
     }
 }

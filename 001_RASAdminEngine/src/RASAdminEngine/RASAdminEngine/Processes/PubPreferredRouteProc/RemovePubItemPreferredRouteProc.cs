@@ -30,6 +30,7 @@ namespace RASAdminEngine.Processes.PubPreferredRouteProc {
 
     [SignalRCommand("Remove", "PubItemPreferredRoute", typeof(RemovePubItemPreferredRouteProc), typeof(RemovePubItemPreferredRouteProcModel), APIVersion.v5)]
     public class RemovePubItemPreferredRouteProc : BaseSetPubItemPreferredRouteProc {
+        public const string ParameterSet_Id = "Id";
         public RemovePubItemPreferredRouteProc(Context context) : base(context) {
         }
     }

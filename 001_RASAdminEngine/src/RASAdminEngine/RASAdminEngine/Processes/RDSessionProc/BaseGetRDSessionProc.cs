@@ -21,6 +21,7 @@ namespace RASAdminEngine.Processes.RDSessionProc {
     }
 
     public class GetRDSessionProc : BaseGetRDSessionProc<RDSession> {
+        public const string ParameterSet_Source = "Source";
         public GetRDSessionProc(IContext context) : base(context) { }
     }
 

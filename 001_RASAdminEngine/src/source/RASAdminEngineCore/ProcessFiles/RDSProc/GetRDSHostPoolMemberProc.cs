@@ -42,6 +42,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("Get", "RDSHostPoolMember", typeof(GetRDSHostPoolMemberProc), typeof(GetRDSHostPoolMemberProcModel), v5)]
     public class GetRDSHostPoolMemberProc : GetListObjProc<GetRDSHostPoolMemberProcModel, RDSHostPool>
     {
+        public const string ParameterSet_Name = "Name";
         public GetRDSHostPoolMemberProc(Context context) : base(context, RASObject.RDSHostPool)
         {
         }

@@ -34,6 +34,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("Get", "RDSHostPool", typeof(GetRDSHostPoolProc), typeof(GetRDSHostPoolProcModel), v5)]
     public class GetRDSHostPoolProc : GetListObjProc<GetRDSHostPoolProcModel, RDSHostPool>
     {
+        public const string ParameterSet_Name = "Name";
         public GetRDSHostPoolProc(IContext context) : base(context, RASObject.RDSHostPool)
         {
         }

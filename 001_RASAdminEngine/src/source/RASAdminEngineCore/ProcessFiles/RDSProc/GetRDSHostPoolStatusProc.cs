@@ -40,6 +40,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("Get", "RDSHostPoolStatus", typeof(GetRDSHostPoolStatusProc), typeof(GetRDSHostPoolStatusProcModel), v5)]
     public class GetRDSHostPoolStatusProc : BaseProcess<GetRDSHostPoolStatusProcModel>
     {
+        public const string ParameterSet_Name = "Name";
         readonly StatusProcessHelper StatusProcessHelper;
 
         public GetRDSHostPoolStatusProc(Context context) : base(context)

@@ -34,6 +34,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("Get", "RDSHost", typeof(GetRDSHostProc), typeof(GetRDSHostProcModel), v5)]
     public class GetRDSHostProc : GetListObjProc<GetRDSHostProcModel, RDSHost>
     {
+        public const string ParameterSet_Server = "Server";
         public GetRDSHostProc(IContext context) : base(context, RASObject.RDSHost)
         {
         }

@@ -115,6 +115,7 @@ namespace RASAdminEngine.Processes.SAMLIDPProc
     [SignalRCommand("Set", "SAMLIDP", typeof(SetSAMLIDPProc), typeof(SetSAMLIDPProcModel), v5)]
     public class SetSAMLIDPProc : SetListObjProc<SetSAMLIDPProcModel, SAMLIDP>
     {
+        public const string ParameterSet_Name = "Name";
         public SetSAMLIDPProc(Context context)
             : base(context, RASObject.IDProvider) { }
     }

@@ -11,6 +11,7 @@ namespace RASAdminEngine.Processes.RDSProc
     [SignalRCommand("Invoke", "RDSHostCmd", typeof(InvokeRDSHostCmdProc), typeof(InvokeRDSHostCmdProcModel), APIVersion.v5)]
     public class InvokeRDSHostCmdProc : BaseProcess<InvokeRDSHostCmdProcModel>
     {
+        public const string ParameterSet_Id = "Id";
         private readonly ListsProcessHelper ListsProcessHelper;
 
         public InvokeRDSHostCmdProc(Context context) : base(context)

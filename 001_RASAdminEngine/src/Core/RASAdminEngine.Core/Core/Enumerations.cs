@@ -73,7 +73,11 @@ namespace RASAdminEngine.Core
         TenantBrokerSettings = 0x000000031,
         TemplateVersion = 0x00000006e,
         ConnectionBrokerDefaultSettings = 0x000000073,
-        ConnectionBrokerAPISettings = 0x000000074
+        ConnectionBrokerAPISettings = 0x000000074,
+
+        // the AVD defaults as the sub-list processes name them
+        AVDHostPool = AVDMultiSessionDefaultSettings,
+        AVDUserSession = AVDSingleSessionDefaultSettings
     }
 
     public enum RASLogLevel : uint

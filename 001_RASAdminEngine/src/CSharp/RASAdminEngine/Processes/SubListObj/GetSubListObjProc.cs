@@ -5,6 +5,8 @@ using RASAdminEngine.Core.OutputModels;
 using System;
 using System.Linq;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.SubListObjProc
 {
     public abstract partial class GetSubListObjProc<TInputModel, T> : SubListObjProc<TInputModel, T>
@@ -18,6 +20,11 @@ namespace RASAdminEngine.Processes.SubListObjProc
         protected virtual object GetRASBaseObj(RASListObj rasBaseObj)
         {
             return rasBaseObj;
+        }
+
+        protected virtual object GetRASBaseGenericDefaultObj(RASBaseGenericDefaultObj defaultObj)
+        {
+            return defaultObj;
         }
 
         protected object GetRASBaseObjByNameOrID()

@@ -7,6 +7,8 @@ using RASAdminEngine.Core.Process;
 using System;
 using System.Linq;
 
+using static RASAdminEngine.Core.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.SubListObjProc
 {
     public abstract class SetSubListObjProcModel<T> : SubListObjProcModel<T>
@@ -23,6 +25,20 @@ namespace RASAdminEngine.Processes.SubListObjProc
         where T : RASSerilazableObj
     {
         public SetSubListObjProc(IContext context) : base(context)
+        {
+        }
+
+        /// <summary>
+        /// Applies the input to the list object that holds the sub-list; the processes override it for their sub-lists.
+        /// </summary>
+        protected virtual void UpdateRASBaseObj(RASListObj rasBaseObj)
+        {
+        }
+
+        /// <summary>
+        /// Applies the input to the default object that holds the sub-list; the processes override it for their sub-lists.
+        /// </summary>
+        protected virtual void UpdateRASBaseGenericDefaultObj(RASBaseGenericDefaultObj defaultObj)
         {
         }
 

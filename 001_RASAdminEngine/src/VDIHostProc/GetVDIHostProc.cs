@@ -8,7 +8,7 @@ using RASAdminEngine.Core.Process;
 using System;
 using System.Management.Automation;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.VDIHostProc
 {

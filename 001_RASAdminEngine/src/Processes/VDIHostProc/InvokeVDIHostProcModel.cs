@@ -6,7 +6,7 @@ using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
 using System.Management.Automation;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.VDIHostProc
 {

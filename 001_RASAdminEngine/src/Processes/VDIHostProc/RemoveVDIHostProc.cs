@@ -4,7 +4,7 @@ using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Attributes;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.VDIHostProc
 {

@@ -3,7 +3,7 @@ using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 using System.Management.Automation;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.VDIHostProc
 {

@@ -7,7 +7,7 @@ using RASAdminEngine.Core.OutputModels.UserProfile;
 using RASAdminEngine.Core.Process;
 using System.Management.Automation;
 
-using static RASAdminEngine.Core.ProcessConstants;
+using static RASAdminEngine.ProcessConstants;
 
 namespace RASAdminEngine.Processes.VDIHostProc
 {

@@ -1,4 +1,4 @@
-namespace RASAdminEngine.Core
+namespace RASAdminEngine
 {
     // Verbs, nouns and parameter-set names the processes are registered and bound under.
     // Each holder names a value as its member name (less a prefix or suffix such as ParameterSet, ParamName_ or _PARAM_SET),
@@ -14,6 +14,21 @@ namespace RASAdminEngine.Core
         public const string CUSTOM_PERMISSION = "CustomPermission";
         public const string CURRENT_LANGUAGE = "CurrentLanguage";
         public const string RAS_CURRENT_LANGUAGE = "RASCurrentLanguage";
+    }
+
+    /// <summary>SignalR command verbs and nouns.</summary>
+    public static class SignalRCommand
+    {
+        public const string Add = "Add";
+        public const string Get = "Get";
+        public const string Set = "Set";
+        public const string New = "New";
+        public const string Remove = "Remove";
+        public const string EnrollmentServer = "EnrollmentServer";
+        public const string ExcludeADGroup = "ExcludeADGroup";
+        public const string Farm = "Farm";
+        public const string FSLogix = "FSLogix";
+        public const string FSLogixSettings = "FSLogixSettings";
     }
 
     /// <summary>SignalR command verbs.</summary>
@@ -81,6 +96,7 @@ namespace RASAdminEngine.Core
         public const string Id = "Id";
         public const string Name = "Name";
         public const string InputObject = "InputObject";
+        public const string Default = "Default";
         public const string Server = "Server";
         public const string ServerCreds = "ServerCreds";
         public const string ServerWithCreds = "ServerWithCreds";
@@ -141,12 +157,6 @@ namespace RASAdminEngine.Core
         public const string GLOBAL_PARAM_SET = "Global";
     }
 
-    /// <summary>Parameter-set names.</summary>
-    public static class AdminEngineConstants
-    {
-        public const string ParameterSetName_Id = "Id";
-        public const string ParameterSetName_Name = "Name";
-    }
 
     /// <summary>Bounds of the numeric parameters; files that name them bare import this holder with <c>using static</c>.</summary>
     public static class ProcessConstants
@@ -187,9 +197,6 @@ namespace RASAdminEngine.Core
         public const string ParameterSetNameInput = "InputObject";
         public const string ParameterSetNameServer = "Server";
         public const string ParameterSetNameDefault = "Default";
-        public const string ParameterSetName_InputObject = "InputObject";
-        public const string ParameterSetName_Provider = "Provider";
-        public const string ParameterSetName_Template = "Template";
         public const string Param_ID = "Id";
         public const string Param_Name = "Name";
         public const string Param_InputObject = "InputObject";
@@ -204,5 +211,18 @@ namespace RASAdminEngine.Core
         public const string SERVER_PARAM_SET_NAME = "Server";
         public const string INPUT_OBJ_PARAM_SET_NAME = "InputObject";
         public const string PARAMSET_SERVER_WITH_CREDS = "ServerWithCreds";
+    }
+}
+
+namespace RASAdminEngine.Core
+{
+    /// <summary>Parameter-set names; files that name them bare import this holder with <c>using static</c>.</summary>
+    public static class AdminEngineConstants
+    {
+        public const string ParameterSetName_Id = "Id";
+        public const string ParameterSetName_Name = "Name";
+        public const string ParameterSetName_InputObject = "InputObject";
+        public const string ParameterSetName_Provider = "Provider";
+        public const string ParameterSetName_Template = "Template";
     }
 }

@@ -108,7 +108,7 @@ namespace RASAdminEngine.Processes.ScheduleProc
 
         public override string DefaultParameterSetName()
         {
-            return ParameterSetName.Name;
+            return ParameterSet.Name;
         }
         public override bool UpdateObject(Schedule model)
         {

@@ -12,27 +12,27 @@ namespace RASAdminEngine.Processes.ScheduleProc
     public class SetScheduleProcModel : BaseScheduleProcModel
     {
         #region dynamic parameters
-        [Parameter(Mandatory = false, ParameterSetName = ParameterSetName.Name, Position = 0)]
+        [Parameter(Mandatory = false, ParameterSetName = ParameterSet.Name, Position = 0)]
         [ValidateLength]
         [RASOptions(ObjectSelector = true)]
         public string Name { get => m_Name; set { m_Name = value; } }
 
-        [Parameter(Mandatory = false, ParameterSetName = ParameterSetName.Name, Position = 1)]
+        [Parameter(Mandatory = false, ParameterSetName = ParameterSet.Name, Position = 1)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public UInt32 SiteId { get => m_SiteId; set { m_SiteId = value; } }
 
-        [Parameter(Mandatory = true, ParameterSetName = ParameterSetName.Id, Position = 0)]
+        [Parameter(Mandatory = true, ParameterSetName = ParameterSet.Id, Position = 0)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public UInt32 Id { get => m_Id; set { m_Id = value; } }
 
-        [Parameter(Mandatory = true, ParameterSetName = ParameterSetName.Name)]
-        [Parameter(Mandatory = true, ParameterSetName = ParameterSetName.Id)]
+        [Parameter(Mandatory = true, ParameterSetName = ParameterSet.Name)]
+        [Parameter(Mandatory = true, ParameterSetName = ParameterSet.Id)]
         [RASOptions(ObjectSelector = true)]
         public ScheduleObjType ObjType { get; set; }
 
-        [Parameter(ParameterSetName = ParameterSetName.InputObject, Mandatory = true, ValueFromPipeline = true, Position = 0)]
+        [Parameter(ParameterSetName = ParameterSet.InputObject, Mandatory = true, ValueFromPipeline = true, Position = 0)]
         [ValidateNotNull]
         [RASOptions(ObjectSelector = true)]
         public new Schedule InputObject { get => (Schedule)m_InputObject; set { m_InputObject = value; } }
@@ -95,7 +95,7 @@ namespace RASAdminEngine.Processes.ScheduleProc
 
         public override string DefaultParameterSetName()
         {
-            return ParameterSetName.Id;
+            return ParameterSet.Id;
         }
 
         public override bool UpdateObject(Schedule model)

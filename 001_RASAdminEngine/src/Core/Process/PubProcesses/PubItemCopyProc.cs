@@ -8,12 +8,12 @@ namespace RASAdminEngine.Processes.PublishingProc
 {
     public class CopyPubItemProcModel : Core.Process.BaseInputModel
     {
-        [Parameter(ParameterSetName = ParameterSetName.Id, Mandatory = true)]
+        [Parameter(ParameterSetName = ParameterSet.Id, Mandatory = true)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public uint Id { get; set; }
 
-        [Parameter(ParameterSetName = ParameterSetName.InputObject, Mandatory = true, ValueFromPipeline = true, Position = 0)]
+        [Parameter(ParameterSetName = ParameterSet.InputObject, Mandatory = true, ValueFromPipeline = true, Position = 0)]
         [RASOptions(ObjectSelector = true)]
         public Core.OutputModels.PubItem InputObject { get; set; }
 

@@ -10,7 +10,7 @@ namespace RASAdminEngine.Processes.PublishingProc
 {
     public class GetPubItemFilterProcModel : GetPubItemProcModel
     {
-        [Parameter(Position = 0, ParameterSetName = ParameterSetName.Name, Mandatory = true)]
+        [Parameter(Position = 0, ParameterSetName = ParameterSet.Name, Mandatory = true)]
         [ValidateLength]
         [RASOptions(ObjectSelector = true)]
         public string Name

@@ -13,7 +13,7 @@ namespace RASAdminEngine.Processes.PublishingProc
 {
     public class GetPubItemIconProcModel : BasePubItemGetUpdateProcModel
     {
-        [Parameter(ParameterSetName = ParameterSetName.Id, Mandatory = true, Position = 0)]
+        [Parameter(ParameterSetName = ParameterSet.Id, Mandatory = true, Position = 0)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public uint Id
@@ -34,7 +34,7 @@ namespace RASAdminEngine.Processes.PublishingProc
 
         public override string DefaultParameterSetName()
         {
-            return ParameterSetName.Id;
+            return ParameterSet.Id;
         }
 
         public override bool ValidateInputModel()

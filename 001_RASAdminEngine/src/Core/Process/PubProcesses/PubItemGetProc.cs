@@ -7,7 +7,7 @@ namespace RASAdminEngine.Processes.PublishingProc
 {
     public class PubItemGetProcModel : BasePubItemGetUpdateProcModel
     {
-        [Parameter(Position = 0, ParameterSetName = ParameterSetName.Name, Mandatory = false)]
+        [Parameter(Position = 0, ParameterSetName = ParameterSet.Name, Mandatory = false)]
         [ValidateLength]
         [RASOptions(ObjectSelector = true)]
         public string Name
@@ -16,7 +16,7 @@ namespace RASAdminEngine.Processes.PublishingProc
             set { m_Name = value; }
         }
 
-        [Parameter(ParameterSetName = ParameterSetName.Id, Mandatory = false, Position = 0)]
+        [Parameter(ParameterSetName = ParameterSet.Id, Mandatory = false, Position = 0)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public uint Id

@@ -13,7 +13,7 @@ namespace RASAdminEngine.Processes.PublishingProc
 {
     public abstract class BasePubItemUpdateProcModel : BasePubItemGetUpdateProcModel
     {
-        [Parameter(ParameterSetName = ParameterSetName.Id, Mandatory = true, Position = 0)]
+        [Parameter(ParameterSetName = ParameterSet.Id, Mandatory = true, Position = 0)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public uint Id
@@ -22,7 +22,7 @@ namespace RASAdminEngine.Processes.PublishingProc
             set { m_Id = value; }
         }
 
-        [Parameter(ParameterSetName = ParameterSetName.InputObject, Mandatory = true, ValueFromPipeline = true, Position = 0)]
+        [Parameter(ParameterSetName = ParameterSet.InputObject, Mandatory = true, ValueFromPipeline = true, Position = 0)]
         [RASOptions(ObjectSelector = true)]
         public Core.OutputModels.PubItem InputObject
         {

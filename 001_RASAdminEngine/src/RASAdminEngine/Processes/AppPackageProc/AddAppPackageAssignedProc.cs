@@ -12,7 +12,7 @@ namespace RASAdminEngine.Processes.AppPackageProc
     public class AddAppPackageAssignedProcModel : SetSubListObjProcModel<AppPackagesAssigned>
     {
         #region Hide Parameters
-        [Parameter(ParameterSetName = ParameterSetName.Name, Mandatory = true, Position = 0)]
+        [Parameter(ParameterSetName = ParameterSet.Name, Mandatory = true, Position = 0)]
         [ValidateLength]
         [RASOptions(ObjectSelector = true)]
         public new string Name
@@ -28,8 +28,8 @@ namespace RASAdminEngine.Processes.AppPackageProc
             }
         }
 
-        [Parameter(ParameterSetName = ParameterSetName.Name, Mandatory = false, Position = 1)]
-        [Parameter(ParameterSetName = ParameterSetName.Default, Mandatory = false)]
+        [Parameter(ParameterSetName = ParameterSet.Name, Mandatory = false, Position = 1)]
+        [Parameter(ParameterSetName = ParameterSet.Default, Mandatory = false)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public new uint SiteId
@@ -45,7 +45,7 @@ namespace RASAdminEngine.Processes.AppPackageProc
             }
         }
 
-        [Parameter(ParameterSetName = ParameterSetName.Id, Mandatory = true, Position = 0)]
+        [Parameter(ParameterSetName = ParameterSet.Id, Mandatory = true, Position = 0)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public new uint Id
@@ -61,8 +61,8 @@ namespace RASAdminEngine.Processes.AppPackageProc
             }
         }
 
-        [Parameter(ParameterSetName = ParameterSetName.Name, Mandatory = true)]
-        [Parameter(ParameterSetName = ParameterSetName.Id, Mandatory = true)]
+        [Parameter(ParameterSetName = ParameterSet.Name, Mandatory = true)]
+        [Parameter(ParameterSetName = ParameterSet.Id, Mandatory = true)]
         [RASOptions(ObjectSelector = true)]
         public new AppPackageAssignedObjType ObjType
         {
@@ -77,7 +77,7 @@ namespace RASAdminEngine.Processes.AppPackageProc
             }
         }
 
-        [Parameter(ParameterSetName = ParameterSetName.Default, Mandatory = true)]
+        [Parameter(ParameterSetName = ParameterSet.Default, Mandatory = true)]
         public new ServerDefObjType DefObjType
         {
             get
@@ -91,7 +91,7 @@ namespace RASAdminEngine.Processes.AppPackageProc
             }
         }
 
-        [Parameter(ParameterSetName = ParameterSetName.InputObject, Mandatory = true, Position = 0)]
+        [Parameter(ParameterSetName = ParameterSet.InputObject, Mandatory = true, Position = 0)]
         [RASOptions(ObjectSelector = true)]
         public new RASSerilazableObj InputObject
         {
@@ -268,13 +268,13 @@ namespace RASAdminEngine.Processes.AppPackageProc
         {
             switch (InputModel.ParameterSetName)
             {
-                case ParameterSetName.Name:
-                case ParameterSetName.Id:
-                case ParameterSetName.InputObject:
+                case ParameterSet.Name:
+                case ParameterSet.Id:
+                case ParameterSet.InputObject:
                     UpdateRASBaseListObj();
                     break;
 
-                case ParameterSetName.Default:
+                case ParameterSet.Default:
                     UpdateAppPackageSettingsOfRASGenericObj();
                     break;
 

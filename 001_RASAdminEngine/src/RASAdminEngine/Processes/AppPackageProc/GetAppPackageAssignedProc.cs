@@ -9,7 +9,7 @@ namespace RASAdminEngine.Processes.AppPackageProc
     public class GetAppPackageAssignedProcModel : SubListObjProcModel<AppPackagesAssigned>
     {
         #region Params
-        [Parameter(Position = 0, ParameterSetName = ParameterSetName.Name, Mandatory = true)]
+        [Parameter(Position = 0, ParameterSetName = ParameterSet.Name, Mandatory = true)]
         [ValidateLength]
         [RASOptions(ObjectSelector = true)]
         public new string Name
@@ -25,8 +25,8 @@ namespace RASAdminEngine.Processes.AppPackageProc
             }
         }
 
-        [Parameter(ParameterSetName = ParameterSetName.Name, Mandatory = false, Position = 1)]
-        [Parameter(ParameterSetName = ParameterSetName.Default, Mandatory = false)]
+        [Parameter(ParameterSetName = ParameterSet.Name, Mandatory = false, Position = 1)]
+        [Parameter(ParameterSetName = ParameterSet.Default, Mandatory = false)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public new uint SiteId
@@ -42,7 +42,7 @@ namespace RASAdminEngine.Processes.AppPackageProc
             }
         }
 
-        [Parameter(ParameterSetName = ParameterSetName.Id, Mandatory = true, Position = 0)]
+        [Parameter(ParameterSetName = ParameterSet.Id, Mandatory = true, Position = 0)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public new uint Id
@@ -58,8 +58,8 @@ namespace RASAdminEngine.Processes.AppPackageProc
             }
         }
 
-        [Parameter(ParameterSetName = ParameterSetName.Name, Mandatory = true)]
-        [Parameter(ParameterSetName = ParameterSetName.Id, Mandatory = true)]
+        [Parameter(ParameterSetName = ParameterSet.Name, Mandatory = true)]
+        [Parameter(ParameterSetName = ParameterSet.Id, Mandatory = true)]
         public new AppPackageAssignedObjType ObjType
         {
             get
@@ -73,7 +73,7 @@ namespace RASAdminEngine.Processes.AppPackageProc
             }
         }
 
-        [Parameter(ParameterSetName = ParameterSetName.Default, Mandatory = true)]
+        [Parameter(ParameterSetName = ParameterSet.Default, Mandatory = true)]
         public new ServerDefObjType DefObjType
         {
             get
@@ -92,7 +92,7 @@ namespace RASAdminEngine.Processes.AppPackageProc
         #region Overidden Methods
         public override string DefaultParameterSetName()
         {
-            return ParameterSetName.Name;
+            return ParameterSet.Name;
         }
         #endregion
     }

@@ -6,7 +6,7 @@ using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.CertificateProc
 {

@@ -12,7 +12,7 @@ using Newtonsoft.Json;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Processes.PromoteProc;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.ConnectionBrokerProc
 {

@@ -10,7 +10,7 @@ using System.Security;
 using Newtonsoft.Json;
 using RASAdminEngine.Core.Parsing;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.ConnectionBrokerProc
 {

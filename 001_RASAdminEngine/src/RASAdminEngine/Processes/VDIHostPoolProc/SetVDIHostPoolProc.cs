@@ -13,8 +13,6 @@ using System.Linq;
 using System.Management.Automation;
 using static RASAdminEngine.Core.AdminEngineConstants;
 
-using static RASAdminEngine.Core.ParameterSetNames;
-
 namespace RASAdminEngine.Processes.VDIHostPoolProc
 {
     public class SetVDIHostPoolProcModel : ListObjInputModel<VDIHostPool>

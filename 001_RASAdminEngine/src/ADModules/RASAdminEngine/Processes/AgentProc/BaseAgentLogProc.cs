@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.AgentProc
 {

@@ -7,7 +7,7 @@ using RASAdminEngine.Core.OutputModels;
 using System;
 using System.Collections.Generic;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.AppPackageProc
 {

@@ -5,7 +5,7 @@ using RASAdminEngine.Core.OutputModels;
 using System;
 using System.Linq;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.SubListObjProc
 {

@@ -7,7 +7,7 @@ using RASAdminEngine.Core.Process;
 using System;
 using System.Linq;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.SubListObjProc
 {

@@ -10,7 +10,7 @@ using System.Linq;
 using ParameterAttribute = System.Management.Automation.ParameterAttribute;
 using System.Security;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.TemplateProc
 {

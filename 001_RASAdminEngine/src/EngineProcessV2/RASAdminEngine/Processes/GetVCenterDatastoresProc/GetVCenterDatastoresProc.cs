@@ -8,8 +8,6 @@ using RASAdminEngine.Core.Process;
 using System.Management.Automation;
 using static RASAdminEngine.Core.AdminEngineConstants;
 
-using static RASAdminEngine.Core.ParameterSetNames;
-
 namespace RASAdminEngine.Processes.GetVCenterDatastoresProc
 {
     public class GetVCenterDatastoresProcModel : BaseInputModel<VCenterDatastore>

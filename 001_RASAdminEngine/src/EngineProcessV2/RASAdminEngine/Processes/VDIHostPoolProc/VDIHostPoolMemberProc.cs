@@ -4,8 +4,6 @@ using RASAdminEngine.Core.OutputModels;
 using System.Management.Automation;
 using static RASAdminEngine.Core.AdminEngineConstants;
 
-using static RASAdminEngine.Core.ParameterSetNames;
-
 namespace RASAdminEngine.Processes.VDIHostPoolProc
 {
     public class VDIHostPoolMemberProcModel : ListObjInputModel<VDIHostPool>

@@ -9,7 +9,7 @@ using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Core.Process;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.AVDHostProc
 {

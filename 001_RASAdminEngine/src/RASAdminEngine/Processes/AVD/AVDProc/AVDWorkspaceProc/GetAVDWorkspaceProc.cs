@@ -7,7 +7,7 @@ using System.Management.Automation;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.OutputModels.AVD;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.AVDProc.AVDWorkspaceProc
 {

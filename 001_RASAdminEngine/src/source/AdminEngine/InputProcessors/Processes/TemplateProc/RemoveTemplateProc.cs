@@ -8,7 +8,7 @@ using RASAdminEngine.Core.OutputModels.Template;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.TemplateProc
 {

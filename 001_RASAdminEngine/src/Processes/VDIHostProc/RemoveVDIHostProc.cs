@@ -4,14 +4,14 @@ using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Attributes;
 
-using static RASAdminEngine.Core.ParameterSetNames;
+using static RASAdminEngine.ParameterSetNames;
 
 namespace RASAdminEngine.Processes.VDIHostProc
 {
     /// <summary>
     /// This class gets parameters(ProviderId and Id) and removes the VDI host.
     /// </summary>
-    [SignalRCommand(CommandAction.Remove, "VDIHost", typeof(RemoveVDIHostProc), typeof(RemoveVDIHostProcModel), APIVersion.v5)]
+    [SignalRCommand(Verbs.Remove, "VDIHost", typeof(RemoveVDIHostProc), typeof(RemoveVDIHostProcModel), APIVersion.v5)]
     public class RemoveVDIHostProc : BaseProcess<RemoveVDIHostProcModel>
     {
         private readonly VDIProcessHelper VDIProcessHelper;

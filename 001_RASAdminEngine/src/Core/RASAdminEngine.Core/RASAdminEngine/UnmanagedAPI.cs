@@ -41,6 +41,19 @@ namespace RASAdminEngine.Core
         VerboseLog = 0x7,
         UpdateObjNotif = 0x8,
         VerifyADSettings = 0x9,
-        AdminRuntimeEvent = 0xa
+        AdminRuntimeEvent = 0xa,
+        PSNOTIFTYPE_PSECORE = 0xb,
+        PSNOTIFTYPE_LOGGING = 0xc
+    }
+
+    /// <summary>
+    /// Ids of the SupportRequestNotif notifications.
+    /// </summary>
+    enum EVENTID : uint
+    {
+        EV_FileGatheringAttachFilepath = 0x1,
+        EV_FileGatheringReportFilepath = 0x2,
+        EV_SupportReportCreated = 0x3,
+        EV_SupportReportFailed = 0x4
     }
 }

@@ -11,6 +11,8 @@ using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Process;
 
+using static RASAdminEngine.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.CertificateProc
 {
     public class SetCertificateProcModel : BaseInputModel<Certificate>

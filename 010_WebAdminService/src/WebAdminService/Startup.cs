@@ -17,14 +17,20 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
+using Ocelot.DependencyInjection;
 using Ocelot.Middleware;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Exceptions;
+using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels.WebAdminSettConfig;
+using WebAdminService.API.REST;
+using WebAdminService.API.REST.Core.Interfaces;
+using WebAdminService.API.REST.Core.Services;
 using WebAdminService.API.SignalR;
 using WebAdminService.Helpers;
 using WebAdminService.Logging;
 using WebAdminService.Middleware;
+using LogLevel = Microsoft.Extensions.Logging.LogLevel;
 
 
 
@@ -47,6 +53,32 @@ public class Startup
         if (Configuration == null)
             throw new RASOperationException(ErrorCode.NullInformation, ResourceName.Configuration);
         previousConfig = Configuration.Get<WebAdminSettings>();
+    }
+
+    public void ConfigureServices(IServiceCollection services)
+    {
+        services.Configure<WebAdminSettings>(Configuration);
+        services.AddMvc(options =>
+        {
+            options.EnableEndpointRouting = false;
+            options.CacheProfiles.Add("default", new CacheProfile { NoStore = true, Location = ResponseCacheLocation.None });
+        }).AddNewtonsoftJson(options => options.SerializerSettings.ContractResolver = new IgnoreNonPublicPropertiesContractResolver());
+        services.AddSignalR().AddHubOptions<ProcessHub>(ConfigureHubOptions);
+        services.AddResponseCompression();
+        services.AddResponseCaching();
+        services.AddRateLimiting();
+        services.AddHttpsRedirection(ConfigureHttpsRedirection);
+        services.AddCors();
+        services.AddHttpContextAccessor();
+        services.AddSingleton<IHeaderService, HeaderService>();
+        services.AddSingleton<IFileManager, FileManager>();
+        services.AddSingleton(ProcessEngine.GetService<ILocalizationService>());
+        services.AddOcelot(Configuration);
+        services.AddLogging(logging => logging.AddProvider(new WebAdminLogProvider(new CRemoteSettings())));
+
+        ProcessEngine.AddSingleton<IWebAdminConfiguration>(new WebAdminConfiguration());
+        SetContextPolicy(Configuration);
+        SetLogging(previousConfig);
     }
 
     public void Configure(IApplicationBuilder app, IWebHostEnvironment env, IOptionsMonitor<WebAdminSettings> monitor, ILogger<Startup> logger)

@@ -6,5 +6,6 @@ namespace RASAdminEngine.Core.Interfaces
 
         PSInterface = 83,
         WebAdminService = 105,
+        WebAdmin = WebAdminService,
     };
 }

@@ -643,5 +643,9 @@ namespace RASAdminEngine.Core
         IDS_PROVIDER_WAS_NOT_FOUND,
         IDS_FAILED_TO_RETRIEVE_PUB_EFFECTIVE_ACCESS,
         IDS_INCORRECT_PREFERREDZONE,
+        // The web service's keys
+        Configuration, HttpContext, WebAdminService, ContextObject, InvalidContext, InValidInputModel, RefParameterFile, ParameterFileEmpty,
+        MissingResponseType, ProcessTypeMissing, ProcParametersNotOnRASProc, WebAdmin_Error_NullRemoteAddress, WebAdmin_Console_HubProxyConnection,
+        GetMessage_Empty_JSON_Request, __API_ERRORS__,
     }
 }

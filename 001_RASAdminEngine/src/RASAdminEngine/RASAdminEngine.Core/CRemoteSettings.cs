@@ -15,7 +15,7 @@ namespace RASAdminEngine.Core
     /// <summary>
     /// Allows communicating with the RAS server when the RAS Administration Engine (RASremoteSettings) DLL is referenced.
     /// </summary>
-    public class CRemoteSettings : IRemoteSettings, ILockedSettings, IMFAUsersSettings, ITranslateError, IStringCODEC
+    public class CRemoteSettings : IRemoteSettings, ILockedSettings, IMFAUsersSettings, ITranslateError, IStringCODEC, INativeRASLogger
     {
         private readonly LockedSettings lockedSettings;
         internal ulong m_handle { get; private set; }
@@ -375,6 +375,8 @@ namespace RASAdminEngine.Core
         {
             NativeMethods.Sett_NativeLog(dwLogLevel, dwErrCode, logMsg);
         }
+
+        void INativeRASLogger.Log(InternalLogLevel logLevel, ErrorCode errorCode, string message) => WriteNativeLog((uint)logLevel, (uint)errorCode, message);
 
         /// <summary>
         /// Returns the permissions XML

@@ -7,7 +7,6 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.WebAdminSettConfig;
-using RASAdminEngine.Core.PowerShellEngine.Impersonation;
 using WebAdminService.API.REST.Core.Models;
 
 namespace WebAdminService.Middleware;
@@ -43,7 +42,7 @@ public class ExceptionHandler
             if (!string.IsNullOrEmpty(auth_token))
                 language = ContextManager.Context(auth_token).Language;
 
-            RASException localizedException = localizationService.LocalizeException(ex, language);
+            RASException localizedException = localizationService.LocalizeException(ex, language, null);
             if (logger != null)
             {
                 var errMesg = localizedException.Message + "\nStackTrace " + ex.StackTrace + "\n";

@@ -1,5 +1,7 @@
 using Microsoft.Extensions.Configuration;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Rewrite;
+using RASAdminEngine.Core;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels.WebAdminSettConfig;
 

@@ -163,7 +163,7 @@ namespace WebAdminService
 
             IntPtr password = IntPtr.Zero;
             string retVal = null;
-            if (NativeMethods.Sett_Dec(encPass, out password) && password != IntPtr.Zero)
+            if (NativeMethods.Sett_Dec(encPass, ref password) && password != IntPtr.Zero)
             {
                 retVal = Marshal.PtrToStringUni(password);
                 NativeMethods.Sett_FreeMem(password);
@@ -192,7 +192,7 @@ namespace WebAdminService
                                 configOptions.SslProtocols = SslProtocols.Tls12;
 
                                 string basePath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
-                                string pfxPath = basePath + "\\" + "SelfSignedCertificate.pfx";
+                                string pfxPath = Path.Combine(basePath, "SelfSignedCertificate.pfx");
                                 string pfxPwd = "<pfx-password>";
                                 if (!File.Exists(pfxPath))
                                 {

@@ -66,7 +66,7 @@ public class RateLimiterProvider
         {
             PermitLimit = rateLimit.PermitLimit,
             Window = TimeSpan.FromSeconds(rateLimit.Window),
-            QueueProcessingOrder = rateLimit.QueueProcessingOrder,
+            QueueProcessingOrder = (System.Threading.RateLimiting.QueueProcessingOrder)rateLimit.QueueProcessingOrder,
             QueueLimit = rateLimit.QueueLimit
         };
     }

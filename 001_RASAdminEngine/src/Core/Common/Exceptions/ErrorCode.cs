@@ -489,6 +489,12 @@ namespace RASAdminEngine.Core.Exceptions
 		AdminEngine_PermissionDenied,
 		AdminEngine_ResourceExists,
 		AdminEngine_WriteError,
-		AdminEngine_MailServerNotConfigured
+		AdminEngine_MailServerNotConfigured,
+
+		// The web service's names for the same errors
+		Success = RemoteSett_Success, GenericFailure = AdminEngine, unknown = AdminEngine, InvalidContext = AdminEngine_AuthenticationError,
+		InvalidParameters = AdminEngine_InvalidArgument, ProcParametersNotOnRASProc = AdminEngine_InvalidArgument, NullInformation = AdminEngine_InvalidData,
+		GenericFailToGetProperty = AdminEngine_InvalidData, MissingProcessProperty = AdminEngine_InvalidOperation,
+		ERR_SIGNALR_INVALID_PARAMETERS = AdminEngine_InvalidArgument, ERR_SIGNALR_FILEPATH_ATTRIBUTE_MISSING = AdminEngine_InvalidArgument,
 	}
 }

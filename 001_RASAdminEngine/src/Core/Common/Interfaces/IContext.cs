@@ -11,7 +11,9 @@ namespace RASAdminEngine.Core.Interfaces
 		v4 = 4,
 		v5 = 5,
 
-		Current = 5 // Modular Admin
+		Current = 5, // Modular Admin
+		// The web service's names: REST takes the current API, the web console's hub the first one
+		Latest = Current, v2_AlfaBeta = v5, One_0_0 = v4
 	}
 
 	public interface IContext : IDisposable

@@ -93,6 +93,9 @@ namespace RASAdminEngine.Core
         Extended,
         Verbose,
         None = uint.MaxValue,
+        // The native log's names (4 is its debug level) and the Windows event log types the web service passes to Sett_WebAdminLogs
+        MUSTHAVE = Critical, ERROR = Error, WARNING = Warning, INFO = Standard, VERBOSE = Extended,
+        EVENTLOG_WARNING_TYPE = 2, EVENTLOG_INFORMATION_TYPE = 4,
     }
 
     [Flags]

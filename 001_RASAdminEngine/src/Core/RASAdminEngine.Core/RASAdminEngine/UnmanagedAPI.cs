@@ -41,6 +41,7 @@ namespace RASAdminEngine.Core
         VerboseLog = 0x7,
         UpdateObjNotif = 0x8,
         VerifyADSettings = 0x9,
-        AdminRuntimeEvent = 0xa
+        AdminRuntimeEvent = 0xa,
+        PSNOTIFTYPE_LOGGING = VerboseLog, PSNOTIFTYPE_PSECORE = AdminRuntimeEvent // the native names the web service's hub uses
     }
 }

@@ -10,6 +10,7 @@ using WebAdminService.API.REST.Core.Interfaces;
 using WebAdminService.API.REST.Core.Helpers;
 using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core.Exceptions;
+using RASAdminEngine.Core.Interfaces;
 
 namespace WebAdminService.API.REST.Core.Filters
 {

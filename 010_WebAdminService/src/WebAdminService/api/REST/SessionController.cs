@@ -59,7 +59,7 @@ namespace WebAdminService.API.REST
         public void Get()
         { }
 
-        [BindFromControllerAttribute<RASAdminSessionProcessCmd>(RASAdminSessionProcessCmd.Logoff)]
+        [BindFromControllerAttribute<RASAdminSessionProcessCmd>(RASAdminSessionProcessCmd.LogOff)]
         [RASOperation(typeof(InvokeAdminSessionProcModel), typeof(InvokeAdminSessionProc), "__AllParameterSets")]
 
         [HttpPost("{SessionId}/logoff")]

@@ -25,6 +25,12 @@ namespace WebAdminService.API.REST.Core.Filters
 
         public Type InputModelType { get; set; }
         public Type ProcessType { get; set; }
+
+        // The older form: ModelType names only the model and the action runs the process itself; ProcType is ProcessType;
+        // LogProperty names the model property that identifies the object.
+        public Type ModelType { get => InputModelType; set { InputModelType = value; OverrideExecuteProcess = false; } }
+        public Type ProcType { get => ProcessType; set => ProcessType = value; }
+        public string LogProperty { get; set; }
         private IFileManager m_FileManager { get; set; }
         private List<string> m_files { get; set; }
 
@@ -45,14 +51,14 @@ namespace WebAdminService.API.REST.Core.Filters
             SetupRASOperationAttribute();
         }
 
-        public RASOperationAttribute(Type ProcessType, string ParameterSetName)
+        public RASOperationAttribute(Type ProcessType, string ParameterSetName = "__AllParameterSets")
         {
             this.ProcessType = ProcessType;
             this.ParameterSetName = ParameterSetName;
             SetupRASOperationAttribute();
         }
 
-        public RASOperationAttribute(Type InputModelType, Type ProcessType, string ParameterSetName) 
+        public RASOperationAttribute(Type InputModelType, Type ProcessType, string ParameterSetName = "__AllParameterSets") 
             : this(ProcessType, ParameterSetName)
         {
             this.InputModelType = InputModelType;

@@ -27,8 +27,8 @@ public class VDIHostController : RASBaseController
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(GetVDIHostProcModel), 
-                  procClassType: typeof(GetVDIHostProc), 
-                  trueParameterSetName: "__AllParameterSets", 
+                  typeof(GetVDIHostProc), 
+                  "__AllParameterSets", 
                   OverrideExecuteProcess = false)]
     public async Task<IActionResult> GetVDIHostsBySite([BindFromQuery] UInt32 SiteId, [BindFromQuery] UInt32? VDITemplateId, [BindFromQuery] string User)
     {
@@ -44,8 +44,8 @@ public class VDIHostController : RASBaseController
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(GetVDIHostProcModel),
-                  procClassType: typeof(GetVDIHostProc),
-                  trueParameterSetName: nameof(GetVDIHostProcModel.ProviderId))]
+                  typeof(GetVDIHostProc),
+                  nameof(GetVDIHostProcModel.ProviderId))]
     public void GetVDIHostsByProvider(UInt32 providerId) { }
 
     [HttpGet("{providerId}/VM/{id}/VDIHost")]
@@ -53,8 +53,8 @@ public class VDIHostController : RASBaseController
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(GetVDIHostProcModel),
-                  procClassType: typeof(GetVDIHostProc),
-                  trueParameterSetName: nameof(GetVDIHostProcModel.HostWithHostId),
+                  typeof(GetVDIHostProc),
+                  nameof(GetVDIHostProcModel.HostWithHostId),
                   ForceParameterSetName = true)]
     public void GetVDIHost(UInt32 providerId, string id) { }
 
@@ -63,8 +63,8 @@ public class VDIHostController : RASBaseController
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(RemoveVDIHostProcModel),
-                  procClassType: typeof(RemoveVDIHostProc),
-                  trueParameterSetName: nameof(RemoveVDIHostProcModel.Id))]
+                  typeof(RemoveVDIHostProc),
+                  nameof(RemoveVDIHostProcModel.Id))]
     public void Remove([BindFromQuery]Boolean? noUninstall, [BindFromQuery]string username, [BindFromQuery]string password, UInt32 providerId, string id) { }
     
     [HttpPost("{providerId}/VM/{id}/VDIHost/CancelSchedule")]
@@ -72,8 +72,8 @@ public class VDIHostController : RASBaseController
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(InvokeVDIHostProcModel),
-                  procClassType: typeof(InvokeVDIHostProc),
-                  trueParameterSetName: nameof(InvokeVDIHostProcModel.HostWithDesktopId))]
+                  typeof(InvokeVDIHostProc),
+                  nameof(InvokeVDIHostProcModel.HostWithDesktopId))]
     [BindFromController<VDICommand>(VDICommand.CancelScheduledShutdownHost)]
     public void CancelScheduleVDIHost(UInt32 providerId, string id) { }
 }

@@ -27,7 +27,7 @@ namespace WebAdminService.API.REST
     /// Base controller for FSLogix General Settings; not advertised in Swagger.
     /// </summary>
     [ApiExplorerSettings(IgnoreApi = true)]
-    [BindFromController(forceValueParameterInjection: true, "GeneralSettings")]
+    [BindFromController(true, "GeneralSettings")]
     public abstract class FSLogixGeneralDefObjController : RASBaseController
     {
         public FSLogixGeneralDefObjController(IHeaderService headerService) : base(headerService)

@@ -28,7 +28,7 @@ namespace WebAdminService.API.REST
     /// Base controller for FSLogix Office Container resources; not advertised in Swagger.
     /// </summary>
     [ApiExplorerSettings(IgnoreApi = true)]
-    [BindFromController(forceValueParameterInjection: true, "OfficeContainer")]
+    [BindFromController(true, "OfficeContainer")]
     public abstract class FSLogixOfficeDefObjController : RASBaseController
     {
         public FSLogixOfficeDefObjController(IHeaderService headerService) : base(headerService)

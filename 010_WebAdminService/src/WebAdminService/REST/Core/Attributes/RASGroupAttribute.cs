@@ -7,9 +7,9 @@ namespace WebAdminService.API.REST.Core.Attributes;
 public sealed class RASGroupControllerAttribute : Attribute {
     public readonly string GroupName;
     public readonly string DisplayName;
-    public RASGroupControllerAttribute(string GroupName, string DisplayName) {
-        this.GroupName = GroupName;
-        this.DisplayName = GroupName + "//" + DisplayName; 
+    public RASGroupControllerAttribute(string defaultGroup, string subGroup) {
+        this.GroupName = defaultGroup;
+        this.DisplayName = defaultGroup + "//" + subGroup; 
     }
 }
 

@@ -54,7 +54,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(404)]   //AD Is not Linked to the SiteId
         [RASOperation(typeof(InvokeADIntegrationSettingsProc), "Validate", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [HttpPost("Validate")]
-        [BindFromController(format: true, parameterSet: "Validate")]
+        [BindFromController(true, "Validate")]
         public void ValidateADIntegrationSettings([InputModel] InvokeADIntegrationSettingsProcModel procModel,
             [BindFromQuery("")] uint enrollmentServerId, [BindFromQuery("")] uint siteId)
         { }
@@ -68,7 +68,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(404)]   //AD Is not Linked to the SiteId
         [RASOperation(typeof(InvokeADIntegrationSettingsProc), "ValidateAWS", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [HttpPost("ValidateAWS")]
-        [BindFromController(format: true, parameterSet: "ValidateAWS")]
+        [BindFromController(true, "ValidateAWS")]
         public void ValidateAWSADIntegrationSettings([InputModel] InvokeValidateAWSADIntegrationSettingsProcModel procModel,
             [BindFromQuery("")] uint enrollmentServerId, [BindFromQuery("")] uint siteId)
         { }

@@ -31,6 +31,14 @@ public class SessionRouteTests(WebAdminHost host)
     }
 
     [Fact]
+    public async Task A_body_that_is_no_JSON_is_a_bad_request()
+    {
+        var response = await host.Client().PostAsync("api/session/logon", new StringContent("{username:", System.Text.Encoding.UTF8, "application/json"));
+
+        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+    }
+
+    [Fact]
     public async Task The_sessions_route_answers_the_auth_token_with_the_administrators_sessions()
     {
         var client = await host.LoggedOnClientAsync();

@@ -24,8 +24,8 @@ public class VDIHostAssignmentController : RASBaseController
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(GetVDIPersistentHostProcModel),
-                  procClassType: typeof(GetVDIPersistentHostProc),
-                  trueParameterSetName: nameof(GetVDIPersistentHostProcModel.Id))]
+                  typeof(GetVDIPersistentHostProc),
+                  nameof(GetVDIPersistentHostProcModel.Id))]
     public void List([BindFromQuery]UInt32 siteId) { }
 
     [HttpPut("{providerId}/VM/{vmId}/VDIHost/Assignment")]
@@ -40,7 +40,7 @@ public class VDIHostAssignmentController : RASBaseController
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(RemoveVDIPersistentHostProcModel),
-                  procClassType: typeof(RemoveVDIPersistentHostProc),
-                  trueParameterSetName: nameof(RemoveVDIPersistentHostProcModel.Id))]
+                  typeof(RemoveVDIPersistentHostProc),
+                  nameof(RemoveVDIPersistentHostProcModel.Id))]
     public void Remove([BindFromQuery]UInt32 siteId, UInt32 providerId, [BindFromQuery("vdiHostId")] string vmId) { }
 }

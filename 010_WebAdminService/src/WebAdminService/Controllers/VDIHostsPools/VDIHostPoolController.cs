@@ -26,8 +26,8 @@ public class VDIHostPoolController : RASBaseController
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(GetVDIHostPoolProcModel), 
-                  procClassType: typeof(GetVDIHostPoolProc), 
-                  trueParameterSetName: nameof(GetVDIHostPoolProcModel.Name))]
+                  typeof(GetVDIHostPoolProc), 
+                  nameof(GetVDIHostPoolProcModel.Name))]
     public void GetBySite([BindFromQuery] UInt32 SiteId, [BindFromQuery] String Name) { }
 
     [HttpGet("{id}")]
@@ -35,8 +35,8 @@ public class VDIHostPoolController : RASBaseController
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(GetVDIHostPoolProcModel),
-                  procClassType: typeof(GetVDIHostPoolProc),
-                  trueParameterSetName: nameof(GetVDIHostPoolProcModel.Id))]
+                  typeof(GetVDIHostPoolProc),
+                  nameof(GetVDIHostPoolProcModel.Id))]
     public void Get(UInt32 id) { }
 
     [HttpPost()]
@@ -58,8 +58,8 @@ public class VDIHostPoolController : RASBaseController
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(RemoveVDIHostPoolProcModel),
-                  procClassType: typeof(RemoveVDIHostPoolProc),
-                  trueParameterSetName: nameof(RemoveVDIHostPoolProcModel.Id))]
+                  typeof(RemoveVDIHostPoolProc),
+                  nameof(RemoveVDIHostPoolProcModel.Id))]
     public void Remove(UInt32 id) { }
 
     [HttpGet("Status")]
@@ -67,8 +67,8 @@ public class VDIHostPoolController : RASBaseController
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(GetVDIHostPoolStatusProcModel),
-                  procClassType: typeof(GetVDIHostPoolStatusProc),
-                  trueParameterSetName: nameof(GetVDIHostPoolStatusProcModel.Name))]
+                  typeof(GetVDIHostPoolStatusProc),
+                  nameof(GetVDIHostPoolStatusProcModel.Name))]
     public void GetStatus([BindFromQuery] UInt32 siteId, [BindFromQuery] String name) { }
 
     [HttpGet("Status/{id}")]
@@ -76,7 +76,7 @@ public class VDIHostPoolController : RASBaseController
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(GetVDIHostPoolStatusProcModel),
-                  procClassType: typeof(GetVDIHostPoolStatusProc),
-                  trueParameterSetName: nameof(GetVDIHostPoolStatusProcModel.Id))]
+                  typeof(GetVDIHostPoolStatusProc),
+                  nameof(GetVDIHostPoolStatusProcModel.Id))]
     public void GetStatusById([BindFromQuery] UInt32 siteId, UInt32 id) { }
 }

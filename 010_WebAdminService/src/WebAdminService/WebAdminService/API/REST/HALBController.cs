@@ -12,7 +12,7 @@ using WebAdminService.Helpers;
 namespace WebAdminService.API.REST
 {
     [Route("api/[controller]")]
-    [RASGroupController(groupName: "0-Infrastructure/HALBs", subGroupName: "0-Basic Operations")]
+    [RASGroupController("0-Infrastructure/HALBs", "0-Basic Operations")]
     [ApiController]
     [SuppressMessage("ApiDesign", "RS0016:Add public types and members to the declared API")]
     public class HALBController : RASBaseController

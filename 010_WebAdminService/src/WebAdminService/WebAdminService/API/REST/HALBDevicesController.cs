@@ -12,7 +12,7 @@ using WebAdminService.Helpers;
 namespace WebAdminService.API.REST
 {
     [Route("api/HALB")]
-    [RASGroupController(groupName: "0-Infrastructure/HALBs", subGroupName: "Devices")]
+    [RASGroupController("0-Infrastructure/HALBs", "Devices")]
     [ApiController]
     [SuppressMessage("ApiDesign", "RS0016:Add public types and members to the declared API")]
     public class HALBDevicesController : RASBaseController

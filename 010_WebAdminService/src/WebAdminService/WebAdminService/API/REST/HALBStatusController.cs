@@ -11,7 +11,7 @@ using WebAdminService.Helpers;
 namespace WebAdminService.API.REST
 {
     [Route("api/HALB")]
-    [RASGroupController(groupName: "0-Infrastructure/HALBs", subGroupName: "Status")]
+    [RASGroupController("0-Infrastructure/HALBs", "Status")]
     [ApiController]
     [SuppressMessage("ApiDesign", "RS0016:Add public types and members to the declared API")]
     public class HALBStatusController : RASBaseController

@@ -11,7 +11,7 @@ using WebAdminService.Helpers;
 namespace WebAdminService.API.REST
 {
     [Route("api/[controller]")]
-    [RASGroupController(groupName: "6-Help and Support", subGroupName: "Helpdesk Email")]
+    [RASGroupController("6-Help and Support", "Helpdesk Email")]
     [ApiController]
     [SuppressMessage("ApiDesign", "RS0016:Add public types and members to the declared API")]
     public class HelpdeskEmailSettingsController : RASBaseController

@@ -8,7 +8,6 @@ using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
 using WebAdminService.Helpers;
-using static WebAdminService.API.REST.Core.Filters.RASOpFilterFactory;
 
 namespace WebAdminService.API.REST
 {

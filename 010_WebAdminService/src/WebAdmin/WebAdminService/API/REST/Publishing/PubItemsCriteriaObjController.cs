@@ -6,7 +6,6 @@ using WebAdminService.API.REST.Core;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using static WebAdminService.API.REST.Core.Filters.RASOpFilterFactory;
 
 namespace WebAdminService.API.REST
 {

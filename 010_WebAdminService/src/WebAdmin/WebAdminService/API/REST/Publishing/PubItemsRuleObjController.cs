@@ -7,7 +7,6 @@ using WebAdminService.API.REST.Assignment;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using static WebAdminService.API.REST.Core.Filters.RASOpFilterFactory;
 
 namespace WebAdminService.API.REST
 {

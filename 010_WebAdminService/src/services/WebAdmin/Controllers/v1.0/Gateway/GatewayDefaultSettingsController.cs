@@ -29,7 +29,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(200, Type = typeof(GatewayDefaultSiteSettings))]
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
-        [RASOperation(typeof(GetGatewayDefaultSettingsProcModel), typeof(GetGatewayDefaultSettingsProc), param: "__AllParameterSets")]
+        [RASOperation(typeof(GetGatewayDefaultSettingsProcModel), typeof(GetGatewayDefaultSettingsProc), "__AllParameterSets")]
         public void GetBySite([BindFromQuery] uint SiteId)
         {
         }
@@ -41,7 +41,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204)]
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
-        [RASOperation(typeof(SetGatewayDefaultSettingsProc), param: "__AllParameterSets")]
+        [RASOperation(typeof(SetGatewayDefaultSettingsProc), "__AllParameterSets")]
         public void Set([InputModel] SetGatewayDefaultSettingsProcModel procModel, [BindFromQuery] uint SiteId)
         {
         }

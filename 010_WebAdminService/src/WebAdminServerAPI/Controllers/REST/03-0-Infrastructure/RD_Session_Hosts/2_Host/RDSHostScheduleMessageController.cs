@@ -14,8 +14,8 @@ namespace WebAdminService.API.REST
     [ApiController]
     [RASGroupController("0-Infrastructure/RD Session Hosts/2-Host", "Schedule")]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<ScheduleObjType>(ScheduleObjType.Message, ParameterSetName: "")]
-    [BindFromController<ScheduleTargetType>(ScheduleTargetType.Server, ParameterSetName: "")]
+    [BindFromController<ScheduleObjType>(ScheduleObjType.Message, "")]
+    [BindFromController<ScheduleTargetType>(ScheduleTargetType.Server, "")]
     public class RDSScheduleMessageController
         : ScheduleMessageController
     {

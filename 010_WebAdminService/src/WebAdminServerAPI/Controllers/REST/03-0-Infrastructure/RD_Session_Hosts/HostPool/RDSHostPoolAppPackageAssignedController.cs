@@ -14,7 +14,7 @@ namespace WebAdminService.API.REST
     [ApiController]
     [RASGroupController("0-Infrastructure/RD Session Hosts/3-Host Pool", "AppPackageAssigned")]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<AppPackageAssignedObjType>(AppPackageAssignedObjType.HostPool, ParameterSetName: "")]
+    [BindFromController<AppPackageAssignedObjType>(AppPackageAssignedObjType.HostPool, "")]
     public class RDSHostPoolAppPackageAssignedController
         : AppPackageAssignedObjController
     {

@@ -14,7 +14,7 @@ namespace WebAdminService.API.REST
     [ApiController]
     [RASGroupController("0-Infrastructure/RD Session Hosts/3-Host Pool", "Auto-upgrade")]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<HostPoolObjType>(HostPoolObjType.@default, ParameterSetName: "")]
+    [BindFromController<HostPoolObjType>(HostPoolObjType.@default, "")]
     public class RDSHostPoolAutoUpgradeController
         : AutoUpgradeObjController
     {

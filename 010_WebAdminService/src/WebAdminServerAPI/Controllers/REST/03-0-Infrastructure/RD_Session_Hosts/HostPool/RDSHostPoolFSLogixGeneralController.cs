@@ -14,7 +14,7 @@ namespace WebAdminService.API.REST
     [ApiController]
     [RASGroupController("0-Infrastructure/RD Session Hosts/3-Host Pool/FSLogix", "General Settings")]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<FSLogixServerObjType>(FSLogixServerObjType.HostPool, ParameterSetName: "")]
+    [BindFromController<FSLogixServerObjType>(FSLogixServerObjType.HostPool, "")]
     public class RDSHostPoolFSLogixGeneralController
         : FSLogixGeneralObjController
     {

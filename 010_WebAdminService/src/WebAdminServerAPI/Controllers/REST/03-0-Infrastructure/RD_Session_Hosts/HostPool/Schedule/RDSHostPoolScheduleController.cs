@@ -14,8 +14,8 @@ namespace WebAdminService.API.REST
     [ApiController]
     [RASGroupController("0-Infrastructure/RD Session Hosts/3-Host Pool", "Schedule")]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<ScheduleObjType>(ScheduleObjType.Message, ParameterSetName: "")]
-    [BindFromController<ScheduleTargetType>(ScheduleTargetType.HostPool, ParameterSetName: "")]
+    [BindFromController<ScheduleObjType>(ScheduleObjType.Message, "")]
+    [BindFromController<ScheduleTargetType>(ScheduleTargetType.HostPool, "")]
     public class RDSHostPoolScheduleController
         : ScheduleTargetIDController
     {

@@ -46,7 +46,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204)]
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
-        [BindFromController<InstallType>(bindType: InstallType.Profile)]
+        [BindFromController<InstallType>(InstallType.Profile)]
         [RASOperation(typeof(GetFSLogixSettingsProcModel), typeof(GetFSLogixSettingsProc), nameof(GetFSLogixSettingsProcModel.__AllParameterSets), FileDirectory = "FSLogix")]
         public void UploadInstallerProfile([BindFromQuery("InstallerFilePath")] IFormFile InstallerFile, [BindFromQuery] uint siteId) { }
     }

@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using RASAdminEngine.Core.Exceptions;
 
 namespace WebAdminService.Tests;
 
@@ -26,8 +27,9 @@ public class SessionRouteTests(WebAdminHost host)
     {
         var response = await WebAdminHost.LogonAsync(host.Client(), "wrong");
 
-        Assert.False(response.IsSuccessStatusCode);
-        Assert.DoesNotContain("authToken", await response.Content.ReadAsStringAsync());
+        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+        var error = await response.Content.ReadFromJsonAsync<JsonElement>();
+        Assert.Equal((int)ErrorCode.RemoteSett_Logon, error.GetProperty("code").GetInt32());
     }
 
     [Fact]

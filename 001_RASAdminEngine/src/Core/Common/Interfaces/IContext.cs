@@ -12,8 +12,13 @@ namespace RASAdminEngine.Core.Interfaces
 		v5 = 5,
 
 		Current = 5, // Modular Admin
-		// The web service's names: REST takes the current API, the web console's hub the first one
-		Latest = Current, v2_AlfaBeta = v5, One_0_0 = v4
+
+		// the versions the front ends name
+		Ignore = 0,
+		One_0_0 = 1,
+		v2_AlfaBeta = 2,
+		Latest = Current,
+		v20 = 20
 	}
 
 	public interface IContext : IDisposable

@@ -42,6 +42,7 @@ namespace RASAdminEngine.Core
         UpdateObjNotif = 0x8,
         VerifyADSettings = 0x9,
         AdminRuntimeEvent = 0xa,
-        PSNOTIFTYPE_LOGGING = VerboseLog, PSNOTIFTYPE_PSECORE = AdminRuntimeEvent // the native names the web service's hub uses
+        PSNOTIFTYPE_PSECORE = 0xb,
+        PSNOTIFTYPE_LOGGING = 0xc
     }
 }

@@ -12,7 +12,7 @@ namespace WebAdminService.Tests;
 public class ProcessHubTests(WebAdminHost host)
 {
     [Fact]
-    public async Task The_hub_logs_on_and_answers_the_next_request_on_that_session()
+    public async Task The_hub_refuses_a_wrong_password_logs_on_and_answers_the_next_request_on_that_session()
     {
         var server = host.Server;
         await using var connection = new HubConnectionBuilder()
@@ -25,6 +25,9 @@ public class ProcessHubTests(WebAdminHost host)
         var responses = Channel.CreateUnbounded<JsonElement>();
         connection.On<string>("ProcessResponse", json => responses.Writer.TryWrite(JsonDocument.Parse(json).RootElement));
         await connection.StartAsync();
+
+        var refused = await RequestAsync(connection, responses, "New-Session", "0", new { username = WebAdminHost.Administrator, password = "wrong" });
+        Assert.Equal(400, refused.GetProperty("error").GetProperty("httpCode").GetInt32());
 
         var logon = await RequestAsync(connection, responses, "New-Session", "1", new { username = WebAdminHost.Administrator, password = WebAdminHost.Password });
         Assert.Equal(JsonValueKind.Null, logon.GetProperty("error").ValueKind);

@@ -9,7 +9,7 @@ namespace RASAdminEngine.Core.OutputModels.RASBase
 
         public static uint GetUInt32FromRASServerType(RASServerType srvType) => GetRASTypeAsUInt32((uint)srvType);
 
-        public static uint GetRASTypeAsUInt32(uint rasType)
+        public static uint GetRASTypeAsUInt32(this uint rasType)
         {
             switch ((RASType)rasType)
             {
@@ -20,7 +20,7 @@ namespace RASAdminEngine.Core.OutputModels.RASBase
             }
         }
 
-        public static uint GetRASObjectAsUInt32(RASObject rasObject)
+        public static uint GetRASObjectAsUInt32(this RASObject rasObject)
         {
             switch (rasObject)
             {

@@ -45,4 +45,15 @@ namespace RASAdminEngine.Core
         PSNOTIFTYPE_PSECORE = 0xb,
         PSNOTIFTYPE_LOGGING = 0xc
     }
+
+    /// <summary>
+    /// Ids of the SupportRequestNotif notifications.
+    /// </summary>
+    enum EVENTID : uint
+    {
+        EV_FileGatheringAttachFilepath = 0x1,
+        EV_FileGatheringReportFilepath = 0x2,
+        EV_SupportReportCreated = 0x3,
+        EV_SupportReportFailed = 0x4
+    }
 }

@@ -116,5 +116,39 @@ namespace RASAdminEngine.Core.Process
                     return "ALL:!aNULL:!ADH:!eNULL:!LOW:!EXP:!MEDIUM:!RC4:+HIGH";
             }
         }
+
+        /// <summary>
+        /// Splits the path an archive is to be saved to into its folder (ending with a separator) and file name.
+        /// No path: the default folder and name; a folder: the default name in it; else a file with the given extension in a folder that exists.
+        /// </summary>
+        public static bool ValidateArchiveFilePath(string defaultDir, string defaultFilename, string path, ref string dir, ref string filename, ref string message, string extension)
+        {
+            if (string.IsNullOrEmpty(path))
+            {
+                dir = Environment.ExpandEnvironmentVariables(defaultDir);
+                filename = defaultFilename;
+                message = "No path given: the archive is saved as " + dir + filename;
+                return true;
+            }
+
+            path = Environment.ExpandEnvironmentVariables(path);
+            if (System.IO.Directory.Exists(path))
+            {
+                dir = path.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar;
+                filename = defaultFilename;
+                return true;
+            }
+
+            string folder = System.IO.Path.GetDirectoryName(path);
+            if (!path.EndsWith(extension, StringComparison.OrdinalIgnoreCase) || (!string.IsNullOrEmpty(folder) && !System.IO.Directory.Exists(folder)))
+            {
+                message = "The archive path must be an existing folder or a " + extension + " file in one: " + path;
+                return false;
+            }
+
+            dir = string.IsNullOrEmpty(folder) ? string.Empty : folder + System.IO.Path.DirectorySeparatorChar;
+            filename = System.IO.Path.GetFileName(path);
+            return true;
+        }
     }
 }

@@ -58,7 +58,7 @@ namespace RASAdminEngine.Core.OutputModels
     [OutputTable("RASSupportRequestSaveZip")]
     public class SaveZipSupportRequest : RASSerilazableObj
     {
-        [RASAdminEngine.Core.CodeEmission.LegacyName("ZipPath", Core.Interfaces.APIVersion.v4)]
+        [RASAdminEngine.Core.CodeEmission.LegacyName("ZipPath", RASAdminEngine.Core.Interfaces.APIVersion.v4)]
         public string ArchivePath { get; internal set; }
 
         public SaveZipSupportRequest(string archivePath) : base()

@@ -1,7 +1,7 @@
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
-using RASAdminEngine.Core.NativeMethods;
+using static RASAdminEngine.Core.NativeMethods;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 using System;

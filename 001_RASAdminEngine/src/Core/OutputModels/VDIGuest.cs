@@ -1,4 +1,5 @@
 using System;
+using RASAdminEngine.Core.OutputModels.HostPool;
 using System.Linq;
 using System.Xml;
 using RASAdminEngine.Core.Exceptions;

@@ -26,5 +26,10 @@ namespace RASAdminEngine.Core.OutputModels
             m_PackageURL = RASSerialize.Property<string>(m_PackageURL, bLoad, ref parentNode, "MsiPackageURL");
             m_Message = RASSerialize.Property<string>(m_Message, bLoad, ref parentNode, "Message");
         }
+
+        internal override bool SerializeObject(IRemoteSettings session, bool bLoad, ref XmlDocument xmlDoc, ref uint objId, ref uint objSiteId, ref bool bLock, ref string error, XmlDocument xmlAdminDoc = null, bool hasPerSiteSett = false, bool comingFromNewProc = false)
+        {
+            throw new NotImplementedException($"The CheckForUpdate class is not being serialized.");
+        }
     }
 }

@@ -391,6 +391,26 @@ namespace RASAdminEngine.Core.OutputModels
 		{
 			return GetType().Name + " has no table associated.";
 		}
+
+		internal virtual uint GetDBTableID()
+		{
+			throw new NotSupportedException();
+		}
+
+		internal virtual uint GetDefaultType()
+		{
+			throw new NotSupportedException();
+		}
+
+		public int CompareTo(RASBaseGenericObj other)
+		{
+			return CompareToValues(other);
+		}
+
+		protected virtual int CompareToValues(RASBaseGenericObj other)
+		{
+			return base.CompareTo(other);
+		}
 	}
 
 	public abstract class RASBaseGenericListObj : RASBaseGenericObj
@@ -400,7 +420,7 @@ namespace RASAdminEngine.Core.OutputModels
 			return GetDBTableID();
 		}
 
-		internal abstract uint GetDBTableID();
+		internal abstract override uint GetDBTableID();
 	}
 
 	public abstract class RASBaseGenericDefaultObj : RASBaseGenericObj
@@ -410,7 +430,7 @@ namespace RASAdminEngine.Core.OutputModels
 			return GetDefaultType() << 16;
 		}
 
-		internal abstract uint GetDefaultType();
+		internal abstract override uint GetDefaultType();
 	}
 
 	public abstract class RASBaseGenericMapObj : RASBaseGenericObj
@@ -590,6 +610,16 @@ namespace RASAdminEngine.Core.OutputModels
 			{
 				m_Id = value;
 			}
+		}
+
+		public int CompareTo(RASBaseObjWithId other)
+		{
+			return CompareToValues(other);
+		}
+
+		protected virtual int CompareToValues(RASBaseObjWithId other)
+		{
+			return base.CompareTo(other);
 		}
 	}
 

@@ -1,4 +1,5 @@
 using System;
+using RASAdminEngine.Core.OutputModels.HostPool;
 using System.Xml;
 
 namespace RASAdminEngine.Core.OutputModels

@@ -143,6 +143,11 @@ namespace RASAdminEngine.Core.OutputModels
             return this.CompareTo(obj) == 0;
         }
 
+        protected int CompareTypes(RASSerilazableObj other)
+        {
+            return CompareTo((object)other);
+        }
+
         private static int CompareObject<T>(T obj1, T obj2)
         {
             if (obj1 == null || obj2 == null)

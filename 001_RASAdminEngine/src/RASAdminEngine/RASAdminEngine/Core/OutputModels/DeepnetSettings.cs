@@ -1,4 +1,5 @@
 using System;
+using RASAdminEngine.Core.OutputModels.MFA;
 using System.Xml;
 using RASAdminEngine.Core.Exceptions;
 namespace RASAdminEngine.Core.OutputModels

@@ -1,4 +1,5 @@
 using System;
+using RASAdminEngine.Core.OutputModels.MFA;
 
 using System.Xml;
 

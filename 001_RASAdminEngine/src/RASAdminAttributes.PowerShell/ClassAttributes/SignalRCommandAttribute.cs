@@ -31,18 +31,26 @@ namespace RASAdminEngine.Core.Attributes
             FullName = verb + "-" + name;
         }
 
-        public SignalRCommandAttribute(string verb, string name, Type procType, Type inputModelType, APIVersion apiVersion = APIVersion.v5) : this(verb, name)
+        public SignalRCommandAttribute(string verb, string name, Type procType, Type inputModelType, APIVersion version = APIVersion.v5) : this(verb, name)
         {
             // Store where to get the Process from the Attribute
             ProcessType = procType;
 
             var procInfo = new ProcessInfo(procType, inputModelType);
-            ProcessEngine.Register(FullName, procInfo, apiVersion);
+            ProcessEngine.Register(FullName, procInfo, version);
+        }
+
+        public SignalRCommandAttribute(string verb, RASObject noun, Type procType, Type inputModelType, APIVersion version = APIVersion.v5) : this(verb, noun.ToString(), procType, inputModelType, version)
+        {
         }
 
         public SignalRCommandAttribute(string verb, string name, Type procType, Type inputModelType, Type[] outputModels, APIVersion apiVersion = APIVersion.v5) : this(verb, name, procType, inputModelType, apiVersion)
         {
             OutputModels = outputModels;
+        }
+
+        public SignalRCommandAttribute(string verb, string name, Type procType, Type inputModelType, Type outputModel, APIVersion apiVersion = APIVersion.v5) : this(verb, name, procType, inputModelType, new[] { outputModel }, apiVersion)
+        {
         }
 
         public Type[] GetOutputModels()

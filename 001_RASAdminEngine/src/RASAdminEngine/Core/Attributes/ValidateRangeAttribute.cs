@@ -50,7 +50,7 @@ namespace RASAdminEngine.Core.Attributes
         /// <param name="from">Minimum number.</param>
         /// <param name="to">Maximum number.</param>
         /// <param name="exceptions">Number or numbers which are not in between from and to arguments but should be validated anyway.</param>
-        public ValidateRangeAttribute(uint from, uint to, uint[] exceptions)
+        public ValidateRangeAttribute(uint from, uint to, params uint[] exceptions)
         {
             this.Min = from;
             this.Max = to;

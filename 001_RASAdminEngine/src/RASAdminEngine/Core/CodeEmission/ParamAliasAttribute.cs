@@ -12,10 +12,10 @@ namespace RASAdminEngine.Core.CodeEmission
 
         public Interfaces.APIVersion APIVersion { get; }
 
-        public ParamAliasAttribute(string alias, Interfaces.APIVersion apiVersion)
+        public ParamAliasAttribute(string alias, Interfaces.APIVersion apiver)
         {
             Alias = alias;
-            APIVersion = apiVersion;
+            APIVersion = apiver;
         }
     }
 }

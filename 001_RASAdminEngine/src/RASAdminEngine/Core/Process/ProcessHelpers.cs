@@ -118,6 +118,47 @@ namespace RASAdminEngine.Core.Process
         }
 
         /// <summary>
+        /// Resolves a server's name to its addresses of the given IP version, comma-separated as the objects keep them (IPs).
+        /// </summary>
+        public static string resolveServerIPs(string server, IPVersion ipVersion)
+        {
+            var ips = new List<string>();
+            resolveServerIPs(server, ipVersion, ref ips);
+            return string.Join(",", ips);
+        }
+
+        /// <summary>
+        /// Adds a server's addresses of the given IP version to the list; a name that does not resolve adds none.
+        /// </summary>
+        public static void resolveServerIPs(string server, IPVersion ipVersion, ref List<string> ips)
+        {
+            System.Net.IPAddress[] addresses;
+            try
+            {
+                addresses = System.Net.Dns.GetHostAddresses(server);
+            }
+            catch (Exception ex) when (ex is System.Net.Sockets.SocketException || ex is ArgumentException)
+            {
+                return;
+            }
+
+            foreach (var address in addresses)
+            {
+                bool v4 = address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork;
+                if ((v4 && ipVersion != IPVersion.Version6) || (!v4 && ipVersion != IPVersion.Version4))
+                    ips.Add(address.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Whether the text is an absolute http or https URL.
+        /// </summary>
+        public static bool CheckURLValid(string url)
+        {
+            return Uri.TryCreate(url, UriKind.Absolute, out Uri uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
+        }
+
+        /// <summary>
         /// Splits the path an archive is to be saved to into its folder (ending with a separator) and file name.
         /// No path: the default folder and name; a folder: the default name in it; else a file with the given extension in a folder that exists.
         /// </summary>

@@ -102,22 +102,6 @@ namespace RASAdminEngine.Core.Process
         }
 
         /// <summary>
-        /// The OpenSSL cipher list of the "High" cipher strength for the lowest TLS version accepted.
-        /// </summary>
-        public static string GetHighCipherStr(AcceptedSSLVersion minSSLVersion)
-        {
-            switch (minSSLVersion)
-            {
-                case AcceptedSSLVersion.TLSv1_3:
-                    return "TLS_AES_256_GCM_SHA384:TLS_CHACHA20_POLY1305_SHA256:TLS_AES_128_GCM_SHA256";
-                case AcceptedSSLVersion.TLSv1_2:
-                    return "ECDHE-ECDSA-AES256-GCM-SHA384:ECDHE-RSA-AES256-GCM-SHA384:ECDHE-ECDSA-CHACHA20-POLY1305:ECDHE-RSA-CHACHA20-POLY1305:ECDHE-ECDSA-AES128-GCM-SHA256:ECDHE-RSA-AES128-GCM-SHA256";
-                default:
-                    return "ALL:!aNULL:!ADH:!eNULL:!LOW:!EXP:!MEDIUM:!RC4:+HIGH";
-            }
-        }
-
-        /// <summary>
         /// Resolves a server's name to its addresses of the given IP version, comma-separated as the objects keep them (IPs).
         /// </summary>
         public static string resolveServerIPs(string server, IPVersion ipVersion)
@@ -156,6 +140,22 @@ namespace RASAdminEngine.Core.Process
         public static bool CheckURLValid(string url)
         {
             return Uri.TryCreate(url, UriKind.Absolute, out Uri uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
+        }
+
+        /// <summary>
+        /// The OpenSSL cipher list of the "High" cipher strength for the lowest TLS version accepted.
+        /// </summary>
+        public static string GetHighCipherStr(AcceptedSSLVersion minSSLVersion)
+        {
+            switch (minSSLVersion)
+            {
+                case AcceptedSSLVersion.TLSv1_3:
+                    return "TLS_AES_256_GCM_SHA384:TLS_CHACHA20_POLY1305_SHA256:TLS_AES_128_GCM_SHA256";
+                case AcceptedSSLVersion.TLSv1_2:
+                    return "ECDHE-ECDSA-AES256-GCM-SHA384:ECDHE-RSA-AES256-GCM-SHA384:ECDHE-ECDSA-CHACHA20-POLY1305:ECDHE-RSA-CHACHA20-POLY1305:ECDHE-ECDSA-AES128-GCM-SHA256:ECDHE-RSA-AES128-GCM-SHA256";
+                default:
+                    return "ALL:!aNULL:!ADH:!eNULL:!LOW:!EXP:!MEDIUM:!RC4:+HIGH";
+            }
         }
 
         /// <summary>

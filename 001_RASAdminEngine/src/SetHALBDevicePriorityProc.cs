@@ -10,7 +10,7 @@ namespace RASAdminEngine.Processes.HALBProc
 {
     public class SetHALBDevicePriorityProcModel : ListObjInputModel<HALBSettings>
     {
-        [Parameter(Position = 0, ParameterSetName = nameof(Id), Mandatory = true)]
+        [Parameter(Position = 0, ParameterSetName = "Id", Mandatory = true)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public uint HALBId

@@ -29,7 +29,7 @@ namespace RASAdminEngine.Processes.LetsEncryptSettingsProc
                 InputModel.SiteId = this.CurrentSession.GetCurrentSiteId();
 
             var result = new LetsEncryptSettings();
-            ListsProcessHelper.GetDefaultListObject<LetsEncryptSettings>(result, InputModel.SiteId, InputModel.APLock, false);
+            ListsProcessHelper.GetDefaultListObject(result, InputModel.SiteId, InputModel.APLock, false);
 
             return result;
         }

@@ -1,5 +1,6 @@
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;

@@ -212,6 +212,14 @@ namespace RASAdminEngine
         public const string INPUT_OBJ_PARAM_SET_NAME = "InputObject";
         public const string PARAMSET_SERVER_WITH_CREDS = "ServerWithCreds";
     }
+
+    /// <summary>Parameter-set names that processes name as <c>ParameterSetId.NAME</c>.</summary>
+    public static class ParameterSetId
+    {
+        public const string ID = "Id";
+        public const string NAME = "Name";
+        public const string INPUTOBJECT = "InputObject";
+    }
 }
 
 namespace RASAdminEngine.Core

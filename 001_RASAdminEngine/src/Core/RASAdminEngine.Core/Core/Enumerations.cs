@@ -124,6 +124,16 @@ namespace RASAdminEngine.Core
         ApplyParallelsPowerPlan = 0x400
     }
 
+    /// <summary>
+    /// Flags of an update of a list object (Sett_SetListObjWithUninstall).
+    /// </summary>
+    [Flags]
+    public enum UpdateDetailInfoFlags : uint
+    {
+        None = 0x0,
+        MarkForDelete = 0x20000000
+    }
+
     public enum OptimizationServerObjType : uint
     {
         RDSHost = 1,

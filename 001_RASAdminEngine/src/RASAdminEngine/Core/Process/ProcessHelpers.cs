@@ -91,6 +91,22 @@ namespace RASAdminEngine.Core.Process
         }
 
         /// <summary>
+        /// SID of an account: a SID is kept as it is, a name is translated.
+        /// </summary>
+        public static string VerifySIDorConvertAccount(IRemoteSettings session, string account)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(account, @"^S-1-\d+(-\d+)+$", System.Text.RegularExpressions.RegexOptions.IgnoreCase) ? account : TranslateAccountToSid(session, account);
+        }
+
+        /// <summary>
+        /// SIDs of the accounts (names or SIDs), comma-separated.
+        /// </summary>
+        public static void ConvertUsersToCsvSids(IRemoteSettings session, string[] users, ref string csvSids)
+        {
+            csvSids = string.Join(",", Array.ConvertAll(users, user => VerifySIDorConvertAccount(session, user)));
+        }
+
+        /// <summary>
         /// Resolves an administrator account: its type (user or group), name, SID and e-mail address.
         /// </summary>
         public static void TranslateAdminAccount(IRemoteSettings session, ref AdminType adminType, ref string name, ref string sid, ref string email)

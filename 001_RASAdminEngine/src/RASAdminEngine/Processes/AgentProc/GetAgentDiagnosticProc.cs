@@ -5,6 +5,7 @@ using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
+using AgentDiagnostic = RASAdminEngine.Core.OutputModels.AgentDiagnostic;
 using RASAdminEngine.Core.Process;
 
 namespace RASAdminEngine.Processes

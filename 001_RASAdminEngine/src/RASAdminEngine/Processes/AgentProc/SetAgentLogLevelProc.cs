@@ -6,6 +6,7 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Interfaces;
+using RASBase = RASAdminEngine.Core.OutputModels.RASBase;
 
 namespace RASAdminEngine.Processes
 {

@@ -39,7 +39,7 @@ namespace RASAdminEngine.Processes.CertificateProc
                         false);
                     break;
                 default:
-                    throw new RASOperationException("Bad ParameterSet Name", RASErrorCategory.InvalidArgument);
+                    throw new RASOperationException(ErrorCode.AdminEngine_InvalidArgument, ResourceName.IDS_BAD_PARAMETER_SET_NAME);
 
             }
 

@@ -76,7 +76,7 @@ namespace RASAdminEngine.Processes.ConnectionBrokerProc
         public uint SiteId { get; set; }
     }
 
-    [SignalRCommand(Constants.GET, RASObject.ConnectionBrokerDefaultSettings, typeof(GetConnectionBrokerDefaultSettingsProc),
+    [SignalRCommand(Constants.GET, "ConnectionBrokerDefaultSettings", typeof(GetConnectionBrokerDefaultSettingsProc),
         typeof(GetConnectionBrokerDefaultSettingsProcModel), APIVersion.v5)]
     public class GetConnectionBrokerDefaultSettingsProc : BaseProcess<GetConnectionBrokerDefaultSettingsProcModel>
     {

@@ -25,7 +25,7 @@ namespace RASAdminEngine.Processes.ConnectionBrokerProc
         {
             switch (InputModel.ParameterSetName)
             {
-                case GetConnectionBrokerStatusProcModel.SERVER_PARAM_SET_NAME:
+                case ParameterSetNames.SERVER_PARAM_SET_NAME:
                     var outPut = new List<ConnectionBrokerSysInfo>();
                     if (InputModel.Server == null)
                     {
@@ -36,9 +36,9 @@ namespace RASAdminEngine.Processes.ConnectionBrokerProc
                         return StatusProcessHelper.GetObjStatusByServerAndName(outPut.GetType().GenericTypeArguments[0], InputModel.SiteId, InputModel.Server);
                     }
                     return outPut;
-                case GetConnectionBrokerStatusProcModel.ID_PARAM_SET_NAME:
+                case ParameterSetNames.ID_PARAM_SET_NAME:
                     return StatusProcessHelper.GetObjStatusByID(typeof(ConnectionBrokerSysInfo), InputModel.Id);
-                case GetConnectionBrokerStatusProcModel.INPUT_OBJ_PARAM_SET_NAME:
+                case ParameterSetNames.INPUT_OBJ_PARAM_SET_NAME:
                     return StatusProcessHelper.GetObjStatusByID(typeof(ConnectionBrokerSysInfo), InputModel.InputObject.Id);
                 default:
                     throw new RASOperationException(ErrorCode.AdminEngine_InvalidArgument, ResourceName.IDS_BAD_PARAMETER_SET_NAME);

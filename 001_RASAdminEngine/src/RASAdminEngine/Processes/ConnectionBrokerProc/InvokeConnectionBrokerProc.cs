@@ -76,7 +76,7 @@ namespace RASAdminEngine.Processes.ConnectionBrokerProc
 
             switch (InputModel.ParameterSetName)
             {
-                case InvokeConnectionBrokerProcModel.SERVER_PARAM_SET_NAME:
+                case ParameterSetNames.SERVER_PARAM_SET_NAME:
                     {
                         ConnectionBroker cb = (ConnectionBroker)ListsProcessHelper.GetListObjByName(RASObject.ConnectionBroker, InputModel.SiteId, InputModel.Server, false);
                         if (cb != null)
@@ -84,8 +84,8 @@ namespace RASAdminEngine.Processes.ConnectionBrokerProc
                     }
                     break;
 
-                case InvokeConnectionBrokerProcModel.ID_PARAM_SET_NAME:
-                case InvokeConnectionBrokerProcModel.INPUT_OBJ_PARAM_SET_NAME:
+                case ParameterSetNames.ID_PARAM_SET_NAME:
+                case ParameterSetNames.INPUT_OBJ_PARAM_SET_NAME:
                     idConnBroker = InputModel.m_InputObject != null ? InputModel.m_InputObject.Id : InputModel.m_Id;
                     break;
 

@@ -53,7 +53,7 @@ namespace RASAdminEngine.Processes.GatewayProc
         [RASOptions(ObjectSelector = true)]
         public Gateway InputObject
         {
-            get => m_InputObject;
+            get => (Gateway)m_InputObject;
             set => m_InputObject = value;
         }
         #endregion
@@ -668,7 +668,7 @@ namespace RASAdminEngine.Processes.GatewayProc
                 }
                 else if (!string.IsNullOrEmpty(PfxFile))
                 {
-                    var c = certHelper.ImportPfx(model.GetObjectName(), model.SiteId, "", PfxFile, PfxPassword, _type: CertificateType.Request);
+                    var c = certHelper.ImportPfx(model.GetObjectName(), model.SiteId, "", PfxFile, PfxPassword, (uint)CertificateUsages.Gateway, true);
                     model.CertificateId = c.Id;
                 }
                 else
@@ -680,7 +680,7 @@ namespace RASAdminEngine.Processes.GatewayProc
                     if (!string.IsNullOrEmpty(CertificateFile))
                     {
                         var priKey = !string.IsNullOrEmpty(PrivateKeyFile) ? PrivateKeyFile : CertificateFile;
-                        var c = certHelper.ImportCertificate(model.GetObjectName(), model.SiteId, "", priKey, CertificateFile, _type: CertificateType.Request);
+                        var c = certHelper.ImportCertificate(model.GetObjectName(), model.SiteId, "", priKey, CertificateFile, (uint)CertificateUsages.Gateway, true);
                         model.CertificateId = c.Id;
                     }
                 }

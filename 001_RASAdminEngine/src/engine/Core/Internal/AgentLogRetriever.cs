@@ -122,8 +122,7 @@ namespace RASAdminEngine.Core.Internal
                 RASObject.HALB,
                 (agent.m_IdInt >> 16), 
                 false,
-                false,
-                bSkipSiteCheck: false);
+                false);
         }
 
         private String GetHALBDevicePassword()

@@ -3,7 +3,6 @@ using RASAdminEngine.Core.Exceptions;
 using System.Management.Automation;
 using RASAdminEngine.Processes.AgentProc;
 using RASAdminEngine.Core;
-using RASAdminEngine.Processes.FileTransferProc;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.AgentDiagnostic;
 using RASAdminEngine.Processes.ProviderProc;

@@ -4,7 +4,6 @@ using System.Management.Automation;
 using System.Security;
 using RASAdminEngine.Processes.CertificateProc;
 using RASAdminEngine.Core;
-using RASAdminEngine.Processes.CertificateEnrollmentProc;
 using RASAdminEngine.Core.OutputModels;
 
 namespace RASAdmin.Commands

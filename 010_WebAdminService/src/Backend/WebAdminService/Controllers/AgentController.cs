@@ -3,6 +3,7 @@ using RASAdminEngine.Core;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.AgentDiagnostic;
 using RASAdminEngine.Processes.AgentProc;
+using RASLogSrvType = RASAdminEngine.Processes.AgentProc.RASLogSrvType;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;

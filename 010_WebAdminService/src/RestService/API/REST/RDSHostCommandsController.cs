@@ -22,7 +22,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204),
         ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostCmdProcModel), typeof(InvokeRDSHostCmdProc), "Id")]
-        [BindFromController<RDSCmd>(RDSCmd.RDS_ALLOW_LOGONS)]
+        [BindFromController<RDSCmd>(RDSCmd.EnableLogons)]
         public void RDSEnableLogons(UInt32 id)
         {
         }
@@ -31,7 +31,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204),
         ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostCmdProcModel), typeof(InvokeRDSHostCmdProc), "Id")]
-        [BindFromController<RDSCmd>(RDSCmd.RDS_DRAIN_UNTIL_REBOOT)]
+        [BindFromController<RDSCmd>(RDSCmd.DrainUntilReboot)]
         public void RDSDrainUntilReboot(UInt32 id)
         {
         }
@@ -40,7 +40,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204),
         ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostCmdProcModel), typeof(InvokeRDSHostCmdProc), "Id")]
-        [BindFromController<RDSCmd>(RDSCmd.RDS_DRAIN)]
+        [BindFromController<RDSCmd>(RDSCmd.Drain)]
         public void RDSDrain(UInt32 id)
         {
         }
@@ -49,7 +49,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204),
         ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostCmdProcModel), typeof(InvokeRDSHostCmdProc), "Id")]
-        [BindFromController<RDSCmd>(RDSCmd.RDS_DISABLE_LOGONS_AND_RECONNECTIONS)]
+        [BindFromController<RDSCmd>(RDSCmd.DisableLogonsAndReconnections)]
         public void DisableLogonsAndReconnections(UInt32 id)
         {
         }
@@ -59,7 +59,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204),
         ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostCmdProcModel), typeof(InvokeRDSHostCmdProc), "Id")]
-        [BindFromController<RDSCmd>(RDSCmd.RDS_INSTALL_TS_ROLE)]
+        [BindFromController<RDSCmd>(RDSCmd.InstallTSRole)]
         public void RDSInstallTSRole(UInt32 id)
         {
         }
@@ -70,7 +70,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204),
         ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostCmdProcModel), typeof(InvokeRDSHostCmdProc), "Id")]
-        [BindFromController<RDSCmd>(RDSCmd.RDS_REBOOT)]
+        [BindFromController<RDSCmd>(RDSCmd.Reboot)]
         public void RDSReboot(UInt32 id)
         {
         }
@@ -80,7 +80,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204),
         ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostCmdProcModel), typeof(InvokeRDSHostCmdProc), "Id")]
-        [BindFromController<RDSCmd>(RDSCmd.RDS_SET_PENDING_REBOOT_BIT)]
+        [BindFromController<RDSCmd>(RDSCmd.CancelSchedule)]
         public void RDSCancelPendingReboot(UInt32 id)
         {
         }
@@ -89,7 +89,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204),
         ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostCmdProcModel), typeof(InvokeRDSHostCmdProc), "Id")]
-        [BindFromController<RDSCmd>(RDSCmd.RDS_SET_PENDING_REBOOT_BIT)]
+        [BindFromController<RDSCmd>(RDSCmd.CancelSchedule)]
         public void RDSCancelDisabledState(UInt32 id)
         {
         }
@@ -99,7 +99,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204),
         ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostCmdProcModel), typeof(InvokeRDSHostCmdProc), "Id")]
-        [BindFromController<RDSCmd>(RDSCmd.RDS_SHUTDOWN)]
+        [BindFromController<RDSCmd>(RDSCmd.Shutdown)]
         public void RDSShutdown(UInt32 id)
         {
         }

@@ -19,7 +19,7 @@ namespace WebAdminService.API.REST
         /// </summary>
         /// <param name="rdsId"></param>
         /// <param name="id"></param>
-        [BindFromController<RDSProcessCmd>(RDSProcessCmd.InvokeRDSHostProcessKill)]
+        [BindFromController<RDSProcessCmd>(RDSProcessCmd.Kill)]
         [HttpPost("{rdsId}/sessions/processes/{id}/kill")]
         [ProducesResponseType(204)]    // Success
         [ProducesResponseType(401)]    // Unauthorized
@@ -59,7 +59,7 @@ namespace WebAdminService.API.REST
         /// <param name="procModel"></param>
         /// <param name="rdsId"></param>
         /// <param name="id"></param>
-        [BindFromController<RDSSessionCmd>(RDSSessionCmd.SendMessage)]
+        [BindFromController<RDSSessionCmd>(RDSSessionCmd.SendMsg)]
         [HttpPost("{rdsId}/sessions/{id}/sendmsg")]
         [ProducesResponseType(204)]    // Success
         [ProducesResponseType(401)]    // Unauthorized

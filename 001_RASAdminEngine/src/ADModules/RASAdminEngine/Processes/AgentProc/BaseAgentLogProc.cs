@@ -144,10 +144,7 @@ namespace RASAdminEngine.Processes.AgentProc
                 case AgentState.ServerDeleted:
                 case AgentState.Disconnected:
                     return false;
-                case AgentState.Updated:
                 case AgentState.NeedsUpdate:
-                case AgentState.VersionMismatch:
-                case AgentState.HasDisabledDevices:
                 case AgentState.DisabledFromSettings:
                     return true;
                 default:

@@ -9,7 +9,7 @@ using RASAdminEngine.Core.Exceptions;
 
 namespace RASAdminEngine.Processes.RDSProc
 {
-    [SignalRCommand(Verb.Set, RASObject.RDSHostPool, typeof(SetRDSHostPoolProcModel), RASAdminEngine.Core.Interfaces.APIVersion.v5)]
+    [SignalRCommand(Verb.Set, RASObject.RDSHostPool, typeof(SetRDSHostPoolProc), typeof(SetRDSHostPoolProcModel), RASAdminEngine.Core.Interfaces.APIVersion.v5)]
     public class SetRDSHostPoolProc : SetListObjProc<SetRDSHostPoolProcModel, Core.OutputModels.RDSHostPool>
     {
         public const string ParameterSet_Name = "Name";

@@ -642,7 +642,7 @@ namespace RASAdminEngine.Processes.RDSProc
         }
     }
 
-    [SignalRCommand(Verb.Set, RASObject.RDSHost, typeof(SetRDSHostProcModel), RASAdminEngine.Core.Interfaces.APIVersion.v5)]
+    [SignalRCommand(Verb.Set, RASObject.RDSHost, typeof(SetRDSHostProc), typeof(SetRDSHostProcModel), RASAdminEngine.Core.Interfaces.APIVersion.v5)]
     public class SetRDSHostProc : SetListObjProc<SetRDSHostProcModel, RDSHost>
     {
         public const string ParameterSet_Server = "Server";

@@ -10,6 +10,7 @@ using RASAdminEngine.Core.Parsing;
 using RASAdminEngine.Core;
 using System.Xml.Serialization;
 using RASAdminEngine.Core.OutputModels.HostPool;
+using ProviderSettings = RASAdminEngine.Core.OutputModels.HostPool.ProviderSettings;
 using RASAdminEngine.Core.CodeEmission;
 using RASAdminEngine.Core.OutputModels.Template;
 using RASAdminEngine.Core.Extensions;

@@ -76,7 +76,7 @@ namespace RASAdminEngine.Processes.SiteProc
         {
             LicenseActivationParameters licenseActivation = GetLicenseActivationParameters(true);
 
-            var status = new ServerStatusInfo();
+            ServerStatusInfo status;
             ConnectionBroker broker;
             bool forceMode = CurrentSession.GetIsSessionForced() || InputModel.Force;
             if (forceMode)

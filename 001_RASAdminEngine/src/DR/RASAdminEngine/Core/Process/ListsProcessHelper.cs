@@ -18,7 +18,7 @@ namespace RASAdminEngine.Core.Process
         {
         }
 
-        internal virtual RASListObj GetListObjByName(RASObject objTableID, uint siteId, string ObjName, bool bLock)
+        internal virtual RASListObj GetListObjByName(RASObject objTableID, uint siteId, string ObjName, bool bLock = false)
         {
             XmlDocument objDataXmlDoc = new XmlDocument();
             XmlDocument adminDataXmlDoc = new XmlDocument();

@@ -264,7 +264,7 @@ namespace RASAdminEngine.Processes.RDSProc
 
         protected override object BeginProcess() {
             RDSDefaultSiteSettings defaultSiteSettings = new RDSDefaultSiteSettings();
-            ListsProcessHelper.UpdateDefaultListObject<RDSDefaultSiteSettings, SetRDSDefaultSettingsProcModel, SetRDSDefaultSettingsProc>(InputModel, defaultSiteSettings, InputModel.SiteId, InputModel.APLock);
+            ListsProcessHelper.UpdateDefaultListObject(InputModel, defaultSiteSettings, InputModel.SiteId, InputModel.APLock);
             return null;
         }
     }

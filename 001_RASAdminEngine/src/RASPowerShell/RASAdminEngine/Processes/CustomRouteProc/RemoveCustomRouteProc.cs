@@ -4,6 +4,7 @@ using RASAdminEngine;
 using RASAdminEngine.Processes;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.CodeEmission;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;

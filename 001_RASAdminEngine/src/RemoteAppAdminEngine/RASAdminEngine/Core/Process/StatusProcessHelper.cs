@@ -181,7 +181,7 @@ namespace RASAdminEngine.Core.Process
             CurrentSession.Log("Successfully retrieved " + list.Count + " " + baseGenericObj.GetObjectTableDesc() + " Objects", LogLevel.Verbose);
         }
 
-        internal RASBaseGenericObj GetObjStatusByServerAndName(Type type, uint siteId, string ObjServer, string ObjName)
+        internal RASBaseGenericObj GetObjStatusByServerAndName(Type type, uint siteId, string ObjServer, string ObjName = "")
         {
 
             XmlDocument xmlDoc = new XmlDocument();

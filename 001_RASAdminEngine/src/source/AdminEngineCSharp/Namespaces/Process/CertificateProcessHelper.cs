@@ -4,6 +4,7 @@ using RASAdminEngine.Core;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Processes;
+using CertificateProc = RASAdminEngine.Processes.CertificateProc;
 using System.Xml;
 using System.Globalization;
 using System.IO;
@@ -100,7 +101,7 @@ namespace RASAdminEngine.Core.Process
             String password = "";
 
             if (pfxPassword != null && pfxPassword.Length != 0)
-                password = pfxPassword.SecureStringToString();
+                password = ProcessHelpers.SecureStringToString(pfxPassword);
 
             string outError = "";
 
@@ -149,7 +150,7 @@ namespace RASAdminEngine.Core.Process
 
             if (!CurrentSession.IsSuccess(status))
             {
-                if (status == (uint)ErrorCode.AdminEngine_AlreadyExists)
+                if (status == (uint)ErrorCode.RemoteSett_AlreadyThere)
                     throw new RASOperationExceptionWithParams((ErrorCode)status, ResourceName.IDS_CERTIFICATE_WITH_ID_ALREADY_EXISTS, id);
                 else
                     throw new RASOperationExceptionWithParams((ErrorCode)status, ResourceName.IDS_FAILED_TO_IMPORT_CERTIFICATE, name, outError);

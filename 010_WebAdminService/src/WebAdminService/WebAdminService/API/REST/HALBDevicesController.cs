@@ -26,7 +26,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(typeof(List<HALBDevice>), StatusCodes.Status200OK)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
-        [RASOperation(typeof(GetHALBDeviceProcModel), typeof(GetHALBDeviceProc), nameof(GetHALBDeviceProcModel.Id))]
+        [RASOperation(typeof(GetHALBDeviceProcModel), typeof(GetHALBDeviceProc), "Id")]
         [HttpGet("{HALBId}/Device/")]
         public void GetHALBDevicesFromHALBById(uint HALBId)
         { }
@@ -35,7 +35,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(typeof(HALBDevice), StatusCodes.Status200OK)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
-        [RASOperation(typeof(GetHALBDeviceProcModel), typeof(GetHALBDeviceProc), nameof(GetHALBDeviceProcModel.Id))]
+        [RASOperation(typeof(GetHALBDeviceProcModel), typeof(GetHALBDeviceProc), "Id")]
         [HttpGet("{HALBId}/Device/{deviceId}")]
         public void GetHALBDeviceFromHALBById(uint HALBId, uint deviceId)
         { }
@@ -44,7 +44,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
-        [RASOperation(typeof(AddHALBDeviceProc), nameof(AddHALBDeviceProcModel.Id))]
+        [RASOperation(typeof(AddHALBDeviceProc), "Id")]
         [HttpPost("{HALBId}/Device")]
         public void AddHALBDeviceByVirtualServerId([InputModel]AddHALBDeviceProcModel inputModel,
                                                    uint HALBId,
@@ -55,7 +55,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
-        [RASOperation(typeof(RemoveHALBDeviceProcModel), typeof(RemoveHALBDeviceProc), nameof(RemoveHALBDeviceProcModel.Id))]
+        [RASOperation(typeof(RemoveHALBDeviceProcModel), typeof(RemoveHALBDeviceProc), "Id")]
         [HttpDelete("{HALBId}/Device/{deviceId}")]
         public void RemoveHALBDevicesByVirtualServerId(uint HALBId,
                                                        uint deviceId,
@@ -66,7 +66,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
-        [RASOperation(typeof(SetHALBDevicePriorityProc), nameof(Core.Interfaces.IId.Id))]
+        [RASOperation(typeof(SetHALBDevicePriorityProc), "Id")]
         [HttpPut("{HALBId}/Device/{deviceId}")]
         public void SetHALBDevicePriorty([InputModel] SetHALBDevicePriorityProcModel inputModel,
                                          uint HALBId, uint deviceId)

@@ -203,6 +203,20 @@ namespace RASAdminEngine.Core.Attributes
         }
     }
 
+    /// <summary>
+    /// a certificate's subject alternative names: host names or addresses, each may start with dns: or ip:, separated by commas
+    /// </summary>
+    public class ValidateAlternateNames : ValidateRegex
+    {
+        public ValidateAlternateNames()
+        {
+            Error = ResourceName.IDS_INVALID_ALTERNATE;
+            this.Min = 0;
+            this.Max = 255;
+            this.RegexExpr = @"^((dns:|ip:)?[a-zA-Z0-9_\-.*:\[\]]+)(\s*,\s*(dns:|ip:)?[a-zA-Z0-9_\-.*:\[\]]+)*$";
+        }
+    }
+
     public class ValidateDescription : ValidateLengthAttribute
     {
         public ValidateDescription()

@@ -30,7 +30,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204)]
         [ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostPoolCmdProcModel), typeof(InvokeRDSHostPoolCmdProc), "Id")]
-        [BindFromController<RDSHostPoolCmd>(RDSHostPoolCmd.RDSHostPoolCancelPendingReboot)]
+        [BindFromController<RDSHostPoolCmd>(RDSHostPoolCmd.CancelPendingReboot)]
         public void RDSHostPoolCancelPendingReboot(uint id)
         {
         }
@@ -44,7 +44,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204)]
         [ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostPoolCmdProcModel), typeof(InvokeRDSHostPoolCmdProc), "Id")]
-        [BindFromController<RDSHostPoolCmd>(RDSHostPoolCmd.RDSHostPoolCancelPendingReboot)]
+        [BindFromController<RDSHostPoolCmd>(RDSHostPoolCmd.CancelPendingReboot)]
         public void RDSHostPoolCancelPendingShutdown(uint id)
         {
         }
@@ -58,7 +58,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204)]
         [ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostPoolCmdProcModel), typeof(InvokeRDSHostPoolCmdProc), "Id")]
-        [BindFromController<RDSHostPoolCmd>(RDSHostPoolCmd.RDSHostPoolCancelPendingReboot)]
+        [BindFromController<RDSHostPoolCmd>(RDSHostPoolCmd.CancelPendingReboot)]
         public void RDSHostPoolCancelDisabledState(uint id)
         {
         }

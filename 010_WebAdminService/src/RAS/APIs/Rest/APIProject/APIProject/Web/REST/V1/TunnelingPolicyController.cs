@@ -33,7 +33,7 @@ namespace WebAdminService.API.REST
         /// </response>
         [ProducesResponseType(typeof(TunnelingPolicy[]), 200), ProducesResponseType(401), ProducesResponseType(404)]
         [HttpGet]
-        [RASOperation(typeof(GetTunnelingPolicyProcModel), typeof(GetTunnelingPolicyProc), nameof(RASAdminEngine.Core.OutputModels.TunnelingPolicy.Name))]
+        [RASOperation(typeof(GetTunnelingPolicyProcModel), typeof(GetTunnelingPolicyProc), "Name")]
         public void Get([BindFromQuery("")] uint siteId, [BindFromQuery("")] string ip) { }
 
         /// <summary>

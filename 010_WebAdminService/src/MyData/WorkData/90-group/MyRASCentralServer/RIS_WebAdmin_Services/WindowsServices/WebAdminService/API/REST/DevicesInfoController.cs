@@ -1,11 +1,9 @@
 using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Processes.DevicesInfoProc;
-using RIS.WindowsServices;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using WebAdminService.API.REST.Core.Security;
 
 namespace WebAdminService.API.REST
 {
@@ -23,7 +21,7 @@ namespace WebAdminService.API.REST
         [HttpGet]
         [ProducesResponseType(200, Type = typeof(DevicesInfo[]))]
         [ProducesResponseType(401)]
-        [RASOperation(typeof(GetDevicesInfoProcModel), typeof(GetDevicesInfoProc), nameof(GetDevicesInfoProcModel.__AllParameterSets))]
+        [RASOperation(typeof(GetDevicesInfoProcModel), typeof(GetDevicesInfoProc), "__AllParameterSets")]
         public void Get([FromQuery] uint siteId) { }
     }
 }

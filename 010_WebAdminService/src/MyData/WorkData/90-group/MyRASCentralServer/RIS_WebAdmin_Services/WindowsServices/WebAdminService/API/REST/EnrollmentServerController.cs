@@ -4,11 +4,8 @@ using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Processes.EnrollmentServerProc;
 using WebAdminService.API.REST.Core;
 using WebAdminService.API.REST.Core.Attributes;
-using WebAdminService.API.REST.Core.Extensions;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using WebAdminService.API.REST.Core.Outputs;
-using WebAdminService.API.REST.Core.Security;
 using WebAdminService.Helpers;
 
 

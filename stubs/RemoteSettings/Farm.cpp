@@ -290,7 +290,7 @@ static std::string NewTemplate(uint32_t table, uint32_t type, const std::string&
     if (!x.Root())
         return "The template for table " + std::to_string(table) + " is not well-formed";
     if (!name.empty())
-        SetChild(x.Root(), "Name", name);
+        SetChild(x.Root(), "Name", name), SetChild(x.Root(), "Server", name); // servers (gateways, brokers) are named by Server
     SetChild(x.Root(), "SiteID", std::to_string(site));
     doc = Dump(x.Root());
     return "";
@@ -328,6 +328,12 @@ static void CreateFarm()
         XmlDoc x(doc);
         SetChild(x.Root(), "Master", "1");
         AddObject(g_tables[TableSite], 0, HostName(), Dump(x.Root()), admin);
+    }
+    if (NewTemplate(7 /* ConnectionBroker */, 0, "", 1, doc).empty()) // the site's primary broker is this machine
+    {
+        XmlDoc x(doc);
+        SetChild(x.Root(), "Server", HostName());
+        AddObject(g_tables[7], 1, HostName(), Dump(x.Root()), admin);
     }
     if (NewTemplate(TableAdmin, 0, admin, 0, doc).empty())
         AddObject(g_tables[TableAdmin], 0, admin, doc, admin)->sid = admin;
@@ -646,6 +652,8 @@ static uint32_t SaveNew(Session* s, uint32_t table, const std::string& name, LPC
     {
         XmlDoc x(canonical);
         SetChild(x.Root(), "SiteID", std::to_string(site));
+        if (table == 7) // a new broker comes after the site's brokers in priority (0 is the primary)
+            SetChild(x.Root(), "Priority", std::to_string(std::count_if(t.objects.begin(), t.objects.end(), [site](auto& kv) { return kv.second.site == site; })));
         canonical = Dump(x.Root());
     }
     Object* o = AddObject(t, site, name, canonical, s->user);
@@ -759,9 +767,14 @@ RS_EXPORT uint32_t Sett_SetListObj(uint64_t h, uint32_t table, uint32_t id, uint
     return rc;
 }
 
+RS_EXPORT uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, uint32_t id, BOOL uninstall, LPCWSTR agentName, LPCWSTR username,
+                                      LPCWSTR password, char16_t** err);
+
 RS_EXPORT uint32_t Sett_SetListObjWithUninstall(uint64_t h, uint32_t table, uint32_t id, uint32_t siteId, LPCWSTR name, uint32_t flags, LPCWSTR data,
                                                 BOOL uninstall, LPCWSTR username, LPCWSTR password, char16_t** err)
 {
+    if (flags & 0x20000000) // MarkForDelete: no agent here to uninstall, so the object goes at once
+        return Sett_RemoveListObj(h, table, name, id, uninstall, nullptr, username, password, err);
     return Sett_SetListObj(h, table, id, siteId, name, flags, data, err);
 }
 
@@ -783,6 +796,23 @@ RS_EXPORT uint32_t Sett_GetGroupIdForRDS(uint64_t h, uint32_t rdsId, uint32_t* g
                 return *groupId = kv.first, RS_OK;
     }
     return RS_OK;
+}
+
+// A HALB virtual server's VRRP router id: the lowest (1-255) that no HALB of the site uses.
+RS_EXPORT uint32_t Sett_HALBComputeVirtualRouterID(uint64_t h, uint64_t siteId, uint32_t* routerId, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::vector<bool> used(256);
+    for (auto& kv : g_tables[83 /* HALB */].objects)
+        if (kv.second.site == SessionSite(s, (uint32_t)siteId))
+        {
+            XmlDoc x(kv.second.data);
+            used[strtoul(Text(Child(Child(x.Root(), "HALB"), "VRRPID")).c_str(), nullptr, 10) & 0xFF] = true;
+        }
+    for (uint32_t id = 1; id < 256; ++id)
+        if (!used[id])
+            return *routerId = id, RS_OK;
+    return SetOut(err, "Every VRRP router id of the site is in use."), RS_Generic;
 }
 
 RS_EXPORT uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, uint32_t id, BOOL uninstall, LPCWSTR agentName, LPCWSTR username,
@@ -1171,6 +1201,9 @@ static bool StatusOf(uint32_t objType, const Object& o, std::string& out)
     xmlUnsetProp(x.Root(), BAD_CAST "table");
     SetChild(x.Root(), "ID", std::to_string(o.id));
     SetChild(x.Root(), "Server", o.name);
+    SetChild(x.Root(), "ServerID", std::to_string(o.id));
+    SetChild(x.Root(), "ServerName", o.name);
+    SetChild(x.Root(), "SiteName", o.name); // a site's status
     SetChild(x.Root(), "SiteID", std::to_string(o.site));
     out = Dump(x.Root());
     return true;

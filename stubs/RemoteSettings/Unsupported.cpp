@@ -680,13 +680,6 @@ RS_EXPORT uint32_t MFA_FindUsers(uint64_t hRemConn, uint64_t dwSiteID, LPCWSTR r
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_HALBComputeVirtualRouterID(uint64_t hRemConn, uint64_t dwSiteID, uint32_t* virtualRouterID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_HALBComputeVirtualRouterID");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_UnInitializeHALBDevice(uint64_t hRemConnHandle, LPCWSTR deviceIP, LPCWSTR devicePassword, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_UnInitializeHALBDevice");

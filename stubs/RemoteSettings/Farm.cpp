@@ -757,8 +757,13 @@ static uint32_t SetObject(uint64_t h, Session* s, uint32_t table, uint32_t id, L
     return RS_OK;
 }
 
+RS_EXPORT uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, uint32_t id, BOOL uninstall, LPCWSTR agentName, LPCWSTR username,
+                                      LPCWSTR password, char16_t** err);
+
 RS_EXPORT uint32_t Sett_SetListObj(uint64_t h, uint32_t table, uint32_t id, uint32_t siteId, LPCWSTR name, uint32_t flags, LPCWSTR data, char16_t** err)
 {
+    if (flags & 0x20000000) // MarkForDelete (a broker, a site): no agent here to uninstall, so the object goes at once
+        return Sett_RemoveListObj(h, table, name, id, 0, nullptr, nullptr, nullptr, err);
     SESSION(h, [&](const char* m) { SetOut(err, m); });
     std::string msg;
     uint32_t rc = SetObject(h, s, table, id, name, data, msg);
@@ -767,14 +772,9 @@ RS_EXPORT uint32_t Sett_SetListObj(uint64_t h, uint32_t table, uint32_t id, uint
     return rc;
 }
 
-RS_EXPORT uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, uint32_t id, BOOL uninstall, LPCWSTR agentName, LPCWSTR username,
-                                      LPCWSTR password, char16_t** err);
-
 RS_EXPORT uint32_t Sett_SetListObjWithUninstall(uint64_t h, uint32_t table, uint32_t id, uint32_t siteId, LPCWSTR name, uint32_t flags, LPCWSTR data,
                                                 BOOL uninstall, LPCWSTR username, LPCWSTR password, char16_t** err)
 {
-    if (flags & 0x20000000) // MarkForDelete: no agent here to uninstall, so the object goes at once
-        return Sett_RemoveListObj(h, table, name, id, uninstall, nullptr, username, password, err);
     return Sett_SetListObj(h, table, id, siteId, name, flags, data, err);
 }
 

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Management.Automation;
+using System.Management.Automation.Runspaces;
+using Xunit;
+
+// The module keeps one session for the process (CurrentPSSession), so its test classes take turns.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RASAdmin.Tests
+{
+    // The jobs of RD session hosts and pools, gateways, brokers, enrollment servers, HALB, custom routes, tunneling
+    // policies and sites, run as pwsh runs them: the module imported from its built RASAdmin.dll, logged on to the
+    // RemoteSettings stand-in's farm (one per test process, shared with the other classes: names here are their own).
+    public class Area7Tests : IDisposable
+    {
+        private readonly Runspace runspace;
+
+        public Area7Tests()
+        {
+            InitialSessionState state = InitialSessionState.CreateDefault2();
+            state.ImportPSModule(Path.Combine(AppContext.BaseDirectory, "RASAdmin.dll"));
+            runspace = RunspaceFactory.CreateRunspace(state);
+            runspace.Open();
+            Assert.Empty(Run("New-RASSession -Username administrator -Password (ConvertTo-SecureString Passw0rd -AsPlainText -Force) -Server localhost").Errors);
+        }
+
+        public void Dispose()
+        {
+            Run("Remove-RASSession");
+            runspace.Dispose();
+        }
+
+        private (List<dynamic> Output, List<ErrorRecord> Errors) Run(string script)
+        {
+            using (PowerShell ps = PowerShell.Create())
+            {
+                ps.Runspace = runspace;
+                List<dynamic> output = ps.AddScript(script).Invoke().Cast<dynamic>().ToList();
+                return (output, ps.Streams.Error.ToList());
+            }
+        }
+
+        private dynamic One(string script)
+        {
+            var result = Run(script);
+            Assert.Empty(result.Errors);
+            return Assert.Single(result.Output);
+        }
+
+        // New of two, Get of the list, by id and by name, Set of a property and a Get showing it, Remove and a Get showing it gone.
+        [Theory]
+        [InlineData("RDSHost", "Server", "a7-rds1", "a7-rds2", "-NoInstall", "-Description area7", "Description", "area7")]
+        [InlineData("RDSHostPool", "Name", "a7-pool1", "a7-pool2", "", "-Description area7", "Description", "area7")]
+        [InlineData("Gateway", "Server", "127.0.0.2", "127.0.0.3", "-NoInstall", "-Description area7", "Description", "area7")]
+        [InlineData("ConnectionBroker", "Server", "127.0.0.2", "127.0.0.3", "-NoInstall", "-Description area7", "Description", "area7")]
+        [InlineData("EnrollmentServer", "Server", "127.0.0.2", "127.0.0.3", "-NoInstall", "-Description area7", "Description", "area7")]
+        [InlineData("CustomRoute", "Name", "a7-route1", "a7-route2", "-PublicAddress ras.example.com", "-Port 8080", "Port", 8080u)]
+        [InlineData("HALB", "Name", "a7-halb1", "a7-halb2", "-IPVersion Version4 -VirtualIPv4 127.0.0.9 -SubnetMask 255.0.0.0 -EnableGatewayPayload $true -LBGateways ((Get-RASGateway -Server 127.0.0.7 -ErrorAction Ignore) ?? (New-RASGateway -Server 127.0.0.7 -NoInstall)).Server", "-Description area7", "Description", "area7")]
+        [InlineData("TunnelingPolicy", "IP", "10.7.0.1", "10.7.0.2", "", "-NewIP 10.7.0.3", "IP", "10.7.0.3")]
+        [InlineData("Site", "Name", "a7-site1", "a7-site2", "-Server 127.0.0.2 -NoInstall", "-NewName a7-site3", "Name", "a7-site3")]
+        public void ObjectKindWalksNewGetSetRemove(string noun, string nameParam, string first, string second, string newArgs, string setArgs, string property, object expected)
+        {
+            dynamic a = One($"New-RAS{noun} -{nameParam} {first} {newArgs}");
+            dynamic b = One($"New-RAS{noun} -{nameParam} {second} {newArgs}");
+            string Name(dynamic o) => ((PSObject)o).Properties[nameParam].Value.ToString();
+            Assert.Equal(second, Name(b));
+
+            var all = Run($"Get-RAS{noun}").Output;
+            Assert.Contains(all, o => Name(o) == first);
+            Assert.Contains(all, o => Name(o) == second);
+            Assert.Equal(second, Name(One($"Get-RAS{noun} -Id {b.Id}")));
+            Assert.Equal((uint)b.Id, (uint)One($"Get-RAS{noun} -{nameParam} {second}").Id);
+
+            Assert.Empty(Run($"Set-RAS{noun} -Id {a.Id} {setArgs}").Errors);
+            Assert.Equal(expected, ((PSObject)One($"Get-RAS{noun} -Id {a.Id}")).Properties[property].Value);
+
+            Assert.Empty(Run($"Remove-RAS{noun} -Id {b.Id}").Errors);
+            Assert.DoesNotContain(Run($"Get-RAS{noun}").Output, o => Name(o) == second);
+            Assert.NotEmpty(Run($"Get-RAS{noun} -Id {b.Id}").Errors);
+            Assert.Empty(Run($"Remove-RAS{noun} -Id {a.Id}").Errors);
+        }
+
+        // The Get-*Status jobs read what the farm reports for each server: its own broker answers, the others' agents cannot be reached here.
+        [Theory]
+        [InlineData("New-RASRDSHost -Server a7-status -NoInstall", "RDSHostStatus", "ConnectionFailed")]
+        [InlineData("New-RASGateway -Server 127.0.0.5 -NoInstall", "GatewayStatus", "ConnectionFailed")]
+        [InlineData("New-RASEnrollmentServer -Server 127.0.0.5 -NoInstall", "EnrollmentServerStatus", "ConnectionFailed")]
+        [InlineData("Get-RASConnectionBroker | Select-Object -First 1", "ConnectionBrokerStatus", "OK")]
+        [InlineData("Get-RASSite | Select-Object -First 1", "SiteStatus", "OK")]
+        public void StatusJobReportsTheAgentStateOfTheObject(string newObject, string statusNoun, string state)
+        {
+            dynamic obj = Run(newObject).Output.First();
+
+            dynamic status = One($"Get-RAS{statusNoun} -Id {obj.Id}");
+
+            Assert.Equal(obj.Id.ToString(), status.Id.ToString());
+            Assert.Equal(state, status.AgentState.ToString());
+            Assert.Contains(Run($"Get-RAS{statusNoun}").Output, s => s.Id.ToString() == obj.Id.ToString());
+        }
+
+        [Theory]
+        [InlineData("RDSDefaultSettings", "-MaxSessions 120", "MaxSessions", 120u)]
+        [InlineData("GatewayDefaultSettings", "-GatewayPort 8081", "GatewayPort", 8081u)]
+        public void DefaultSettingsAreSetAndReadBack(string noun, string setArgs, string property, object expected)
+        {
+            Assert.Empty(Run($"Set-RAS{noun} {setArgs}").Errors);
+
+            Assert.Equal(expected, ((PSObject)One($"Get-RAS{noun}")).Properties[property].Value);
+        }
+
+        // Harmless mistakes the jobs check for, answered with the engine's error and no object made or changed.
+        [Theory]
+        [InlineData("New-RASRDSHostPool -Name a7-twice; New-RASRDSHostPool -Name a7-twice", "already exists")]
+        [InlineData("New-RASGateway -Server a7-unknown-host.invalid -NoInstall", "Failed to obtain IP")]
+        [InlineData("Get-RASRDSHost -Id 7777", "7777")]
+        [InlineData("Set-RASEnrollmentServer -Id 7777 -Description x", "7777")]
+        [InlineData("Remove-RASConnectionBroker -Id 1", "Cannot delete primary connection broker.")]
+        [InlineData("New-RASRDSHostPool -Name ('x' * 300)", "300")]
+        public void MistakeIsRefusedWithTheEnginesError(string script, string message)
+        {
+            var result = Run(script);
+
+            Assert.Contains(message, Assert.Single(result.Errors).Exception.Message);
+        }
+
+        // Commands go to the host's agent, which the farm here cannot reach: the farm's refusal comes back as the engine's error.
+        [Fact]
+        public void HostCommandIsSentToTheFarmAndItsRefusalComesBack()
+        {
+            dynamic host = One("New-RASRDSHost -Server a7-cmd -NoInstall");
+
+            var result = Run($"Invoke-RASRDSHostCmd -Id {host.Id} -Command Drain");
+
+            Assert.Contains("Failed to send RDS host command: Drain", Assert.Single(result.Errors).Exception.Message);
+            Assert.Empty(Run("Get-RASRDSession").Output);
+        }
+    }
+}

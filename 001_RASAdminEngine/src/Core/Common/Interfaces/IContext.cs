@@ -14,7 +14,7 @@ namespace RASAdminEngine.Core.Interfaces
 		Current = 5, // Modular Admin
 
 		// the versions the front ends name
-		Ignore = 0,
+		Ignore = 0xFFFFFFFF, // an alias made whatever the module's API version
 		One_0_0 = 1,
 		v2_AlfaBeta = 2,
 		Latest = Current,

@@ -1,0 +1,100 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text;
+using System.Text.Json;
+
+namespace WebAdminService.Tests;
+
+/// <summary>
+/// The routes of RD session hosts and pools, gateways, brokers, enrollment servers, custom routes, tunneling policies
+/// and sites, over HTTPS with the auth_token header, against the RemoteSettings stand-in's farm of the test process.
+/// </summary>
+[Collection(nameof(WebAdminHost))]
+public class Area7RouteTests(WebAdminHost host)
+{
+    private static StringContent Json(string json) => new(json, Encoding.UTF8, "application/json");
+
+    private static async Task<JsonElement> ReadAsync(HttpResponseMessage response, HttpStatusCode expected)
+    {
+        string body = await response.Content.ReadAsStringAsync();
+        Assert.True(expected == response.StatusCode, $"{response.StatusCode}: {body}");
+        return body.Length == 0 ? default : JsonSerializer.Deserialize<JsonElement>(body);
+    }
+
+    // POST of two, GET of the list, by id and by name, PUT of a property and a GET showing it, DELETE and a GET answering 404.
+    [Theory]
+    [InlineData("api/RDS/Host", "server", "w7-rds1", "w7-rds2", ",\"noInstall\":true", "{\"description\":\"area7\"}", "description", "area7")]
+    [InlineData("api/RDS/HostPool", "name", "w7-pool1", "w7-pool2", "", "{\"description\":\"area7\"}", "description", "area7")]
+    [InlineData("api/Gateway", "server", "127.0.0.12", "127.0.0.13", ",\"noInstall\":true", "{\"description\":\"area7\"}", "description", "area7")]
+    [InlineData("api/ConnectionBroker", "server", "127.0.0.12", "127.0.0.13", ",\"noInstall\":true", "{\"description\":\"area7\"}", "description", "area7")]
+    [InlineData("api/EnrollmentServer", "server", "127.0.0.12", "127.0.0.13", ",\"noInstall\":true", "{\"description\":\"area7\"}", "description", "area7")]
+    [InlineData("api/CustomRoutes", "name", "w7-route1", "w7-route2", ",\"publicAddress\":\"ras.example.com\"", "{\"port\":8080}", "port", "8080")]
+    [InlineData("api/TunnelingPolicy", "ip", "10.8.0.1", "10.8.0.2", "", "{\"newIP\":\"10.8.0.3\"}", "ip", "10.8.0.3")]
+    [InlineData("api/Site", "name", "w7-site1", "w7-site2", ",\"server\":\"127.0.0.12\",\"noInstall\":true", "{\"newName\":\"w7-site3\"}", "name", "w7-site3")]
+    public async Task Object_kind_walks_post_get_put_delete(string route, string name, string first, string second, string more, string put, string property, string expected)
+    {
+        var client = await host.LoggedOnClientAsync();
+        var a = await ReadAsync(await client.PostAsync(route, Json($"{{\"{name}\":\"{first}\"{more}}}")), HttpStatusCode.Created);
+        var b = await ReadAsync(await client.PostAsync(route, Json($"{{\"{name}\":\"{second}\"{more}}}")), HttpStatusCode.Created);
+        uint idA = a.GetProperty("id").GetUInt32(), idB = b.GetProperty("id").GetUInt32();
+
+        var all = await client.GetFromJsonAsync<JsonElement[]>(route);
+        Assert.Contains(all, o => o.GetProperty(name).GetString() == first);
+        Assert.Equal(second, (await client.GetFromJsonAsync<JsonElement>($"{route}/{idB}")).GetProperty(name).GetString());
+        Assert.Equal(idB, (await client.GetFromJsonAsync<JsonElement>($"{route}?{name}={second}")).GetProperty("id").GetUInt32());
+
+        await ReadAsync(await client.PutAsync($"{route}/{idA}", Json(put)), HttpStatusCode.NoContent);
+        Assert.Equal(expected, (await client.GetFromJsonAsync<JsonElement>($"{route}/{idA}")).GetProperty(property).ToString());
+
+        await ReadAsync(await client.DeleteAsync($"{route}/{idB}"), HttpStatusCode.NoContent);
+        var gone = await ReadAsync(await client.GetAsync($"{route}/{idB}"), HttpStatusCode.NotFound);
+        Assert.Contains(idB.ToString(), gone.GetProperty("msg").GetString());
+        await ReadAsync(await client.DeleteAsync($"{route}/{idA}"), HttpStatusCode.NoContent);
+    }
+
+    // The status routes read what the farm reports: its own broker and site answer (0, OK), other servers' agents cannot be reached (5).
+    [Theory]
+    [InlineData("api/RDS/Host", "{\"server\":\"w7-status\",\"noInstall\":true}", 5)]
+    [InlineData("api/Gateway", "{\"server\":\"127.0.0.15\",\"noInstall\":true}", 5)]
+    [InlineData("api/EnrollmentServer", "{\"server\":\"127.0.0.15\",\"noInstall\":true}", 5)]
+    [InlineData("api/ConnectionBroker", null, 0)]
+    [InlineData("api/Site", null, 0)]
+    public async Task Status_route_reports_the_agent_state(string route, string post, int state)
+    {
+        var client = await host.LoggedOnClientAsync();
+        uint id = post == null ? 1 : (await ReadAsync(await client.PostAsync(route, Json(post)), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
+
+        var status = await client.GetFromJsonAsync<JsonElement>($"{route}/{id}/status");
+
+        Assert.Equal(state, status.GetProperty("agentState").GetInt32());
+    }
+
+    [Fact]
+    public async Task Default_settings_are_put_and_read_back()
+    {
+        var client = await host.LoggedOnClientAsync();
+
+        await ReadAsync(await client.PutAsync("api/RDSDefaultSettings", Json("{\"maxSessions\":90}")), HttpStatusCode.NoContent);
+
+        Assert.Equal(90, (await client.GetFromJsonAsync<JsonElement>("api/RDSDefaultSettings")).GetProperty("maxSessions").GetInt32());
+    }
+
+    // Mistakes the jobs check for answer with the engine's error, and host commands with the farm's refusal (no agent here).
+    [Theory]
+    [InlineData("POST", "api/RDS/HostPool", "{\"name\":\"w7-twice\"}", HttpStatusCode.Conflict, "already exists")]
+    [InlineData("POST", "api/Gateway", "{\"server\":\"w7-unknown.invalid\",\"noInstall\":true}", HttpStatusCode.NotFound, "Failed to obtain IP")]
+    [InlineData("PUT", "api/EnrollmentServer/7777", "{\"description\":\"x\"}", HttpStatusCode.NotFound, "7777")]
+    [InlineData("DELETE", "api/ConnectionBroker/1", null, HttpStatusCode.BadRequest, "Cannot delete primary connection broker.")]
+    [InlineData("POST", "api/RDS/Host/{cmd}/Drain", null, HttpStatusCode.BadRequest, "Failed to send RDS host command: Drain")]
+    public async Task Mistake_is_answered_with_the_engines_error(string method, string route, string body, HttpStatusCode code, string message)
+    {
+        var client = await host.LoggedOnClientAsync();
+        await client.PostAsync("api/RDS/HostPool", Json("{\"name\":\"w7-twice\"}"));
+        await client.PostAsync("api/RDS/Host", Json("{\"server\":\"w7-cmd\",\"noInstall\":true}"));
+
+        var cmd = (await client.GetFromJsonAsync<JsonElement>("api/RDS/Host?server=w7-cmd")).GetProperty("id");
+        var response = await client.SendAsync(new HttpRequestMessage(new HttpMethod(method), route.Replace("{cmd}", cmd.ToString())) { Content = body == null ? null : Json(body) });
+
+        Assert.Contains(message, (await ReadAsync(response, code)).GetProperty("msg").GetString());
+    }
+}

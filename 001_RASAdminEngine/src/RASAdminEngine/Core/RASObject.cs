@@ -55,6 +55,7 @@ namespace RASAdminEngine.Core
         AVDLocation = 2017,
         AVDVMSize = 2019,
         AVDVirtualNetwork = 2020,
-        JoinedBroker = 45
+        JoinedBroker = 45,
+        CPUOptimizationSettings = 2074 // a noun only: the site's CPU optimization settings are a default object (type 74), not a table
     }
 }

@@ -227,7 +227,7 @@ namespace RASAdminEngine.Processes.AutoUpgradeProc
             try
             {
                 if (rasBaseGenObj == null)
-                    VDIProcessHelper.GetDefaultListObject(defSettings, InputModel.SiteId, accquireLock: true, isSprMod: true);
+                    VDIProcessHelper.GetDefaultListObject(defSettings, InputModel.SiteId, true, true);
 
                 InputModel.UpdateObject(defSettings.AutoUpgrade);
 
@@ -252,7 +252,7 @@ namespace RASAdminEngine.Processes.AutoUpgradeProc
             if (rasBaseGenObj != null) vdiSettings = (VDIDefaultSettings)rasBaseGenObj;
             try
             {
-                vdiSettings = (rasBaseGenObj == null) ? VDIProcessHelper.GetGenObjSettings(typeof(VDIDefaultSettings), InputModel.SiteId, accquireLock: true, isSprMod: true) as VDIDefaultSettings : vdiSettings;
+                vdiSettings = (rasBaseGenObj == null) ? VDIProcessHelper.GetGenObjSettings(typeof(VDIDefaultSettings), InputModel.SiteId, true, true) as VDIDefaultSettings : vdiSettings;
 
                 InputModel.UpdateObject(vdiSettings.AutoUpgrade);
 
@@ -384,10 +384,10 @@ namespace RASAdminEngine.Processes.AutoUpgradeProc
 
         #region RecurringParameters
         [Parameter(Mandatory = false)]
-        public Core.OutputModels.Schedule.RepeatType? Repeat { get; set; }
+        public RepeatType? Repeat { get; set; }
 
         [Parameter(Mandatory = false)]
-        public Core.OutputModels.Schedule.RepeatSpecificDays? SpecificDays { get; set; }
+        public RepeatSpecificDays? SpecificDays { get; set; }
 
         #endregion Parameters
 

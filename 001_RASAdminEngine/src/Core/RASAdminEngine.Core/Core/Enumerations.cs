@@ -77,7 +77,9 @@ namespace RASAdminEngine.Core
 
         // the AVD defaults as the sub-list processes name them
         AVDHostPool = AVDMultiSessionDefaultSettings,
-        AVDUserSession = AVDSingleSessionDefaultSettings
+        AVDUserSession = AVDSingleSessionDefaultSettings,
+        AVDDefaultSettings = AVDMultiSessionDefaultSettings,
+        AVDDefaultSessionSettings = AVDSingleSessionDefaultSettings
     }
 
     public enum RASLogLevel : uint

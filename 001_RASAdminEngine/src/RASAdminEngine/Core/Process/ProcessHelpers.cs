@@ -143,6 +143,63 @@ namespace RASAdminEngine.Core.Process
         }
 
         /// <summary>
+        /// The IP version of a public gateway address "IP:port:SSL port" (an IPv6 address in brackets: "[IP]:port:SSL port").
+        /// </summary>
+        public static IPVersion GetIPVersion(string gatewayAddress)
+        {
+            return gatewayAddress.TrimStart().StartsWith("[") || gatewayAddress.Split(':').Length > 3 ? IPVersion.Version6 : IPVersion.Version4;
+        }
+
+        /// <summary>
+        /// The IP of a public gateway address, or empty when it is not an address of that version.
+        /// </summary>
+        public static string GetGatewayIP(string gatewayAddress, IPVersion ipVersion)
+        {
+            string ip = GatewayAddressParts(gatewayAddress, ipVersion)[0];
+            return System.Net.IPAddress.TryParse(ip, out var address) &&
+                (address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6) == (ipVersion == IPVersion.Version6) ? ip : string.Empty;
+        }
+
+        /// <summary>
+        /// The port of a public gateway address, or empty when it has none.
+        /// </summary>
+        public static string GetGatewayPort(string gatewayAddress, IPVersion ipVersion)
+        {
+            return ValidPort(GatewayAddressParts(gatewayAddress, ipVersion)[1]);
+        }
+
+        /// <summary>
+        /// The SSL port of a public gateway address (its last part), or empty when it has none.
+        /// </summary>
+        public static string GetGatewaySSLPort(string gatewayAddress)
+        {
+            return ValidPort(GatewayAddressParts(gatewayAddress, GetIPVersion(gatewayAddress))[2]);
+        }
+
+        private static string[] GatewayAddressParts(string gatewayAddress, IPVersion ipVersion)
+        {
+            string address = gatewayAddress.Trim(), ip = address;
+            if (ipVersion == IPVersion.Version6 && address.StartsWith("["))
+            {
+                int close = address.IndexOf(']');
+                ip = close < 0 ? address.Substring(1) : address.Substring(1, close - 1);
+                address = close < 0 ? string.Empty : address.Substring(close + 1);
+            }
+            else
+            {
+                ip = address.Split(':')[0];
+                address = address.Substring(ip.Length);
+            }
+            string[] ports = address.TrimStart(':').Split(':');
+            return new[] { ip, ports[0], ports.Length == 2 ? ports[1] : string.Empty };
+        }
+
+        private static string ValidPort(string port)
+        {
+            return ushort.TryParse(port, out ushort value) && value != 0 ? port : string.Empty;
+        }
+
+        /// <summary>
         /// The OpenSSL cipher list of the "High" cipher strength for the lowest TLS version accepted.
         /// </summary>
         public static string GetHighCipherStr(AcceptedSSLVersion minSSLVersion)

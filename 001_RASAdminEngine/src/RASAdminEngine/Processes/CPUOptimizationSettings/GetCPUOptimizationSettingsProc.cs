@@ -32,7 +32,7 @@ namespace RASAdminEngine.Processes.CPUOptimizationSettingsProc
         {
             if (InputModel.SiteId == 0) InputModel.SiteId = CurrentSession.GetCurrentSiteId();
             var obj = new CPUOptimizationSettings();
-            this.ListsProcessHelper.GetDefaultListObject<CPUOptimizationSettings>(obj, InputModel.SiteId, InputModel.APLock);
+            this.ListsProcessHelper.GetDefaultListObject(obj, InputModel.SiteId, InputModel.APLock);
             return obj;
         }
     }

@@ -74,7 +74,7 @@ namespace RASAdminEngine.Processes.InvitationEmailProc
                 }
             }
 
-            if (model.TargetDev.Contains(((uint)InviteTargetDev.WebAccess).ToString() + ";") &&
+            if (model.TargetDev.Contains(((uint)InviteTargetDev.WebClient).ToString() + ";") &&
                 model.ConnMode != InviteConnMode.DirectSSL && model.ConnMode != InviteConnMode.GatewaySSL)
                 throw new RASOperationException(ErrorCode.AdminEngine_InvalidOperation, ResourceName.IDS_WEBCLIENT_SET_CONNECTION);
 

@@ -9,7 +9,6 @@ using RASAdminEngine.Core.Process;
 using System;
 using System.Collections.Generic;
 using System.Management.Automation;
-using static RASAdminEngine.Core.RASSerializeObjects.BaseRASObject;
 
 namespace RASAdminEngine.Processes.NotificationProc
 {
@@ -50,7 +49,7 @@ namespace RASAdminEngine.Processes.NotificationProc
 
         [Parameter(Mandatory = false)]
         [ValidateRange()]
-        public uint ScriptId { get; set; } = Settings.RASConstant.UINT_MAX_32BIT;
+        public uint ScriptId { get; set; } = ProcessConstants.MaxUInt32;
 
         [Parameter(Mandatory = false)]
         [Newtonsoft.Json.JsonConverter(typeof(SwitchParameterConverter))]
@@ -146,13 +145,13 @@ namespace RASAdminEngine.Processes.NotificationProc
             
             switch (targer_type)
             {
-                case TargetType.AllServers:
-                case TargetType.RDSHostPools:
-                case TargetType.AVDHostPools:
+                case Core.OutputModels.TargetType.AllServers:
+                case Core.OutputModels.TargetType.RDSHostPools:
+                case Core.OutputModels.TargetType.AVDHostPools:
                     {
                         break;
                     }
-                case TargetType.ForceAllAgents:
+                case Core.OutputModels.TargetType.ForceAllAgents:
                     {
                         if (AllServers != null || TargetType != null || TargetIds != null)
                             throw new RASOperationExceptionWithParams(ErrorCode.AdminEngine_InvalidData, ResourceName.IDS_ALLSERVERS_TARGETTYPE_AND_TARGETIDS_CANNOT_BE_SET, type);

@@ -86,15 +86,15 @@ namespace RASAdminEngine.Processes.FSLogixProc
             
             switch (model.InstallType)
             {
-                case InstallType.Online:
+                case Core.OutputModels.UserProfile.InstallType.Online:
                     if (String.IsNullOrEmpty(model.InstallOnlineURL))
                         session.Log("InstallType value: Online; OnlineVersionType value: Custom - FSLogix Custom URL is not specified.", LogLevel.Warning);
                     break;
-                case InstallType.NetworkDrive:
+                case Core.OutputModels.UserProfile.InstallType.NetworkDrive:
                     if (String.IsNullOrEmpty(model.NetworkDrivePath))
                         session.Log("InstallType value: NetworkDrive - FSLogix NetworkDrivePath is not specified.", LogLevel.Warning);
                     break;
-                case InstallType.UploadInstall:
+                case Core.OutputModels.UserProfile.InstallType.UploadInstall:
                     if (String.IsNullOrEmpty(model.InstallerFileName) || String.IsNullOrEmpty(model.InstallerFileHash))
                         session.Log("InstallType value: UploadInstall - FSLogix Zip is not uploaded.", LogLevel.Warning);
                     break;

@@ -2,7 +2,8 @@
 // It starts as a new farm does: one site (id 1, named after this machine) and the default objects of
 // each table, read from the data files in RemoteSettings.farm/ beside this library:
 //   tables/<table id>.xml        a complete new object of a table (Sett_GetNewListObj), or
-//   tables/<table id>-<type>.xml one per sub-type of a table with several kinds
+//   tables/<table id>-<type>.xml one per sub-type of a table with several kinds (or one template whose root's
+//                                attribute typeNode="X" names the node that gets the sub-type asked for)
 //   defaults/<default type>.xml  the default settings of a site (Sett_GetDefaultListObj)
 //   gentables/<table id>.xml     the settings of a general table (Sett_GetGenTable)
 //   pub/<pub type>.xml           a new published item (Sett_GetNewPubObj)
@@ -274,7 +275,7 @@ static uint32_t g_settingsId = 1;
 static bool g_pendingChanges = false;
 static std::string g_farmGuid;
 
-enum : uint32_t { TableSite = 9, TableClientRules = 30, TableAdmin = 33, TableReporting = 29, TableTenants = 78 };
+enum : uint32_t { TableSite = 9, TableClientRules = 30, TableAdmin = 33, TableReporting = 29, TableTenants = 78, TableNotification = 49 };
 
 static bool SiteLess(uint32_t table) { return table == TableSite || table == TableClientRules || table == TableTenants || table == TableAdmin; }
 static bool FarmWideDefault(uint32_t type) { return type == 0x31 || type == 0x5c || type == 0x70; }
@@ -291,6 +292,8 @@ static std::string NewTemplate(uint32_t table, uint32_t type, const std::string&
         return "The template for table " + std::to_string(table) + " is not well-formed";
     if (!name.empty())
         SetChild(x.Root(), "Name", name);
+    if (xmlChar* typeNode = xmlGetProp(x.Root(), BAD_CAST "typeNode")) // the node that holds the sub-type asked for
+        SetChild(x.Root(), (const char*)typeNode, std::to_string(type)), xmlUnsetProp(x.Root(), BAD_CAST "typeNode"), xmlFree(typeNode);
     SetChild(x.Root(), "SiteID", std::to_string(site));
     doc = Dump(x.Root());
     return "";
@@ -637,7 +640,7 @@ static uint32_t SaveNew(Session* s, uint32_t table, const std::string& name, LPC
     if (table != TableSite && !SiteLess(table) && !FindById(TableSite, site))
         return err = "Site " + std::to_string(site) + " does not exist.", RS_InvalidSite;
     Table& t = g_tables[table];
-    if (FindByName(t, table, site, name))
+    if (table != TableNotification && FindByName(t, table, site, name)) // every notification is named alike
         return err = "An object named '" + name + "' already exists.", RS_AlreadyThere;
     std::string canonical;
     if (CheckWellFormed(ToUtf8(data), canonical, err))

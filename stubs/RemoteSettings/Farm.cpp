@@ -739,7 +739,7 @@ static uint32_t SetObject(uint64_t h, Session* s, uint32_t table, uint32_t id, L
     if (o->lockedBy && o->lockedBy != h && g_sessions.count(o->lockedBy))
         return err = LockedMessage(*o), RS_ObjLocked;
     std::string newName = name && *name ? ToUtf8(name) : o->name, canonical;
-    if (FindByName(g_tables[table], table, o->site, newName, id))
+    if (table != TableNotification && FindByName(g_tables[table], table, o->site, newName, id))
         return err = "An object named '" + newName + "' already exists.", RS_AlreadyThere;
     if (CheckWellFormed(ToUtf8(data), canonical, err))
         return RS_UpdateObj;

@@ -1,0 +1,113 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text.Json;
+using RASAdminEngine.Core.Exceptions;
+
+namespace WebAdminService.Tests;
+
+/// <summary>
+/// The routes of farm and site settings, logon hours and notifications (issue 11), behind the auth_token header.
+/// </summary>
+[Collection(nameof(WebAdminHost))]
+public class Area11RouteTests(WebAdminHost host)
+{
+    private static async Task<JsonElement> Json(HttpResponseMessage response, HttpStatusCode status)
+    {
+        Assert.Equal(status, response.StatusCode);
+        return await response.Content.ReadFromJsonAsync<JsonElement>();
+    }
+
+    [Theory]
+    [InlineData("SystemSettings", "resetIdleSessionAfterMins", 15)]
+    [InlineData("CPUOptimizationSettings", "startUsage", 70)]
+    [InlineData("MailboxSettings", "smtpServer", "mail.farm.local")]
+    [InlineData("PrintingSettings", "embedFonts", true)]
+    [InlineData("Reporting", "server", "reports.farm.local")]
+    public async Task A_setting_put_is_shown_by_its_get(string route, string property, object value)
+    {
+        var client = await host.LoggedOnClientAsync();
+        await Json(await client.GetAsync($"api/{route}"), HttpStatusCode.OK);
+
+        var put = await client.PutAsJsonAsync($"api/{route}", new Dictionary<string, object> { [property] = value });
+
+        Assert.Equal(HttpStatusCode.NoContent, put.StatusCode);
+        var setting = await Json(await client.GetAsync($"api/{route}"), HttpStatusCode.OK);
+        Assert.Equal(JsonSerializer.Serialize(value), setting.GetProperty(property).GetRawText());
+    }
+
+    [Fact]
+    public async Task Logon_hours_are_made_listed_changed_and_removed()
+    {
+        var client = await host.LoggedOnClientAsync();
+        var first = await Json(await client.PostAsJsonAsync("api/LogonHours", new { name = "Web office hours" }), HttpStatusCode.Created);
+        var second = await Json(await client.PostAsJsonAsync("api/LogonHours", new { name = "Web night hours", description = "night" }), HttpStatusCode.Created);
+        uint id = first.GetProperty("id").GetUInt32(), id2 = second.GetProperty("id").GetUInt32();
+
+        var list = await Json(await client.GetAsync("api/LogonHours"), HttpStatusCode.OK);
+        Assert.Contains(list.EnumerateArray(), l => l.GetProperty("id").GetUInt32() == id2);
+        Assert.Equal("night", (await Json(await client.GetAsync($"api/LogonHours/{id2}"), HttpStatusCode.OK)).GetProperty("description").GetString());
+        Assert.Equal(id, (await Json(await client.GetAsync("api/LogonHours?name=Web office hours"), HttpStatusCode.OK)).GetProperty("id").GetUInt32());
+
+        Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync($"api/LogonHours/{id}", new { description = "changed" })).StatusCode);
+        Assert.Equal("changed", (await Json(await client.GetAsync($"api/LogonHours/{id}"), HttpStatusCode.OK)).GetProperty("description").GetString());
+
+        Assert.Equal(HttpStatusCode.NoContent, (await client.DeleteAsync($"api/LogonHours/{id2}")).StatusCode);
+        await Json(await client.GetAsync($"api/LogonHours/{id2}"), HttpStatusCode.NotFound);
+    }
+
+    [Fact]
+    public async Task Notifications_are_made_listed_changed_and_removed()
+    {
+        var client = await host.LoggedOnClientAsync();
+        var cpu = await Json(await client.PostAsJsonAsync("api/Notifications", new { type = 0x01101000 }), HttpStatusCode.Created);
+        var memory = await Json(await client.PostAsJsonAsync("api/Notifications", new { type = 0x01102000 }), HttpStatusCode.Created);
+        uint id = cpu.GetProperty("id").GetUInt32(), id2 = memory.GetProperty("id").GetUInt32();
+
+        var list = await Json(await client.GetAsync("api/Notifications"), HttpStatusCode.OK);
+        Assert.Contains(list.EnumerateArray(), n => n.GetProperty("id").GetUInt32() == id2);
+        Assert.Equal(0x01101000, (await Json(await client.GetAsync($"api/Notifications/{id}"), HttpStatusCode.OK)).GetProperty("type").GetInt32());
+
+        Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync($"api/Notifications/{id}", new { gracePeriod = 9 })).StatusCode);
+        Assert.Equal(9, (await Json(await client.GetAsync($"api/Notifications/{id}"), HttpStatusCode.OK)).GetProperty("gracePeriod").GetInt32());
+
+        Assert.Equal(HttpStatusCode.NoContent, (await client.DeleteAsync($"api/Notifications/{id2}")).StatusCode);
+        await Json(await client.GetAsync($"api/Notifications/{id2}"), HttpStatusCode.NotFound);
+    }
+
+    [Fact]
+    public async Task Notification_scripts_are_made_listed_changed_and_removed()
+    {
+        var client = await host.LoggedOnClientAsync();
+        await Json(await client.PostAsJsonAsync("api/NotificationScripts", new { name = "Web restart", command = "restart.cmd" }), HttpStatusCode.Created);
+        var second = await Json(await client.PostAsJsonAsync("api/NotificationScripts", new { name = "Web alert", command = "alert.cmd" }), HttpStatusCode.Created);
+        uint id2 = second.GetProperty("id").GetUInt32();
+
+        Assert.Contains((await Json(await client.GetAsync("api/NotificationScripts"), HttpStatusCode.OK)).EnumerateArray(), s => s.GetProperty("id").GetUInt32() == id2);
+        Assert.Equal(id2, (await Json(await client.GetAsync("api/NotificationScripts?name=Web alert"), HttpStatusCode.OK)).GetProperty("id").GetUInt32());
+
+        Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync($"api/NotificationScripts/{id2}", new { command = "page.cmd" })).StatusCode);
+        Assert.Equal("page.cmd", (await Json(await client.GetAsync($"api/NotificationScripts/{id2}"), HttpStatusCode.OK)).GetProperty("command").GetString());
+
+        Assert.Equal(HttpStatusCode.NoContent, (await client.DeleteAsync($"api/NotificationScripts/{id2}")).StatusCode);
+        await Json(await client.GetAsync($"api/NotificationScripts/{id2}"), HttpStatusCode.NotFound);
+    }
+
+    // The mistakes the area's routes check, answered with the engine's error.
+    [Theory]
+    [InlineData("POST", "api/LogonHours", """{"name":""}""", HttpStatusCode.BadRequest, ErrorCode.PSInvalidArgument)]
+    [InlineData("POST", "api/LogonHours", """{"name":"Web taken"}""", HttpStatusCode.Conflict, ErrorCode.RemoteSett_AlreadyThere)]
+    [InlineData("DELETE", "api/Notifications/999", null, HttpStatusCode.NotFound, ErrorCode.AdminEngine_ObjectNotFound)]
+    [InlineData("POST", "api/NotificationScripts", """{"name":"Web bad","command":"a.cmd","arguments":"($BAD)"}""", HttpStatusCode.BadRequest, ErrorCode.PSInvalidArgument)]
+    public async Task A_mistake_is_refused_with_the_engines_error(string method, string route, string body, HttpStatusCode status, ErrorCode code)
+    {
+        var client = await host.LoggedOnClientAsync();
+        await client.PostAsJsonAsync("api/LogonHours", new { name = "Web taken" });
+        var request = new HttpRequestMessage(new HttpMethod(method), route);
+        if (body != null)
+            request.Content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
+
+        var error = await Json(await client.SendAsync(request), status);
+
+        Assert.Equal((int)code, error.GetProperty("code").GetInt32());
+    }
+}

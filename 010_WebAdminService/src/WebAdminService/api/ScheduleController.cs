@@ -5,7 +5,6 @@ using RASAdminEngine.Core.OutputModels.Schedule;
 using RASAdminEngine.Processes.ScheduleProc.ScheduleTargetProc;
 using WebAdminService.API.REST.Core;
 using WebAdminService.API.REST.Core.Attributes;
-using WebAdminService.API.REST.Core.Extensions;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
 using WebAdminService.Helpers;
@@ -61,7 +60,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204)]    // Success
         [ProducesResponseType(401)]    // Unauthorized
         [ProducesResponseType(404)]    // Not found
-        [RASOperation(typeof(RASAdminEngine.Processes.ScheduleProc.SetScheduleProc), nameof(RASAdminEngine.Processes.ScheduleProc.NewScheduleProcModel.Id), ReuseParameterSetName = true, ForceParameterSetName = true)]
+        [RASOperation(typeof(RASAdminEngine.Processes.ScheduleProc.SetScheduleProc), nameof(RASAdminEngine.Processes.ScheduleProc.SetScheduleProcModel.Id), ReuseParameterSetName = true, ForceParameterSetName = true)]
         public void SetDisable([InputModel] RASAdminEngine.Processes.ScheduleProc.SetScheduleProcModel procModel, uint id) { }
 
         #endregion

@@ -6,5 +6,10 @@ namespace RASAdminEngine.Processes.SubListObjProc
     VDIDef = 2,
     AVDSingleSessionDefaultSettings = 3,
     AVDMultiSessionDefaultSettings = 4,
+
+    // the names the web service's default-settings controllers bind
+    RDSDefaultSettings = RDSDef,
+    VDIHostServer = VDIDef,
+    AVD_MultiSession = AVDMultiSessionDefaultSettings,
   }
 }

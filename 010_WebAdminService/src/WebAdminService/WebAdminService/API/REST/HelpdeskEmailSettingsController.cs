@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Processes;
+using SettingsProc = RASAdminEngine.Processes.SettingsProc;
 using System.Diagnostics.CodeAnalysis;
 using WebAdminService.API.REST.Core;
 using WebAdminService.API.REST.Core.Attributes;

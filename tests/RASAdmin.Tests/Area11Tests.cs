@@ -143,6 +143,21 @@ namespace RASAdmin.Tests
             Assert.Empty(Run("Get-RASNotificationScript", ("Name", "Alert 11")).Output);
         }
 
+        [Fact]
+        public void TheDefaultImageOptimizationTakesAndDropsARegistryEntryAndTheAutoUpgradeItsSettings()
+        {
+            var site = ("DefObjType", (object)"RDSDef");
+            Assert.Empty(Run("Add-RASImageOptimizationRegistry", site, ("RegistryName", "Wallpaper11"), ("Path", "Control Panel\\Desktop")).Errors);
+            dynamic entry = Run("Get-RASImageOptimizationRegistry", site).Output.Select(o => (dynamic)o).Single(r => r.RegistryName == "Wallpaper11");
+            Assert.Equal("Registry is already in list.", Error(Run("Add-RASImageOptimizationRegistry", site, ("RegistryName", "Wallpaper11"), ("Path", "Control Panel\\Desktop"))));
+
+            Assert.Empty(Run("Remove-RASImageOptimizationRegistry", site, ("RegistryId", (uint)entry.Id)).Errors);
+            Assert.DoesNotContain(Run("Get-RASImageOptimizationRegistry", site).Output, o => (string)((dynamic)o).RegistryName == "Wallpaper11");
+
+            Assert.Empty(Run("Set-RASAutoUpgrade", site, ("Enabled", true)).Errors);
+            Assert.True((bool)((dynamic)Single("Get-RASAutoUpgrade", site)).Enabled);
+        }
+
         // The mistakes the area's jobs check for, answered with the engine's error and nothing changed.
         [Theory]
         [InlineData("Set-RASNotificationScript", "Arguments", "($NO-SUCH-VARIABLE)", "Validation failed for parameter arguments. - (ErrorCode: PSInvalidArgument) Not a valid notif script argument.")]

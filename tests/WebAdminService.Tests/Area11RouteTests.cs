@@ -92,6 +92,19 @@ public class Area11RouteTests(WebAdminHost host)
         await Json(await client.GetAsync($"api/NotificationScripts/{id2}"), HttpStatusCode.NotFound);
     }
 
+    [Fact]
+    public async Task The_default_image_optimization_takes_and_drops_a_registry_entry()
+    {
+        var client = await host.LoggedOnClientAsync();
+
+        Assert.Equal(HttpStatusCode.Created, (await client.PostAsJsonAsync("api/RDSDefaultSettings/Optimization/Registry", new { registryName = "WebWallpaper", path = "Control Panel\\Desktop" })).StatusCode);
+        var entry = (await Json(await client.GetAsync("api/RDSDefaultSettings/Optimization/Registry"), HttpStatusCode.OK)).EnumerateArray().Single(r => r.GetProperty("registryName").GetString() == "WebWallpaper");
+
+        var remove = new HttpRequestMessage(HttpMethod.Delete, "api/RDSDefaultSettings/Optimization/Registry") { Content = JsonContent.Create(new { registryId = entry.GetProperty("id").GetUInt32() }) };
+        Assert.Equal(HttpStatusCode.NoContent, (await client.SendAsync(remove)).StatusCode);
+        Assert.DoesNotContain((await Json(await client.GetAsync("api/RDSDefaultSettings/Optimization/Registry"), HttpStatusCode.OK)).EnumerateArray(), r => r.GetProperty("registryName").GetString() == "WebWallpaper");
+    }
+
     // The mistakes the area's routes check, answered with the engine's error.
     [Theory]
     [InlineData("POST", "api/LogonHours", """{"name":""}""", HttpStatusCode.BadRequest, ErrorCode.PSInvalidArgument)]

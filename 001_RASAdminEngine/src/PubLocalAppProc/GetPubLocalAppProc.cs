@@ -7,7 +7,7 @@ namespace RASAdminEngine.Processes.PubLocalAppProc
     /// <summary>
     /// PowerShell commandlet to get a local application publishing item
     /// </summary>
-    [SignalRCommand(ResourceName.VERB_GET, ResourceName.NOUN_PUBLOCALAPP, typeof(GetPubLocalAppProc), typeof(GetPubLocalAppProcModel), Core.Interfaces.APIVersion.v5)]
+    [SignalRCommand("Get", "PubLocalApp", typeof(GetPubLocalAppProc), typeof(GetPubLocalAppProcModel), Core.Interfaces.APIVersion.v5)]
     public sealed class GetPubLocalAppProc : BasePubItemGetUpdateProc<PubItemGetProcModel>
     {
         public GetPubLocalAppProc(Context context)

@@ -9,7 +9,7 @@ namespace RASAdminEngine.Processes.PubLocalAppProc
     /// <summary>
     /// PowerShell commandlet to add a new local application publishing item
     /// </summary>
-    [SignalRCommand(ResourceName.VERB_NEW, ResourceName.NOUN_PUBLOCALAPP, typeof(NewPubLocalAppProc), typeof(NewPubLocalAppProcModel), Core.Interfaces.APIVersion.v5)]
+    [SignalRCommand("New", "PubLocalApp", typeof(NewPubLocalAppProc), typeof(NewPubLocalAppProcModel), Core.Interfaces.APIVersion.v5)]
     public sealed class NewPubLocalAppProc : BasePubItemNewProc<NewPubLocalAppProcModel>
     {
 

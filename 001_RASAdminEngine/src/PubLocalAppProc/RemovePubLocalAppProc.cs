@@ -7,9 +7,10 @@ namespace RASAdminEngine.Processes.PubLocalAppProc
     /// <summary>
     /// PowerShell commandlet to remove a local application publishing item
     /// </summary>
-    [SignalRCommand(ResourceName.VERB_REMOVE, ResourceName.NOUN_PUBLOCALAPP, typeof(RemovePubLocalAppProc), typeof(RemovePubLocalAppProcModel), Core.Interfaces.APIVersion.v5)]
+    [SignalRCommand("Remove", "PubLocalApp", typeof(RemovePubLocalAppProc), typeof(RemovePubLocalAppProcModel), Core.Interfaces.APIVersion.v5)]
     public sealed class RemovePubLocalAppProc : BasePubItemRemoveProc
     {
+        public const string ParameterSetName_Id = "Id";
         public RemovePubLocalAppProc(Context context)
             : base(context)
         {

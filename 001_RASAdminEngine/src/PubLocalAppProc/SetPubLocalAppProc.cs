@@ -10,9 +10,10 @@ namespace RASAdminEngine.Processes.PubLocalAppProc
     /// <summary>
     /// PowerShell commandlet to set a local application publishing item
     /// </summary>
-    [SignalRCommand(ResourceName.VERB_SET, ResourceName.NOUN_PUBLOCALAPP, typeof(SetPubLocalAppProc), typeof(SetPubLocalAppProcModel), Core.Interfaces.APIVersion.v5)]
+    [SignalRCommand("Set", "PubLocalApp", typeof(SetPubLocalAppProc), typeof(SetPubLocalAppProcModel), Core.Interfaces.APIVersion.v5)]
     public sealed class SetPubLocalAppProc : BasePubItemUpdateProc<SetPubLocalAppProcModel>
     {
+        public const string ParameterSetName_Id = "Id";
         public SetPubLocalAppProc(Context context) : base(context, true)
         {
         }

@@ -10,7 +10,7 @@ namespace RASAdminEngine.Processes.PubPreferredRouteProc
     /// <summary>
     /// PowerShell commandlet to set a preferred route publishing item
     /// </summary>
-    [SignalRCommand(ResourceName.VERB_SET, "PubItemPreferredRoute", typeof(SetPubItemPreferredRouteProc), typeof(SetPubItemPreferredRouteProcModel), Core.Interfaces.APIVersion.v5)]
+    [SignalRCommand("Set", "PubItemPreferredRoute", typeof(SetPubItemPreferredRouteProc), typeof(SetPubItemPreferredRouteProcModel), Core.Interfaces.APIVersion.v5)]
     public class SetPubItemPreferredRouteProc : BaseSetPubItemPreferredRouteProc
     {
         public const string ParameterSet_Id = "Id";

@@ -4,6 +4,7 @@ using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.Assignment.Criteria;
+using RASAdminEngine.Core.OutputModels.Assignment;
 using RASAdminEngine.Core.OutputModels.Assignment.Rule;
 using RASAdminEngine.Core.OutputModels.MFA;
 using RASAdminEngine.Core.Process;

@@ -34,7 +34,7 @@ namespace RASAdminEngine.Processes.PublishingProc
             uint pubFolder = parentFolder != null ? parentFolder.Id : anyFolder;
             switch (InputModel.ParameterSetName)
             {
-                case Core.ParameterSetName.Name:
+                case ParameterSet.Name:
                     string name_filter = "";
                     if (InputModel.m_Name != null)
                         name_filter = InputModel.m_Name;
@@ -42,7 +42,7 @@ namespace RASAdminEngine.Processes.PublishingProc
                     list = PubProcessHelper.GetListOfPubObj(pubFolder, name_filter, InputModel.PubType, InputModel.SiteId, InputModel.bLock);
                     break;
 
-                case Core.ParameterSetName.Id:
+                case ParameterSet.Id:
                     PubItem pubItem = PubProcessHelper.GetPubObjByID(
                         InputModel.m_Id,
                         InputModel.PubType,
@@ -54,7 +54,7 @@ namespace RASAdminEngine.Processes.PublishingProc
                         list = new List<PubItem> { pubItem };
                     break;
 
-                case Core.ParameterSetName.InputObject:
+                case ParameterSet.InputObject:
                     if (InputModel.m_InputObject != null)
                     {
                         list = new List<PubItem>();

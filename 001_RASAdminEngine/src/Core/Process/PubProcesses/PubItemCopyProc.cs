@@ -19,7 +19,7 @@ namespace RASAdminEngine.Processes.PublishingProc
 
         public override string DefaultParameterSetName()
         {
-            return Core.ParameterSetName.Id;
+            return ParameterSet.Id;
         }
         [Parameter(Mandatory = false)]
         [ValidateRange(0, uint.MaxValue)]
@@ -29,7 +29,7 @@ namespace RASAdminEngine.Processes.PublishingProc
         public uint PreviousId { get; set; } = uint.MaxValue;
     }
 
-    [SignalRCommand(Core.VerbsCommon.Copy, ResourceName.PubItemNoun, typeof(CopyPubItemProc), typeof(CopyPubItemProcModel), APIVersion.v5)]
+    [SignalRCommand("Copy", "PubItem", typeof(CopyPubItemProc), typeof(CopyPubItemProcModel), APIVersion.v5)]
     public sealed class CopyPubItemProc : Core.Process.BaseProcess<CopyPubItemProcModel>
     {
         private readonly Core.Process.PubProcessHelper PubProcessHelper;
@@ -44,10 +44,10 @@ namespace RASAdminEngine.Processes.PublishingProc
             Core.OutputModels.PubItem variableToDuplicate;
             switch (InputModel.ParameterSetName)
             {
-                case Core.ParameterSetName.Id:
+                case ParameterSet.Id:
                     variableToDuplicate = PubProcessHelper.GetPubObjByID(InputModel.Id, Core.RASPubObject.Any, CurrentSession.GetCurrentSiteId(), false, false);
                     break;
-                case Core.ParameterSetName.InputObject:
+                case ParameterSet.InputObject:
                     variableToDuplicate = InputModel.InputObject;
                     break;
                 default:

@@ -20,7 +20,7 @@ namespace RASAdminEngine.Processes.PublishingProc
         }
     }
 
-    [SignalRCommand(Core.VerbsCommon.Get, ResourceName.PubItemFilterNoun, typeof(GetPubItemFilterProc), typeof(GetPubItemFilterProcModel), APIVersion.v5)]
+    [SignalRCommand("Get", "PubItemFilter", typeof(GetPubItemFilterProc), typeof(GetPubItemFilterProcModel), APIVersion.v5)]
     public sealed class GetPubItemFilterProc : GetPubItemProc
     {
         public GetPubItemFilterProc(Core.Context context) : base(context) { }

@@ -17,7 +17,7 @@ namespace RASAdminEngine.Processes.PublishingProc
         public uint SiteId { get; set; }
     }
 
-    [SignalRCommand(Core.VerbsCommon.Get, ResourceName.PubDefaultSettingsNoun, typeof(GetPubDefaultSettingsProc), typeof(GetPubDefaultSettingsProcModel), APIVersion.v5)]
+    [SignalRCommand("Get", "PubDefaultSettings", typeof(GetPubDefaultSettingsProc), typeof(GetPubDefaultSettingsProcModel), APIVersion.v5)]
     public sealed class GetPubDefaultSettingsProc : Core.Process.BaseProcess<GetPubDefaultSettingsProcModel>
     {
         private readonly Core.Process.GenericProcessHelper GenericProcessHelper;

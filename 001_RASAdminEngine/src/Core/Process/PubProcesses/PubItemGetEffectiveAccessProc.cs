@@ -37,7 +37,7 @@ namespace RASAdminEngine.Processes.PublishingProc
         public uint SiteId { get; set; } = 0;
     }
 
-    [SignalRCommand(Core.VerbsCommon.Get, ResourceName.PubEffectiveAccessNoun, typeof(GetPubEffectiveAccessProc), typeof(GetPubEffectiveAccessProcModel), APIVersion.v5)]
+    [SignalRCommand("Get", "PubEffectiveAccess", typeof(GetPubEffectiveAccessProc), typeof(GetPubEffectiveAccessProcModel), APIVersion.v5)]
     public class GetPubEffectiveAccessProc : Core.Process.BaseProcess<GetPubEffectiveAccessProcModel>
     {
         private readonly Core.Process.PubProcessHelper PubProcessHelper;

@@ -27,7 +27,7 @@ namespace RASAdminEngine.Processes.PublishingProc
 
         public override string DefaultParameterSetName()
         {
-            return Core.ParameterSetName.Name;
+            return ParameterSet.Name;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace RASAdminEngine.Processes.PublishingProc
     {
         public override string DefaultParameterSetName()
         {
-            return Core.ParameterSetName.Id;
+            return ParameterSet.Id;
         }
     }
 

@@ -17,21 +17,21 @@ namespace RASAdminEngine.Processes.AssignmentProc.RuleProc
         [Parameter(ParameterSetName = "Name", Mandatory = true, Position = 0)]
         [ValidateLength()]
         [RASOptions(ObjectSelector = true)]
-        public override string Name { get => m_Name; set => m_Name = value; }
+        public string Name { get => m_Name; set => m_Name = value; }
 
         [Parameter(Mandatory = false, Position = 1)]
         [ValidateRange()]
         [RASOptions(ObjectSelector = true)]
-        public override uint SiteId { get => m_SiteId; set => m_SiteId = value; }
+        public uint SiteId { get => m_SiteId; set => m_SiteId = value; }
 
         [Parameter(ParameterSetName = "Id", Mandatory = true, Position = 0)]
         [ValidateRange()]
         [RASOptions(ObjectSelector = true)]
-        public override uint Id { get => m_Id; set => m_Id = value; }
+        public uint Id { get => m_Id; set => m_Id = value; }
 
         [Parameter(ParameterSetName = "InputObject", Mandatory = true, Position = 0)]
         [RASOptions(ObjectSelector = true)]
-        public override RASListObj InputObject { get => m_InputObject; set => m_InputObject = value; }
+        public RASListObj InputObject { get => m_InputObject; set => m_InputObject = value; }
 
         [Parameter(ParameterSetName = "Name", Mandatory = true)]
         [Parameter(ParameterSetName = "Id", Mandatory = true)]

@@ -17,15 +17,15 @@ namespace RASAdminEngine.Processes.AssignmentProc.RuleProc
     {
         [Parameter(ParameterSetName = "Name", Mandatory = true, Position = 0)]
         [ValidateLength()]
-        public override string Name { get => m_Name; set => m_Name = value; }
+        public string Name { get => m_Name; set => m_Name = value; }
         
         [Parameter(Mandatory = false, Position = 1)]
         [ValidateRange()]
-        public override uint SiteId { get => m_SiteId; set => m_SiteId = value; }
+        public uint SiteId { get => m_SiteId; set => m_SiteId = value; }
 
         [Parameter(ParameterSetName = "Id", Mandatory = true, Position = 0)]
         [ValidateRange()]
-        public override uint Id { get => m_Id; set => m_Id = value; }
+        public uint Id { get => m_Id; set => m_Id = value; }
 
         [Parameter(Mandatory = false)]
         [ValidateRange()]

@@ -2,6 +2,7 @@ using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
+using ClientRulesPolicy = RASAdminEngine.Core.OutputModels.ClientRulesPolicy;
 using RASAdminEngine.Core.Process;
 using System.Collections.Generic;
 using System.Linq;

@@ -18,7 +18,7 @@ namespace RASAdminEngine.Core.Process
         {
         }
 
-        internal virtual RASListObj GetListObjByName(RASObject objTableID, uint siteId, string ObjName, bool bLock)
+        internal virtual RASListObj GetListObjByName(RASObject objTableID, uint siteId, string ObjName, bool bLock = false)
         {
             XmlDocument objDataXmlDoc = new XmlDocument();
             XmlDocument adminDataXmlDoc = new XmlDocument();
@@ -201,7 +201,7 @@ namespace RASAdminEngine.Core.Process
             }
         }
 
-        internal virtual List<RASBaseObj> GetListOfListObj(RASObject objTableID, uint siteId)
+        internal virtual List<RASBaseObj> GetListOfListObj(RASObject objTableID, uint siteId = 0)
         {
             XmlDocument xmlDocAllObjects = new XmlDocument();
             string error = "";

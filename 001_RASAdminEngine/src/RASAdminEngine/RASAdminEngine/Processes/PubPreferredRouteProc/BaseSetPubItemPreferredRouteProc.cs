@@ -17,8 +17,8 @@ namespace RASAdminEngine.Processes.PubPreferredRouteProc {
             if (model == null) { return false; }
 
             switch(model.Type) {
-                case RASPubObject.ALG:
-                case RASPubObject.DALRADEX_RCS:
+                case RASPubObject.AVDApp:
+                case RASPubObject.AVDDesktop:
                     throw new RASOperationException(ErrorCode.AdminEngine_InvalidOperation, ResourceName.IDS_PREFERRED_ROUTING_NOT_SUPPORTED);
             }
 

@@ -16,6 +16,7 @@ namespace RASAdminEngine.Processes.PubPreferredRouteProc {
 
     [SignalRCommand("Get", "PubItemPreferredRoute", typeof(GetPubItemPreferredRouteProc), typeof(GetPubItemPreferredRouteProcModel), APIVersion.v5)]
     public class GetPubItemPreferredRouteProc : BasePubItemGetUpdateProc<GetPubItemPreferredRouteProcModel> {
+        public const string ParameterSetName_Id = "Id";
         private List<PubPreferredRoute> preferredRoutes;
 
         public GetPubItemPreferredRouteProc(Context context) : base(context, false) { 
@@ -31,8 +32,8 @@ namespace RASAdminEngine.Processes.PubPreferredRouteProc {
         protected override void SubProcess(PubItem model, bool APLock) {
             if (model != null) {
                 switch (model.Type) {
-                    case RASPubObject.ALG:
-                    case RASPubObject.DALRADEX_RCS:
+                    case RASPubObject.AVDApp:
+                    case RASPubObject.AVDDesktop:
                         throw new RASOperationException(ErrorCode.AdminEngine_InvalidOperation, ResourceName.IDS_PREFERRED_ROUTING_NOT_SUPPORTED);
                     default:
                         preferredRoutes = model.PreferredRoutes;

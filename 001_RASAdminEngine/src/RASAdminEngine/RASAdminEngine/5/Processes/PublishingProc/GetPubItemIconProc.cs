@@ -169,6 +169,7 @@ namespace RASAdminEngine.Processes.PublishingProc
 	[SignalRCommand("Get", "PubItemStatus", typeof(GetPubItemStatusProc), typeof(GetPubItemStatusProcModel), APIVersion.v5)]
 	public class GetPubItemStatusProc : BaseProcess<GetPubItemStatusProcModel>
 	{
+		public const string ParameterSetName_Source = "Source";
 		private readonly StatusProcessHelper StatusProcessHelper;
 
 		#region Constructors

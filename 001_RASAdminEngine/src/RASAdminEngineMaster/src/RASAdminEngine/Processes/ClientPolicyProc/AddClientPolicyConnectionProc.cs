@@ -4,6 +4,7 @@ using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
+using ClientRulesPolicy = RASAdminEngine.Core.OutputModels.ClientRulesPolicy;
 
 namespace RASAdminEngine.Processes.ClientPolicyProc
 {

@@ -2,6 +2,7 @@ using System.Management.Automation;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.OutputModels;
+using ClientRulesPolicy = RASAdminEngine.Core.OutputModels.ClientRulesPolicy;
 
 namespace RASAdminEngine.Processes.ClientPolicyProc
 {

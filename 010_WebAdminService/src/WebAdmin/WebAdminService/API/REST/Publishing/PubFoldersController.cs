@@ -93,7 +93,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [RASOperation(typeof(InvokePubItemProcModel), typeof(InvokePubItemProc), "Id")]
-        [BindFromController<PubItemCmd>(PubItemCmd.Sort)]
+        [BindFromController<PubItemCmd>(PubItemCmd.SortFolder)]
         public void Invoke(uint id)
         {
         }

@@ -13,7 +13,7 @@ namespace WebAdminService.API.REST
     [ApiExplorerSettings(IgnoreApi = false)]
     [Route("api/PubItems")]
     [RASGroupController("3-Publishing/Filters/Criteria", "Gateway IP")]
-    [BindFromController<CriteriaObjType>(CriteriaObjType.PUBITEM)]
+    [BindFromController<CriteriaObjType>(CriteriaObjType.PubItem)]
     public class PubItemsCriteriaGatewayIPObjController : CriteriaGatewayIPObjWithRuleIdController
     {
         /// <summary>

@@ -13,7 +13,7 @@ namespace WebAdminService.API.REST
     [ApiExplorerSettings(IgnoreApi = false)]
     [Route("api/PubItems")]
     [RASGroupController("3-Publishing/Filters/Criteria", "IP")]
-    [BindFromController<CriteriaObjType>(CriteriaObjType.PUBITEM)]
+    [BindFromController<CriteriaObjType>(CriteriaObjType.PubItem)]
     public class PubItemsCriteriaIPObjController : CriteriaIPObjWithRuleIdController
     {
         /// <summary>

@@ -16,7 +16,7 @@ namespace WebAdminService.API.REST
     [ApiExplorerSettings(IgnoreApi = false)]
     [Route("api/PubItems")]
     [RASGroupController("3-Publishing/Filters/Criteria", "0-Basic Operations")]
-    [BindFromController<CriteriaObjType>(CriteriaObjType.PUBITEM)]
+    [BindFromController<CriteriaObjType>(CriteriaObjType.PubItem)]
     public class PubItemsCriteriaObjController : RASBaseController
     {
         /// <summary>

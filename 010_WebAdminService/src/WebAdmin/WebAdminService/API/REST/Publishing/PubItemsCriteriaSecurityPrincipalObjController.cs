@@ -13,7 +13,7 @@ namespace WebAdminService.API.REST
     [ApiExplorerSettings(IgnoreApi = false)]
     [Route("api/PubItems")]
     [RASGroupController("3-Publishing/Filters/Criteria", "Security Principal")]
-    [BindFromController<CriteriaObjType>(CriteriaObjType.PUBITEM)]
+    [BindFromController<CriteriaObjType>(CriteriaObjType.PubItem)]
     public class PubItemsCriteriaSecurityPrincipalObjController : CriteriaSecurityPrincipalObjWithRuleIdController
     {
         /// <summary>

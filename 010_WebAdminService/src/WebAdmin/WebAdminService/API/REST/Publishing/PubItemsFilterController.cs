@@ -7,7 +7,6 @@ using WebAdminService.API.REST.Core;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using Helper = WebAdminService.Helpers.Helper;
 
 namespace WebAdminService.API.REST
 {

@@ -17,7 +17,7 @@ namespace WebAdminService.API.REST
     [ApiExplorerSettings(IgnoreApi = false)]
     [Route("api/PubItems")]
     [RASGroupController("3-Publishing/Filters", "Rule")]
-    [BindFromController<RuleObjType>(RuleObjType.PUBITEM)]
+    [BindFromController<RuleObjType>(RuleObjType.PubItem)]
     public class PubItemsRuleObjController : RuleObjController
     {
         /// <summary>

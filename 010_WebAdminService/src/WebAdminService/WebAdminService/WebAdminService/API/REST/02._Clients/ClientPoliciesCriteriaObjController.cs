@@ -5,7 +5,6 @@ using RASAdminEngine.Processes.AssignmentProc.CriteriaProc;
 using RASAdminEngine.Core;
 using WebAdminService.API.REST.Core.Interfaces;
 using WebAdminService.API.REST.Core.Attributes;
-using RASAdminEngine.Core.PowerShell;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels.Assignment.Criteria;
 

@@ -2,14 +2,12 @@ namespace WebAdminService.API.REST
 {
     using Core;
     using Core.Attributes;
-    using Core.Authorizations;
     using Core.Filters;
     using Core.Interfaces;
     using Core.Models;
     using Microsoft.AspNetCore.Http;
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.Extensions.Options;
-    using Models.Publishing.PubItem;
     using RASAdminEngine.Core.OutputModels;
     using RASAdminEngine.Processes.PubPreferredRouteProc;
     using System;

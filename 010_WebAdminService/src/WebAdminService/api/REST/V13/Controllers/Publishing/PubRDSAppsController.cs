@@ -8,7 +8,6 @@ namespace WebAdminService.API.REST
     using Core.Models;
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.Extensions.Options;
-    using Models.Publishing.PubRDSApp;
     using RASAdminEngine.Core.OutputModels;
     using RASAdminEngine.Processes.PubAppProc;
     using RASAdminEngine.Processes.PublishingProc;

@@ -8,7 +8,6 @@ namespace WebAdminService.API.REST
     using Core.Models;
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.Extensions.Options;
-    using Models.Publishing.PubRDSDesktop;
     using RASAdminEngine.Core.OutputModels;
     using RASAdminEngine.Processes.PubDesktopProc;
     using RASAdminEngine.Processes.PublishingProc;

@@ -7,8 +7,6 @@ namespace WebAdminService.API.REST
     using Core.Models;
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.Extensions.Options;
-    using Models;
-    using Models.Publishing.PubVDIApp;
     using RASAdminEngine.Core.OutputModels;
     using RASAdminEngine.Processes.PubAppProc;
     using System;

@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.Themes;
-using RASAdminEngine.Processes.GroupFilterProc;
 using RASAdminEngine.Processes.ThemeProc;
 using System.Collections.Generic;
 using System.IO;
@@ -376,7 +375,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("Images")]
         public async Task<IActionResult> GetIcon(uint id, [BindFromQuery("")] ThemeImageTypes? ImageType)
         {
-            var res = await ProcessRequest<GetThemeImageProc>(CurrentModel).ConfigureAwait(true);
+            var res = (RASFiles)(await ProcessRequest<GetThemeImageProc>(CurrentModel).ConfigureAwait(true));
             var filePath = (res.Count > 1) ? (res as RASFiles).ZipFilePath : res[0];
             var ms = FileManager.ReadToMemoryStream(filePath);
             (res as RASFiles).DeleteTempFiles();
@@ -413,7 +412,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("Images")]
         public async Task<IActionResult> UpdateImage(IFormFile ImageFile, uint id, [BindFromQuery("")] ThemeImageType ImageType, [BindFromQuery("")] bool Reset = false)
         {
-            if (ImageType == ThemeImageType.Empty)
+            if (ImageType == default(ThemeImageType))
                 throw new RASOperationException("No image type passed.", ErrorCode.Theme_ImageHandler);
             var imagePath = "";
             if (!Reset)
@@ -430,16 +429,16 @@ namespace WebAdminService.API.REST
             var procModel = CurrentModel as SetThemeProcModel;
             switch (ImageType)
             {
-                case ThemeImageType.Logo:
+                case ThemeImageType.CompanyLogo:
                     procModel.CompanyLogoFile = imagePath; 
                     break;
-                case ThemeImageType.Favicon:
+                case ThemeImageType.FaviconIcon:
                     procModel.FaviconIconFile = imagePath; 
                     break;
-                case ThemeImageType.Banner:
+                case ThemeImageType.ConnectionBanner:
                     procModel.ConnectionBannerFile = imagePath; 
                     break;
-                case ThemeImageType.Icon:
+                case ThemeImageType.ApplicationIcon:
                     procModel.ApplicationIconFile = imagePath; 
                     break;
                 default:
@@ -527,7 +526,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("Custom Images")]
         public async Task<IActionResult> GetCustomImage(uint id)
         {
-            var res = await ProcessRequest<GetThemeCustomImageProc>(CurrentModel).ConfigureAwait(true);
+            var res = (RASFiles)(await ProcessRequest<GetThemeCustomImageProc>(CurrentModel).ConfigureAwait(true));
             var filePath = (res.Count > 1) ? (res as RASFiles).ZipFilePath : res[0];
             var ms = FileManager.ReadToMemoryStream(filePath);
             (res as RASFiles).DeleteTempFiles();

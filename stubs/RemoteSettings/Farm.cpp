@@ -1067,6 +1067,8 @@ RS_EXPORT uint32_t Sett_GetNewPubObj(uint32_t pubType, LPCWSTR name, uint32_t si
     if (!x.Root())
         return SetOut(data, "<RootXML/>"), RS_GetObj;
     SetChild(x.Root(), "SiteID", std::to_string(siteId));
+    if (xmlNodePtr d = Child(Child(x.Root(), "Global"), "Data"))
+        SetChild(d, "Name", ToUtf8(name)); // a new item bears the name it is made with
     SetOut(data, Dump(x.Root()));
     return RS_OK;
 }
@@ -1078,6 +1080,11 @@ RS_EXPORT uint32_t Sett_CreatePubObj(uint64_t h, uint32_t pubType, LPCWSTR name,
     std::string canonical, msg;
     if (CheckWellFormed(ToUtf8(dataIn), canonical, msg))
         return SetOut(err, msg), RS_CreateObj;
+    { // the first per-site settings are the farm-wide ones (site 0), whatever site the caller wrote there
+        XmlDoc x(canonical);
+        if (xmlNodePtr first = x.Root() ? xmlFirstElementChild(Child(x.Root(), "PerSiteSett")) : nullptr)
+            SetChild(first, "SiteID", "0"), canonical = Dump(x.Root());
+    }
     if (parentId && !g_pubs.objects.count(parentId))
         return SetOut(err, "The parent folder " + std::to_string(parentId) + " does not exist."), RS_CreateObj;
     Object* o = AddObject(g_pubs, SessionSite(s, siteId), ToUtf8(name), canonical, s->user);
@@ -1111,7 +1118,7 @@ RS_EXPORT uint32_t Sett_GetListOfPubObj(uint64_t h, uint32_t parentId, LPCWSTR p
     for (auto& kv : g_pubs.objects)
     {
         const Object& o = kv.second;
-        if ((parentId && o.parent != parentId) || (pubType && o.type != pubType) || (!name.empty() && !SameName(o.name, name)))
+        if ((parentId != 0xFFFFFFFF && o.parent != parentId) || (pubType && o.type != pubType) || (!name.empty() && !SameName(o.name, name)))
             continue;
         XmlDoc x(PubXml(o));
         char tag[24];

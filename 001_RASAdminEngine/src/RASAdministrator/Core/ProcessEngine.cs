@@ -38,6 +38,8 @@ namespace RASAdminEngine.Core
             AppDomain currentDomain = AppDomain.CurrentDomain;
             AssemblyName assemblyName = new AssemblyName(assemblyNameStr);
             assemblyBuilder = AssemblyBuilder.DefineDynamicAssembly(assemblyName, AssemblyBuilderAccess.RunAndCollect);
+            // the emitted model types copy the engine's internal members (TypeFactory): let them reach them
+            assemblyBuilder.SetCustomAttribute(new CustomAttributeBuilder(typeof(System.Runtime.CompilerServices.IgnoresAccessChecksToAttribute).GetConstructor(new[] { typeof(string) }), new object[] { typeof(ProcessEngine).Assembly.GetName().Name }));
 
             return assemblyBuilder.DefineDynamicModule(assemblyNameStr);
         }
@@ -243,5 +245,16 @@ namespace RASAdminEngine.Core
         {
             registry.Clear();
         }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>Lets the dynamic assembly of the emitted model types reach the engine's internal members (honoured by the runtime by name).</summary>
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    internal sealed class IgnoresAccessChecksToAttribute : Attribute
+    {
+        public IgnoresAccessChecksToAttribute(string assemblyName) { AssemblyName = assemblyName; }
+        public string AssemblyName { get; }
     }
 }

@@ -380,6 +380,8 @@ static Object* FindByName(Table& t, uint32_t table, uint32_t site, const std::st
 
 static Object* FindById(uint32_t table, uint32_t id)
 {
+    if (table == 74) // published items (RASObject.PubGlobal) are locked and unlocked by their table as well
+        return g_pubs.objects.count(id) ? &g_pubs.objects[id] : nullptr;
     auto t = g_tables.find(table);
     if (t == g_tables.end())
         return nullptr;

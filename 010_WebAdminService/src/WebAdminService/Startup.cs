@@ -61,6 +61,7 @@ public class Startup
         services.AddMvc(options =>
         {
             options.EnableEndpointRouting = false;
+            options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true; // the engine's models (some with nullable annotations) check their own parameters
             options.CacheProfiles.Add("default", new CacheProfile { NoStore = true, Location = ResponseCacheLocation.None });
         }).AddNewtonsoftJson(options => options.SerializerSettings.ContractResolver = new IgnoreNonPublicPropertiesContractResolver());
         services.AddSignalR().AddHubOptions<ProcessHub>(ConfigureHubOptions);

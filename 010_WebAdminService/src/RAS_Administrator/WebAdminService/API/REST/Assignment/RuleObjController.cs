@@ -9,26 +9,12 @@ using WebAdminService.API.REST.Core.Interfaces;
 namespace WebAdminService.API.REST.Assignment
 {
     /// <summary>
-    /// The rules of an object (its kind bound by the controller's RuleObjType); controllers answering with their own rule type hide GetRule and GetRules.
+    /// The rules of an object (its kind bound by the controller's RuleObjType); each concrete controller reads them (GetRule, GetRules) with its own rule type.
     /// </summary>
     [ApiExplorerSettings(IgnoreApi = true)]
     public abstract class RuleObjController : RASBaseController
     {
         public RuleObjController(IHeaderService headerService) : base(headerService) { }
-
-        [HttpGet("{id}/Rules/{ruleId}")]
-        [ProducesResponseType(200, Type = typeof(BaseRule))]
-        [ProducesResponseType(401)]
-        [ProducesResponseType(404)]
-        [RASOperation(typeof(GetRuleProcModel), typeof(GetRuleProc), "Id", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        public void GetRule(uint id, uint ruleId) { }
-
-        [HttpGet("{id}/Rules")]
-        [ProducesResponseType(200, Type = typeof(List<BaseRule>))]
-        [ProducesResponseType(401)]
-        [ProducesResponseType(404)]
-        [RASOperation(typeof(GetRuleProcModel), typeof(GetRuleProc), "Id", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        public void GetRules(uint id) { }
 
         [HttpPost("{id}/Rules")]
         [ProducesResponseType(201)]

@@ -1147,6 +1147,73 @@ RS_EXPORT uint32_t Sett_SetPubObj(uint64_t h, uint32_t id, uint32_t siteId, uint
     return RS_OK;
 }
 
+// Places an item in a folder after another (its data's ParentID and Previous nodes say so too; 0xFFFFFFFF: first).
+static void Place(Object& o, uint32_t parent, uint32_t previous)
+{
+    o.parent = parent;
+    o.previous = previous;
+    XmlDoc x(o.data);
+    SetChild(x.Root(), "ParentID", std::to_string(parent));
+    SetChild(x.Root(), "Previous", std::to_string(previous ? previous : 0xFFFFFFFF));
+    o.data = Dump(x.Root());
+    g_pendingChanges = true;
+}
+
+static uint32_t CheckPlace(uint32_t id, uint32_t parent, std::string& err)
+{
+    if (!g_pubs.objects.count(id))
+        return err = "Published item " + std::to_string(id) + " does not exist.", RS_GetObj;
+    if (parent && (!g_pubs.objects.count(parent) || g_pubs.objects[parent].type != 1))
+        return err = "The parent folder " + std::to_string(parent) + " does not exist.", RS_UpdateObj;
+    for (uint32_t p = parent; p; p = g_pubs.objects[p].parent)
+        if (p == id)
+            return err = "A folder cannot be moved into itself.", RS_UpdateObj;
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_MovePubObj(uint64_t h, uint32_t id, uint32_t parentId, uint32_t previousId, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::string msg;
+    auto it = g_pubs.objects.find(id);
+    uint32_t parent = parentId == 0xFFFFFFFF && it != g_pubs.objects.end() ? it->second.parent : parentId; // 0xFFFFFFFF: the same folder
+    if (uint32_t rc = CheckPlace(id, parent, msg))
+        return SetOut(err, msg), rc;
+    Place(it->second, parent, previousId == 0xFFFFFFFF ? 0 : previousId);
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_DuplicatePubObj(uint64_t h, uint32_t id, uint32_t parentId, uint32_t previousId, uint32_t* newId, UnicodeBuffer* data,
+                                        UnicodeBuffer* err)
+{
+    SESSION(h, [&](const char* m) { SetBuf(data, "<RootXML/>"); SetBuf(err, m); });
+    std::string msg;
+    if (uint32_t rc = CheckPlace(id, parentId == 0xFFFFFFFF ? 0 : parentId, msg))
+        return SetBuf(data, "<RootXML/>"), SetBuf(err, msg), rc;
+    Object source = g_pubs.objects[id];
+    Object* o = AddObject(g_pubs, source.site, source.name, source.data, s->user);
+    o->type = source.type;
+    Place(*o, parentId == 0xFFFFFFFF ? source.parent : parentId, previousId == 0xFFFFFFFF ? id : previousId);
+    if (newId) *newId = o->id;
+    SetBuf(data, PubXml(*o));
+    return RS_OK;
+}
+
+// Orders the items of a folder (0: the root) by name.
+RS_EXPORT uint32_t Sett_SortPubObj(uint64_t h, uint32_t id, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    if (id && (!g_pubs.objects.count(id) || g_pubs.objects[id].type != 1))
+        return SetOut(err, "The folder " + std::to_string(id) + " does not exist."), RS_UpdateObj;
+    std::vector<Object*> items;
+    for (auto& kv : g_pubs.objects)
+        if (kv.second.parent == id) items.push_back(&kv.second);
+    std::stable_sort(items.begin(), items.end(), [](Object* a, Object* b) { return strcasecmp(a->name.c_str(), b->name.c_str()) < 0; });
+    for (size_t i = 0; i < items.size(); ++i)
+        Place(*items[i], id, i ? items[i - 1]->id : 0);
+    return RS_OK;
+}
+
 RS_EXPORT uint32_t Sett_RemovePubObj(uint64_t h, uint32_t id, char16_t** err)
 {
     SESSION(h, [&](const char* m) { SetOut(err, m); });

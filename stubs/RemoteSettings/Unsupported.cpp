@@ -405,28 +405,6 @@ RS_EXPORT uint32_t Sett_GetWorkAreaImagePath(char16_t** szWorkareaImagePath, uin
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_DuplicatePubObj(uint64_t hRemConn, uint32_t dwID, uint32_t dwParentID, uint32_t dwPreviousID, uint32_t* dwNewPubID, UnicodeBuffer* pubObj, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_DuplicatePubObj");
-    SetBuf(pubObj, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_SortPubObj(uint64_t hRemConn, uint32_t dwID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_SortPubObj");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_MovePubObj(uint64_t hRemConn, uint32_t dwID, uint32_t dwParentID, uint32_t dwPreviousID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_MovePubObj");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_PubEffectiveAccess(uint64_t hRemConn, uint32_t dwSiteId, LPCWSTR szUsername, LPCWSTR szDeviceName, uint32_t dwDeviceOS, LPCWSTR szPrivateIP, LPCWSTR szPublicIP, LPCWSTR szHardwareId, LPCWSTR szGatewayIP, uint32_t dwThemeId, char16_t** rData, char16_t** rError)
 {
     const std::string msg = Unavailable("Sett_PubEffectiveAccess");

@@ -11,7 +11,7 @@ namespace RASAdmin.Tests
 {
     // The publishing, client policy, theme, device group and URL redirection jobs through the imported module, logged on
     // as in the README; in the session tests' collection, since the module holds one session for the process.
-    [Collection(nameof(SessionJobsTests))]
+    [Collection("RASAdmin session")]
     public class Area9Tests : IDisposable
     {
         private readonly Runspace runspace;
@@ -132,6 +132,26 @@ namespace RASAdmin.Tests
             Assert.Equal("http://mod.example", (string)Assert.Single(Ok($"Get-RASURLRedirectionEntry -Id {entry.Id}")).URL);
             Ok($"Remove-RASURLRedirectionEntry -Id {entry.Id}");
             Assert.IsAssignableFrom<RASException>(Refused($"Get-RASURLRedirectionEntry -Id {entry.Id}"));
+        }
+
+        [Fact]
+        public void PublishedItemsAreMovedSortedAndCopiedInTheirFolders()
+        {
+            dynamic folder = Assert.Single(Ok("New-RASPubFolder -Name ModSorted"));
+            dynamic b = Assert.Single(Ok("New-RASPubRDSApp -Name ModSortB -Target C:\\b.exe"));
+            dynamic a = Assert.Single(Ok("New-RASPubRDSApp -Name ModSortA -Target C:\\a.exe"));
+
+            Ok($"Move-RASPubItem -Id {b.Id} -ParentId {folder.Id}; Move-RASPubItem -Id {a.Id} -ParentId {folder.Id}");
+            Ok($"Invoke-RASPubItemCmd -Id {folder.Id} -Command SortFolder");
+            dynamic sorted = Assert.Single(Ok($"Get-RASPubRDSApp -Id {b.Id}"));
+            Assert.Equal((uint)folder.Id, (uint)sorted.ParentId);
+            Assert.Equal((uint)a.Id, (uint)sorted.PreviousId);
+
+            dynamic copy = Assert.Single(Ok($"Copy-RASPubItem -Id {a.Id}"));
+            Assert.Equal("ModSortA", (string)copy.Name);
+            Assert.NotEqual((uint)a.Id, (uint)copy.Id);
+            Assert.Equal((uint)folder.Id, (uint)copy.ParentId);
+            Assert.Equal("Failed to move published items: A folder cannot be moved into itself.", Refused($"Move-RASPubItem -Id {folder.Id} -ParentId {folder.Id}").Message);
         }
     }
 }

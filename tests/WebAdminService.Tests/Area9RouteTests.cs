@@ -132,4 +132,24 @@ public class Area9RouteTests(WebAdminHost host)
 
         Assert.Empty((await Json(await client.GetAsync("api/PubItems/Status"), HttpStatusCode.OK)).EnumerateArray());
     }
+    [Fact]
+    public async Task Published_items_are_moved_sorted_and_copied_in_their_folders()
+    {
+        var client = await host.LoggedOnClientAsync();
+        async Task<uint> New(string route, object model) =>
+            (await Json(await client.PostAsJsonAsync($"api/PubItems/{route}", model), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
+        uint folder = await New("Folders", new { name = "WebSorted" });
+        uint b = await New("Apps/RDS", new { name = "WebSortB", target = "C:\\b.exe" }), a = await New("Apps/RDS", new { name = "WebSortA", target = "C:\\a.exe" });
+
+        await Json(await client.PostAsJsonAsync($"api/PubItems/{b}/move", new { parentId = folder }), HttpStatusCode.NoContent);
+        await Json(await client.PostAsJsonAsync($"api/PubItems/{a}/move", new { parentId = folder }), HttpStatusCode.NoContent);
+        await Json(await client.PostAsJsonAsync($"api/PubItems/{folder}/Folders/sort", new { }), HttpStatusCode.NoContent);
+        var sorted = await Json(await client.GetAsync($"api/PubItems/{b}"), HttpStatusCode.OK);
+        Assert.Equal(folder, sorted.GetProperty("parentId").GetUInt32());
+        Assert.Equal(a, sorted.GetProperty("previousId").GetUInt32());
+
+        var copy = await Json(await client.PostAsJsonAsync($"api/PubItems/{a}/Copy", new { }), HttpStatusCode.Created);
+        Assert.Equal("WebSortA", copy.GetProperty("name").GetString());
+        Assert.Equal(folder, copy.GetProperty("parentId").GetUInt32());
+    }
 }

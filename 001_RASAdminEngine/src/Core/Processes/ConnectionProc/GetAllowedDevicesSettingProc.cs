@@ -34,7 +34,7 @@ namespace RASAdminEngine.Processes.ConnectionProc
                 InputModel.SiteId = CurrentSession.GetCurrentSiteId();
 
             var AllowedDevicesSetting = new RASAllowedDevicesSetting();
-            _ = ListsProcessHelper.GetDefaultListObject(AllowedDevicesSetting, InputModel.SiteId, InputModel.APLock, false);
+            ListsProcessHelper.GetDefaultListObject(AllowedDevicesSetting, InputModel.SiteId, InputModel.APLock, false);
 
             return AllowedDevicesSetting;
         }

@@ -34,7 +34,7 @@ namespace RASAdminEngine.Processes.ConnectionProc
                 InputModel.SiteId = CurrentSession.GetCurrentSiteId();
 
             var authSettings = new RASAuthSettings();
-            _ = ListsProcessHelper.GetDefaultListObject(authSettings, InputModel.SiteId, InputModel.APLock, false);
+            ListsProcessHelper.GetDefaultListObject(authSettings, InputModel.SiteId, InputModel.APLock, false);
 
             return authSettings;
         }

@@ -34,7 +34,7 @@ namespace RASAdminEngine.Processes.ConnectionProc
                 InputModel.SiteId = CurrentSession.GetCurrentSiteId();
 
             var generalSetting = new RASSessionSetting();
-            _ = ListsProcessHelper.GetDefaultListObject(generalSetting, InputModel.SiteId, InputModel.APLock, false);
+            ListsProcessHelper.GetDefaultListObject(generalSetting, InputModel.SiteId, InputModel.APLock, false);
 
             return generalSetting;
         }

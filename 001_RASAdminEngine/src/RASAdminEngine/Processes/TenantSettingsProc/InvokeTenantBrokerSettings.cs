@@ -52,7 +52,7 @@ namespace RASAdminEngine.Processes.TenantSettingsProc
                 default:
                     return null;
 
-                case TenantBrokerSettingsCommand.GenerateSecretKey:
+                case TenantBrokerSettingsCommand.GenerateHash:
                     ListsProcessHelper.GenerateHash(JoinHashType.Secret, out string secretHash);
                     if (string.IsNullOrEmpty(secretHash))
                         throw new RASOperationException(ErrorCode.AdminEngine_InvalidArgument, Core.ResourceName.IDS_INVALID_HASH);

@@ -7,7 +7,6 @@ using WebAdminService.API.REST.Core.Filters;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.MFA;
 using RASAdminEngine.Processes.MFAProc;
-using WebAdminService.API.REST.Assignment;
 using WebAdminService.API.REST.Core.DataTransferObjects.MFAVendor;
 
 namespace WebAdminService.API.REST

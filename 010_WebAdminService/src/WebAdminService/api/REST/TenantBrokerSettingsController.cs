@@ -39,7 +39,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
         [RASOperation(typeof(InvokeTenantBrokerSettingsProcModel), typeof(InvokeTenantBrokerSettingsProc), "__AllParameterSets")]
-        [BindFromController<TenantBrokerSettingsCommand>(TenantBrokerSettingsCommand.GenerateRegistrationHash)]
+        [BindFromController<TenantBrokerSettingsCommand>(TenantBrokerSettingsCommand.GenerateHash)]
         public void GenerateHash([BindFromQuery] uint SiteId)
         { }
     }

@@ -66,7 +66,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
         [RASOperation(typeof(InvokeTenantProcModel), typeof(InvokeTenantProc), nameof(InvokeTenantProcModel.Id))]
-        [BindFromController<TenantCommand>(TenantCommand.GenerateRegistrationHash)]
+        [BindFromController<TenantCommand>(TenantCommand.GenerateHash)]
         public void GenerateHash(uint id) { }
     }
 }

@@ -100,7 +100,7 @@ namespace RASAdminEngine.Processes.ConnectionProc
 
         public override bool ValidateInputModel()
         {
-            if (AuthType == AuthenticationTypes.RSA_Username_and_Password_Authentication)
+            if (AuthType == (AuthenticationTypes)0)
             {
                 throw new RASOperationException(ErrorCode.AdminEngine_InvalidData, ResourceName.IDS_AUTH_TYPE_CANNOT_BE_SET_TO_0);
             }

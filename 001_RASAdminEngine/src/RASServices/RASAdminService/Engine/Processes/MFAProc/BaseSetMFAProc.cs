@@ -85,11 +85,11 @@ namespace RASAdminEngine.Processes.MFAProc
         {
             switch (type)
             {
-                case MFAType.RadiusAuto:
-                case MFAType.RadiusAutoCriteria:
-                case MFAType.RadiusAttr:
-                case MFAType.RadiusRecvAttr:
-                case MFAType.RadiusSendAttr:
+                case MFAType.Radius:
+                case MFAType.AzureRadius:
+                case MFAType.DuoRadius:
+                case MFAType.FortiRadius:
+                case MFAType.TekRadius:
                     return;
                 default:
                     throw new RASOperationException(ErrorCode.AdminEngine_InvalidType, ResourceName.IDS_WRONG_MFA_TYPE);

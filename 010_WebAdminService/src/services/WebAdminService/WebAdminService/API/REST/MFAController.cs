@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Mvc;
-using RASAdminEngine.Core.OutputModels.AppServer;
 using RASAdminEngine.Core.OutputModels.MFA;
 using RASAdminEngine.Processes.ConnectionProc;
 using RASAdminEngine.Processes.MFAProc;

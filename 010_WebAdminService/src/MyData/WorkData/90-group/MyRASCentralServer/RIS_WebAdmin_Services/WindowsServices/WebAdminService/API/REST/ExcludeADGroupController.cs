@@ -2,13 +2,10 @@ using System.Net.WebSockets;
 using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Processes.ExcludeADGroupProc;
-using RIS.WindowsServices;
 using WebAdminService.API.REST.Core;
 using WebAdminService.API.REST.Core.Attributes;
-using WebAdminService.API.REST.Core.Extensions;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using WebAdminService.API.REST.Core.Security;
 using WebAdminService.Helpers;
 
 namespace WebAdminService.API.REST

@@ -309,6 +309,18 @@ static Object* AddObject(Table& t, uint32_t site, const std::string& name, const
     return &(t.objects[o.id] = o);
 }
 
+// An administrator's name, SID and type are kept in its data as the broker keeps them.
+static void SetAdminFields(Object* o, const std::string& name, const std::string& sid, uint32_t type)
+{
+    XmlDoc x(o->data);
+    SetChild(x.Root(), "AdminName", name);
+    SetChild(x.Root(), "SID", sid);
+    SetChild(x.Root(), "AdminType", std::to_string(type));
+    o->data = Dump(x.Root());
+    o->name = name;
+    o->sid = sid;
+}
+
 // The farm as a new one starts: one site and the farm administrator.
 static void CreateFarm()
 {
@@ -329,8 +341,9 @@ static void CreateFarm()
         SetChild(x.Root(), "Master", "1");
         AddObject(g_tables[TableSite], 0, HostName(), Dump(x.Root()), admin);
     }
+    g_tables[TableAdmin].nextId = 100; // administrator ids start at 100
     if (NewTemplate(TableAdmin, 0, admin, 0, doc).empty())
-        AddObject(g_tables[TableAdmin], 0, admin, doc, admin)->sid = admin;
+        SetAdminFields(AddObject(g_tables[TableAdmin], 0, admin, doc, admin), admin, AccountSid(admin), 0);
     g_pendingChanges = false;
 }
 
@@ -850,7 +863,7 @@ RS_EXPORT uint32_t Sett_SaveNewAdminObj(uint64_t h, LPCWSTR name, LPCWSTR data, 
     uint32_t rc = SaveNew(s, TableAdmin, ToUtf8(name), data, 0, id, msg);
     if (rc)
         return SetOut(err, msg), rc;
-    FindById(TableAdmin, *id)->sid = ToUtf8(sid);
+    SetAdminFields(FindById(TableAdmin, *id), ToUtf8(name), ToUtf8(sid), adminType);
     return RS_OK;
 }
 
@@ -863,9 +876,9 @@ RS_EXPORT uint32_t Sett_GetAdminObj(uint64_t h, LPCWSTR sid, BOOL lock, uint32_t
 {
     SESSION(h, [&](const char* m) { SetOut(err, m); });
     std::string key = ToUtf8(sid);
-    if (id) *id = 0;
+    uint32_t wanted = id ? *id : 0;
     for (auto& kv : g_tables[TableAdmin].objects)
-        if (SameName(kv.second.sid, key))
+        if (key.empty() ? kv.first == wanted : SameName(kv.second.sid, key)) // no SID: by id
         {
             std::string msg;
             if (lock && Lock(kv.second, h, msg))
@@ -885,8 +898,8 @@ RS_EXPORT uint32_t Sett_SetAdminObj(uint64_t h, uint32_t id, LPCWSTR name, LPCWS
     uint32_t rc = SetObject(h, s, TableAdmin, id, name, data, msg);
     if (rc)
         return SetOut(err, msg), rc;
-    if (sid && *sid)
-        FindById(TableAdmin, id)->sid = ToUtf8(sid);
+    Object* o = FindById(TableAdmin, id);
+    SetAdminFields(o, o->name, sid && *sid ? ToUtf8(sid) : o->sid, adminType);
     return RS_OK;
 }
 

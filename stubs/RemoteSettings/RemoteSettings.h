@@ -46,3 +46,4 @@ std::u16string ToUtf16(const std::string& s);
 char16_t* Dup16(const std::string& utf8);
 void SetOut(char16_t** out, const std::string& utf8);
 void SetBuf(UnicodeBuffer* buf, const std::string& utf8);
+std::string AccountSid(const std::string& account); // the SID of an account of the farm's directory (Area10.cpp)

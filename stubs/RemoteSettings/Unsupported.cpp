@@ -137,31 +137,6 @@ RS_EXPORT BOOL Sett_IsOSSupported(uint32_t dwObjType, const uint8_t* osVer)
     return 0;
 }
 
-RS_EXPORT BOOL Sett_GetDelegateMasksForType(uint32_t dwUIType, uint32_t* dwDelegateMask, uint32_t* dwObjPermMask)
-{
-    return 0;
-}
-
-RS_EXPORT uint32_t Sett_GetAutoEnabledForPermissions(uint32_t dwPermission)
-{
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_GetPermObj(uint64_t hRemConn, uint32_t dwAdminID, UnicodeBuffer* permObj, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_GetPermObj");
-    SetBuf(permObj, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_SetPermObj(uint64_t hRemConn, uint32_t dwAdminID, LPCWSTR szData, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_SetPermObj");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_GetListOfCertObj(uint64_t hRemConn, uint32_t dwSiteID, UnicodeBuffer* listOfCert, UnicodeBuffer* error)
 {
     const std::string msg = Unavailable("Sett_GetListOfCertObj");
@@ -520,13 +495,6 @@ RS_EXPORT BOOL Sett_ValidateNotifScriptArgs(LPCWSTR allArgs)
     return 0;
 }
 
-RS_EXPORT uint32_t Sett_GetCurrentAdminSettings(uint64_t hRemConn, UnicodeBuffer* adminSettings)
-{
-    const std::string msg = Unavailable("Sett_GetCurrentAdminSettings");
-    SetBuf(adminSettings, "<RootXML/>");
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_GetListOfAppPackagesFromNetworkShare(uint64_t hRemConn, LPCWSTR MSIXImagePath, UnicodeBuffer* appPackages, UnicodeBuffer* error)
 {
     const std::string msg = Unavailable("Sett_GetListOfAppPackagesFromNetworkShare");
@@ -590,13 +558,6 @@ RS_EXPORT uint32_t Admin_ResolveFQDN(uint64_t hRemConn, LPCWSTR szServer, uint32
 RS_EXPORT uint32_t Admin_GetADLocations(uint64_t hRemConn, uint32_t dwSiteID, uint32_t adLocType, LPCWSTR szLocation, char16_t** szData, char16_t** szError)
 {
     const std::string msg = Unavailable("Admin_GetADLocations");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Admin_GetADObjects(uint64_t hRemConn, uint32_t dwSiteID, LPCWSTR szLocation, uint32_t attributes, uint32_t filters, LPCWSTR szNameFilter, LPCWSTR szSIDFilter, BOOL bADExactMatch, char16_t** szData, char16_t** szError)
-{
-    const std::string msg = Unavailable("Admin_GetADObjects");
     SetOut(szError, msg);
     return RS_Generic;
 }
@@ -883,13 +844,6 @@ RS_EXPORT uint32_t Sett_GetAWSSubnets(uint64_t m_handle, uint32_t dwTemplateId, 
 {
     const std::string msg = Unavailable("Sett_GetAWSSubnets");
     SetBuf(awsSubnetList, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_MoveAdminToGroup(uint64_t m_handle, uint32_t dwId, uint32_t dwGroupId, BOOL bKeepGroupPermissions, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_MoveAdminToGroup");
     SetBuf(error, msg);
     return RS_Generic;
 }

@@ -47,7 +47,7 @@ public class SessionRouteTests(WebAdminHost host)
 
         var sessions = await client.GetFromJsonAsync<JsonElement>("api/session");
 
-        Assert.Contains(sessions.EnumerateArray(), s => s.GetProperty("userId").GetUInt32() == 1 && s.GetProperty("ip").GetString() != null);
+        Assert.Contains(sessions.EnumerateArray(), s => s.GetProperty("userId").GetUInt32() == 100 && s.GetProperty("ip").GetString() != null);
     }
 
     [Theory]

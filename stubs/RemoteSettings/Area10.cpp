@@ -7,6 +7,7 @@
 
 #include <libxml/parser.h>
 #include <libxml/tree.h>
+#include <openssl/rand.h>
 
 #include <grp.h>
 #include <pwd.h>
@@ -16,6 +17,8 @@
 #include <cstdlib>
 #include <cstring>
 #include <functional>
+#include <tuple>
+#include <algorithm>
 #include <map>
 #include <mutex>
 #include <vector>
@@ -395,4 +398,103 @@ RS_EXPORT uint32_t Sett_MoveAdminToGroup(uint64_t h, uint32_t id, uint32_t group
     if (rc)
         SetBuf(error, msg);
     return rc;
+}
+
+// ---------------------------------------------------------------- MFA users (the users enrolled with a site's MFA provider)
+
+namespace
+{
+typedef std::tuple<uint64_t, uint32_t, uint32_t> MFAKey;          // site, MFA id, MFA users type
+std::map<MFAKey, std::map<std::string, std::string>> g_mfaUsers;   // user -> enrolment data
+
+uint32_t MFAUsers(uint64_t h, uint64_t site, uint32_t mfaId, uint32_t type, MFAKey& key, std::string& err)
+{
+    uint32_t user, connSite;
+    if (uint32_t rc = Connection(h, user, connSite))
+        return err = "The session is not logged on to the farm.", rc;
+    key = MFAKey(site ? site : connSite, mfaId, type);
+    return RS_OK;
+}
+} // namespace
+
+// Users and their enrolment data from RootXML/Users/item_N_F (user) and item_N_S (data); a user enrolled again is replaced.
+RS_EXPORT uint32_t MFA_ImportUsers(uint64_t h, uint64_t site, LPCWSTR dataIn, uint32_t mfaId, uint32_t type, char16_t** error)
+{
+    MFAKey key;
+    std::string err;
+    if (uint32_t rc = MFAUsers(h, site, mfaId, type, key, err))
+        return SetOut(error, err), rc;
+    Xml x(ToUtf8(dataIn));
+    xmlNodePtr users = Child(x.Root(), "Users");
+    if (!users)
+        return SetOut(error, "The users to import are not well-formed."), RS_UpdateObj;
+    std::lock_guard<std::mutex> guard(g_area10);
+    for (int i = 0;; ++i)
+    {
+        xmlNodePtr u = Child(users, ("item_" + std::to_string(i) + "_F").c_str());
+        if (!u)
+            break;
+        g_mfaUsers[key][Text(u)] = Text(Child(users, ("item_" + std::to_string(i) + "_S").c_str()));
+    }
+    return RS_OK;
+}
+
+// The enrolled users whose names match the pattern ('*' or '%' for any text).
+RS_EXPORT uint32_t MFA_FindUsers(uint64_t h, uint64_t site, LPCWSTR pattern, uint32_t mfaId, uint32_t type, UnicodeBuffer* users, UnicodeBuffer* error)
+{
+    MFAKey key;
+    std::string err, like = ToUtf8(pattern), xml = "<RootXML>";
+    if (uint32_t rc = MFAUsers(h, site, mfaId, type, key, err))
+        return SetBuf(users, "<RootXML/>"), SetBuf(error, err), rc;
+    std::replace(like.begin(), like.end(), '%', '*');
+    std::lock_guard<std::mutex> guard(g_area10);
+    int n = 0;
+    for (auto& u : g_mfaUsers[key])
+        if (Matches(u.first, like, like.find('*') == std::string::npos))
+            xml += Tag("item_" + std::to_string(n++), u.first);
+    SetBuf(users, xml + "</RootXML>");
+    return RS_OK;
+}
+
+// Resetting users ends their enrolment: they enrol again at their next logon.
+RS_EXPORT uint32_t MFA_ResetUsers(uint64_t h, uint64_t site, const char** users, int32_t count, uint32_t mfaId, uint32_t type, char16_t** error)
+{
+    MFAKey key;
+    std::string err;
+    if (uint32_t rc = MFAUsers(h, site, mfaId, type, key, err))
+        return SetOut(error, err), rc;
+    std::lock_guard<std::mutex> guard(g_area10);
+    auto& enrolled = g_mfaUsers[key];
+    for (int32_t i = 0; i < count; ++i)
+        if (!enrolled.erase(users[i] ? users[i] : ""))
+            return SetOut(error, std::string("The user ") + (users[i] ? users[i] : "") + " is not enrolled."), RS_GetObj;
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t MFA_ResetAllUsers(uint64_t h, uint64_t site, uint32_t mfaId, uint32_t type, char16_t** error)
+{
+    MFAKey key;
+    std::string err;
+    if (uint32_t rc = MFAUsers(h, site, mfaId, type, key, err))
+        return SetOut(error, err), rc;
+    std::lock_guard<std::mutex> guard(g_area10);
+    g_mfaUsers[key].clear();
+    return RS_OK;
+}
+
+// ---------------------------------------------------------------- tenants
+
+// A new random key: the secret a tenant broker accepts (JoinHashType Secret) or a tenant's registration hash (Tenant).
+RS_EXPORT BOOL Sett_GenerateHash(uint64_t h, uint32_t type, char16_t** hash)
+{
+    uint32_t user, site;
+    unsigned char bytes[32];
+    if (Connection(h, user, site) || type > 1 || RAND_bytes(bytes, sizeof bytes) != 1)
+        return SetOut(hash, ""), 0;
+    static const char* hex = "0123456789abcdef";
+    std::string text;
+    for (unsigned char b : bytes)
+        text += hex[b >> 4], text += hex[b & 15];
+    SetOut(hash, text);
+    return 1;
 }

@@ -430,11 +430,6 @@ RS_EXPORT uint32_t Sett_GenerateCBAPIToken(uint64_t hRemConn, uint32_t dwServerI
     return RS_Generic;
 }
 
-RS_EXPORT BOOL Sett_GenerateHash(uint64_t hRemConn, uint32_t dwJoinHashType, char16_t** szHash)
-{
-    return 0;
-}
-
 RS_EXPORT uint32_t Sett_SendTenantInvitationEmail(uint64_t hRemConn, LPCWSTR szEmail, LPCWSTR szFarmName, LPCWSTR szRegistrationHash, LPCWSTR szEmailBody, LPCWSTR szLogonType, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_SendTenantInvitationEmail");
@@ -610,35 +605,6 @@ RS_EXPORT BOOL Sett_CheckConnectionMFA(LPCWSTR szServer, LPCWSTR szBackupServer,
     const std::string msg = Unavailable("Sett_CheckConnectionMFA");
     SetOut(szError, msg);
     return 0;
-}
-
-RS_EXPORT uint32_t MFA_ResetUsers(uint64_t hRemConn, uint64_t dwSiteID, const char** Users, int32_t CountUsers, uint32_t dwMFAID, uint32_t dwMFAType, char16_t** szError)
-{
-    const std::string msg = Unavailable("MFA_ResetUsers");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t MFA_ResetAllUsers(uint64_t hRemConn, uint64_t dwSiteID, uint32_t dwMFAID, uint32_t dwMFAType, char16_t** szError)
-{
-    const std::string msg = Unavailable("MFA_ResetAllUsers");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t MFA_ImportUsers(uint64_t hRemConn, uint64_t dwSiteID, LPCWSTR rDataIn, uint32_t dwMFAID, uint32_t dwMFAType, char16_t** szError)
-{
-    const std::string msg = Unavailable("MFA_ImportUsers");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t MFA_FindUsers(uint64_t hRemConn, uint64_t dwSiteID, LPCWSTR rUserPattern, uint32_t dwMFAID, uint32_t dwMFAType, UnicodeBuffer* users, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("MFA_FindUsers");
-    SetBuf(users, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
 }
 
 RS_EXPORT uint32_t Sett_HALBComputeVirtualRouterID(uint64_t hRemConn, uint64_t dwSiteID, uint32_t* virtualRouterID, char16_t** szError)

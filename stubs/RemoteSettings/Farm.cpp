@@ -1205,6 +1205,8 @@ RS_EXPORT uint32_t Sett_GetListOfStatuses(uint64_t h, uint32_t objType, uint32_t
                                           UnicodeBuffer* err)
 {
     SESSION(h, [&](const char* m) { SetBuf(list, "<ItemList/>"); SetBuf(err, m); });
+    if (objType == 45 /* JoinedBroker */) // the site has joined no tenant broker (Sett_JoinTenantBroker refuses)
+        return SetBuf(list, "<RootXML/>"), RS_OK;
     std::string xml = "<ItemList>", one;
     if (uint32_t table = StatusTable(objType))
         for (auto& kv : g_tables[table].objects)

@@ -3,8 +3,6 @@ using Parameter = System.Management.Automation.ParameterAttribute;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.OutputModels;
-using DeepnetAuthMode = RASAdminEngine.Core.OutputModels.MFA.DeepnetAuthMode;
-using SafeNetAuthMode = RASAdminEngine.Core.OutputModels.MFA.SafeNetAuthMode;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Attributes;
 

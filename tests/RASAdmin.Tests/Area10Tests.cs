@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Management.Automation;
+using System.Management.Automation.Runspaces;
+using Xunit;
+
+namespace RASAdmin.Tests
+{
+    // The MFA, SAML IdP, tenant, authentication settings, administrator and permission jobs through the imported module,
+    // logged on as in the README; in the session tests' collection, since the module holds one session for the process.
+    [Collection(nameof(SessionJobsTests))]
+    public class Area10Tests : IDisposable
+    {
+        private readonly Runspace runspace;
+
+        public Area10Tests()
+        {
+            InitialSessionState state = InitialSessionState.CreateDefault2();
+            state.ImportPSModule(Path.Combine(AppContext.BaseDirectory, "RASAdmin.dll"));
+            runspace = RunspaceFactory.CreateRunspace(state);
+            runspace.Open();
+            Ok("New-RASSession -Username administrator -Password (ConvertTo-SecureString Passw0rd -AsPlainText -Force) -Server localhost");
+        }
+
+        public void Dispose()
+        {
+            Run("Remove-RASSession");
+            runspace.Dispose();
+        }
+
+        private (List<PSObject> Output, List<ErrorRecord> Errors) Run(string script)
+        {
+            using (PowerShell ps = PowerShell.Create())
+            {
+                ps.Runspace = runspace;
+                List<PSObject> output = ps.AddScript(script).Invoke().ToList();
+                return (output, ps.Streams.Error.ToList());
+            }
+        }
+
+        private List<dynamic> Ok(string script)
+        {
+            var result = Run(script);
+            Assert.True(result.Errors.Count == 0, string.Join("; ", result.Errors.Select(e => e.Exception.Message)));
+            return result.Output.Cast<dynamic>().ToList();
+        }
+
+        private string Refused(string script) => Assert.Single(Run(script).Errors).Exception.Message;
+
+        // New of two objects, the list, one by id and by name, Set and Get, Remove and Get: the object kinds with a table.
+        [Theory]
+        [InlineData("MFA", "-TOTP -DisplayName Code", "-TOTP -Description changed", "Multi Factor Authentication")]
+        [InlineData("SAMLIDP", "-Host gw.example.test", "-Description changed", "ID Provider")]
+        [InlineData("Tenant", "", "-Description changed", "Tenant")]
+        public void ObjectsAreMadeListedChangedAndRemoved(string noun, string more, string set, string kind)
+        {
+            string a = "Mod" + noun + "A", b = "Mod" + noun + "B";
+            dynamic first = Assert.Single(Ok($"New-RAS{noun} -Name {a} {more}"));
+            dynamic second = Assert.Single(Ok($"New-RAS{noun} -Name {b} {more}"));
+
+            var names = Ok($"Get-RAS{noun}").Select(o => (string)o.Name).ToList();
+            Assert.Contains(a, names);
+            Assert.Contains(b, names);
+            Assert.Equal(a, (string)Assert.Single(Ok($"Get-RAS{noun} -Id {first.Id}")).Name);
+            Assert.Equal((uint)second.Id, (uint)Assert.Single(Ok($"Get-RAS{noun} -Name {b}")).Id);
+
+            Ok($"Set-RAS{noun} -Id {first.Id} {set}");
+            Assert.Equal("changed", (string)Assert.Single(Ok($"Get-RAS{noun} -Id {first.Id}")).Description);
+
+            Ok($"Remove-RAS{noun} -Name {b}");
+            Assert.DoesNotContain(b, Ok($"Get-RAS{noun}").Select(o => (string)o.Name));
+            Assert.Equal($"Object was not found: {kind} ({second.Id})", Refused($"Remove-RAS{noun} -Id {second.Id}"));
+            Assert.EndsWith($"An object named '{a}' already exists.)", Refused($"New-RAS{noun} -Name {a} {more}"));
+        }
+
+        [Fact]
+        public void RadiusProvidersKeepTheirAutomationsAndOtherTypesRefuseThem()
+        {
+            dynamic radius = Assert.Single(Ok("New-RASMFA -Name ModRadius -Radius -RadiusServer 127.0.0.1 -RadiusPort 1812 -Retries 3 -Timeout 10 -DisplayName Radius -SecretKey (ConvertTo-SecureString s3cret -AsPlainText -Force)"));
+            Ok($"Add-RASMFARadiusAuto -Id {radius.Id} -Command push -Title Push");
+            Assert.Equal("push", (string)Assert.Single(Ok($"Get-RASMFARadiusAuto -Id {radius.Id}")).Command);
+
+            dynamic totp = Assert.Single(Ok("New-RASMFA -Name ModTotpForRadius -TOTP -DisplayName Code"));
+            Assert.Equal("Wrong MFA type.", Refused($"Add-RASMFARadiusAuto -Id {totp.Id} -Command push -Title Push"));
+        }
+
+        [Fact]
+        public void MFAUsersAreImportedFoundAndReset()
+        {
+            string csv = Path.Combine(Path.GetTempPath(), "area10-users.csv");
+            File.WriteAllText(csv, "alice,one\nbob,two\n");
+            Ok($"Add-RASMFAUsers -FilePath {csv}");
+
+            Assert.Equal(new[] { "alice" }, Ok("Find-RASMFAUsers -Like a*").Select(u => u.ToString()));
+            Ok("Reset-RASMFAUsers -Users alice");
+            Assert.Equal(new[] { "bob" }, Ok("Find-RASMFAUsers -Like *").Select(u => u.ToString()));
+            Assert.EndsWith("The user alice is not enrolled.", Refused("Reset-RASMFAUsers -Users alice"));
+            Ok("Reset-RASMFAUsers -AllUsers");
+            Assert.Empty(Ok("Find-RASMFAUsers -Like *"));
+        }
+
+        [Fact]
+        public void TheFarmAdministratorIsListedFoundAndChangedButNotRemoved()
+        {
+            dynamic admin = Assert.Single(Ok("Get-RASAdminAccount"), a => (string)a.Name == "administrator");
+            Assert.True((bool)admin.FullPermissions);
+            Assert.Equal((uint)admin.Id, (uint)Assert.Single(Ok("Get-RASAdminAccount -Name administrator")).Id);
+
+            Ok($"Set-RASAdminAccount -Id {admin.Id} -Mobile 5551234");
+            Assert.Equal("5551234", (string)Assert.Single(Ok($"Get-RASAdminAccount -Id {admin.Id}")).Mobile);
+
+            Assert.EndsWith("(The administrator of the current session cannot be removed.)", Refused($"Remove-RASAdminAccount -Id {admin.Id}"));
+            Assert.Equal("RAS Admin Account with ID 99999 was not found.", Refused("Get-RASAdminAccount -Id 99999"));
+        }
+
+        [Fact]
+        public void CustomPermissionsAreKeptPerSiteAndType()
+        {
+            Ok("Set-RASCustomPermission -AdminId 100 -SiteId 1 -ObjectType Publishing -Permissions Add");
+            Ok("Set-RASCustomPermission -AdminId 100 -ObjectType Monitoring -Permissions View");
+
+            dynamic permission = Assert.Single(Ok("Get-RASCustomPermission -AdminId 100"));
+            // adding lets the administrator view and modify too
+            Assert.Equal("View, Modify, Add", permission.SitePermissions[0].Publishing.SitePermission.Permissions.ToString());
+            Assert.Equal("View", permission.GlobalPermissions.Monitoring.Permissions.ToString());
+        }
+
+        [Theory]
+        [InlineData("Set-RASCustomPermission -AdminId 100 -SiteId 1 -ObjectType Monitoring -Permissions View", "Siteid not required when setting monitoring reporting licensing and costinsights.")]
+        [InlineData("Set-RASCustomPermission -AdminId 100 -SiteId 1 -ObjectType Themes -Permissions ManageSessions", "Invalid permissions assigned.")]
+        [InlineData("Set-RASCustomPermission -AdminId 100 -ObjectType Publishing -Permissions View", "Siteid is required.")]
+        [InlineData("Get-RASCustomPermission -AdminId 99999", "Failed to retrieve CustomPermissions 99999: No administrator has id 99999.")]
+        [InlineData("Set-RASAuthSettings -AuthType 0", "Auth type cannot be set to 0.")]
+        [InlineData("Remove-RASExcludeADGroup -Account nosuchgroup", "List already empty.")]
+        [InlineData("Set-RASMFA -Name NoSuchMFA -TOTP -Tolerance 1", "Object byname was not found: Multi Factor Authentication")]
+        public void MistakesAreRefusedWithTheEnginesError(string script, string message)
+        {
+            Assert.StartsWith(message, Refused(script));
+        }
+
+        [Fact]
+        public void SiteSettingsAreReadAndChanged()
+        {
+            Ok("Set-RASAuthSettings -AllTrustedDomains $false -Domain example.test");
+            dynamic auth = Assert.Single(Ok("Get-RASAuthSettings"));
+            Assert.Equal("example.test", (string)auth.Domain);
+            Assert.False((bool)auth.AllTrustedDomains);
+
+            Ok("Set-RASTenantBrokerSettings -TenantDomain example.test");
+            Assert.Equal("example.test", (string)Assert.Single(Ok("Get-RASTenantBrokerSettings")).TenantDomain);
+            string secret = Assert.Single(Ok("Invoke-RASTenantBrokerSettings -Command GenerateHash")).ToString();
+            Assert.Equal(secret, (string)Assert.Single(Ok("Get-RASTenantBrokerSettings")).TenantBrokerSecretKey);
+
+            Assert.False((bool)Assert.Single(Ok("Get-RASMFADefaultSettings")).Criteria.SecurityPrincipals.Enabled);
+        }
+
+        // Two of this machine's groups, which the farm's directory holds (a group named like a user is that user's own).
+        private static string[] Groups() => File.ReadAllLines("/etc/group").Select(l => l.Split(':')[0])
+            .Except(File.ReadAllLines("/etc/passwd").Select(l => l.Split(':')[0])).Take(2).ToArray();
+
+        [Fact]
+        public void ExcludedADGroupsAreAddedListedAndRemoved()
+        {
+            string[] groups = Groups();
+            Ok($"Add-RASExcludeADGroup -Account {groups[0]}; Add-RASExcludeADGroup -Account {groups[1]}");
+            Assert.Equal(2, ((IEnumerable<object>)Assert.Single(Ok("Get-RASExcludeADGroup")).ExcludeADGroups).Count());
+            Assert.Equal("Not allowed to add duplicates.", Refused($"Add-RASExcludeADGroup -Account {groups[0]}"));
+
+            Ok($"Remove-RASExcludeADGroup -Account {groups[0]}; Remove-RASExcludeADGroup -Account {groups[1]}");
+            Assert.Empty((IEnumerable<object>)Assert.Single(Ok("Get-RASExcludeADGroup")).ExcludeADGroups);
+        }
+
+        [Fact]
+        public void TenantsGetARegistrationHash()
+        {
+            dynamic tenant = Assert.Single(Ok("New-RASTenant -Name ModTenantHash"));
+            string hash = Assert.Single(Ok($"Invoke-RASTenant -Id {tenant.Id} -Command GenerateHash")).ToString();
+            Assert.Equal(64, hash.Length);
+            Assert.Equal(hash, (string)Assert.Single(Ok($"Get-RASTenant -Id {tenant.Id}")).HashKey);
+        }
+    }
+}

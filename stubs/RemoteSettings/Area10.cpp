@@ -30,6 +30,7 @@ uint32_t Sett_GetListObjByID(uint64_t h, uint32_t table, uint32_t id, uint32_t o
                              char16_t** adminData, uint32_t* siteId, char16_t** err);
 uint32_t Sett_SetListObj(uint64_t h, uint32_t table, uint32_t id, uint32_t siteId, LPCWSTR name, uint32_t flags, LPCWSTR data, char16_t** err);
 uint32_t Sett_GetListOfListObj(uint64_t h, uint32_t table, uint32_t siteId, char16_t** data, char16_t** adminData, char16_t** err);
+uint32_t Sett_GetNewListObj(uint64_t h, uint32_t table, LPCWSTR name, uint32_t siteId, UnicodeBuffer* data, uint32_t type, UnicodeBuffer* err);
 }
 
 namespace
@@ -497,4 +498,60 @@ RS_EXPORT BOOL Sett_GenerateHash(uint64_t h, uint32_t type, char16_t** hash)
         text += hex[b >> 4], text += hex[b & 15];
     SetOut(hash, text);
     return 1;
+}
+
+// ---------------------------------------------------------------- SAML identity providers
+
+namespace
+{
+// The first element of that name (namespaces aside) in the document, depth first.
+xmlNodePtr Find(xmlNodePtr node, const char* name)
+{
+    for (; node; node = node->next)
+    {
+        if (node->type == XML_ELEMENT_NODE && strcmp((const char*)node->name, name) == 0)
+            return node;
+        if (xmlNodePtr found = Find(node->children, name))
+            return found;
+    }
+    return nullptr;
+}
+
+std::string Attr(xmlNodePtr node, const char* name)
+{
+    xmlChar* v = node ? xmlGetProp(node, BAD_CAST name) : nullptr;
+    std::string s = v ? (const char*)v : "";
+    xmlFree(v);
+    return s;
+}
+} // namespace
+
+// A new identity provider filled from a SAML metadata file: its entity id, signing certificate and sign-on/-out URLs.
+// The farm reaches no other machine, so metadata behind a URL is refused.
+RS_EXPORT uint32_t Sett_ImportIDP(uint64_t h, LPCWSTR path, BOOL url, UnicodeBuffer* idp, UnicodeBuffer* error)
+{
+    std::string file = ToUtf8(path);
+    if (url)
+        return SetBuf(idp, "<RootXML/>"), SetBuf(error, "Cannot read " + file + ": the farm on this machine reaches no other server."), RS_Generic;
+    UnicodeBuffer data{}, err{};
+    uint32_t rc = Sett_GetNewListObj(h, 81 /* SAMLIDP */, u"", 0, &data, 0, &err);
+    Xml doc(Take(data.data));
+    std::string msg = Take(err.data);
+    if (rc)
+        return SetBuf(idp, "<RootXML/>"), SetBuf(error, msg), rc;
+    xmlDocPtr metadata = xmlReadFile(file.c_str(), nullptr, XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING);
+    xmlNodePtr entity = metadata ? Find(xmlDocGetRootElement(metadata), "EntityDescriptor") : nullptr;
+    if (!entity || !Find(entity, "IDPSSODescriptor"))
+    {
+        xmlFreeDoc(metadata);
+        return SetBuf(idp, "<RootXML/>"), SetBuf(error, "The file " + file + " holds no SAML identity provider metadata."), RS_GetObj;
+    }
+    auto set = [&](const char* node, const std::string& value) { xmlNodeSetContent(Child(doc.Root(), node), BAD_CAST Esc(value).c_str()); };
+    set("IDPEntityID", Attr(entity, "entityID"));
+    set("IDPPublicKey", Text(Find(entity, "X509Certificate")));
+    set("SignOnUrl", Attr(Find(entity, "SingleSignOnService"), "Location"));
+    set("SignOutUrl", Attr(Find(entity, "SingleLogoutService"), "Location"));
+    xmlFreeDoc(metadata);
+    SetBuf(idp, Dump(doc.Root()));
+    return RS_OK;
 }

@@ -253,14 +253,6 @@ RS_EXPORT uint32_t Sett_Import(uint64_t hRemConn, LPCWSTR smPath, int32_t flag, 
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_ImportIDP(uint64_t hRemConn, LPCWSTR Path, BOOL bURL, UnicodeBuffer* idp, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_ImportIDP");
-    SetBuf(idp, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_SendResetPasswordRequest(uint64_t hRemConn, LPCWSTR szEmail, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_SendResetPasswordRequest");

@@ -87,6 +87,19 @@ namespace RASAdmin.Tests
         }
 
         [Fact]
+        public void ASAMLIdPIsMadeFromItsMetadataFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "area10-idp.xml");
+            File.WriteAllText(file, "<EntityDescriptor xmlns=\"urn:oasis:names:tc:SAML:2.0:metadata\" entityID=\"https://idp.example.test/saml\"><IDPSSODescriptor>"
+                + "<SingleSignOnService Location=\"https://idp.example.test/sso\"/></IDPSSODescriptor></EntityDescriptor>");
+
+            dynamic idp = Assert.Single(Ok($"New-RASSAMLIDP -Name ModIdpFromFile -Host gw.example.test -MetadataFile {file}"));
+
+            Assert.Equal("https://idp.example.test/saml", (string)idp.IDPEntityID);
+            Assert.Equal("https://idp.example.test/sso", (string)idp.LogonURL);
+        }
+
+        [Fact]
         public void MFAUsersAreImportedFoundAndReset()
         {
             string csv = Path.Combine(Path.GetTempPath(), "area10-users.csv");

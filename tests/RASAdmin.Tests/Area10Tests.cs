@@ -10,7 +10,7 @@ namespace RASAdmin.Tests
 {
     // The MFA, SAML IdP, tenant, authentication settings, administrator and permission jobs through the imported module,
     // logged on as in the README; in the session tests' collection, since the module holds one session for the process.
-    [Collection(nameof(SessionJobsTests))]
+    [Collection("RASAdmin session")]
     public class Area10Tests : IDisposable
     {
         private readonly Runspace runspace;

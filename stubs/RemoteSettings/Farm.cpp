@@ -955,6 +955,8 @@ static uint32_t LoadGeneric(std::map<std::pair<uint32_t, uint32_t>, Object>& sto
                             Object*& out, std::string& err)
 {
     auto it = store.find({key, site});
+    if (site && !FindById(TableSite, site))
+        return err = "Site " + std::to_string(site) + " does not exist.", RS_InvalidSite;
     if (it == store.end())
     {
         std::string doc;

@@ -68,20 +68,6 @@ RS_EXPORT BOOL Sett_GetPermissionSettings(uint64_t hRemConn, char16_t** szData)
     return 0;
 }
 
-RS_EXPORT uint32_t Sett_GetPubObjIcon(uint64_t hRemConn, uint32_t dwPubObjID, uint32_t dwFormat, uint32_t dwIconSize, LPCWSTR szIconFolderPath, LPCWSTR szIconExt, char16_t** szIconSavePath, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_GetPubObjIcon");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_CreateIcon(uint64_t hRemConn, LPCWSTR szFilePath, uint32_t dwIconIndex, uint32_t* dwIconID, uint32_t* dwHDIconID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_CreateIcon");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_GetListOfPersGuestObj(uint64_t hRemConn, uint32_t* dwSiteID, UnicodeBuffer* persGuestObj, UnicodeBuffer* error)
 {
     const std::string msg = Unavailable("Sett_GetListOfPersGuestObj");
@@ -368,20 +354,6 @@ RS_EXPORT uint32_t Sett_GetAppPackageVersions(uint64_t hRemConn, uint32_t dwSite
 RS_EXPORT uint32_t Sett_GetWorkAreaImagePath(char16_t** szWorkareaImagePath, uint32_t dwImageId, BOOL bPng, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_GetWorkAreaImagePath");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_PubEffectiveAccess(uint64_t hRemConn, uint32_t dwSiteId, LPCWSTR szUsername, LPCWSTR szDeviceName, uint32_t dwDeviceOS, LPCWSTR szPrivateIP, LPCWSTR szPublicIP, LPCWSTR szHardwareId, LPCWSTR szGatewayIP, uint32_t dwThemeId, char16_t** rData, char16_t** rError)
-{
-    const std::string msg = Unavailable("Sett_PubEffectiveAccess");
-    SetOut(rError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_CreateIconFromData(uint64_t hRemConn, const char* szIconData, uint32_t dwIconSize, uint32_t dwIconDimensions, BOOL bHDIconType, uint32_t* dwIconID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_CreateIconFromData");
     SetOut(szError, msg);
     return RS_Generic;
 }
@@ -712,42 +684,6 @@ RS_EXPORT uint32_t Sett_EnablePrintingScanning(uint64_t m_handle, uint32_t dwTab
 RS_EXPORT uint32_t Sett_GetPerformanceMonitorURL(uint64_t hRemConn, BOOL bIsLightTheme, char16_t** url, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_GetPerformanceMonitorURL");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_GetThemeCustomImage(uint64_t hRemConn, uint32_t dwSiteID, UnicodeBuffer* themeCustomImage, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_GetThemeCustomImage");
-    SetBuf(themeCustomImage, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_CreateThemeCustomImage(uint64_t hRemConn, LPCWSTR szName, uint32_t dwFormat, uint32_t dwSiteID, LPCWSTR szFilePath, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_CreateThemeCustomImage");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_RenameThemeCustomImageName(uint64_t hRemConn, uint32_t dwID, LPCWSTR szName, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_RenameThemeCustomImageName");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_DeleteThemeCustomImage(uint64_t hRemConn, uint32_t dwID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_DeleteThemeCustomImage");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_GetThemeCustomImageFile(uint64_t hRemConn, uint32_t dwID, LPCWSTR szDirPath, char16_t** szFilePath, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_GetThemeCustomImageFile");
     SetOut(szError, msg);
     return RS_Generic;
 }

@@ -127,6 +127,10 @@ namespace RASAdmin.Tests
             Ok("Set-RASURLRedirectionSettings -DefaultAction Redirect");
             Assert.Equal("Redirect", Assert.Single(Ok("Get-RASURLRedirectionSettings")).DefaultAction.ToString());
 
+            Ok("Set-RASAllowedDevicesSetting -AllowClientMAC $false");
+            Assert.False((bool)Assert.Single(Ok("Get-RASAllowedDevicesSetting")).AllowClientMAC);
+            Assert.Contains("Site 99 does not exist.", Refused("Get-RASAllowedDevicesSetting -SiteId 99").Message);
+
             Ok("Add-RASURLRedirectionEntry -URL http://mod.example -Action Redirect");
             dynamic entry = Ok("Get-RASURLRedirectionSettings").Single().URLs[0];
             Assert.Equal("http://mod.example", (string)Assert.Single(Ok($"Get-RASURLRedirectionEntry -Id {entry.Id}")).URL);
@@ -152,6 +156,78 @@ namespace RASAdmin.Tests
             Assert.NotEqual((uint)a.Id, (uint)copy.Id);
             Assert.Equal((uint)folder.Id, (uint)copy.ParentId);
             Assert.Equal("Failed to move published items: A folder cannot be moved into itself.", Refused($"Move-RASPubItem -Id {folder.Id} -ParentId {folder.Id}").Message);
+        }
+
+        // An icon file of 32-bit images of the sizes given, each a bitmap followed by its AND mask.
+        internal static byte[] Ico(params int[] sizes)
+        {
+            var images = sizes.Select(s => new[] { 40, s, 2 * s, 0x200001, 0, 0, 0, 0, 0, 0 }.SelectMany(BitConverter.GetBytes)
+                .Concat(Enumerable.Repeat((byte)0x7F, s * s * 4 + (s + 31) / 32 * 4 * s)).ToArray()).ToList();
+            var file = new List<byte> { 0, 0, 1, 0, (byte)sizes.Length, 0 };
+            int offset = 6 + 16 * sizes.Length;
+            foreach (var image in images)
+            {
+                file.AddRange(new byte[] { (byte)(image[4]), (byte)(image[4]), 0, 0, 1, 0, 32, 0 }.Concat(BitConverter.GetBytes(image.Length)).Concat(BitConverter.GetBytes(offset)));
+                offset += image.Length;
+            }
+            return file.Concat(images.SelectMany(i => i)).ToArray();
+        }
+
+        [Fact]
+        public void AnIconSetFromAFileIsWrittenBackAsIcoOrPng()
+        {
+            string dir = Directory.CreateTempSubdirectory("area9-icons").FullName, ico = Path.Combine(dir, "app.ico"), text = Path.Combine(dir, "bad.ico");
+            File.WriteAllBytes(ico, Ico(16, 48));
+            File.WriteAllText(text, "no icon");
+            dynamic app = Assert.Single(Ok("New-RASPubRDSApp -Name ModIcon -Target C:\\app.exe"));
+            Assert.Contains($"Published item {app.Id} has no icon", Refused($"Get-RASPubItemIcon -Id {app.Id} -DirPath {dir}").Message);
+
+            Ok($"Set-RASPubRDSApp -Id {app.Id} -Icon {ico}");
+            string both = Assert.Single(Ok($"Get-RASPubItemIcon -Id {app.Id} -DirPath {dir}")).ToString();
+            Assert.Equal(File.ReadAllBytes(ico), File.ReadAllBytes(both));
+            byte[] png = File.ReadAllBytes(Assert.Single(Ok($"Get-RASPubItemIcon -Id {app.Id} -DirPath {dir} -Format PNG -IconSize HighDefinition")).ToString());
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 0, 0, 0, 48 }, png.Take(4).Concat(png.Skip(16).Take(4)));
+
+            Assert.Equal($"Failed to set icon: {text} ({text} is not an icon (.ico) or PNG file.)", Refused($"Set-RASPubRDSApp -Id {app.Id} -Icon {text}").Message);
+        }
+
+        [Fact]
+        public void ThemeCustomImagesAreAddedListedRenamedWrittenAndRemoved()
+        {
+            string dir = Directory.CreateTempSubdirectory("area9-images").FullName, jpg = Path.Combine(dir, "banner.jpg"), svg = Path.Combine(dir, "logo.svg");
+            File.WriteAllBytes(jpg, new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 0, 0x10, 0xFF, 0xD9 });
+            File.WriteAllText(svg, "<svg xmlns='http://www.w3.org/2000/svg'/>");
+            Ok($"Add-RASThemeCustomImage -ImageFile {jpg} -Name ModBanner; Add-RASThemeCustomImage -ImageFile {svg}");
+            Assert.Equal("An image named 'ModBanner' already exists.", Refused($"Add-RASThemeCustomImage -ImageFile {svg} -Name ModBanner").Message);
+            File.Copy(jpg, Path.Combine(dir, "fake.png"));
+            Assert.EndsWith("fake.png is not a png image.", Refused($"Add-RASThemeCustomImage -ImageFile {dir}/fake.png").Message);
+
+            var images = Ok("Get-RASThemeCustomImage");
+            dynamic banner = images.Single(i => i.Name == "ModBanner");
+            Assert.Contains(images, i => i.Name == "logo" && i.Format.ToString() == "svg");
+            Ok($"Set-RASThemeCustomImage -Id {banner.Id} -NewName ModBanner2");
+            string file = Assert.Single(Ok($"Get-RASThemeCustomImage -Id {banner.Id} -DirPath {dir}")).ToString();
+            Assert.Equal(Path.Combine(dir, "ModBanner2.jpg"), file);
+            Assert.Equal(File.ReadAllBytes(jpg), File.ReadAllBytes(file));
+
+            Ok($"Remove-RASThemeCustomImage -Id {banner.Id}");
+            Assert.DoesNotContain(Ok("Get-RASThemeCustomImage"), i => i.Id == banner.Id);
+            Assert.Equal($"Custom image {banner.Id} does not exist.", Refused($"Remove-RASThemeCustomImage -Id {banner.Id}").Message);
+        }
+
+        [Fact]
+        public void TheEffectiveAccessOfAUserLeavesOutItemsItsFiltersOrFoldersDeny()
+        {
+            dynamic open = Assert.Single(Ok("New-RASPubRDSApp -Name ModOpen -Target C:\\open.exe"));
+            dynamic denied = Assert.Single(Ok("New-RASPubRDSApp -Name ModDenied -Target C:\\denied.exe"));
+            dynamic folder = Assert.Single(Ok("New-RASPubFolder -Name ModDeniedFolder"));
+            dynamic inside = Assert.Single(Ok($"New-RASPubRDSApp -Name ModInside -Target C:\\inside.exe -ParentId {folder.Id}"));
+            Ok($"Set-RASPubItemFilter -Id {denied.Id} -Default Deny; Set-RASPubItemFilter -Id {folder.Id} -Default Deny");
+
+            var ids = Ok("Get-RASPubEffectiveAccess -Username root -ClientDeviceOS Linux").Select(i => (uint)((PSObject)i).BaseObject).ToList();
+            Assert.Contains((uint)open.Id, ids);
+            Assert.DoesNotContain((uint)denied.Id, ids);
+            Assert.DoesNotContain((uint)inside.Id, ids);
         }
     }
 }

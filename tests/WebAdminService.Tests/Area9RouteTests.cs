@@ -152,4 +152,93 @@ public class Area9RouteTests(WebAdminHost host)
         Assert.Equal("WebSortA", copy.GetProperty("name").GetString());
         Assert.Equal(folder, copy.GetProperty("parentId").GetUInt32());
     }
+
+    private static MultipartFormDataContent File(string field, string name, byte[] bytes) => new() { { new ByteArrayContent(bytes), field, name } };
+
+    [Fact]
+    public async Task An_icon_uploaded_for_an_item_is_downloaded_as_it_was()
+    {
+        var client = await host.LoggedOnClientAsync();
+        uint id = (await Json(await client.PostAsJsonAsync("api/PubItems/Apps/RDS", new { name = "WebIcon", target = "C:\\a.exe" }), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
+        byte[] ico = new byte[] { 0, 0, 1, 0, 1, 0, 16, 16, 0, 0, 1, 0, 32, 0 }.Concat(BitConverter.GetBytes(1128)).Concat(BitConverter.GetBytes(22))
+            .Concat(new[] { 40, 16, 32, 0x200001, 0, 0, 0, 0, 0, 0 }.SelectMany(BitConverter.GetBytes)).Concat(new byte[1088]).ToArray();
+
+        await Json(await client.PostAsync($"api/PubItems/{id}/Icon", File("iconfile", "app.ico", ico)), HttpStatusCode.NoContent);
+        var icon = await client.GetAsync($"api/PubItems/{id}/Icon");
+        Assert.Equal(HttpStatusCode.OK, icon.StatusCode);
+        Assert.Equal(ico, await icon.Content.ReadAsByteArrayAsync());
+
+        var refused = await Json(await client.PostAsync($"api/PubItems/{id}/Icon", File("iconfile", "bad.ico", new byte[] { 1, 2, 3 })), HttpStatusCode.BadRequest);
+        Assert.EndsWith("bad.ico is not an icon (.ico) or PNG file.)", refused.GetProperty("msg").GetString());
+    }
+
+    [Fact]
+    public async Task Theme_custom_images_are_uploaded_listed_renamed_downloaded_and_removed()
+    {
+        var client = await host.LoggedOnClientAsync();
+        byte[] jpg = { 0xFF, 0xD8, 0xFF, 0xE0, 0, 0x10, 0xFF, 0xD9 };
+        await Json(await client.PostAsync("api/Theme/CustomImage?Name=WebBanner", File("ImageFile", "banner.jpg", jpg)), HttpStatusCode.NoContent);
+        var again = await Json(await client.PostAsync("api/Theme/CustomImage?Name=WebBanner", File("ImageFile", "banner.jpg", jpg)), HttpStatusCode.BadRequest);
+        Assert.Equal("An image named 'WebBanner' already exists.", again.GetProperty("msg").GetString());
+
+        var images = await Json(await client.GetAsync("api/Theme/CustomImage"), HttpStatusCode.OK);
+        uint id = images.EnumerateArray().Single(i => i.GetProperty("name").GetString() == "WebBanner").GetProperty("id").GetUInt32();
+        await Json(await client.PutAsJsonAsync($"api/Theme/CustomImage/{id}", new { newName = "WebBanner2" }), HttpStatusCode.NoContent);
+        var file = await client.GetAsync($"api/Theme/CustomImage/{id}");
+        Assert.Equal("WebBanner2.jpg", file.Content.Headers.ContentDisposition!.FileName);
+        Assert.Equal(jpg, await file.Content.ReadAsByteArrayAsync());
+
+        await Json(await client.DeleteAsync($"api/Theme/CustomImage/{id}"), HttpStatusCode.NoContent);
+        Assert.DoesNotContain((await Json(await client.GetAsync("api/Theme/CustomImage"), HttpStatusCode.OK)).EnumerateArray(), i => i.GetProperty("id").GetUInt32() == id);
+    }
+
+    [Theory]
+    [InlineData("SecurityPrincipals", """{"account":"root"}""", """{"account":"root"}""", "SID://")]
+    [InlineData("Devices", """{"clientDeviceName":"web-device"}""", """{"clientDeviceName":"web-device"}""", "web-device")]
+    [InlineData("HardwareIDs", """{"hardwareID":"00-11-22"}""", """{"hardwareID":"00-11-22"}""", "00-11-22")]
+    [InlineData("IPs", """{"ip":"192.0.2.7","ipType":"Version4"}""", """{"ip":"192.0.2.7","ipType":"Version4"}""", "192.0.2.7")]
+    public async Task Criteria_of_a_rule_are_added_once_listed_and_removed(string criteria, string add, string remove, string shown)
+    {
+        var client = await host.LoggedOnClientAsync();
+        uint id = (await Json(await client.PostAsJsonAsync("api/PubItems/Apps/RDS", new { name = "WebCriteria" + criteria, target = "C:\\a.exe" }), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
+        await Json(await client.PostAsJsonAsync($"api/PubItems/{id}/Rules", new { ruleName = "Rule" }), HttpStatusCode.Created);
+        string route = $"api/PubItems/{id}/Rules/1/Criteria/{criteria}";
+        StringContent Body(string json) => new(json, System.Text.Encoding.UTF8, "application/json");
+
+        await Json(await client.PostAsync(route, Body(add)), HttpStatusCode.Created);
+        Assert.Equal("Not allowed to add duplicates.", (await Json(await client.PostAsync(route, Body(add)), HttpStatusCode.Conflict)).GetProperty("msg").GetString());
+        Assert.Contains(shown, (await Json(await client.GetAsync(route), HttpStatusCode.OK)).GetRawText());
+
+        await Json(await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, route) { Content = Body(remove) }), HttpStatusCode.NoContent);
+        Assert.DoesNotContain(shown, (await Json(await client.GetAsync(route), HttpStatusCode.OK)).GetRawText());
+    }
+
+    [Fact]
+    public async Task The_effective_access_of_a_user_follows_the_rules_of_each_item()
+    {
+        var client = await host.LoggedOnClientAsync();
+        uint open = (await Json(await client.PostAsJsonAsync("api/PubItems/Apps/RDS", new { name = "WebOpen", target = "C:\\a.exe" }), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
+        uint rooted = (await Json(await client.PostAsJsonAsync("api/PubItems/Apps/RDS", new { name = "WebRooted", target = "C:\\a.exe" }), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
+        await Json(await client.PostAsJsonAsync($"api/PubItems/{rooted}/Rules", new { ruleName = "Root only" }), HttpStatusCode.Created);
+        await Json(await client.PostAsJsonAsync($"api/PubItems/{rooted}/Rules/1/Criteria/SecurityPrincipals", new { account = "root" }), HttpStatusCode.Created);
+        await Json(await client.PutAsJsonAsync($"api/PubItems/{rooted}/Rules/1/Criteria", new { securityPrincipalsEnabled = true }), HttpStatusCode.NoContent);
+        await Json(await client.PutAsJsonAsync($"api/PubItems/{rooted}/Filter", new { @default = "Deny" }), HttpStatusCode.NoContent);
+
+        async Task<uint[]> Access(string user) => (await Json(await client.SendAsync(new HttpRequestMessage(HttpMethod.Get, "api/PubEffectiveAccess")
+        { Content = JsonContent.Create(new { username = user, clientDeviceOS = "Linux" }) }), HttpStatusCode.OK)).EnumerateArray().Select(i => i.GetUInt32()).ToArray();
+        Assert.Contains(rooted, await Access("root"));
+        var other = await Access("nobody");
+        Assert.Contains(open, other);
+        Assert.DoesNotContain(rooted, other);
+    }
+
+    [Fact]
+    public async Task The_allowed_devices_setting_of_a_site_is_changed_and_a_missing_site_refused()
+    {
+        var client = await host.LoggedOnClientAsync();
+        await Json(await client.PutAsJsonAsync("api/ConnectionAllowedDevices", new { allowClientWyse = false }), HttpStatusCode.NoContent);
+        Assert.False((await Json(await client.GetAsync("api/ConnectionAllowedDevices"), HttpStatusCode.OK)).GetProperty("allowClientWyse").GetBoolean());
+        var missing = await Json(await client.GetAsync("api/ConnectionAllowedDevices?SiteId=99"), HttpStatusCode.NotFound);
+        Assert.EndsWith("(Site 99 does not exist.)", missing.GetProperty("msg").GetString());
+    }
 }

@@ -229,7 +229,7 @@ namespace WebAdminService.API.REST.Core.Filters
 
             var directoryInfo = m_FileManager.CreateTempDirectory(FileDirectory);
 
-            var fileDirectory = !string.IsNullOrEmpty(FileDirectory) ? FileDirectory + "\\": "";
+            var fileDirectory = !string.IsNullOrEmpty(FileDirectory) ? FileDirectory + Path.DirectorySeparatorChar : "";
             fileDirectory += GetFileName(file, parameterName);
 
             var fileResult = m_FileManager.CreateTempFile(fileDirectory);

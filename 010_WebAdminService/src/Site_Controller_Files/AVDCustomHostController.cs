@@ -4,7 +4,6 @@ using RASAdminEngine.Processes.AVDProc.AVDCustomHostProc;
 using System;
 using System.Collections.Generic;
 using WebAdminService.API.REST.Core.Attributes;
-using WebAdminService.API.REST.Core.Decorations;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
 using WebAdminService.Helpers;

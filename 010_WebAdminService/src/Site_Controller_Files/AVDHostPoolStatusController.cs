@@ -3,7 +3,6 @@ using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Processes.AVDProc.AVDHostPoolProc;
 using System;
 using WebAdminService.API.REST.Core.Attributes;
-using WebAdminService.API.REST.Core.Decorations;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
 using WebAdminService.Helpers;

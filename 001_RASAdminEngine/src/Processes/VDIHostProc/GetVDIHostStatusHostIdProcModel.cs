@@ -1,4 +1,4 @@
-
+using static RASAdminEngine.ParameterSetNames;
 namespace RASAdminEngine.Processes.VDIHostProc
 {
     /// <summary>

@@ -7,6 +7,8 @@ using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
 
+using static RASAdminEngine.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.VDIHostProc
 {
     /// <summary>

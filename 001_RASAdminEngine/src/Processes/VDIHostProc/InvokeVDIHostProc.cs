@@ -5,6 +5,8 @@ using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.OutputModels;
 
+using static RASAdminEngine.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.VDIHostProc
 {
     /// <summary>

@@ -4,6 +4,8 @@ using RASAdminEngine.Core.Process;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.Attributes;
 
+using static RASAdminEngine.ParameterSetNames;
+
 namespace RASAdminEngine.Processes.VDIHostProc
 {
     /// <summary>

@@ -8,6 +8,7 @@ using RASAdminEngine.Core.Process;
 using System.Management.Automation;
 
 using static RASAdminEngine.ProcessConstants;
+using HostPool = RASAdminEngine.Core.OutputModels.HostPool;
 
 namespace RASAdminEngine.Processes.VDIHostProc
 {
@@ -224,10 +225,10 @@ namespace RASAdminEngine.Processes.VDIHostProc
             model.Action.PerformActionAfterSec = this.PerformActionAfterSec.GetValueOrDefault(
                                                         model.Action.PerformActionAfterSec);
 
-            if ((model.Action.SessionAction == SessionAction.NoAction &&
-                model.Action.PerformAction == PerformAction.Unassign) ||
-                model.Action.PerformAction == PerformAction.Recreate ||
-                model.Action.PerformAction == PerformAction.Delete)
+            if ((model.Action.SessionAction == HostPool.SessionAction.NoAction &&
+                model.Action.PerformAction == HostPool.PerformAction.Unassign) ||
+                model.Action.PerformAction == HostPool.PerformAction.Recreate ||
+                model.Action.PerformAction == HostPool.PerformAction.Delete)
             {
                 throw new RASOperationExceptionWithParams(ErrorCode.AdminEngine_InvalidData, ResourceName.IDS_INVALID_PERFORM_ACTION,
                     model.Action.PerformAction.ToString(), model.Action.SessionAction.ToString());

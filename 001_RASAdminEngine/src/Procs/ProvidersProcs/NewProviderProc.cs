@@ -71,7 +71,7 @@ namespace RASAdminEngine.Processes.ProviderProc
         public NewProviderProc(RASAdminEngine.Core.Context context) : base(context) { }
     }
 
-    public class NewProviderProc<T> : RASAdminEngine.Core.Process.NewListObjProc<NewProviderProcModel<T>, T> where T: RASAdminEngine.Core.OutputModels.Provider.Provider
+    public class NewProviderProc<T> : NewListObjProc<NewProviderProcModel<T>, T> where T: RASAdminEngine.Core.OutputModels.Provider.Provider
     {
         public NewProviderProc( RASAdminEngine.Core.Context context )
         : base( context, RASAdminEngine.Core.RASObject.Provider ) {}

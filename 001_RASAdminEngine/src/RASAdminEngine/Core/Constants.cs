@@ -186,12 +186,13 @@ namespace RASAdminEngine
         public const string InputObjectWithCredsParameterSet = "InputObjectWithCreds";
         public const string HostWithDesktopIdParameterSet = "HostWithDesktopId";
         public const string ProviderIdParameterSet = "ProviderId";
+        public const string HostIdParameterSet = "HostId";
         public const string ProviderWithVMIdParameterSet = "ProviderWithVMId";
         public const string TemplateDesktopsParameterSet = "TemplateDesktops";
         public const string IdParameterSetName = "Id";
         public const string NameParameterSetName = "Name";
         public const string InputObjectParameterSetName = "InputObject";
-        public const string ParameterSetId = "Id";
+        public static class ParameterSetId { public const string ID = "Id", NAME = "Name", INPUTOBJECT = "InputObject", HOST_ID = "HostId", PROVIDERID = "ProviderId"; }
         public const string ParameterSetNameId = "Id";
         public const string ParameterSetNameName = "Name";
         public const string ParameterSetNameInput = "InputObject";

@@ -14,7 +14,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal bool IsTemplate
         {
-            get { return m_TemplateType != (uint)GuestTemplateType.None; }
+            get { return m_TemplateType != (uint)TemplateType.TemplateType_None; }
         }
 
         public uint VDIHostPoolId   // Pool ID parent object

@@ -1,3 +1,4 @@
+using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.OutputModels.AVD;
 using System;

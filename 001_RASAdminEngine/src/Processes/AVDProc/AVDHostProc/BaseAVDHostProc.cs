@@ -1,3 +1,4 @@
+using System.Management.Automation;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
 using RASAdminEngine.Core.Exceptions;

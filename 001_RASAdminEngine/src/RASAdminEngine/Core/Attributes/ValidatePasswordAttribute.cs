@@ -12,7 +12,10 @@ namespace RASAdminEngine.Core.Attributes
     public sealed class ValidatePasswordAttribute : ParameterValidationAttribute
     {
         private readonly uint m_min;
-        private readonly uint m_max;
+        private uint m_max;
+
+        /// <summary>The longest the secure string may be.</summary>
+        public uint MaxLength { get => m_max; set => m_max = value; }
 
         /// <summary>
         /// Validates that the secure string is between minLength 1 and maxLength 255.

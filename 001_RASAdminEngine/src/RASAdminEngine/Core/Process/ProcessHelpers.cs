@@ -14,7 +14,7 @@ namespace RASAdminEngine.Core.Process
         /// <summary>
         /// Returns the plain text of a secure string (null stays null).
         /// </summary>
-        public static string SecureStringToString(SecureString value)
+        public static string SecureStringToString(this SecureString value)
         {
             if (value == null)
                 return null;

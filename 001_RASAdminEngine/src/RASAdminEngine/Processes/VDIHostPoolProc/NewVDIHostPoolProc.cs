@@ -11,7 +11,7 @@ using RASAdminEngine.Core.Process;
 using System.Collections.Generic;
 using System.Linq;
 using System.Management.Automation;
-using static RASAdminEngine.Core.OutputModels.HostPool.ProviderSettings;
+using RASAdminEngine.Core.OutputModels.HostPool.ProviderSettings;
 
 namespace RASAdminEngine.Processes.VDIHostPoolProc
 {

@@ -12,6 +12,7 @@ using System.Data.SqlTypes;
 using System.Linq;
 using System.Management.Automation;
 using static RASAdminEngine.Core.AdminEngineConstants;
+using HostPool = RASAdminEngine.Core.OutputModels.HostPool;
 
 namespace RASAdminEngine.Processes.VDIHostPoolProc
 {

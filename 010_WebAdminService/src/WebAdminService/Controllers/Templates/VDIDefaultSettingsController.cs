@@ -1,4 +1,3 @@
-using loggers;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
@@ -12,7 +11,6 @@ using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
 using WebAdminService.Helpers;
-using static RASAdminEngine.Processes.VDIHostProc.VDIHostProcs;
 
 namespace WebAdminService.API.REST;
 

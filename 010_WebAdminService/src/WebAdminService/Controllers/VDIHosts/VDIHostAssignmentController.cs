@@ -8,7 +8,6 @@ using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
 using WebAdminService.Helpers;
-using static RASAdminEngine.Processes.VDIHostProc.VDIHostProcs;
 
 namespace WebAdminService.API.REST;
 

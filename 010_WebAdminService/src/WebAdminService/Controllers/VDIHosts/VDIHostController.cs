@@ -1,4 +1,3 @@
-using NorlaTor.Processes;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core;
@@ -11,7 +10,6 @@ using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
 using WebAdminService.Helpers;
-using static RASAdminEngine.Core.Tools;
 
 namespace WebAdminService.API.REST;
 

@@ -393,7 +393,7 @@ namespace RASAdminEngine.Processes.TemplateProc
             }
 
             if (rasBaseObj != null)
-                VDIProcessHelper.UpdateVDITemplateObj((Core.RASObject)InputModel.ObjType, InputModel, rasBaseObj);
+                VDIProcessHelper.UpdateVDITemplateObj((Core.RASObject)InputModel.ObjType, InputModel, rasBaseObj, true);
 
             return null;
         }

@@ -31,7 +31,7 @@ namespace RASAdminEngine.Core.OutputModels.AVD
         internal string NativePoolId { get; set; }
         internal VMState State { get; set; }
         internal bool IsHost => !string.IsNullOrEmpty(m_AgentVersion);
-        internal bool IsTemplate => m_TemplateType != (uint)HostPoolType_Default.None;
+        internal bool IsTemplate => m_TemplateType != (uint)TemplateType.TemplateType_None;
 
         internal override string GetObjectTableDesc()
         {
@@ -40,7 +40,7 @@ namespace RASAdminEngine.Core.OutputModels.AVD
         internal override void LoadOverriddenSetings(IRemoteSettings session) { }
         internal override uint GetStatusObjType()
         {
-            return (uint)StatusObjType.WVDHostPool;
+            return (uint)RASServerType.AVDHostPool;
         }
         internal override void Serialize(bool bLoad, ref XmlNode parentNode)
         {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Exceptions;
 using System.Xml;
-using RASSerializeLib;
 
 namespace RASAdminEngine.Core.Process
 {

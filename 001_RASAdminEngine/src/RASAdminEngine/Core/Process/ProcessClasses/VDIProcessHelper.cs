@@ -18,6 +18,8 @@ namespace RASAdminEngine.Core.Process
     {
         public VDIProcessHelper(IRemoteSettings session) : base(session) { }
 
+        internal const string inputObjParamSet = "InputObject";
+
         #region Internal methods used for process methods
 
         internal List<VDIPersistentHost> GetListOfVDIPersHostObj(uint siteId)
@@ -120,7 +122,7 @@ namespace RASAdminEngine.Core.Process
             }
         }
 
-        internal List<VMType> GetVMList<VMType>(string Id, uint ProviderId, uint siteId, uint vdiTemplateId, string persUserName = "", bool isHostOnly = false) where VMType : BaseVM, new()
+        internal List<VMType> GetVMList<VMType>(string Id, uint ProviderId, uint siteId, uint vdiTemplateId = 0, string persUserName = "", bool isHostOnly = false) where VMType : BaseVM, new()
         {
             string err;
             uint retVal;

@@ -155,7 +155,7 @@ namespace RASAdminEngine.Core.Process
 
         }
 
-        internal void GetListOfObjStatus(IList list, uint siteId, uint ProviderId = 0)
+        internal void GetListOfObjStatus(IList list, uint siteId = 0, uint ProviderId = 0)
         {
             XmlDocument xmlDoc = new XmlDocument();
             string err = "";
@@ -181,7 +181,7 @@ namespace RASAdminEngine.Core.Process
             CurrentSession.Log("Successfully retrieved " + list.Count + " " + baseGenericObj.GetObjectTableDesc() + " Objects", LogLevel.Verbose);
         }
 
-        internal RASBaseGenericObj GetObjStatusByServerAndName(Type type, uint siteId, string ObjServer, string ObjName)
+        internal RASBaseGenericObj GetObjStatusByServerAndName(Type type, uint siteId, string ObjServer, string ObjName = "")
         {
 
             XmlDocument xmlDoc = new XmlDocument();

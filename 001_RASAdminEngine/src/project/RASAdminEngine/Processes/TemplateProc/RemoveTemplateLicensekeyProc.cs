@@ -14,7 +14,7 @@ namespace RASAdminEngine.Processes.TemplateProc
         [Parameter(ParameterSetName = IdParameterSetName, Mandatory = true, Position = 0)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
-        public new uint Id { get => base.Id; set => base.Id = value; }
+        public new uint Id { get => m_Id; set => m_Id = value; }
 
         [Parameter(ParameterSetName = IdParameterSetName, Mandatory = true)]
         [RASOptions(ObjectSelector = true)]

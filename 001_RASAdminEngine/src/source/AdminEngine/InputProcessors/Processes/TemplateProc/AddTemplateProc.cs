@@ -18,8 +18,8 @@ using static RASAdminEngine.Core.ResourceName;
 
 namespace RASAdminEngine.Processes.TemplateProc
 {
-    [SignalRCommand(verb: "New", noun: Nouns.Template,
-        outputModel: typeof(NewTemplateProc), inputModel: typeof(NewTemplateProcModel), max_supporting_version: APIVersion.v5)]
+    [SignalRCommand("New", Nouns.Template,
+        typeof(NewTemplateProc), typeof(NewTemplateProcModel), APIVersion.v5)]
     public class NewTemplateProc : BaseListObjProc<NewTemplateProcModel, Core.OutputModels.Template.Template>
     {
         public readonly VDIProcessHelper VDIProcessHelper;

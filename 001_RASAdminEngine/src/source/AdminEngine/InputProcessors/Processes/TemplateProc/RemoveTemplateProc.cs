@@ -17,17 +17,17 @@ namespace RASAdminEngine.Processes.TemplateProc
         [Parameter(ParameterSetName = NameParameterSetName, Mandatory = true, Position = 0)]
         [ValidateLength]
         [RASOptions(ObjectSelector = true)]
-        public new string Name { get => base.Name; set => base.Name = value; }
+        public new string Name { get => m_Name; set => m_Name = value; }
 
         [Parameter(ParameterSetName = NameParameterSetName, Mandatory = false, Position = 1)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
-        public new uint SiteId { get => base.SiteId; set => base.SiteId = value; }
+        public new uint SiteId { get => m_SiteId; set => m_SiteId = value; }
 
         [Parameter(ParameterSetName = IdParameterSetName, Mandatory = true, Position = 0)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
-        public new uint Id { get => base.Id; set => base.Id = value; }
+        public new uint Id { get => m_Id; set => m_Id = value; }
 
         [Parameter(ParameterSetName = InputObjectParameterSetName, Mandatory = true, ValueFromPipeline = true,
             Position = 0)]
@@ -53,7 +53,7 @@ namespace RASAdminEngine.Processes.TemplateProc
         }
     }
 
-    [SignalRCommand(verb: Verbs.Remove, noun: Nouns.Template, outputModel: typeof(RemoveTemplateProc), inputModel: typeof(RemoveTemplateProcModel), max_supporting_version: APIVersion.v5)]
+    [SignalRCommand(Verbs.Remove, Nouns.Template, typeof(RemoveTemplateProc), typeof(RemoveTemplateProcModel), APIVersion.v5)]
     public class RemoveTemplateProc : GetListObjProc<RemoveTemplateProcModel, Core.OutputModels.Template.Template>
     {
         private readonly VDIProcessHelper VDIProcessHelper;

@@ -1,5 +1,4 @@
 using Microsoft.Extensions.Options;
-using RASAdminEngine.Core.Models.Attribute;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Processes.AVDProc.AVDLocationProc;
 using WebAdminService.API.REST.Core.Attributes;

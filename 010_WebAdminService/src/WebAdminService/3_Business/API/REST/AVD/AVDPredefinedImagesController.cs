@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Models.Attribute;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Processes.AVDProc.AVDPredefinedImageProc;
 using WebAdminService.API.REST.Core.Attributes;

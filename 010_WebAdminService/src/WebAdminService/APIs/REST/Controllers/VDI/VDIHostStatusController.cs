@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.OutputModels;
-using RASAdminEngine.Models;
 using RASAdminEngine.Processes.VDIHostProc;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;

@@ -1,7 +1,6 @@
 using System.Net;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using RASAdminEngine.Core.Models;
 using RASAdminEngine.Processes;
 using RASAdminEngine.Processes.AVDHostProc;
 using WebAdminService.API.REST.Core.Attributes;

@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using RASAdminEngine.Core.Models;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Processes;
 using System.Net;

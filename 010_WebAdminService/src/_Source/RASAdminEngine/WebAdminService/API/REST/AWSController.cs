@@ -7,7 +7,6 @@ using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
 using WebAdminService.Helpers;
-using RASAdminEngine.Core.Models;
 using System;
 
 namespace WebAdminService.API.REST

@@ -27,7 +27,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(400)]
         [ProducesResponseType(401)]
         [RASOperation(typeof(GetAVDCustomHostProcModel), typeof(GetAVDCustomHostProc), "__AllParameterSets")]
-        [BindFromController(false, nameof(AVDCustomHost.ShowHostsInHostPool))]
+        [BindFromController(false, nameof(GetAVDCustomHostProcModel.ShowHostsInHostPool))]
         public void ListOfCustomHostsNotInHostPool([BindFromQuery("")] uint providerId)
         { }
 
@@ -36,7 +36,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(400)]
         [ProducesResponseType(401)]
         [RASOperation(typeof(GetAVDCustomHostProcModel), typeof(GetAVDCustomHostProc), "__AllParameterSets")]
-        [BindFromController(true, nameof(AVDCustomHost.ShowHostsInHostPool))]
+        [BindFromController(true, nameof(GetAVDCustomHostProcModel.ShowHostsInHostPool))]
         public void ListOfAllCustomHosts([BindFromQuery("")] uint providerId)
         { }
         #endregion

@@ -45,7 +45,7 @@ namespace WebAdminService.API.REST.AVD
         [ProducesResponseType(201, Type = typeof(AVDWorkspace))]
         [ProducesResponseType(400)]
         [ProducesResponseType(401)]
-        [RASOperation(typeof(NewAVDWorkspaceProc), nameof(NewAVDWorkspaceProc.Create), ForceParameterSetName = true)]
+        [RASOperation(typeof(NewAVDWorkspaceProc), "Create", ForceParameterSetName = true)]
         public void Create([InputModel] NewAVDWorkspaceProcModel procModel)
         {
 
@@ -55,7 +55,7 @@ namespace WebAdminService.API.REST.AVD
         [ProducesResponseType(201, Type = typeof(AVDWorkspace))]
         [ProducesResponseType(400)]
         [ProducesResponseType(401)]
-        [RASOperation(typeof(NewAVDWorkspaceProc), nameof(NewAVDWorkspaceProc.Import), ForceParameterSetName = true)]
+        [RASOperation(typeof(NewAVDWorkspaceProc), "Import", ForceParameterSetName = true)]
         public void AddExisting([InputModel] ImportAVDWorkspaceProcModel procModel)
         {
 
@@ -75,7 +75,7 @@ namespace WebAdminService.API.REST.AVD
         [ProducesResponseType(204)]
         [ProducesResponseType(400)]
         [ProducesResponseType(401)]
-        [RASOperation(typeof(SetAVDWorkspaceProc), nameof(SetAVDWorkspaceProc.Id), ForceParameterSetName = true)]
+        [RASOperation(typeof(SetAVDWorkspaceProc), nameof(SetAVDWorkspaceProcModel.Id), ForceParameterSetName = true)]
         public void Set([InputModel] SetAVDWorkspaceProcModel procModel, uint id)
         {
 

@@ -24,7 +24,7 @@ public class VDIHostAssignmentController : RASBaseController
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(GetVDIPersistentHostProcModel),
                   typeof(GetVDIPersistentHostProc),
-                  nameof(GetVDIPersistentHostProcModel.Id))]
+                  "Id")]
     public void List([BindFromQuery]UInt32 siteId) { }
 
     [HttpPut("{providerId}/VM/{vmId}/VDIHost/Assignment")]
@@ -40,6 +40,6 @@ public class VDIHostAssignmentController : RASBaseController
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(RemoveVDIPersistentHostProcModel),
                   typeof(RemoveVDIPersistentHostProc),
-                  nameof(RemoveVDIPersistentHostProcModel.Id))]
+                  "Id")]
     public void Remove([BindFromQuery]UInt32 siteId, UInt32 providerId, [BindFromQuery("vdiHostId")] string vmId) { }
 }

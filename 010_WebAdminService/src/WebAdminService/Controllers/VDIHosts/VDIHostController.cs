@@ -52,7 +52,7 @@ public class VDIHostController : RASBaseController
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(GetVDIHostProcModel),
                   typeof(GetVDIHostProc),
-                  nameof(GetVDIHostProcModel.HostWithHostId),
+                  "HostWithDesktopId",
                   ForceParameterSetName = true)]
     public void GetVDIHost(UInt32 providerId, string id) { }
 
@@ -71,7 +71,7 @@ public class VDIHostController : RASBaseController
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(InvokeVDIHostProcModel),
                   typeof(InvokeVDIHostProc),
-                  nameof(InvokeVDIHostProcModel.HostWithDesktopId))]
-    [BindFromController<VDICommand>(VDICommand.CancelScheduledShutdownHost)]
+                  "HostWithDesktopId")]
+    [BindFromController<VDICommand>(VDICommand.CancelSchedule)]
     public void CancelScheduleVDIHost(UInt32 providerId, string id) { }
 }

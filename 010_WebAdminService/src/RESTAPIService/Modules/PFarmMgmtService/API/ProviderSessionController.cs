@@ -57,7 +57,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
-        [BindFromControllerAttribute<VDISessionCmd>(VDISessionCmd.Logoff)]
+        [BindFromControllerAttribute<VDISessionCmd>(VDISessionCmd.LogOff)]
         [RASOperation(typeof(InvokeVDISessionCmdProcModel), typeof(InvokeVDISessionCmdProc), "ProviderId")]
         public void LogOffSession([BindFromQuery]uint providerId, [BindFromQuery("VDIHostId")]string vmId)
         {
@@ -76,7 +76,7 @@ namespace WebAdminService.API.REST
         [HttpPost("{providerId}/VM/{vmId}/VDIHost/SendMsg")]
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
-        [BindFromControllerAttribute<VDISessionCmd>(VDISessionCmd.Message)]
+        [BindFromControllerAttribute<VDISessionCmd>(VDISessionCmd.SendMsg)]
         [RASOperation(typeof(InvokeVDISessionCmdProc), "ProviderId")]
         public void SendMsgSession([InputModel]InvokeVDISessionCmdProcModel procModel, uint providerId, [BindFromQuery("VDIHostID")]string vmId)
         {

@@ -35,7 +35,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
-        [BindFromController<HostPoolCmd>(HostPoolCmd.AddHosts)]
+        [BindFromController<HostPoolCmd>(HostPoolCmd.CreateHosts)]
         [HttpPost("{id}/CreateHosts")]
         public void CreateHosts(uint id, [BindFromQuery] uint? noOfHostsToCreate)
         { }

@@ -83,7 +83,7 @@ public class AVDHostPoolController : RASBaseController
     [ProducesResponseType(401)]
     [ProducesResponseType(404)]
     [RASOperation(typeof(InvokeRepairProcModel), typeof(InvokeRepairProc), "__AllParameterSets")]
-    [BindFromController<RepairObjType>(RepairObjType.AVDHostPoolsRemoteApp)]
+    [BindFromController<RepairObjType>(RepairObjType.AVDHostPool)]
     public void RepairAVDHostPool(uint id, [BindFromQuery()] uint siteId)
     {
     }

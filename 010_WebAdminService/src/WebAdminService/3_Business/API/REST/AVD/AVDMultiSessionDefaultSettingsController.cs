@@ -8,7 +8,7 @@ namespace WebAdminService.API.REST.AVD;
 [ApiController]
 [RASGroupController(defaultGroup: "0-Infrastructure/AVD/1-Default settings/Multi Session", subGroup: "0-Basic Operations")]
 [ApiExplorerSettings(IgnoreApi = false)]
-[BindFromController<AVDDefObjType>(AVDDefObjType.AVD_MultiSession)]
+[BindFromController<AVDDefObjType>(AVDDefObjType.AVDMultiSessionDefaultSettings)]
 public class AVDMultiSessionDefaultSettingsController : AVDDefaultSettingsController
 {
     public AVDMultiSessionDefaultSettingsController(IHeaderService headerService) : base(headerService)

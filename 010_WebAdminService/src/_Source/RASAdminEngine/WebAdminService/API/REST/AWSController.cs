@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Processes;
+using AWSSubnetsProc = RASAdminEngine.Processes.AWSSubnetsProc;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;

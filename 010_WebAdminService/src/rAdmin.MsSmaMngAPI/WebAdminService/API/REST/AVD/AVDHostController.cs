@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Processes.AVDProc;
 using RASAdminEngine.Processes.AVDProc.AVDHostProc;
-using RASAdminEngine.Processes.AVDProc.AVDProviderProc;
 using RASAdminEngine.Processes.InvokeActionsProc;
 using System.Management.Automation;
 using WebAdminService.API.REST.Core;

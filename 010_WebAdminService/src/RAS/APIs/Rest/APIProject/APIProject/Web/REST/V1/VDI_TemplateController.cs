@@ -8,7 +8,7 @@ namespace WebAdminService.API.REST
     [Route("api/VDI/Template")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<TemplateObjType>(TemplateObjType.VM, "")]
+    [BindFromController<TemplateObjType>(TemplateObjType.VDITemplate, "")]
     [RASGroupController("0-Infrastructure/VDI/Template", "0-Basic Operations")]
     public class VDITemplateController : RDSVDITemplateController
     {

@@ -1172,6 +1172,8 @@ static bool StatusOf(uint32_t objType, const Object& o, std::string& out)
     SetChild(x.Root(), "ID", std::to_string(o.id));
     SetChild(x.Root(), "Server", o.name);
     SetChild(x.Root(), "SiteID", std::to_string(o.site));
+    SetChild(x.Root(), "ServerID", std::to_string(o.id));
+    SetChild(x.Root(), "ServerName", o.name);
     out = Dump(x.Root());
     return true;
 }

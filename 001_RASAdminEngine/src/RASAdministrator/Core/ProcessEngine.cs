@@ -38,6 +38,8 @@ namespace RASAdminEngine.Core
             AppDomain currentDomain = AppDomain.CurrentDomain;
             AssemblyName assemblyName = new AssemblyName(assemblyNameStr);
             assemblyBuilder = AssemblyBuilder.DefineDynamicAssembly(assemblyName, AssemblyBuilderAccess.RunAndCollect);
+            assemblyBuilder.SetCustomAttribute(new CustomAttributeBuilder(typeof(System.Runtime.CompilerServices.IgnoresAccessChecksToAttribute).GetConstructor(new[] { typeof(string) }),
+                                                                          new object[] { typeof(ProcessEngine).Assembly.GetName().Name }));
 
             return assemblyBuilder.DefineDynamicModule(assemblyNameStr);
         }

@@ -14,6 +14,7 @@ namespace RASAdmin.Tests
     // The session jobs of the RASAdmin module, run as pwsh runs them: the module imported from its built RASAdmin.dll
     // into an in-process PowerShell, each cmdlet through the pipeline, against the RemoteSettings stand-in beside it
     // (its farm lives in this test process). The tests share the module's one session, so they stay in this one class.
+    [Collection("RASAdmin session")]
     public class SessionJobsTests : IDisposable
     {
         private static readonly string Admin = Environment.GetEnvironmentVariable("RAS_FARM_ADMIN") ?? "administrator";

@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Management.Automation;
+using System.Management.Automation.Runspaces;
+using System.Net;
+using Xunit;
+
+namespace RASAdmin.Tests
+{
+    // The VDI jobs of the module (providers, VDI host pools, VDI default settings) through Import-Module and the
+    // pipeline, against the farm stand-in of this test process. The module has one session, so these tests run in
+    // the session tests' collection, one after another.
+    [Collection("RASAdmin session")]
+    public class Area8Tests : IDisposable
+    {
+        private readonly Runspace runspace;
+
+        public Area8Tests()
+        {
+            InitialSessionState state = InitialSessionState.CreateDefault2();
+            state.ImportPSModule(Path.Combine(AppContext.BaseDirectory, "RASAdmin.dll"));
+            runspace = RunspaceFactory.CreateRunspace(state);
+            runspace.Open();
+            Assert.Empty(Run("New-RASSession", ("Username", Environment.GetEnvironmentVariable("RAS_FARM_ADMIN") ?? "administrator"),
+                ("Password", Secure(Environment.GetEnvironmentVariable("RAS_FARM_PASSWORD") ?? "Passw0rd")), ("Server", "localhost")).Errors);
+        }
+
+        public void Dispose()
+        {
+            Run("Remove-RASSession");
+            runspace.Dispose();
+        }
+
+        private static System.Security.SecureString Secure(string text) => new NetworkCredential("", text).SecurePassword;
+
+        private (List<PSObject> Output, List<ErrorRecord> Errors) Run(string command, params (string Name, object Value)[] parameters)
+        {
+            using (PowerShell ps = PowerShell.Create())
+            {
+                ps.Runspace = runspace;
+                ps.AddCommand(command);
+                foreach (var (name, value) in parameters)
+                    ps.AddParameter(name, value);
+                List<PSObject> output = ps.Invoke().ToList();
+                return (output, ps.Streams.Error.ToList());
+            }
+        }
+
+        private dynamic One(string command, params (string Name, object Value)[] parameters)
+        {
+            var result = Run(command, parameters);
+            Assert.Empty(result.Errors);
+            return Assert.Single(result.Output);
+        }
+
+        private string Error(string command, params (string Name, object Value)[] parameters) =>
+            Assert.Single(Run(command, parameters).Errors).Exception.Message;
+
+        private dynamic Script(string script)
+        {
+            using (PowerShell ps = PowerShell.Create())
+            {
+                ps.Runspace = runspace;
+                var output = ps.AddScript(script).Invoke();
+                Assert.Empty(ps.Streams.Error);
+                return Assert.Single(output);
+            }
+        }
+
+        private const string Password = "-ProviderUsername root -ProviderPassword (ConvertTo-SecureString pw -AsPlainText -Force) -NoInstall";
+
+        [Fact]
+        public void ProviderJobsAddListFindChangeAndRemoveProviders()
+        {
+            dynamic vcenter = Script("New-RASProvider -Server vc-a8.example.lan -VCenter -VCenterVersion v8_0 " + Password);
+            Assert.Equal("vc-a8.example.lan", (string)vcenter.Name);
+            Assert.Equal("VMwarevCenter", vcenter.Type.ToString());
+            dynamic hyperV = Script("New-RASProvider -Server hv-a8.example.lan -HyperV -HyperVVersion Win2019Std " + Password);
+            uint id = hyperV.Id;
+
+            var names = Run("Get-RASProvider").Output.Select(p => (string)((dynamic)p).Name).ToList();
+            Assert.Contains("vc-a8.example.lan", names);
+            Assert.Contains("hv-a8.example.lan", names);
+            Assert.Equal("hv-a8.example.lan", (string)One("Get-RASProvider", ("Id", id)).Name);
+            Assert.Equal(id, (uint)One("Get-RASProvider", ("Name", "hv-a8.example.lan")).Id);
+
+            Assert.Empty(Run("Set-RASProvider", ("Id", id), ("Description", "second"), ("Enabled", false)).Errors);
+            dynamic changed = One("Get-RASProvider", ("Id", id));
+            Assert.Equal("second", (string)changed.Description);
+            Assert.False((bool)changed.Enabled);
+
+            dynamic status = One("Get-RASProviderStatus", ("Id", (uint)vcenter.Id));
+            Assert.Equal("vc-a8.example.lan", (string)status.FriendlyName);
+
+            Assert.Empty(Run("Remove-RASProvider", ("Id", id)).Errors);
+            Assert.Equal($"Object was not found: Provider ({id})", Error("Get-RASProvider", ("Id", id)));
+        }
+
+        [Fact]
+        public void VDIHostPoolJobsAddListFindChangeAndRemovePools()
+        {
+            dynamic first = One("New-RASVDIHostPool", ("Name", "PoolA8"), ("ProvisioningType", "Standalone"));
+            dynamic second = One("New-RASVDIHostPool", ("Name", "PoolA8-2"), ("ProvisioningType", "Standalone"), ("Description", "d2"));
+            uint id = second.Id;
+
+            var names = Run("Get-RASVDIHostPool").Output.Select(p => (string)((dynamic)p).Name).ToList();
+            Assert.Contains("PoolA8", names);
+            Assert.Contains("PoolA8-2", names);
+            Assert.Equal("d2", (string)One("Get-RASVDIHostPool", ("Id", id)).Description);
+            Assert.Equal(id, (uint)One("Get-RASVDIHostPool", ("Name", "PoolA8-2")).Id);
+
+            Assert.Empty(Run("Set-RASVDIHostPool", ("Id", id), ("Description", "changed")).Errors);
+            Assert.Equal("changed", (string)One("Get-RASVDIHostPool", ("Id", id)).Description);
+
+            dynamic status = One("Get-RASVDIHostPoolStatus", ("Id", (uint)first.Id));
+            Assert.Equal("PoolA8", (string)status.Name);
+            Assert.Empty(Run("Get-RASVDIHostPoolMember", ("VDIHostPoolId", (uint)first.Id)).Output);
+
+            Assert.Empty(Run("Remove-RASVDIHostPool", ("Id", id)).Errors);
+            Assert.Equal($"Object was not found: VDI Host Pool ({id})", Error("Get-RASVDIHostPool", ("Id", id)));
+        }
+
+        [Fact]
+        public void VDIDefaultSettingsAreReadAndChanged()
+        {
+            Assert.Empty(Run("Set-RASVDIDefaultSettings", ("AutoRemovePersIfNotUsedAfterSec", 7200u)).Errors);
+
+            Assert.Equal(7200u, (uint)One("Get-RASVDIDefaultSettings").General.AutoRemovePersIfNotUsedAfterSec);
+        }
+
+        [Theory]
+        [InlineData("New-RASVDIHostPool -Name DupA8 -ProvisioningType Standalone; New-RASVDIHostPool -Name DupA8 -ProvisioningType Standalone",
+            "Failed to add: VDI Host Pool (An object named 'DupA8' already exists.)")]
+        [InlineData("Get-RASProvider -Id 4242", "Object was not found: Provider (4242)")]
+        [InlineData("Remove-RASVDIHostPool -Id 4242", "Object was not found: VDI Host Pool (4242)")]
+        [InlineData("New-RASVDIHostPool -Name ('p' * 300) -ProvisioningType Standalone", "The text is 300 characters long")]
+        [InlineData("Set-RASVDIDefaultSettings -AutoRemovePersIfNotUsedAfterSec 5", "The value must be between 3600 and 86313600.")]
+        public void MistakesAreRefusedWithTheEnginesError(string script, string message)
+        {
+            using (PowerShell ps = PowerShell.Create())
+            {
+                ps.Runspace = runspace;
+                ps.AddScript(script).Invoke();
+                Assert.Contains(message, Assert.Single(ps.Streams.Error).Exception.Message);
+            }
+        }
+    }
+}

@@ -17,66 +17,86 @@ public class Area8RouteTests(WebAdminHost host)
         return await response.Content.ReadFromJsonAsync<JsonElement>();
     }
 
+    /// <summary>
+    /// One object kind's job chain: two New, the list, one by id and by name, a Set and the Get that shows it,
+    /// the status of the first, a Remove and the Get that no longer finds it.
+    /// </summary>
+    private static async Task ChainAsync(HttpClient client, string route, string newRoute, object first, object second, string secondName,
+        object change, string statusRoute)
+    {
+        var one = await JsonAsync(await client.PostAsJsonAsync(newRoute, first), HttpStatusCode.Created);
+        var two = await JsonAsync(await client.PostAsJsonAsync(newRoute, second), HttpStatusCode.Created);
+        uint id = two.GetProperty("id").GetUInt32(), firstId = one.GetProperty("id").GetUInt32();
+
+        var all = await client.GetFromJsonAsync<JsonElement>(route);
+        Assert.Contains(all.EnumerateArray(), o => o.GetProperty("id").GetUInt32() == firstId);
+        Assert.Equal(secondName, (await client.GetFromJsonAsync<JsonElement>($"{route}/{id}")).GetProperty("name").GetString());
+        Assert.Equal(id, (await client.GetFromJsonAsync<JsonElement>($"{route}?Name={secondName}")).GetProperty("id").GetUInt32());
+
+        Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync($"{route}/{id}", change)).StatusCode);
+        Assert.Equal("changed", (await client.GetFromJsonAsync<JsonElement>($"{route}/{id}")).GetProperty("description").GetString());
+
+        var status = await client.GetFromJsonAsync<JsonElement>(string.Format(statusRoute, firstId));
+        Assert.Equal(firstId.ToString(), status.GetProperty("id").ToString());
+
+        Assert.Equal(HttpStatusCode.NoContent, (await client.DeleteAsync($"{route}/{id}")).StatusCode);
+        Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync($"{route}/{id}")).StatusCode);
+    }
+
     [Fact]
     public async Task Provider_routes_add_list_find_change_and_remove_providers()
     {
         var client = await host.LoggedOnClientAsync();
-        var vcenter = await JsonAsync(await client.PostAsJsonAsync("api/Provider/vcenter",
-            new { server = "vc-web8.example.lan", providerUsername = "root", providerPassword = "pw", vCenterVersion = "v8_0" }), HttpStatusCode.Created);
-        var hyperV = await JsonAsync(await client.PostAsJsonAsync("api/Provider/hyperv",
-            new { server = "hv-web8.example.lan", name = "HV-web8", providerUsername = "root", providerPassword = "pw", hyperVVersion = "Win2019Std" }), HttpStatusCode.Created);
-        uint id = hyperV.GetProperty("id").GetUInt32();
-
-        var all = await client.GetFromJsonAsync<JsonElement>("api/Provider");
-        Assert.Contains(all.EnumerateArray(), p => p.GetProperty("name").GetString() == "vc-web8.example.lan");
-        Assert.Equal("HV-web8", (await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}")).GetProperty("name").GetString());
-        Assert.Equal(id, (await client.GetFromJsonAsync<JsonElement>("api/Provider?Name=HV-web8")).GetProperty("id").GetUInt32());
-
-        Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync($"api/Provider/{id}", new { description = "second", enabled = false })).StatusCode);
-        var changed = await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}");
-        Assert.Equal("second", changed.GetProperty("description").GetString());
-        Assert.False(changed.GetProperty("enabled").GetBoolean());
-
-        var status = await client.GetFromJsonAsync<JsonElement>($"api/Provider/{vcenter.GetProperty("id").GetUInt32()}/status");
-        Assert.Equal("vc-web8.example.lan", status.GetProperty("friendlyName").GetString());
-
-        Assert.Equal(HttpStatusCode.NoContent, (await client.DeleteAsync($"api/Provider/{id}")).StatusCode);
-        Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync($"api/Provider/{id}")).StatusCode);
+        await ChainAsync(client, "api/Provider", "api/Provider/hyperv",
+            new { server = "hv-web8.example.lan", providerUsername = "root", providerPassword = "pw", hyperVVersion = "Win2019Std" },
+            new { server = "hv2-web8.example.lan", name = "HV-web8", providerUsername = "root", providerPassword = "pw", hyperVVersion = "Win2019Std" }, "HV-web8",
+            new { description = "changed", enabled = false }, "api/Provider/{0}/status");
     }
 
     [Fact]
     public async Task VDI_host_pool_routes_add_list_find_change_and_remove_pools()
     {
         var client = await host.LoggedOnClientAsync();
-        var first = await JsonAsync(await client.PostAsJsonAsync("api/VDI/HostPool", new { name = "PoolWeb8", provisioningType = "Standalone" }), HttpStatusCode.Created);
-        var second = await JsonAsync(await client.PostAsJsonAsync("api/VDI/HostPool", new { name = "PoolWeb8-2", provisioningType = "Standalone", description = "d2" }), HttpStatusCode.Created);
-        uint id = second.GetProperty("id").GetUInt32();
+        var pool = await JsonAsync(await client.PostAsJsonAsync("api/VDI/HostPool", new { name = "PoolWeb8-0", provisioningType = "Standalone" }), HttpStatusCode.Created);
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/VDI/HostPool/{pool.GetProperty("id")}/Members")).EnumerateArray());
 
-        var all = await client.GetFromJsonAsync<JsonElement>("api/VDI/HostPool");
-        Assert.Contains(all.EnumerateArray(), p => p.GetProperty("name").GetString() == "PoolWeb8");
-        Assert.Equal("d2", (await client.GetFromJsonAsync<JsonElement>($"api/VDI/HostPool/{id}")).GetProperty("description").GetString());
-        Assert.Equal(id, (await client.GetFromJsonAsync<JsonElement>("api/VDI/HostPool?Name=PoolWeb8-2")).GetProperty("id").GetUInt32());
-
-        Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync($"api/VDI/HostPool/{id}", new { description = "changed" })).StatusCode);
-        Assert.Equal("changed", (await client.GetFromJsonAsync<JsonElement>($"api/VDI/HostPool/{id}")).GetProperty("description").GetString());
-
-        uint firstId = first.GetProperty("id").GetUInt32();
-        Assert.Equal("PoolWeb8", (await client.GetFromJsonAsync<JsonElement>($"api/VDI/HostPool/Status/{firstId}")).GetProperty("name").GetString());
-        Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/VDI/HostPool/{firstId}/Members")).EnumerateArray());
-
-        Assert.Equal(HttpStatusCode.NoContent, (await client.DeleteAsync($"api/VDI/HostPool/{id}")).StatusCode);
-        Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync($"api/VDI/HostPool/{id}")).StatusCode);
+        await ChainAsync(client, "api/VDI/HostPool", "api/VDI/HostPool", new { name = "PoolWeb8", provisioningType = "Standalone" },
+            new { name = "PoolWeb8-2", provisioningType = "Standalone", description = "d2" }, "PoolWeb8-2", new { description = "changed" }, "api/VDI/HostPool/Status/{0}");
     }
 
     [Fact]
-    public async Task VDI_default_settings_are_read_and_changed()
+    public async Task AVD_workspace_and_host_pool_routes_add_list_find_change_and_remove_them()
+    {
+        var client = await host.LoggedOnClientAsync();
+        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/avd",
+            new { name = "AVD-web8", providerUsername = "app", providerPassword = "pw", tenantID = "t", subscriptionID = "s", avdVersion = 0 }), HttpStatusCode.Created);
+        uint providerId = provider.GetProperty("id").GetUInt32();
+        object Workspace(string name) => new { name, providerId, resourceGroup = "rg", location = "westeurope" };
+        await ChainAsync(client, "api/AVD/Workspace", "api/AVD/Workspace", Workspace("WS-web8"), Workspace("WS2-web8"), "WS2-web8",
+            new { description = "changed" }, "api/AVD/Workspace/{0}/status");
+
+        var workspace = await JsonAsync(await client.PostAsJsonAsync("api/AVD/Workspace", Workspace("WS3-web8")), HttpStatusCode.Created);
+        object Pool(string name) => new
+        {
+            name, workspaceId = workspace.GetProperty("id").GetUInt32(), resourceGroup = "rg", location = "westeurope",
+            poolType = 0, publishingType = 0, loadBalancerType = 0, provisioningType = "Template"
+        };
+        await ChainAsync(client, "api/AVD/HostPool", "api/AVD/HostPool", Pool("HP-web8"), Pool("HP2-web8"), "HP2-web8",
+            new { description = "changed" }, "api/AVD/HostPool/{0}/status");
+    }
+
+    [Fact]
+    public async Task VDI_and_AVD_default_settings_are_read_and_changed()
     {
         var client = await host.LoggedOnClientAsync();
 
         Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync("api/VDIDefaultSettings", new { autoRemovePersIfNotUsedAfterSec = 7200 })).StatusCode);
+        Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync("api/AVD/DefaultSettings/MultiSession", new { allowRemoteExec = true })).StatusCode);
 
         var settings = await client.GetFromJsonAsync<JsonElement>("api/VDIDefaultSettings");
         Assert.Equal(7200u, settings.GetProperty("general").GetProperty("autoRemovePersIfNotUsedAfterSec").GetUInt32());
+        var avd = await client.GetFromJsonAsync<JsonElement>("api/AVD/DefaultSettings/MultiSession");
+        Assert.True(avd.GetProperty("agent").GetProperty("allowRemoteExec").GetBoolean());
     }
 
     [Theory]

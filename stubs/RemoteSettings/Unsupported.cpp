@@ -82,28 +82,6 @@ RS_EXPORT uint32_t Sett_CreateIcon(uint64_t hRemConn, LPCWSTR szFilePath, uint32
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_GetListOfPersGuestObj(uint64_t hRemConn, uint32_t* dwSiteID, UnicodeBuffer* persGuestObj, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_GetListOfPersGuestObj");
-    SetBuf(persGuestObj, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_RemovePersGuestObjByID(uint64_t hRemConn, uint32_t dwHostID, LPCWSTR szGuestID, uint32_t dwSiteID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_RemovePersGuestObjByID");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_SetPersGuestObj(uint64_t hRemConn, uint32_t dwHostID, LPCWSTR szGuestID, uint32_t dwSiteID, LPCWSTR szUserName, LPCWSTR szSID, LPCWSTR szDevice, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_SetPersGuestObj");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_PerformRASAgentOP(uint64_t hRemConn, LPCWSTR szName, uint32_t dwSiteID, uint32_t dwHostID, LPCWSTR szGuestID, LPCWSTR username, LPCWSTR password, BOOL bUninstall, BOOL bIsGuest, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_PerformRASAgentOP");
@@ -765,14 +743,6 @@ RS_EXPORT uint32_t Sett_GetAVDGalleryImageList(uint64_t hRemConn, uint32_t dwSit
 {
     const std::string msg = Unavailable("Sett_GetAVDGalleryImageList");
     SetBuf(avdGalleryImageList, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_GetHostList(uint64_t hRemConn, LPCWSTR szVMID, uint32_t dwProviderID, uint32_t dwSiteID, LPCWSTR szPersUserName, BOOL bIsDesktopOnly, uint32_t dwType, UnicodeBuffer* hostList, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_GetHostList");
-    SetBuf(hostList, "<RootXML/>");
     SetBuf(error, msg);
     return RS_Generic;
 }

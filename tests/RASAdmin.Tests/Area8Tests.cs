@@ -123,6 +123,33 @@ namespace RASAdmin.Tests
         }
 
         [Fact]
+        public void VMAndPersistentHostJobsAnswerWhatTheFarmHolds()
+        {
+            uint id = Script("New-RASProvider -Server vc-vm8.example.lan -VCenter -VCenterVersion v8_0 " + Password).Id;
+
+            // no provider agent reports to this farm, so its providers have no VM and no persistent host
+            Assert.Empty(Run("Get-RASVM", ("ProviderId", id)).Output);
+            Assert.Empty(Run("Get-RASVDIHost", ("ProviderId", id)).Output);
+            Assert.Empty(Run("Get-RASVDIPersistentHost").Output);
+            Assert.Equal("VM not found.", Error("Start-RASVM", ("ProviderId", id), ("Id", "vm-1")));
+            Assert.Equal($"Failed to set VDI persistent host: Host vm-1 of provider {id} does not exist.",
+                Error("Set-RASVDIPersistentHost", ("ProviderId", id), ("VDIHostId", "vm-1"), ("User", "bob")));
+            Assert.Equal("Failed to load list of hosts - Provider 4242 does not exist.", Error("Get-RASVM", ("ProviderId", 4242u)));
+        }
+
+        [Fact]
+        public void ProviderRemotePCsAndAdminCredentialsAreAddedAndListed()
+        {
+            uint id = Script("New-RASProvider -Server rpc8.example.lan -RemotePCStatic -RemotePCStaticVersion RemotePCStatic " + Password).Id;
+
+            Assert.Empty(Run("Add-RASProviderRemotePCStatic", ("Id", id), ("RemotePCStaticName", "PC1"), ("MAC", "00-11-22-33-44-55")).Errors);
+            Assert.Empty(Run("Add-RASProviderAdminCredentials", ("Id", id), ("Username", "u1"), ("Password", Secure("pw"))).Errors);
+
+            Assert.Equal("00-11-22-33-44-55", (string)One("Get-RASProviderRemotePCStatic", ("Id", id)).MAC);
+            Assert.Equal("u1", (string)One("Get-RASProviderAdminCredentials", ("Id", id)).Username);
+        }
+
+        [Fact]
         public void VDIDefaultSettingsAreReadAndChanged()
         {
             Assert.Empty(Run("Set-RASVDIDefaultSettings", ("AutoRemovePersIfNotUsedAfterSec", 7200u)).Errors);

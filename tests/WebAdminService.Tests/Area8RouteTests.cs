@@ -86,6 +86,21 @@ public class Area8RouteTests(WebAdminHost host)
     }
 
     [Fact]
+    public async Task VM_routes_answer_what_the_farm_holds()
+    {
+        var client = await host.LoggedOnClientAsync();
+        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/hyperv",
+            new { server = "hv-vm8.example.lan", providerUsername = "root", providerPassword = "pw", hyperVVersion = "Win2019Std" }), HttpStatusCode.Created);
+        uint id = provider.GetProperty("id").GetUInt32();
+
+        // no provider agent reports to this farm, so its providers have no VM
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM")).EnumerateArray());
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM/VDIHost")).EnumerateArray());
+        var error = await JsonAsync(await client.PostAsync($"api/Provider/{id}/VM/vm-1/Start", null), HttpStatusCode.NotFound);
+        Assert.Equal("VM not found.", error.GetProperty("msg").GetString());
+    }
+
+    [Fact]
     public async Task VDI_and_AVD_default_settings_are_read_and_changed()
     {
         var client = await host.LoggedOnClientAsync();

@@ -96,6 +96,7 @@ public class Area8RouteTests(WebAdminHost host)
         // no provider agent reports to this farm, so its providers have no VM
         Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM")).EnumerateArray());
         Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM/VDIHost")).EnumerateArray());
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM/Host/Status")).EnumerateArray());
         var error = await JsonAsync(await client.PostAsync($"api/Provider/{id}/VM/vm-1/Start", null), HttpStatusCode.NotFound);
         Assert.Equal("VM not found.", error.GetProperty("msg").GetString());
     }

@@ -28,7 +28,8 @@ namespace RASAdminEngine.Processes.ProviderProc
 
         protected override object BeginProcess()
         {
-            var list = (List<ProviderSysInfoHost>)base.BeginProcess();
+            var result = base.BeginProcess();
+            var list = result as List<ProviderSysInfoHost> ?? new List<ProviderSysInfoHost> { (ProviderSysInfoHost)result };
 
             if (list.Count != 1)
             {

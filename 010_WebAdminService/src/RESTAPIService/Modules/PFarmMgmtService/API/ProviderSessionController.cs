@@ -24,7 +24,7 @@ namespace WebAdminService.API.REST
         }
 
         [HttpGet("VM/Host/Status")]
-        [BindFromControllerAttribute<RASAdminEngine.Core.StatusLevel>(RASAdminEngine.Core.StatusLevel.Normal)]
+        [BindFromControllerAttribute<RASAdminEngine.Core.StatusLevel>(RASAdminEngine.Core.StatusLevel.Session)]
         [ProducesResponseType(typeof(ProviderHost[]), StatusCodes.Status200OK)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -38,7 +38,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
         [RASOperation(typeof(GetProviderSessionStatusProcModel),typeof(GetProviderSessionStatusProc), "Id")]
-        [BindFromControllerAttribute<RASAdminEngine.Core.StatusLevel>(RASAdminEngine.Core.StatusLevel.Normal)]
+        [BindFromControllerAttribute<RASAdminEngine.Core.StatusLevel>(RASAdminEngine.Core.StatusLevel.Session)]
         public void Get([BindFromQuery("Id")]uint providerId)
         {
         }
@@ -48,7 +48,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
         [RASOperation(typeof(GetProviderSessionStatusProcModel), typeof(GetProviderSessionStatusProc), "Id")]
-        [BindFromControllerAttribute<RASAdminEngine.Core.StatusLevel>(RASAdminEngine.Core.StatusLevel.Normal)]
+        [BindFromControllerAttribute<RASAdminEngine.Core.StatusLevel>(RASAdminEngine.Core.StatusLevel.Session)]
         public void GetByVMId([BindFromQuery("Id")]uint providerId, [BindFromQuery("VMId")]string vmId)
         {
         }

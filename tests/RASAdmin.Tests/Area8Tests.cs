@@ -117,6 +117,13 @@ namespace RASAdmin.Tests
             dynamic status = One("Get-RASVDIHostPoolStatus", ("Id", (uint)first.Id));
             Assert.Equal("PoolA8", (string)status.Name);
             Assert.Empty(Run("Get-RASVDIHostPoolMember", ("VDIHostPoolId", (uint)first.Id)).Output);
+            uint provider = Script("New-RASProvider -Server vc-pool8.example.lan -VCenter -VCenterVersion v8_0 " + Password).Id;
+            Assert.Empty(Run("Add-RASVDIHostPoolMember", ("VDIHostPoolId", (uint)first.Id), ("Type", "AllHostsInProvider"), ("Name", "all"),
+                ("ProviderId", provider), ("NoInstall", true)).Errors);
+            dynamic member = One("Get-RASVDIHostPoolMember", ("VDIHostPoolId", (uint)first.Id));
+            Assert.Equal(provider, (uint)member.ProviderId);
+            Assert.Empty(Run("Remove-RASVDIHostPoolMember", ("VDIHostPoolId", (uint)first.Id), ("Id", (uint)member.Id)).Errors);
+            Assert.Empty(Run("Get-RASVDIHostPoolMember", ("VDIHostPoolId", (uint)first.Id)).Output);
 
             Assert.Empty(Run("Remove-RASVDIHostPool", ("Id", id)).Errors);
             Assert.Equal($"Object was not found: VDI Host Pool ({id})", Error("Get-RASVDIHostPool", ("Id", id)));

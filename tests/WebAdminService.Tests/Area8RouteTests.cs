@@ -58,7 +58,14 @@ public class Area8RouteTests(WebAdminHost host)
     {
         var client = await host.LoggedOnClientAsync();
         var pool = await JsonAsync(await client.PostAsJsonAsync("api/VDI/HostPool", new { name = "PoolWeb8-0", provisioningType = "Standalone" }), HttpStatusCode.Created);
-        Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/VDI/HostPool/{pool.GetProperty("id")}/Members")).EnumerateArray());
+        string members = $"api/VDI/HostPool/{pool.GetProperty("id")}/Members";
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>(members)).EnumerateArray());
+        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/hyperv",
+            new { server = "hv-pool8.example.lan", providerUsername = "root", providerPassword = "pw", hyperVVersion = "Win2019Std" }), HttpStatusCode.Created);
+        Assert.Equal(HttpStatusCode.Created, (await client.PostAsJsonAsync(members, new { type = "AllHostsInProvider", name = "all", providerId = provider.GetProperty("id").GetUInt32() })).StatusCode);
+        var member = Assert.Single((await client.GetFromJsonAsync<JsonElement>(members)).EnumerateArray());
+        Assert.Equal(HttpStatusCode.NoContent, (await client.DeleteAsync($"{members}/{member.GetProperty("id")}")).StatusCode);
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>(members)).EnumerateArray());
 
         await ChainAsync(client, "api/VDI/HostPool", "api/VDI/HostPool", new { name = "PoolWeb8", provisioningType = "Standalone" },
             new { name = "PoolWeb8-2", provisioningType = "Standalone", description = "d2" }, "PoolWeb8-2", new { description = "changed" }, "api/VDI/HostPool/Status/{0}");

@@ -8,6 +8,8 @@
 RS_EXPORT uint32_t Sett_GetListObjByID(uint64_t h, uint32_t table, uint32_t id, uint32_t onBehalfId, BOOL azureStatus, BOOL lock, char16_t** data,
                                        char16_t** adminData, uint32_t* siteId, char16_t** err);
 
+RS_EXPORT uint32_t Sett_SetListObj(uint64_t h, uint32_t table, uint32_t id, uint32_t siteId, LPCWSTR name, uint32_t flags, LPCWSTR data, char16_t** err);
+
 static const uint32_t TableProvider = 97;
 
 // The error of a provider id that names no provider ("" when it names one), or the farm's own error.
@@ -57,4 +59,32 @@ RS_EXPORT uint32_t Sett_SetPersGuestObj(uint64_t hRemConn, uint32_t dwHostID, LP
                                         LPCWSTR szDevice, char16_t** szError)
 {
     return NoVM(hRemConn, dwHostID, szGuestID, szError);
+}
+
+// Templates are cloned from a provider's VMs: every kind of provider has VMs to clone but the Remote PC ones,
+// whose hosts are physical PCs (ProviderMajorType RemotePCStatic 0x17, RemotePCDynamic 0x18).
+RS_EXPORT BOOL Sett_IsTemplateSupported(uint32_t ProviderType)
+{
+    return ProviderType != 0x17 && ProviderType != 0x18;
+}
+
+// A template is a list object of its table (VDI, RDS or AVD templates); its flags say what to do with the hosts
+// created from it, and this farm has created none.
+RS_EXPORT uint32_t Sett_SetVDITemplateObj(uint64_t hRemConn, uint32_t dwTableID, uint32_t dwObjID, uint32_t dwSiteID, LPCWSTR szName, uint32_t dwFlags,
+                                          LPCWSTR szData, char16_t** szError)
+{
+    return Sett_SetListObj(hRemConn, dwTableID, dwObjID, dwSiteID, szName, dwFlags, szData, szError);
+}
+
+// The power state the farm last heard from a provider's agent about one of its VMs: none here, so unknown (0).
+RS_EXPORT uint32_t Sett_GetGuestPowerState(uint64_t hRemConn, uint32_t dwSiteID, uint32_t dwProviderID, LPCWSTR dwGuestID, uint32_t* dwPowerState,
+                                           char16_t** szError)
+{
+    std::string message;
+    uint32_t rc = dwProviderID == 0 ? RS_OK : CheckProvider(hRemConn, dwProviderID, message);
+    if (dwPowerState)
+        *dwPowerState = 0;
+    if (rc)
+        SetOut(szError, message);
+    return rc;
 }

@@ -35,13 +35,6 @@ RS_EXPORT uint32_t Sett_GetListOfVirtualListObj(uint64_t hRemConn, uint32_t dwTa
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_GetGuestPowerState(uint64_t hRemConn, uint32_t dwSiteID, uint32_t dwProviderID, LPCWSTR dwGuestID, uint32_t* dwPowerState, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_GetGuestPowerState");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_GetDevicesInfo(uint64_t hRemConn, uint32_t dwSiteID, uint32_t dwTimeout, char16_t** szData, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_GetDevicesInfo");
@@ -322,13 +315,6 @@ RS_EXPORT uint32_t Sett_AddRemoveDefaults(uint32_t action, uint32_t dwTableID, L
 RS_EXPORT uint32_t Sett_RemoveVDITemplateObj(uint64_t hRemConn, uint32_t dwTableID, uint32_t dwID, BOOL bDeleteAllCreatedGuests, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_RemoveVDITemplateObj");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_SetVDITemplateObj(uint64_t hRemConn, uint32_t dwTableID, uint32_t dwObjID, uint32_t dwSiteID, LPCWSTR szName, uint32_t dwFlags, LPCWSTR szData, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_SetVDITemplateObj");
     SetOut(szError, msg);
     return RS_Generic;
 }
@@ -840,11 +826,6 @@ RS_EXPORT uint32_t Sett_GetMACAddress(LPCWSTR szHostName, LPCWSTR szIP, char16_t
 }
 
 RS_EXPORT BOOL Sett_IsLinkedCloneSupported(uint32_t ProviderType)
-{
-    return 0;
-}
-
-RS_EXPORT BOOL Sett_IsTemplateSupported(uint32_t ProviderType)
 {
     return 0;
 }

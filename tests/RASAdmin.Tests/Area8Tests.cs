@@ -157,6 +157,33 @@ namespace RASAdmin.Tests
         }
 
         [Fact]
+        public void TemplateJobsAddListFindChangeAndRemoveTemplates()
+        {
+            // the engine's own integration-testing guest stands for a VM: this farm has no provider agent to report one
+            uint provider = Script("New-RASProvider -Server vc-tpl8.example.lan -VCenter -VCenterVersion v8_0 " + Password).Id;
+            string New(string name) => $"New-RASTemplate -ObjType VDITemplate -ProviderId {provider} -VMId fake_guest_agent_for_integration_testing_{name} " +
+                $"-Name {name} -Domain d.lan -DomainPassword (ConvertTo-SecureString pw -AsPlainText -Force) -Administrator adm -AdminPassword (ConvertTo-SecureString pw -AsPlainText -Force)";
+            uint first = Script(New("FAKE-VDI-TEMPLATE-A8")).Id;
+            uint id = Script(New("FAKE-VDI-TEMPLATE-A8-2")).Id;
+
+            Assert.Contains(Run("Get-RASTemplate", ("ObjType", "VDITemplate")).Output, t => (uint)((dynamic)t).Id == first);
+            Assert.Equal("FAKE-VDI-TEMPLATE-A8-2", (string)One("Get-RASTemplate", ("ObjType", "VDITemplate"), ("Id", id)).Name);
+            Assert.Equal(id, (uint)One("Get-RASTemplate", ("ObjType", "VDITemplate"), ("Name", "FAKE-VDI-TEMPLATE-A8-2")).Id);
+
+            Assert.Empty(Run("Set-RASTemplate", ("ObjType", "VDITemplate"), ("Id", id), ("Description", "changed")).Errors);
+            Assert.Equal("changed", (string)One("Get-RASTemplate", ("ObjType", "VDITemplate"), ("Id", id)).Description);
+            Assert.Empty(Run("Add-RASTemplateLicenseKey", ("ObjType", "VDITemplate"), ("Id", id), ("Key", "KEY-A8"), ("KeyLimit", 5u)).Errors);
+            Assert.Equal("Key already in list: KEY-A8", Error("Add-RASTemplateLicenseKey", ("ObjType", "VDITemplate"), ("Id", id), ("Key", "KEY-A8"), ("KeyLimit", 5u)));
+            Assert.Equal("KEY-A8", (string)((dynamic)One("Get-RASTemplateLicenseKey", ("ObjType", "VDITemplate"), ("Id", id)).Keys[0]).LicenseKey);
+            Assert.Equal("FAKE-VDI-TEMPLATE-A8", (string)One("Get-RASTemplateStatus", ("ObjType", "VDITemplate"), ("Id", first)).Name);
+
+            Assert.Empty(Run("Remove-RASTemplate", ("ObjType", "VDITemplate"), ("Id", id)).Errors);
+            Assert.Equal($"Object was not found: RAS Template ({id})", Error("Get-RASTemplate", ("ObjType", "VDITemplate"), ("Id", id)));
+            Assert.Equal("VM object was not found.", Error("New-RASTemplate", ("ObjType", "VDITemplate"), ("ProviderId", provider), ("VMId", "vm-1"), ("Name", "T1"),
+                ("Domain", "d.lan"), ("DomainPassword", Secure("pw")), ("Administrator", "adm"), ("AdminPassword", Secure("pw"))));
+        }
+
+        [Fact]
         public void VDIDefaultSettingsAreReadAndChanged()
         {
             Assert.Empty(Run("Set-RASVDIDefaultSettings", ("AutoRemovePersIfNotUsedAfterSec", 7200u)).Errors);

@@ -93,6 +93,27 @@ public class Area8RouteTests(WebAdminHost host)
     }
 
     [Fact]
+    public async Task VDI_template_routes_add_list_find_change_and_remove_templates()
+    {
+        var client = await host.LoggedOnClientAsync();
+        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/vcenter",
+            new { server = "vc-tpl-web8.example.lan", providerUsername = "root", providerPassword = "pw", vCenterVersion = "v8_0" }), HttpStatusCode.Created);
+        // the engine's own integration-testing guest stands for a VM: this farm has no provider agent to report one
+        object Template(string name) => new
+        {
+            providerId = provider.GetProperty("id").GetUInt32(), vmId = "fake_guest_agent_for_integration_testing_" + name, name,
+            domain = "d.lan", domainPassword = "pw", administrator = "adm", adminPassword = "pw"
+        };
+        var template = await JsonAsync(await client.PostAsJsonAsync("api/VDI/Template", Template("FAKE-VDI-TEMPLATE-W8-0")), HttpStatusCode.Created);
+        string keys = $"api/VDI/Template/{template.GetProperty("id")}/LicenseKey";
+        Assert.Equal(HttpStatusCode.Created, (await client.PostAsJsonAsync(keys, new { key = "KEY-W8", keyLimit = 5 })).StatusCode);
+        Assert.Equal("KEY-W8", (await client.GetFromJsonAsync<JsonElement>(keys)).GetProperty("keys")[0].GetProperty("licenseKey").GetString());
+
+        await ChainAsync(client, "api/VDI/Template", "api/VDI/Template", Template("FAKE-VDI-TEMPLATE-W8"), Template("FAKE-VDI-TEMPLATE-W8-2"),
+            "FAKE-VDI-TEMPLATE-W8-2", new { description = "changed" }, "api/VDI/Template/{0}/status");
+    }
+
+    [Fact]
     public async Task VM_routes_answer_what_the_farm_holds()
     {
         var client = await host.LoggedOnClientAsync();

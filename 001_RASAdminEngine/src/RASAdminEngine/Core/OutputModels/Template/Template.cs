@@ -128,7 +128,7 @@ namespace RASAdminEngine.Core.OutputModels.Template
 		}
 		internal void SetInternalTypes()
 		{
-			Advanced.m_ObjType = ObjType;
+			if (Advanced != null) Advanced.m_ObjType = ObjType;
 			InternalSettings.m_ObjType = ObjType;
 		}
 		internal override void Serialize(bool bLoad, ref XmlNode parentNode)

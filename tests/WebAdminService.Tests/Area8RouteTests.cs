@@ -108,6 +108,8 @@ public class Area8RouteTests(WebAdminHost host)
         string keys = $"api/VDI/Template/{template.GetProperty("id")}/LicenseKey";
         Assert.Equal(HttpStatusCode.Created, (await client.PostAsJsonAsync(keys, new { key = "KEY-W8", keyLimit = 5 })).StatusCode);
         Assert.Equal("KEY-W8", (await client.GetFromJsonAsync<JsonElement>(keys)).GetProperty("keys")[0].GetProperty("licenseKey").GetString());
+        // it has no version yet (versions come from maintenance, which the provider's hosts carry out)
+        Assert.Equal(HttpStatusCode.NoContent, (await client.GetAsync($"api/VDI/Template/{template.GetProperty("id")}/Version/Status")).StatusCode);
 
         await ChainAsync(client, "api/VDI/Template", "api/VDI/Template", Template("FAKE-VDI-TEMPLATE-W8"), Template("FAKE-VDI-TEMPLATE-W8-2"),
             "FAKE-VDI-TEMPLATE-W8-2", new { description = "changed" }, "api/VDI/Template/{0}/status");

@@ -160,10 +160,10 @@ namespace RASAdminEngine.Core.OutputModels
         {
             switch (srvType)
             {
-                // Template Status
-                case RASServerType.VDITemplate:
-                case RASServerType.RDSTemplate:
-                case RASServerType.AVDTemplate:
+                // Template Version Status
+                case RASServerType.VDITemplateVersion:
+                case RASServerType.RDSTemplateVersion:
+                case RASServerType.AVDTemplateVersion:
                     return new TemplateVersionStatus(srvType);
             }
 

@@ -83,12 +83,12 @@ public class Area8RouteTests(WebAdminHost host)
             new { description = "changed" }, "api/AVD/Workspace/{0}/status");
 
         var workspace = await JsonAsync(await client.PostAsJsonAsync("api/AVD/Workspace", Workspace("WS3-web8")), HttpStatusCode.Created);
-        object Pool(string name) => new
+        object Pool(string name, string provisioningType) => new
         {
             name, workspaceId = workspace.GetProperty("id").GetUInt32(), resourceGroup = "rg", location = "westeurope",
-            poolType = 0, publishingType = 0, loadBalancerType = 0, provisioningType = "Template"
+            poolType = 0, publishingType = 0, loadBalancerType = 0, provisioningType
         };
-        await ChainAsync(client, "api/AVD/HostPool", "api/AVD/HostPool", Pool("HP-web8"), Pool("HP2-web8"), "HP2-web8",
+        await ChainAsync(client, "api/AVD/HostPool", "api/AVD/HostPool", Pool("HP-web8", "Standalone"), Pool("HP2-web8", "Template"), "HP2-web8",
             new { description = "changed" }, "api/AVD/HostPool/{0}/status");
     }
 

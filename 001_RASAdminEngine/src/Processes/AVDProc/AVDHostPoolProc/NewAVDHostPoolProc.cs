@@ -254,7 +254,7 @@ namespace RASAdminEngine.Processes.AVDProc.AVDHostPoolProc
             }
             else if (isProvisioningProperty) settings.Log(warnMsg.Replace("%s", "Provisioning Settings Properties"), LogLevel.Warning);
             
-            ProvisioningSettings.ValidatePattern(model.ProvisioningSettings.HostName, (model.ProvisioningSettings.AutoScale == null ? model.ProvisioningSettings.MaxHosts : model.ProvisioningSettings.AutoScale.MaxServersFromTemplate).Value);
+            if (model.ProvisioningSettings != null) ProvisioningSettings.ValidatePattern(model.ProvisioningSettings.HostName, (model.ProvisioningSettings.AutoScale == null ? model.ProvisioningSettings.MaxHosts : model.ProvisioningSettings.AutoScale.MaxServersFromTemplate).Value);
 
             // Update Specifications
             model.Specifications.OverrideDomainOrgUnit = OverrideDomainOrgUnit ?? model.Specifications.OverrideDomainOrgUnit;

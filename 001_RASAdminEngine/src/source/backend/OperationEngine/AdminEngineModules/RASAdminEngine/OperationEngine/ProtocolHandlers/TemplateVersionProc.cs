@@ -86,7 +86,7 @@ namespace RASAdminEngine.Processes.TemplateVersionProc
 
         protected override object BeginProcess()
         {
-            List<TemplateVersion> templateVersions = (List<TemplateVersion>)base.BeginProcess();
+            List<TemplateVersion> templateVersions = (List<TemplateVersion>)base.BeginProcess() ?? new List<TemplateVersion>();
 
             SerializeVersionTags(templateVersions, InputModel.ObjType, InputModel.TemplateId, CurrentSession);            
 
@@ -242,7 +242,7 @@ namespace RASAdminEngine.Processes.TemplateVersionProc
 
         protected override object BeginProcess()
         {
-            List<TemplateVersion> templateVersions = (List<TemplateVersion>)base.BeginProcess();
+            List<TemplateVersion> templateVersions = (List<TemplateVersion>)base.BeginProcess() ?? new List<TemplateVersion>();
 
             TemplateVersion templateVersion = null;
 
@@ -374,7 +374,7 @@ namespace RASAdminEngine.Processes.TemplateVersionProc
 
         protected override object BeginProcess()
         {
-            List<TemplateVersion> templateVersions = (List<TemplateVersion>)base.BeginProcess();
+            List<TemplateVersion> templateVersions = (List<TemplateVersion>)base.BeginProcess() ?? new List<TemplateVersion>();
 
             GetTemplateVersionProc.SerializeVersionTags(templateVersions, InputModel.ObjType, InputModel.TemplateId, CurrentSession);
 

@@ -180,6 +180,8 @@ namespace RASAdmin.Tests
             Assert.Empty(Run("Remove-RASTemplate", ("ObjType", "VDITemplate"), ("Id", id)).Errors);
             Assert.Equal($"Object was not found: RAS Template ({id})", Error("Get-RASTemplate", ("ObjType", "VDITemplate"), ("Id", id)));
             Assert.Empty(Run("Get-RASTemplateVersionStatus", ("ObjType", "VDITemplate"), ("TemplateId", first)).Output);
+            Assert.Empty(Run("Set-RASTemplateVersionSettingsTags", ("Id", 2u), ("Name", "Production")).Errors);
+            Assert.Contains(((IEnumerable<object>)One("Get-RASTemplateVersionSettings").Tags).Cast<dynamic>(), t => (string)t.Name == "Production");
             Assert.Equal("Object not found.", Error("Remove-RASTemplateVersion", ("ObjType", "VDITemplate"), ("TemplateId", first), ("Id", 1u)));
             Assert.Equal("VM object was not found.", Error("New-RASTemplate", ("ObjType", "VDITemplate"), ("ProviderId", provider), ("VMId", "vm-1"), ("Name", "T1"),
                 ("Domain", "d.lan"), ("DomainPassword", Secure("pw")), ("Administrator", "adm"), ("AdminPassword", Secure("pw"))));

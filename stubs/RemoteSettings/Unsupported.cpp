@@ -35,13 +35,6 @@ RS_EXPORT uint32_t Sett_GetListOfVirtualListObj(uint64_t hRemConn, uint32_t dwTa
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_GetGuestPowerState(uint64_t hRemConn, uint32_t dwSiteID, uint32_t dwProviderID, LPCWSTR dwGuestID, uint32_t* dwPowerState, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_GetGuestPowerState");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_GetDevicesInfo(uint64_t hRemConn, uint32_t dwSiteID, uint32_t dwTimeout, char16_t** szData, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_GetDevicesInfo");
@@ -78,28 +71,6 @@ RS_EXPORT uint32_t Sett_GetPubObjIcon(uint64_t hRemConn, uint32_t dwPubObjID, ui
 RS_EXPORT uint32_t Sett_CreateIcon(uint64_t hRemConn, LPCWSTR szFilePath, uint32_t dwIconIndex, uint32_t* dwIconID, uint32_t* dwHDIconID, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_CreateIcon");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_GetListOfPersGuestObj(uint64_t hRemConn, uint32_t* dwSiteID, UnicodeBuffer* persGuestObj, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_GetListOfPersGuestObj");
-    SetBuf(persGuestObj, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_RemovePersGuestObjByID(uint64_t hRemConn, uint32_t dwHostID, LPCWSTR szGuestID, uint32_t dwSiteID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_RemovePersGuestObjByID");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_SetPersGuestObj(uint64_t hRemConn, uint32_t dwHostID, LPCWSTR szGuestID, uint32_t dwSiteID, LPCWSTR szUserName, LPCWSTR szSID, LPCWSTR szDevice, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_SetPersGuestObj");
     SetOut(szError, msg);
     return RS_Generic;
 }
@@ -311,13 +282,6 @@ RS_EXPORT uint32_t Sett_AddRemoveDefaults(uint32_t action, uint32_t dwTableID, L
 RS_EXPORT uint32_t Sett_RemoveVDITemplateObj(uint64_t hRemConn, uint32_t dwTableID, uint32_t dwID, BOOL bDeleteAllCreatedGuests, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_RemoveVDITemplateObj");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_SetVDITemplateObj(uint64_t hRemConn, uint32_t dwTableID, uint32_t dwObjID, uint32_t dwSiteID, LPCWSTR szName, uint32_t dwFlags, LPCWSTR szData, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_SetVDITemplateObj");
     SetOut(szError, msg);
     return RS_Generic;
 }
@@ -659,14 +623,6 @@ RS_EXPORT uint32_t Sett_GetAVDGalleryImageList(uint64_t hRemConn, uint32_t dwSit
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_GetHostList(uint64_t hRemConn, LPCWSTR szVMID, uint32_t dwProviderID, uint32_t dwSiteID, LPCWSTR szPersUserName, BOOL bIsDesktopOnly, uint32_t dwType, UnicodeBuffer* hostList, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_GetHostList");
-    SetBuf(hostList, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_Repair(uint64_t hRemConn, uint32_t dwTableId, uint32_t dwId, LPCWSTR szAzureID, uint32_t dwHostPoolId, uint32_t dwProviderId, uint32_t dwSiteId, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_Repair");
@@ -760,11 +716,6 @@ RS_EXPORT uint32_t Sett_GetMACAddress(LPCWSTR szHostName, LPCWSTR szIP, char16_t
 }
 
 RS_EXPORT BOOL Sett_IsLinkedCloneSupported(uint32_t ProviderType)
-{
-    return 0;
-}
-
-RS_EXPORT BOOL Sett_IsTemplateSupported(uint32_t ProviderType)
 {
     return 0;
 }

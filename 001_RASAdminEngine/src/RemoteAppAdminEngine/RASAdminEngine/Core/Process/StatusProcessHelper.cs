@@ -155,7 +155,7 @@ namespace RASAdminEngine.Core.Process
 
         }
 
-        internal void GetListOfObjStatus(IList list, uint siteId, uint ProviderId = 0)
+        internal void GetListOfObjStatus(IList list, uint siteId = 0, uint ProviderId = 0)
         {
             XmlDocument xmlDoc = new XmlDocument();
             string err = "";

@@ -1299,6 +1299,8 @@ static bool StatusOf(uint32_t objType, const Object& o, std::string& out)
     SetChild(x.Root(), "ServerName", o.name);
     SetChild(x.Root(), "SiteName", o.name); // a site's status
     SetChild(x.Root(), "SiteID", std::to_string(o.site));
+    SetChild(x.Root(), "ServerID", std::to_string(o.id));
+    SetChild(x.Root(), "ServerName", o.name);
     out = Dump(x.Root());
     return true;
 }

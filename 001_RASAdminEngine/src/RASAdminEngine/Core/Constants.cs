@@ -186,12 +186,12 @@ namespace RASAdminEngine
         public const string InputObjectWithCredsParameterSet = "InputObjectWithCreds";
         public const string HostWithDesktopIdParameterSet = "HostWithDesktopId";
         public const string ProviderIdParameterSet = "ProviderId";
+        public const string HostIdParameterSet = "HostId";
         public const string ProviderWithVMIdParameterSet = "ProviderWithVMId";
         public const string TemplateDesktopsParameterSet = "TemplateDesktops";
         public const string IdParameterSetName = "Id";
         public const string NameParameterSetName = "Name";
         public const string InputObjectParameterSetName = "InputObject";
-        public const string ParameterSetId = "Id";
         public const string ParameterSetNameId = "Id";
         public const string ParameterSetNameName = "Name";
         public const string ParameterSetNameInput = "InputObject";
@@ -219,6 +219,8 @@ namespace RASAdminEngine
         public const string ID = "Id";
         public const string NAME = "Name";
         public const string INPUTOBJECT = "InputObject";
+        public const string HOST_ID = "HostId";
+        public const string PROVIDERID = "ProviderId";
     }
 }
 

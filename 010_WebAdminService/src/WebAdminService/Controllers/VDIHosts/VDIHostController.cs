@@ -1,4 +1,3 @@
-using NorlaTor.Processes;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core;
@@ -11,7 +10,6 @@ using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
 using WebAdminService.Helpers;
-using static RASAdminEngine.Core.Tools;
 
 namespace WebAdminService.API.REST;
 
@@ -54,7 +52,7 @@ public class VDIHostController : RASBaseController
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(GetVDIHostProcModel),
                   typeof(GetVDIHostProc),
-                  nameof(GetVDIHostProcModel.HostWithHostId),
+                  "HostWithDesktopId",
                   ForceParameterSetName = true)]
     public void GetVDIHost(UInt32 providerId, string id) { }
 
@@ -73,7 +71,7 @@ public class VDIHostController : RASBaseController
     [ProducesResponseType(StatusCodes.Status404NotFound)]
     [RASOperation(typeof(InvokeVDIHostProcModel),
                   typeof(InvokeVDIHostProc),
-                  nameof(InvokeVDIHostProcModel.HostWithDesktopId))]
-    [BindFromController<VDICommand>(VDICommand.CancelScheduledShutdownHost)]
+                  "HostWithDesktopId")]
+    [BindFromController<VDICommand>(VDICommand.CancelSchedule)]
     public void CancelScheduleVDIHost(UInt32 providerId, string id) { }
 }

@@ -24,7 +24,7 @@ namespace WebAdminService.API.REST
         }
 
         [HttpGet("VM/Host/Status")]
-        [BindFromControllerAttribute<RASAdminEngine.Core.StatusLevel>(RASAdminEngine.Core.StatusLevel.Normal)]
+        [BindFromControllerAttribute<RASAdminEngine.Core.StatusLevel>(RASAdminEngine.Core.StatusLevel.Session)]
         [ProducesResponseType(typeof(ProviderHost[]), StatusCodes.Status200OK)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -38,7 +38,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
         [RASOperation(typeof(GetProviderSessionStatusProcModel),typeof(GetProviderSessionStatusProc), "Id")]
-        [BindFromControllerAttribute<RASAdminEngine.Core.StatusLevel>(RASAdminEngine.Core.StatusLevel.Normal)]
+        [BindFromControllerAttribute<RASAdminEngine.Core.StatusLevel>(RASAdminEngine.Core.StatusLevel.Session)]
         public void Get([BindFromQuery("Id")]uint providerId)
         {
         }
@@ -48,7 +48,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
         [RASOperation(typeof(GetProviderSessionStatusProcModel), typeof(GetProviderSessionStatusProc), "Id")]
-        [BindFromControllerAttribute<RASAdminEngine.Core.StatusLevel>(RASAdminEngine.Core.StatusLevel.Normal)]
+        [BindFromControllerAttribute<RASAdminEngine.Core.StatusLevel>(RASAdminEngine.Core.StatusLevel.Session)]
         public void GetByVMId([BindFromQuery("Id")]uint providerId, [BindFromQuery("VMId")]string vmId)
         {
         }
@@ -57,7 +57,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
-        [BindFromControllerAttribute<VDISessionCmd>(VDISessionCmd.Logoff)]
+        [BindFromControllerAttribute<VDISessionCmd>(VDISessionCmd.LogOff)]
         [RASOperation(typeof(InvokeVDISessionCmdProcModel), typeof(InvokeVDISessionCmdProc), "ProviderId")]
         public void LogOffSession([BindFromQuery]uint providerId, [BindFromQuery("VDIHostId")]string vmId)
         {
@@ -76,7 +76,7 @@ namespace WebAdminService.API.REST
         [HttpPost("{providerId}/VM/{vmId}/VDIHost/SendMsg")]
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
-        [BindFromControllerAttribute<VDISessionCmd>(VDISessionCmd.Message)]
+        [BindFromControllerAttribute<VDISessionCmd>(VDISessionCmd.SendMsg)]
         [RASOperation(typeof(InvokeVDISessionCmdProc), "ProviderId")]
         public void SendMsgSession([InputModel]InvokeVDISessionCmdProcModel procModel, uint providerId, [BindFromQuery("VDIHostID")]string vmId)
         {

@@ -1,13 +1,10 @@
 using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.OutputModels.Schedule;
-using RASAdminEngine.Models;
 using RASAdminEngine.Processes.HostPoolProc;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using WebAdminService.API.REST.Validation;
-using WebAdminService.Exceptions;
 using WebAdminService.Helpers;
 
 namespace WebAdminService.API.REST
@@ -16,7 +13,7 @@ namespace WebAdminService.API.REST
     [ApiController]
     [RASGroupController("0-Infrastructure/VDI/Host Pool", "Commands")]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<HostPoolObjType>(HostPoolObjType.VDI)]
+    [BindFromController<HostPoolObjType>(HostPoolObjType.VDIHostPool)]
     public class VDIHostPoolCommandsController : HostPoolController
     {
         public VDIHostPoolCommandsController(IHeaderService headerService) : base(headerService) { }

@@ -2,14 +2,12 @@ using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Processes.AVDProc;
 using RASAdminEngine.Processes.AVDProc.AVDHostProc;
-using RASAdminEngine.Processes.AVDProc.AVDProviderProc;
 using RASAdminEngine.Processes.InvokeActionsProc;
 using System.Management.Automation;
 using WebAdminService.API.REST.Core;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using WebAdminService.API.REST.Services;
 using WebAdminService.Helpers;
 
 namespace WebAdminService.API.REST.AVD

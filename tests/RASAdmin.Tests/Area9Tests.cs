@@ -158,6 +158,31 @@ namespace RASAdmin.Tests
             Assert.Equal("Failed to move published items: A folder cannot be moved into itself.", Refused($"Move-RASPubItem -Id {folder.Id} -ParentId {folder.Id}").Message);
         }
 
+        [Fact]
+        public void RulesOfAnItemAreAddedOrderedChangedAndRemovedWithTheirCriteria()
+        {
+            dynamic app = Assert.Single(Ok("New-RASPubRDSApp -Name ModRules -Target C:\\app.exe"));
+            string item = $"-Id {app.Id} -ObjType PubItem", rule = item + " -RuleId 1";
+            Ok($"Add-RASRule {item} -RuleName First; Add-RASRule {item} -RuleName Second");
+            Assert.Equal(new[] { "First", "Second" }, Ok($"Get-RASRule {item}").Select(r => (string)r.Name));
+            Ok($"Set-RASRule {item} -RuleId 2 -Description changed -Priority Up");
+            dynamic second = Assert.Single(Ok($"Get-RASRule {item} -RuleId 2"));
+            Assert.Equal("changed", (string)second.Description);
+            Assert.Equal(0u, (uint)second.Priority);
+
+            Ok($"Add-RASCriteriaIP {rule} -IP 192.0.2.1 -IPType Version4; Add-RASCriteriaHardwareID {rule} -HardwareID 00-AA; Set-RASCriteriaOS {rule} -AllowClientLinux $true");
+            Assert.Equal("192.0.2.1", Assert.Single(Ok($"Get-RASCriteriaIP {rule}")).IPv4s[0].From.ToString());
+            Assert.Equal("00-AA", (string)Assert.Single(Ok($"Get-RASCriteriaHardwareID {rule}")).HardwareID);
+            Assert.True((bool)Assert.Single(Ok($"Get-RASCriteriaOS {rule}")).Linux);
+            Ok($"Remove-RASCriteriaIP {rule} -IP 192.0.2.1 -IPType Version4; Remove-RASCriteriaHardwareID {rule} -HardwareID 00-AA");
+            Assert.Equal("Entry not in list.", Refused($"Remove-RASCriteriaHardwareID {rule} -HardwareID 00-AA").Message);
+            Ok($"Add-RASCriteriaDevice {rule} -ClientDeviceName ModDevice; Remove-RASCriteriaDevice {rule} -ClientDeviceName ModDevice");
+            Assert.Empty(Ok($"Get-RASCriteriaDevice {rule}"));
+
+            Ok($"Remove-RASRule {item} -RuleId 2");
+            Assert.Equal("Object not found.", Refused($"Get-RASRule {item} -RuleId 2").Message);
+        }
+
         // An icon file of 32-bit images of the sizes given, each a bitmap followed by its AND mask.
         internal static byte[] Ico(params int[] sizes)
         {

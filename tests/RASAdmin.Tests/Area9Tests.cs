@@ -217,7 +217,7 @@ namespace RASAdmin.Tests
         }
 
         [Fact]
-        public void ThemeCustomImagesAreAddedListedRenamedWrittenAndRemoved()
+        public void ThemeImagesAndCustomImagesAreKeptWrittenBackAndRemovedWhenNoThemeShowsThem()
         {
             string dir = Directory.CreateTempSubdirectory("area9-images").FullName, jpg = Path.Combine(dir, "banner.jpg"), svg = Path.Combine(dir, "logo.svg");
             File.WriteAllBytes(jpg, new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 0, 0x10, 0xFF, 0xD9 });
@@ -235,7 +235,13 @@ namespace RASAdmin.Tests
             Assert.Equal(Path.Combine(dir, "ModBanner2.jpg"), file);
             Assert.Equal(File.ReadAllBytes(jpg), File.ReadAllBytes(file));
 
-            Ok($"Remove-RASThemeCustomImage -Id {banner.Id}");
+            dynamic theme = Assert.Single(Ok("New-RASTheme -Name ModImages"));
+            Ok($"Set-RASTheme -Id {theme.Id} -CompanyLogoFile {jpg} -WorkAreaImage Custom -CustomWorkAreaImageId {banner.Id}");
+            Assert.Equal(Path.Combine(dir, "company_logo.jpg"), Assert.Single(Ok($"Get-RASThemeImage -Id {theme.Id} -DirPath {dir} -ImageType CompanyLogo")).ToString());
+            Assert.Equal(File.ReadAllBytes(jpg), File.ReadAllBytes(Path.Combine(dir, "company_logo.jpg")));
+            Assert.Equal("The image is shown by 1 theme(s).", Refused($"Remove-RASThemeCustomImage -Id {banner.Id}").Message);
+
+            Ok($"Remove-RASTheme -Id {theme.Id}; Remove-RASThemeCustomImage -Id {banner.Id}");
             Assert.DoesNotContain(Ok("Get-RASThemeCustomImage"), i => i.Id == banner.Id);
             Assert.Equal($"Custom image {banner.Id} does not exist.", Refused($"Remove-RASThemeCustomImage -Id {banner.Id}").Message);
         }

@@ -173,7 +173,7 @@ public class Area9RouteTests(WebAdminHost host)
     }
 
     [Fact]
-    public async Task Theme_custom_images_are_uploaded_listed_renamed_downloaded_and_removed()
+    public async Task Theme_images_and_custom_images_are_uploaded_listed_renamed_downloaded_and_removed()
     {
         var client = await host.LoggedOnClientAsync();
         byte[] jpg = { 0xFF, 0xD8, 0xFF, 0xE0, 0, 0x10, 0xFF, 0xD9 };
@@ -187,6 +187,10 @@ public class Area9RouteTests(WebAdminHost host)
         var file = await client.GetAsync($"api/Theme/CustomImage/{id}");
         Assert.Equal("WebBanner2.jpg", file.Content.Headers.ContentDisposition!.FileName);
         Assert.Equal(jpg, await file.Content.ReadAsByteArrayAsync());
+
+        uint theme = (await Json(await client.PostAsJsonAsync("api/Theme", new { name = "WebImages" }), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
+        await Json(await client.PutAsync($"api/Theme/{theme}/Image?ImageType=CompanyLogo", File("ImageFile", "logo.jpg", jpg)), HttpStatusCode.NoContent);
+        Assert.Equal(jpg, await (await client.GetAsync($"api/Theme/{theme}/Image?ImageType=CompanyLogo")).Content.ReadAsByteArrayAsync());
 
         await Json(await client.DeleteAsync($"api/Theme/CustomImage/{id}"), HttpStatusCode.NoContent);
         Assert.DoesNotContain((await Json(await client.GetAsync("api/Theme/CustomImage"), HttpStatusCode.OK)).EnumerateArray(), i => i.GetProperty("id").GetUInt32() == id);

@@ -74,7 +74,7 @@ namespace RASAdminEngine.Processes.ThemeProc
             byte[] Bytes;
             if (string.IsNullOrEmpty(base64Data))
             {
-                string FolderName = @"\";
+                string FolderName = Path.DirectorySeparatorChar.ToString();
                 if (!keepFileName)
                     FolderName += "default_";
                 string defaultImagePath = CurrentSession.GetRASServerInstallationPath() + FolderName + fileName + fileExt;
@@ -93,7 +93,7 @@ namespace RASAdminEngine.Processes.ThemeProc
                 }
             }
 
-            string imagePath = InputModel.DirPath + @"\" + fileName + fileExt;
+            string imagePath = InputModel.DirPath + Path.DirectorySeparatorChar + fileName + fileExt;
             File.WriteAllBytes(imagePath, Bytes);
             return imagePath;
         }

@@ -5,7 +5,6 @@ using RASAdminEngine.Processes.AppPackageProc;
 using System;
 using System.Collections.Generic;
 using WebAdminService.API.REST.Core;
-using WebAdminService.API.REST.Core.Decorations;
 using WebAdminService.API.REST.Core.Filters;
 
 namespace WebAdminService.API.REST

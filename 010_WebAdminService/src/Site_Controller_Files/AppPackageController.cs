@@ -5,7 +5,6 @@ using RASAdminEngine.Processes.AppPackageProc;
 using System;
 using WebAdminService.API.REST.Core;
 using WebAdminService.API.REST.Core.Attributes;
-using WebAdminService.API.REST.Core.Decorations;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.Helpers;
 

@@ -4,10 +4,10 @@ using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.OutputModels.HostPool;
 using RASAdminEngine.Core.OutputModels.Schedule;
 using RASAdminEngine.Processes.AutoUpgradeProc;
+using MessagesProc = RASAdminEngine.Processes.AutoUpgradeProc.MessagesProc;
 using System;
 using WebAdminService.API.REST.Core;
 using WebAdminService.API.REST.Core.Attributes;
-using WebAdminService.API.REST.Core.Decorations;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.Helpers;
 

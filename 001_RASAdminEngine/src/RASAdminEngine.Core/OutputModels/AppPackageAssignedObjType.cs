@@ -6,5 +6,7 @@ namespace RASAdminEngine.Core.OutputModels
         RDSHostPool  = 0x00000013,
         VDIHostPool  = 0x0000000F,
         AVDHostPool  = 0x00000058,
+        // the names the web service's app package controllers bind
+        RDSHostAppPackageAssigned = RDSHost, HostPool = RDSHostPool, HostPoolAVD = AVDHostPool,
     }
 }

@@ -4,5 +4,7 @@ namespace RASAdminEngine.Core.OutputModels.Schedule
   {
     Host,
     HostPool,
+    // the names the web service's schedule controllers bind
+    None = Host, Server = Host, TargetHost = Host, VDIHostSchedule = Host, VDI_POOL = HostPool,
   }
 }

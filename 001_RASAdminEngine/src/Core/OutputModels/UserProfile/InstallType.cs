@@ -6,5 +6,6 @@ namespace RASAdminEngine.Core.OutputModels.UserProfile
     Online = 1,
     NetworkDrive = 2,
     UploadInstall = 3,
+    Profile = UploadInstall, // the name the web service's installer upload of the profile container binds
   }
 }

@@ -9,5 +9,7 @@ namespace RASAdminEngine.Processes.FSLogixProc
     VDIHostPool = 15, // 0x0000000F
     VDIPool = 15, // 0x0000000F
     AVDHostPool = 88, // 0x00000058
+    // the names the web service's FSLogix controllers bind
+    HostPool = RDSHostPool, VDIServer = VDIHostPool, HostPoolAVD = AVDHostPool,
   }
 }

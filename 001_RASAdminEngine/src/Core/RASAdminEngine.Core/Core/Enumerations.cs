@@ -143,7 +143,9 @@ namespace RASAdminEngine.Core
         AVDHostPool = 88,
         RDSTemplate = 101,
         VDITemplate = 102,
-        AVDTemplate = 89
+        AVDTemplate = 89,
+        // the names the web service's image optimization controllers bind
+        RDSHostImageOptimization = RDSHost, Template = RDSTemplate, VDIServer = VDIHostPool, HostPoolAVD = AVDHostPool
     }
 
     internal enum RASLinksObject : int

@@ -3,14 +3,10 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Filters;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
-using RASAdminEngine.Core.Configuration;
 using RASAdminEngine.Core.OutputModels;
-using RASAdminEngine.Core.OutputModels.ProcessModelOutputs;
 using RASAdminEngine.Core.OutputModels.UserProfile.FSLogix;
 using RASAdminEngine.Processes.FSLogixProc;
-using RASAdminEngine.Processes.RoamingSessionProc;
 using RASAdminEngine.Processes.SessionProc;
-using RASAdminEngine.Processes.SystemProc;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -19,7 +15,6 @@ using WebAdminService.API.REST.Core;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using WebAdminService.API.REST.Core.OutputModel;
 using WebAdminService.Helpers;
 
 namespace WebAdminService.API.REST

@@ -26,6 +26,7 @@ namespace RASAdminEngine.Core.Process
         protected bool CheckForMissingParameters { get; set; } = false;
 
         public const string AllParameterSets = "__AllParameterSets";
+        public const string __AllParameterSets = AllParameterSets;
 
         public string ParameterSetName { get; protected set; }
 

@@ -4,8 +4,6 @@ using RASAdminEngine.Processes.HostPoolProc;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using WebAdminService.API.REST.Validation;
-using WebAdminService.Exceptions;
 using WebAdminService.Helpers;
 
 namespace WebAdminService.API.REST

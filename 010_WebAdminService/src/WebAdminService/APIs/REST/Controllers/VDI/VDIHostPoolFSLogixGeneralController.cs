@@ -1,13 +1,9 @@
 using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core.OutputModels;
-using RASAdminEngine.Models;
-using RASAdminEngine.Processes.DesktopProc;
 using RASAdminEngine.Processes.FSLogixProc;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using WebAdminService.API.REST.Validation;
-using WebAdminService.Exceptions;
 using WebAdminService.Helpers;
 
 namespace WebAdminService.API.REST

@@ -1,12 +1,9 @@
 using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.OutputModels;
-using RASAdminEngine.Models;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using WebAdminService.API.REST.Validation;
-using WebAdminService.Exceptions;
 using WebAdminService.Helpers;
 
 namespace WebAdminService.API.REST

@@ -1,12 +1,8 @@
 using Microsoft.AspNetCore.Mvc;
-using Microsoft.AspNetCore.Mvc.Versioning;
 using RASAdminEngine.Core.OutputModels.Schedule;
-using RASAdminEngine.Models;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using WebAdminService.API.REST.Validation;
-using WebAdminService.Exceptions;
 using WebAdminService.Helpers;
 
 namespace WebAdminService.API.REST

@@ -6,7 +6,6 @@ using WebAdminService.API.REST.Core;
 using WebAdminService.API.REST.Core.Attributes;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using WebAdminService.API.REST.Core.Security;
 using WebAdminService.Helpers;
 
 namespace WebAdminService.API.REST

@@ -1,13 +1,10 @@
 using Microsoft.AspNetCore.Mvc;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Processes.SettingsProc;
-using RIS.WindowsServices;
 using WebAdminService.API.REST.Core;
 using WebAdminService.API.REST.Core.Attributes;
-using WebAdminService.API.REST.Core.Extensions;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
-using WebAdminService.API.REST.Core.Security;
 using WebAdminService.Helpers;
 
 namespace WebAdminService.API.REST

@@ -312,6 +312,18 @@ static Object* AddObject(Table& t, uint32_t site, const std::string& name, const
     return &(t.objects[o.id] = o);
 }
 
+// An administrator's name, SID and type are kept in its data as the broker keeps them.
+static void SetAdminFields(Object* o, const std::string& name, const std::string& sid, uint32_t type)
+{
+    XmlDoc x(o->data);
+    SetChild(x.Root(), "AdminName", name);
+    SetChild(x.Root(), "SID", sid);
+    SetChild(x.Root(), "AdminType", std::to_string(type));
+    o->data = Dump(x.Root());
+    o->name = name;
+    o->sid = sid;
+}
+
 // The farm as a new one starts: one site and the farm administrator.
 static void CreateFarm()
 {
@@ -332,6 +344,7 @@ static void CreateFarm()
         SetChild(x.Root(), "Master", "1");
         AddObject(g_tables[TableSite], 0, HostName(), Dump(x.Root()), admin);
     }
+    g_tables[TableAdmin].nextId = 100; // administrator ids start at 100
     if (NewTemplate(7 /* ConnectionBroker */, 0, "", 1, doc).empty()) // the site's primary broker is this machine
     {
         XmlDoc x(doc);
@@ -339,7 +352,7 @@ static void CreateFarm()
         AddObject(g_tables[7], 1, HostName(), Dump(x.Root()), admin);
     }
     if (NewTemplate(TableAdmin, 0, admin, 0, doc).empty())
-        AddObject(g_tables[TableAdmin], 0, admin, doc, admin)->sid = admin;
+        SetAdminFields(AddObject(g_tables[TableAdmin], 0, admin, doc, admin), admin, AccountSid(admin), 0);
     g_pendingChanges = false;
 }
 
@@ -389,6 +402,8 @@ static Object* FindByName(Table& t, uint32_t table, uint32_t site, const std::st
 
 static Object* FindById(uint32_t table, uint32_t id)
 {
+    if (table == 74) // published items (RASObject.PubGlobal) are locked and unlocked by their table as well
+        return g_pubs.objects.count(id) ? &g_pubs.objects[id] : nullptr;
     auto t = g_tables.find(table);
     if (t == g_tables.end())
         return nullptr;
@@ -883,7 +898,7 @@ RS_EXPORT uint32_t Sett_SaveNewAdminObj(uint64_t h, LPCWSTR name, LPCWSTR data, 
     uint32_t rc = SaveNew(s, TableAdmin, ToUtf8(name), data, 0, id, msg);
     if (rc)
         return SetOut(err, msg), rc;
-    FindById(TableAdmin, *id)->sid = ToUtf8(sid);
+    SetAdminFields(FindById(TableAdmin, *id), ToUtf8(name), ToUtf8(sid), adminType);
     return RS_OK;
 }
 
@@ -896,9 +911,9 @@ RS_EXPORT uint32_t Sett_GetAdminObj(uint64_t h, LPCWSTR sid, BOOL lock, uint32_t
 {
     SESSION(h, [&](const char* m) { SetOut(err, m); });
     std::string key = ToUtf8(sid);
-    if (id) *id = 0;
+    uint32_t wanted = id ? *id : 0;
     for (auto& kv : g_tables[TableAdmin].objects)
-        if (SameName(kv.second.sid, key))
+        if (key.empty() ? kv.first == wanted : SameName(kv.second.sid, key)) // no SID: by id
         {
             std::string msg;
             if (lock && Lock(kv.second, h, msg))
@@ -918,8 +933,8 @@ RS_EXPORT uint32_t Sett_SetAdminObj(uint64_t h, uint32_t id, LPCWSTR name, LPCWS
     uint32_t rc = SetObject(h, s, TableAdmin, id, name, data, msg);
     if (rc)
         return SetOut(err, msg), rc;
-    if (sid && *sid)
-        FindById(TableAdmin, id)->sid = ToUtf8(sid);
+    Object* o = FindById(TableAdmin, id);
+    SetAdminFields(o, o->name, sid && *sid ? ToUtf8(sid) : o->sid, adminType);
     return RS_OK;
 }
 
@@ -1100,6 +1115,8 @@ RS_EXPORT uint32_t Sett_GetNewPubObj(uint32_t pubType, LPCWSTR name, uint32_t si
     if (!x.Root())
         return SetOut(data, "<RootXML/>"), RS_GetObj;
     SetChild(x.Root(), "SiteID", std::to_string(siteId));
+    if (xmlNodePtr d = Child(Child(x.Root(), "Global"), "Data"))
+        SetChild(d, "Name", ToUtf8(name)); // a new item bears the name it is made with
     SetOut(data, Dump(x.Root()));
     return RS_OK;
 }
@@ -1111,6 +1128,11 @@ RS_EXPORT uint32_t Sett_CreatePubObj(uint64_t h, uint32_t pubType, LPCWSTR name,
     std::string canonical, msg;
     if (CheckWellFormed(ToUtf8(dataIn), canonical, msg))
         return SetOut(err, msg), RS_CreateObj;
+    { // the first per-site settings are the farm-wide ones (site 0), whatever site the caller wrote there
+        XmlDoc x(canonical);
+        if (xmlNodePtr first = x.Root() ? xmlFirstElementChild(Child(x.Root(), "PerSiteSett")) : nullptr)
+            SetChild(first, "SiteID", "0"), canonical = Dump(x.Root());
+    }
     if (parentId && !g_pubs.objects.count(parentId))
         return SetOut(err, "The parent folder " + std::to_string(parentId) + " does not exist."), RS_CreateObj;
     Object* o = AddObject(g_pubs, SessionSite(s, siteId), ToUtf8(name), canonical, s->user);
@@ -1144,7 +1166,7 @@ RS_EXPORT uint32_t Sett_GetListOfPubObj(uint64_t h, uint32_t parentId, LPCWSTR p
     for (auto& kv : g_pubs.objects)
     {
         const Object& o = kv.second;
-        if ((parentId && o.parent != parentId) || (pubType && o.type != pubType) || (!name.empty() && !SameName(o.name, name)))
+        if ((parentId != 0xFFFFFFFF && o.parent != parentId) || (pubType && o.type != pubType) || (!name.empty() && !SameName(o.name, name)))
             continue;
         XmlDoc x(PubXml(o));
         char tag[24];
@@ -1168,6 +1190,73 @@ RS_EXPORT uint32_t Sett_SetPubObj(uint64_t h, uint32_t id, uint32_t siteId, uint
         return SetOut(err, msg), rc;
     if (pubName && *pubName)
         it->second.name = ToUtf8(pubName);
+    return RS_OK;
+}
+
+// Places an item in a folder after another (its data's ParentID and Previous nodes say so too; 0xFFFFFFFF: first).
+static void Place(Object& o, uint32_t parent, uint32_t previous)
+{
+    o.parent = parent;
+    o.previous = previous;
+    XmlDoc x(o.data);
+    SetChild(x.Root(), "ParentID", std::to_string(parent));
+    SetChild(x.Root(), "Previous", std::to_string(previous ? previous : 0xFFFFFFFF));
+    o.data = Dump(x.Root());
+    g_pendingChanges = true;
+}
+
+static uint32_t CheckPlace(uint32_t id, uint32_t parent, std::string& err)
+{
+    if (!g_pubs.objects.count(id))
+        return err = "Published item " + std::to_string(id) + " does not exist.", RS_GetObj;
+    if (parent && (!g_pubs.objects.count(parent) || g_pubs.objects[parent].type != 1))
+        return err = "The parent folder " + std::to_string(parent) + " does not exist.", RS_UpdateObj;
+    for (uint32_t p = parent; p; p = g_pubs.objects[p].parent)
+        if (p == id)
+            return err = "A folder cannot be moved into itself.", RS_UpdateObj;
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_MovePubObj(uint64_t h, uint32_t id, uint32_t parentId, uint32_t previousId, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::string msg;
+    auto it = g_pubs.objects.find(id);
+    uint32_t parent = parentId == 0xFFFFFFFF && it != g_pubs.objects.end() ? it->second.parent : parentId; // 0xFFFFFFFF: the same folder
+    if (uint32_t rc = CheckPlace(id, parent, msg))
+        return SetOut(err, msg), rc;
+    Place(it->second, parent, previousId == 0xFFFFFFFF ? 0 : previousId);
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_DuplicatePubObj(uint64_t h, uint32_t id, uint32_t parentId, uint32_t previousId, uint32_t* newId, UnicodeBuffer* data,
+                                        UnicodeBuffer* err)
+{
+    SESSION(h, [&](const char* m) { SetBuf(data, "<RootXML/>"); SetBuf(err, m); });
+    std::string msg;
+    if (uint32_t rc = CheckPlace(id, parentId == 0xFFFFFFFF ? 0 : parentId, msg))
+        return SetBuf(data, "<RootXML/>"), SetBuf(err, msg), rc;
+    Object source = g_pubs.objects[id];
+    Object* o = AddObject(g_pubs, source.site, source.name, source.data, s->user);
+    o->type = source.type;
+    Place(*o, parentId == 0xFFFFFFFF ? source.parent : parentId, previousId == 0xFFFFFFFF ? id : previousId);
+    if (newId) *newId = o->id;
+    SetBuf(data, PubXml(*o));
+    return RS_OK;
+}
+
+// Orders the items of a folder (0: the root) by name.
+RS_EXPORT uint32_t Sett_SortPubObj(uint64_t h, uint32_t id, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    if (id && (!g_pubs.objects.count(id) || g_pubs.objects[id].type != 1))
+        return SetOut(err, "The folder " + std::to_string(id) + " does not exist."), RS_UpdateObj;
+    std::vector<Object*> items;
+    for (auto& kv : g_pubs.objects)
+        if (kv.second.parent == id) items.push_back(&kv.second);
+    std::stable_sort(items.begin(), items.end(), [](Object* a, Object* b) { return strcasecmp(a->name.c_str(), b->name.c_str()) < 0; });
+    for (size_t i = 0; i < items.size(); ++i)
+        Place(*items[i], id, i ? items[i - 1]->id : 0);
     return RS_OK;
 }
 
@@ -1228,6 +1317,8 @@ RS_EXPORT uint32_t Sett_GetListOfStatuses(uint64_t h, uint32_t objType, uint32_t
                                           UnicodeBuffer* err)
 {
     SESSION(h, [&](const char* m) { SetBuf(list, "<ItemList/>"); SetBuf(err, m); });
+    if (objType == 45 /* JoinedBroker */) // the site has joined no tenant broker (Sett_JoinTenantBroker refuses)
+        return SetBuf(list, "<RootXML/>"), RS_OK;
     std::string xml = "<ItemList>", one;
     if (uint32_t table = StatusTable(objType))
         for (auto& kv : g_tables[table].objects)

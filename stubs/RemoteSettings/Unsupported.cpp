@@ -137,31 +137,6 @@ RS_EXPORT BOOL Sett_IsOSSupported(uint32_t dwObjType, const uint8_t* osVer)
     return 0;
 }
 
-RS_EXPORT BOOL Sett_GetDelegateMasksForType(uint32_t dwUIType, uint32_t* dwDelegateMask, uint32_t* dwObjPermMask)
-{
-    return 0;
-}
-
-RS_EXPORT uint32_t Sett_GetAutoEnabledForPermissions(uint32_t dwPermission)
-{
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_GetPermObj(uint64_t hRemConn, uint32_t dwAdminID, UnicodeBuffer* permObj, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_GetPermObj");
-    SetBuf(permObj, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_SetPermObj(uint64_t hRemConn, uint32_t dwAdminID, LPCWSTR szData, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_SetPermObj");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_GetListOfCertObj(uint64_t hRemConn, uint32_t dwSiteID, UnicodeBuffer* listOfCert, UnicodeBuffer* error)
 {
     const std::string msg = Unavailable("Sett_GetListOfCertObj");
@@ -275,14 +250,6 @@ RS_EXPORT uint32_t Sett_Import(uint64_t hRemConn, LPCWSTR smPath, int32_t flag, 
 {
     const std::string msg = Unavailable("Sett_Import");
     SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_ImportIDP(uint64_t hRemConn, LPCWSTR Path, BOOL bURL, UnicodeBuffer* idp, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_ImportIDP");
-    SetBuf(idp, "<RootXML/>");
-    SetBuf(error, msg);
     return RS_Generic;
 }
 
@@ -405,28 +372,6 @@ RS_EXPORT uint32_t Sett_GetWorkAreaImagePath(char16_t** szWorkareaImagePath, uin
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_DuplicatePubObj(uint64_t hRemConn, uint32_t dwID, uint32_t dwParentID, uint32_t dwPreviousID, uint32_t* dwNewPubID, UnicodeBuffer* pubObj, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_DuplicatePubObj");
-    SetBuf(pubObj, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_SortPubObj(uint64_t hRemConn, uint32_t dwID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_SortPubObj");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_MovePubObj(uint64_t hRemConn, uint32_t dwID, uint32_t dwParentID, uint32_t dwPreviousID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_MovePubObj");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_PubEffectiveAccess(uint64_t hRemConn, uint32_t dwSiteId, LPCWSTR szUsername, LPCWSTR szDeviceName, uint32_t dwDeviceOS, LPCWSTR szPrivateIP, LPCWSTR szPublicIP, LPCWSTR szHardwareId, LPCWSTR szGatewayIP, uint32_t dwThemeId, char16_t** rData, char16_t** rError)
 {
     const std::string msg = Unavailable("Sett_PubEffectiveAccess");
@@ -453,11 +398,6 @@ RS_EXPORT uint32_t Sett_GenerateCBAPIToken(uint64_t hRemConn, uint32_t dwServerI
     const std::string msg = Unavailable("Sett_GenerateCBAPIToken");
     SetOut(szError, msg);
     return RS_Generic;
-}
-
-RS_EXPORT BOOL Sett_GenerateHash(uint64_t hRemConn, uint32_t dwJoinHashType, char16_t** szHash)
-{
-    return 0;
 }
 
 RS_EXPORT uint32_t Sett_SendTenantInvitationEmail(uint64_t hRemConn, LPCWSTR szEmail, LPCWSTR szFarmName, LPCWSTR szRegistrationHash, LPCWSTR szEmailBody, LPCWSTR szLogonType, char16_t** szError)
@@ -518,13 +458,6 @@ RS_EXPORT uint32_t Sett_GetLatestProviderVersion(uint32_t dwProviderType)
 RS_EXPORT BOOL Sett_ValidateNotifScriptArgs(LPCWSTR allArgs)
 {
     return 0;
-}
-
-RS_EXPORT uint32_t Sett_GetCurrentAdminSettings(uint64_t hRemConn, UnicodeBuffer* adminSettings)
-{
-    const std::string msg = Unavailable("Sett_GetCurrentAdminSettings");
-    SetBuf(adminSettings, "<RootXML/>");
-    return RS_Generic;
 }
 
 RS_EXPORT uint32_t Sett_GetListOfAppPackagesFromNetworkShare(uint64_t hRemConn, LPCWSTR MSIXImagePath, UnicodeBuffer* appPackages, UnicodeBuffer* error)
@@ -594,13 +527,6 @@ RS_EXPORT uint32_t Admin_GetADLocations(uint64_t hRemConn, uint32_t dwSiteID, ui
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Admin_GetADObjects(uint64_t hRemConn, uint32_t dwSiteID, LPCWSTR szLocation, uint32_t attributes, uint32_t filters, LPCWSTR szNameFilter, LPCWSTR szSIDFilter, BOOL bADExactMatch, char16_t** szData, char16_t** szError)
-{
-    const std::string msg = Unavailable("Admin_GetADObjects");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Admin_GetInstalledApps(uint64_t hRemConn, uint32_t dwSiteID, LPCWSTR szServerIDList, UnicodeBuffer* installedApps, UnicodeBuffer* error)
 {
     const std::string msg = Unavailable("Admin_GetInstalledApps");
@@ -649,35 +575,6 @@ RS_EXPORT BOOL Sett_CheckConnectionMFA(LPCWSTR szServer, LPCWSTR szBackupServer,
     const std::string msg = Unavailable("Sett_CheckConnectionMFA");
     SetOut(szError, msg);
     return 0;
-}
-
-RS_EXPORT uint32_t MFA_ResetUsers(uint64_t hRemConn, uint64_t dwSiteID, const char** Users, int32_t CountUsers, uint32_t dwMFAID, uint32_t dwMFAType, char16_t** szError)
-{
-    const std::string msg = Unavailable("MFA_ResetUsers");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t MFA_ResetAllUsers(uint64_t hRemConn, uint64_t dwSiteID, uint32_t dwMFAID, uint32_t dwMFAType, char16_t** szError)
-{
-    const std::string msg = Unavailable("MFA_ResetAllUsers");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t MFA_ImportUsers(uint64_t hRemConn, uint64_t dwSiteID, LPCWSTR rDataIn, uint32_t dwMFAID, uint32_t dwMFAType, char16_t** szError)
-{
-    const std::string msg = Unavailable("MFA_ImportUsers");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t MFA_FindUsers(uint64_t hRemConn, uint64_t dwSiteID, LPCWSTR rUserPattern, uint32_t dwMFAID, uint32_t dwMFAType, UnicodeBuffer* users, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("MFA_FindUsers");
-    SetBuf(users, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
 }
 
 RS_EXPORT uint32_t Sett_UnInitializeHALBDevice(uint64_t hRemConnHandle, LPCWSTR deviceIP, LPCWSTR devicePassword, char16_t** szError)
@@ -876,13 +773,6 @@ RS_EXPORT uint32_t Sett_GetAWSSubnets(uint64_t m_handle, uint32_t dwTemplateId, 
 {
     const std::string msg = Unavailable("Sett_GetAWSSubnets");
     SetBuf(awsSubnetList, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_MoveAdminToGroup(uint64_t m_handle, uint32_t dwId, uint32_t dwGroupId, BOOL bKeepGroupPermissions, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_MoveAdminToGroup");
     SetBuf(error, msg);
     return RS_Generic;
 }

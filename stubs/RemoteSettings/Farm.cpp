@@ -291,10 +291,11 @@ static std::string NewTemplate(uint32_t table, uint32_t type, const std::string&
     if (!x.Root())
         return "The template for table " + std::to_string(table) + " is not well-formed";
     if (!name.empty())
-        SetChild(x.Root(), "Name", name), SetChild(x.Root(), "Server", name); // servers (gateways, brokers) are named by Server
+        SetChild(x.Root(), "Name", name), SetChild(x.Root(), "Server", name), SetChild(x.Root(), "UIName", name); // servers (gateways, brokers) are named by Server, schedules by UIName
     if (xmlChar* typeNode = xmlGetProp(x.Root(), BAD_CAST "typeNode")) // the node that holds the sub-type asked for
         SetChild(x.Root(), (const char*)typeNode, std::to_string(type)), xmlUnsetProp(x.Root(), BAD_CAST "typeNode"), xmlFree(typeNode);
     SetChild(x.Root(), "SiteID", std::to_string(site));
+    SetChild(x.Root(), "Start", std::to_string(Now())), SetChild(x.Root(), "End", std::to_string(Now())); // a new schedule starts now
     doc = Dump(x.Root());
     return "";
 }
@@ -505,7 +506,7 @@ RS_EXPORT BOOL Sett_RemoteGetVersion(uint64_t h, LPCWSTR server, char16_t** vers
 }
 
 RS_EXPORT uint32_t Sett_GetRASServerInstallationPath(char16_t** path) { return SetOut(path, LibDir()), RS_OK; }
-RS_EXPORT uint32_t Sett_GetRASBinPath(char16_t** path) { return SetOut(path, LibDir()), RS_OK; }
+RS_EXPORT uint32_t Sett_GetRASBinPath(char16_t** path) { return SetOut(path, LibDir() + "/RemoteSettings.farm/"), RS_OK; } // with its predefined lists
 
 // ---------------------------------------------------------------- logon
 
@@ -633,6 +634,105 @@ RS_EXPORT uint32_t Sett_ApplySettings(uint64_t h, char16_t** err, BOOL waitAllSi
         n.push_back({4 /* SyncNotifFromAllSites */, 0, "", "<RootXML><SettingsID>" + std::to_string(g_settingsId) +
                                                          "</SettingsID><ErrCode>0</ErrCode><SettingsSuperseded>0</SettingsSuperseded></RootXML>"});
     Notify(s->peSession, n);
+    return RS_OK;
+}
+
+// ---------------------------------------------------------------- settings export and import
+
+// A settings file holds the farm's objects: every table, the published items, the general tables and the default
+// objects, each with its fields and its data (as text). Importing one replaces them and, as the farm does after an
+// import, logs every administrator's session off.
+static void ExportObject(xmlNodePtr parent, const char* element, const Object& o, const char* key = nullptr, uint32_t k1 = 0, uint32_t k2 = 0)
+{
+    xmlNodePtr n = xmlNewTextChild(parent, nullptr, BAD_CAST element, BAD_CAST o.data.c_str());
+    const std::pair<const char*, std::string> fields[] = {
+        {"id", std::to_string(o.id)}, {"site", std::to_string(o.site)}, {"type", std::to_string(o.type)}, {"parent", std::to_string(o.parent)},
+        {"previous", std::to_string(o.previous)}, {"name", o.name}, {"sid", o.sid}, {"adminCreate", o.adminCreate},
+        {"adminLastMod", o.adminLastMod}, {"timeCreate", std::to_string(o.timeCreate)}, {"timeLastMod", std::to_string(o.timeLastMod)},
+        {"key", key ? std::to_string(k1) + ":" + std::to_string(k2) : ""}};
+    for (const auto& f : fields)
+        xmlNewProp(n, BAD_CAST f.first, BAD_CAST f.second.c_str());
+}
+
+static std::string Attr(xmlNodePtr n, const char* name)
+{
+    xmlChar* v = xmlGetProp(n, BAD_CAST name);
+    std::string s = v ? (const char*)v : "";
+    xmlFree(v);
+    return s;
+}
+
+static uint32_t Num(const std::string& s) { return (uint32_t)strtoul(s.c_str(), nullptr, 10); }
+
+static Object ImportObject(xmlNodePtr n)
+{
+    Object o;
+    o.id = Num(Attr(n, "id")), o.site = Num(Attr(n, "site")), o.type = Num(Attr(n, "type"));
+    o.parent = Num(Attr(n, "parent")), o.previous = Num(Attr(n, "previous"));
+    o.name = Attr(n, "name"), o.sid = Attr(n, "sid"), o.adminCreate = Attr(n, "adminCreate"), o.adminLastMod = Attr(n, "adminLastMod");
+    o.timeCreate = Num(Attr(n, "timeCreate")), o.timeLastMod = Num(Attr(n, "timeLastMod"));
+    o.data = Text(n);
+    return o;
+}
+
+RS_EXPORT uint32_t Sett_Export(uint64_t h, LPCWSTR path, int32_t flag, uint32_t timeout, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    xmlDocPtr doc = xmlNewDoc(BAD_CAST "1.0");
+    xmlNodePtr root = xmlNewNode(nullptr, BAD_CAST "RASSettings");
+    xmlDocSetRootElement(doc, root);
+    auto table = [&](const char* element, uint32_t id, const Table& t) {
+        xmlNodePtr n = xmlNewChild(root, nullptr, BAD_CAST element, nullptr);
+        xmlNewProp(n, BAD_CAST "id", BAD_CAST std::to_string(id).c_str());
+        xmlNewProp(n, BAD_CAST "nextId", BAD_CAST std::to_string(t.nextId).c_str());
+        for (const auto& kv : t.objects)
+            ExportObject(n, "Object", kv.second);
+    };
+    for (const auto& kv : g_tables)
+        table("Table", kv.first, kv.second);
+    table("Pubs", 0, g_pubs);
+    for (const auto& kv : g_gen)
+        ExportObject(root, "General", kv.second, "key", kv.first.first, kv.first.second);
+    for (const auto& kv : g_defs)
+        ExportObject(root, "Default", kv.second, "key", kv.first.first, kv.first.second);
+    int written = xmlSaveFormatFileEnc(ToUtf8(path).c_str(), doc, "UTF-8", 1);
+    xmlFreeDoc(doc);
+    if (written < 0)
+        return SetOut(err, "Cannot write the settings file " + ToUtf8(path) + "."), RS_Generic;
+    return RS_OK;
+}
+
+RS_EXPORT uint32_t Sett_Import(uint64_t h, LPCWSTR path, int32_t flag, char16_t** err)
+{
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    std::ifstream f(ToUtf8(path), std::ios::binary);
+    std::stringstream text;
+    text << f.rdbuf();
+    XmlDoc x(text.str());
+    if (!x.Root() || strcmp((const char*)x.Root()->name, "RASSettings") != 0)
+        return SetOut(err, ToUtf8(path) + " is not a settings file of the farm."), RS_Generic;
+    std::map<uint32_t, Table> tables;
+    Table pubs;
+    std::map<std::pair<uint32_t, uint32_t>, Object> gen, defs;
+    for (xmlNodePtr n = x.Root()->children; n; n = n->next)
+    {
+        std::string element = n->type == XML_ELEMENT_NODE ? (const char*)n->name : "", key = Attr(n, "key");
+        std::pair<uint32_t, uint32_t> k(Num(key), Num(key.substr(key.find(':') + 1)));
+        if (element == "Table" || element == "Pubs")
+        {
+            Table& t = element == "Pubs" ? pubs : tables[Num(Attr(n, "id"))];
+            t.nextId = Num(Attr(n, "nextId"));
+            for (xmlNodePtr o = n->children; o; o = o->next)
+                if (o->type == XML_ELEMENT_NODE)
+                    t.objects[Num(Attr(o, "id"))] = ImportObject(o);
+        }
+        else if (element == "General" || element == "Default")
+            (element == "General" ? gen : defs)[k] = ImportObject(n);
+    }
+    g_tables.swap(tables), g_pubs = pubs, g_gen.swap(gen), g_defs.swap(defs);
+    g_pendingChanges = false;
+    for (const auto& kv : g_sessions)
+        Notify(kv.second.peSession, {{2 /* LogoffNotif */, 0, "The farm's settings were imported by " + s->user + ".", ""}});
     return RS_OK;
 }
 

@@ -239,20 +239,6 @@ RS_EXPORT uint32_t Sett_DownloadFiles(uint64_t hRemConn, LPCWSTR szFileName, LPC
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_Export(uint64_t hRemConn, LPCWSTR smPath, int32_t flag, uint32_t timeout, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_Export");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_Import(uint64_t hRemConn, LPCWSTR smPath, int32_t flag, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_Import");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_SendResetPasswordRequest(uint64_t hRemConn, LPCWSTR szEmail, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_SendResetPasswordRequest");
@@ -357,14 +343,6 @@ RS_EXPORT uint32_t Sett_ExecuteVDISessionCommand(uint64_t hRemConn, uint32_t dwS
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_GetAppPackageVersions(uint64_t hRemConn, uint32_t dwSiteID, LPCWSTR rAppPackageName, UnicodeBuffer* appPackageVersions, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_GetAppPackageVersions");
-    SetBuf(appPackageVersions, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_GetWorkAreaImagePath(char16_t** szWorkareaImagePath, uint32_t dwImageId, BOOL bPng, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_GetWorkAreaImagePath");
@@ -458,14 +436,6 @@ RS_EXPORT uint32_t Sett_GetLatestProviderVersion(uint32_t dwProviderType)
 RS_EXPORT BOOL Sett_ValidateNotifScriptArgs(LPCWSTR allArgs)
 {
     return 0;
-}
-
-RS_EXPORT uint32_t Sett_GetListOfAppPackagesFromNetworkShare(uint64_t hRemConn, LPCWSTR MSIXImagePath, UnicodeBuffer* appPackages, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_GetListOfAppPackagesFromNetworkShare");
-    SetBuf(appPackages, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
 }
 
 RS_EXPORT uint32_t Sett_InvokeClearSessionsIDCache(uint64_t hRemConn)

@@ -44,7 +44,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(200, Type = typeof(FSLogixGeneralSettings))]
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
-        [RASOperation(typeof(GetFSLogixProcModel), typeof(GetFSLogixProc), ForceParameterSetName = true, ReuseParameterSetName = true)]
+        [RASOperation(typeof(GetFSLogixProcModel), typeof(GetFSLogixProc), "Default", ForceParameterSetName = true, ReuseParameterSetName = true)]
         public void GetGeneral([BindFromQuery] UInt32 siteId)
         {
         }

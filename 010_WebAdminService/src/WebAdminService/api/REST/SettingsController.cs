@@ -35,7 +35,7 @@ namespace WebAdminService.API.REST
         public async Task<IActionResult> Export()
         {
             var procModel = (InvokeExportSettProcModel)CurrentModel;
-            procModel.FilePath = FileManager.CreateTempFile();
+            procModel.FilePath = FileManager.CreateTempFile(Path.GetRandomFileName() + ".dat2");
             procModel.AddBoundParameter(nameof(InvokeExportSettProcModel.FilePath));
             await this.ProcessRequest<InvokeExportSettProc>(procModel).ConfigureAwait(true);
             var ms = FileManager.ReadToMemoryStream(procModel.FilePath);

@@ -698,7 +698,7 @@ RS_EXPORT uint32_t Sett_Export(uint64_t h, LPCWSTR path, int32_t flag, uint32_t 
     int written = xmlSaveFormatFileEnc(ToUtf8(path).c_str(), doc, "UTF-8", 1);
     xmlFreeDoc(doc);
     if (written < 0)
-        return SetOut(err, "Cannot write the settings file " + ToUtf8(path) + "."), RS_Generic;
+        return SetOut(err, "Cannot write the settings file " + ToUtf8(path) + "."), RS_ExportFailed;
     return RS_OK;
 }
 
@@ -710,7 +710,7 @@ RS_EXPORT uint32_t Sett_Import(uint64_t h, LPCWSTR path, int32_t flag, char16_t*
     text << f.rdbuf();
     XmlDoc x(text.str());
     if (!x.Root() || strcmp((const char*)x.Root()->name, "RASSettings") != 0)
-        return SetOut(err, ToUtf8(path) + " is not a settings file of the farm."), RS_Generic;
+        return SetOut(err, ToUtf8(path) + " is not a settings file of the farm."), RS_ImportFailed;
     std::map<uint32_t, Table> tables;
     Table pubs;
     std::map<std::pair<uint32_t, uint32_t>, Object> gen, defs;

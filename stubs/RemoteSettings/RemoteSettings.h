@@ -23,6 +23,8 @@ enum : uint32_t
 {
     RS_OK = 0,
     RS_NotLoggedIn = 1,
+    RS_ExportFailed = 2,
+    RS_ImportFailed = 3,
     RS_ObjLocked = 6,
     RS_GetObj = 7,
     RS_UpdateObj = 10,

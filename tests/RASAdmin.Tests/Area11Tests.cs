@@ -61,6 +61,22 @@ namespace RASAdmin.Tests
 
         private static string Error((List<PSObject> Output, List<ErrorRecord> Errors) result) => Assert.Single(result.Errors).Exception.Message;
 
+        private (List<dynamic> Output, List<ErrorRecord> Errors) Script(string script)
+        {
+            using (PowerShell ps = PowerShell.Create())
+            {
+                ps.Runspace = runspace;
+                return (ps.AddScript(script).Invoke().Select(o => o.BaseObject is string || o.BaseObject is ValueType ? o.BaseObject : o).Cast<dynamic>().ToList(), ps.Streams.Error.ToList());
+            }
+        }
+
+        private dynamic One(string script)
+        {
+            var result = Script(script);
+            Assert.Empty(result.Errors);
+            return Assert.Single(result.Output);
+        }
+
         [Theory]
         [InlineData("FarmSettings", "NewName", "Farm 11", "Name")]
         [InlineData("MailboxSettings", "SMTPServer", "mail.farm.local", "SMTPServer")]
@@ -76,6 +92,7 @@ namespace RASAdmin.Tests
         [InlineData("AppPackageSettings", "Enabled", true, "Enabled")]
         [InlineData("OverwriteSupportActions", "URL", "https://support.farm.local", "URL")]
         [InlineData("FSLogixSettings", "InstallOnlineURL", "https://fslogix.farm.local", "InstallOnlineURL")]
+        [InlineData("ProxySettings", "HttpProxyAddress", "proxy.farm.local", "HttpProxyAddress")]
         public void SetOfASettingIsShownByItsGet(string noun, string parameter, object value, string property)
         {
             Single("Get-RAS" + noun);
@@ -100,6 +117,9 @@ namespace RASAdmin.Tests
 
             Assert.Empty(Run("Set-RASLogonHours", ("Name", "Office hours 11"), ("Description", "changed")).Errors);
             Assert.Equal("changed", ((dynamic)Single("Get-RASLogonHours", ("Name", "Office hours 11"))).Description);
+
+            Assert.Empty(Script($"Set-RASDayPlan -Id {first.Id} -ObjType LogonHours -WeekDays Monday -HourPlan h09,h10").Errors);
+            Assert.Equal("h09, h10", One($"Get-RASDayPlan -Id {first.Id} -ObjType LogonHours").Monday.ToString());
 
             Assert.Empty(Run("Remove-RASLogonHours", ("Id", (uint)second.Id)).Errors);
             Assert.Equal($"Object was not found: Logon Hours ({(uint)second.Id})", Error(Run("Get-RASLogonHours", ("Id", (uint)second.Id))));
@@ -158,19 +178,136 @@ namespace RASAdmin.Tests
             Assert.True((bool)((dynamic)Single("Get-RASAutoUpgrade", site)).Enabled);
         }
 
-        // The mistakes the area's jobs check for, answered with the engine's error and nothing changed.
-        [Theory]
-        [InlineData("Set-RASNotificationScript", "Arguments", "($NO-SUCH-VARIABLE)", "Validation failed for parameter arguments. - (ErrorCode: PSInvalidArgument) Not a valid notif script argument.")]
-        [InlineData("Remove-RASNotification", "Id", 999u, "Object was not found: RAS Notification (999)")]
-        [InlineData("Remove-RASLogonHours", "Id", 999u, "Object was not found: Logon Hours (999)")]
-        [InlineData("Invoke-RASExportSettings", "FilePath", "settings.txt", "Validation failed for parameter filepath. - (ErrorCode: PSInvalidArgument) File extension not supported: .txt")]
-        public void AMistakeIsRefusedWithTheEnginesError(string command, string parameter, object value, string message)
+        [Fact]
+        public void ExportedSettingsAreImportedBackAndTheImportLogsTheSessionOff()
         {
-            var parameters = new List<(string, object)> { (parameter, value) };
-            if (command == "Set-RASNotificationScript")
-                parameters.Add(("Id", (uint)((dynamic)Single("New-RASNotificationScript", ("Name", "Checked 11"), ("Command", "c.cmd"))).Id));
+            string file = Path.Combine(Path.GetTempPath(), $"area11-{Guid.NewGuid():N}.dat2");
+            One("New-RASLogonHours -Name 'Exported 11'");
+            Assert.Equal(file, One($"Invoke-RASExportSettings -FilePath '{file}'"));
+            Assert.Empty(Script("Remove-RASLogonHours -Name 'Exported 11'").Errors);
 
-            Assert.Equal(message, Error(Run(command, parameters.ToArray())));
+            Assert.Empty(Script($"Invoke-RASImportSettings -FilePath '{file}'").Errors);
+
+            Assert.Equal("Session not connected.", Error(Run("Get-RASLogonHours")));
+            Assert.Empty(Run("New-RASSession", ("Username", "administrator"), ("Password", new NetworkCredential("", "Passw0rd").SecurePassword), ("Server", "localhost")).Errors);
+            Assert.Equal("Exported 11", (string)One("Get-RASLogonHours -Name 'Exported 11'").Name);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void ThePredefinedListsHoldWhatTheServerTypeOffers()
+        {
+            var rds = Script("Get-RASImageOptimizationPredefined -Type RDSHost -WindowsComponent").Output.Select(c => (string)c.Component).ToList();
+            Assert.Contains("WorkFolders-Client", rds);
+            Assert.DoesNotContain("MediaPlayback", rds);
+            Assert.Contains(Script("Get-RASImageOptimizationPredefined -Type VDI -WindowsComponent").Output, c => c.Component == "MediaPlayback");
+            Assert.Contains(Script("Get-RASImageOptimizationPredefined -Type VDI -WindowsService").Output, c => c.Service == "XblAuthManager");
+            var tasks = Script("Get-RASImageOptimizationPredefined -Type RDSHost -WindowsScheduledTask").Output.ToDictionary(t => (string)t.Task, t => (string)t.Location);
+            Assert.Equal("\\Microsoft\\Windows\\Defrag\\", tasks["ScheduledDefrag"]);
+            Assert.False(tasks.ContainsKey("MapsUpdateTask"));
+
+            Assert.Empty(Script("Add-RASImageOptimizationWindowsComponent -DefObjType RDSDef -ComponentName Printing-XPSServices-Features").Errors);
+            Assert.Equal("XPS Services", (string)Script("Get-RASImageOptimizationWindowsComponent -DefObjType RDSDef").Output.Single(c => c.ComponentName == "Printing-XPSServices-Features").DisplayName);
+        }
+
+        // An MSIX image as this machine has it mounted: a folder holding a folder per package with its manifest.
+        private static string MountedImage(params string[] packages)
+        {
+            string image = Path.Combine(Path.GetTempPath(), $"area11-{Guid.NewGuid():N}.vhdx");
+            foreach (string package in packages)
+            {
+                Directory.CreateDirectory(Path.Combine(image, package + "_1.0.0.0_x64"));
+                File.WriteAllText(Path.Combine(image, package + "_1.0.0.0_x64", "AppxManifest.xml"),
+                    $"<Package xmlns='http://schemas.microsoft.com/appx/manifest/foundation/windows10'><Identity Name='{package}' Version='1.0.0.0' Publisher='CN=Contoso'/>" +
+                    $"<Properties><DisplayName>{package} app</DisplayName></Properties><Applications><Application Id='App' Executable='app.exe'/></Applications></Package>");
+            }
+            return image;
+        }
+
+        [Fact]
+        public void AppPackagesAreMadeFromAMountedImageListedChangedAndRemoved()
+        {
+            string image = MountedImage("Contoso.Notes", "Contoso.Paint");
+            Assert.Equal(new[] { "Contoso.Notes", "Contoso.Paint" }, Script($"Get-RASMSIXImageDetails -Path '{image}'").Output.Select(p => (string)p.PackageName));
+
+            dynamic notes = One($"New-RASAppPackage -PackageName Contoso.Notes -MSIXImagePath '{image}'");
+            dynamic paint = One($"New-RASAppPackage -PackageName Contoso.Paint -MSIXImagePath '{image}' -DisplayName Paint");
+            Assert.Equal("Contoso.Notes app", (string)notes.DisplayName);
+            Assert.Equal("App", (string)One($"(Get-RASAppPackage -Id {notes.Id}).PackagedApps.Name"));
+            Assert.True(Script("Get-RASAppPackage").Output.Count >= 2);
+            Assert.Equal("Paint", (string)One($"Get-RASAppPackage -Id {paint.Id}").DisplayName);
+            Assert.Equal((uint)notes.Id, (uint)One("Get-RASAppPackage -Name Contoso.Notes").Id);
+            Assert.Equal("1.0.0.0", (string)One("Get-RASAppPackageAvailVersions -Name Contoso.Notes").Version);
+
+            Assert.Empty(Script($"Set-RASAppPackage -Id {notes.Id} -Enabled $true").Errors);
+            Assert.True((bool)One($"Get-RASAppPackage -Id {notes.Id}").Enabled);
+
+            Assert.Empty(Script($"Remove-RASAppPackage -Id {paint.Id}").Errors);
+            Assert.Equal($"Object was not found: Application Package ({paint.Id})", Assert.Single(Script($"Get-RASAppPackage -Id {paint.Id}").Errors).Exception.Message);
+            Assert.Equal("Failed to add: Application Package (An object named 'Contoso.Notes' already exists.)", Assert.Single(Script($"New-RASAppPackage -PackageName Contoso.Notes -MSIXImagePath '{image}'").Errors).Exception.Message);
+            Assert.Equal("No matching apppackages found from network share path.", Assert.Single(Script($"New-RASAppPackage -PackageName Contoso.Mail -MSIXImagePath '{image}'").Errors).Exception.Message);
+            Directory.Delete(image, true);
+        }
+
+        [Fact]
+        public void SchedulesOfAPoolAndAHostAreMadeListedChangedAndRemoved()
+        {
+            dynamic pool = One("New-RASRDSHostPool -Name 'Scheduled pool 11'");
+            dynamic host = One("New-RASRDSHost -Server sched11-host -NoInstall");
+            dynamic reboot = One($"New-RASSchedule -Name 'Reboot 11' -ObjType RDS -Action Reboot -TargetType HostPool -TargetID {pool.Id} -Repeat EveryDay");
+            dynamic disable = One($"New-RASSchedule -Name 'Disable 11' -ObjType RDS -Action Disable -TargetType Host -TargetID {host.Id} -DurationInSecs 3600");
+            Assert.Equal("Reboot 11", (string)reboot.Name);
+            Assert.Equal(3600d, (double)disable.Trigger.DurationInSecs);
+
+            var names = Script("Get-RASSchedule -ObjType RDS").Output.Select(s => (string)s.Name).ToList();
+            Assert.Contains("Reboot 11", names);
+            Assert.Contains("Disable 11", names);
+            Assert.Equal(new uint[] { (uint)pool.Id }, Script($"Get-RASScheduleTarget -Id {reboot.Id} -ObjType RDS").Output.Select(t => (uint)t));
+            Assert.Equal((uint)disable.Id, (uint)One("Get-RASSchedule -Name 'Disable 11' -ObjType RDS").Id);
+
+            Assert.Empty(Script($"Set-RASSchedule -Id {reboot.Id} -ObjType RDS -Description nightly").Errors);
+            Assert.Equal("nightly", (string)One($"Get-RASSchedule -Id {reboot.Id} -ObjType RDS").Description);
+            Assert.Empty(Script($"Add-RASScheduleMessage -Id {reboot.Id} -ObjType RDS -MessageTitle Reboot -Message 'in 15 minutes'").Errors);
+            Assert.Equal("in 15 minutes", (string)One($"Get-RASScheduleMessage -Id {reboot.Id} -ObjType RDS").Message);
+
+            Assert.Empty(Script($"Remove-RASSchedule -Id {disable.Id} -ObjType RDS").Errors);
+            Assert.Empty(Script("Get-RASSchedule -ObjType RDS").Output.Where(s => s.Name == "Disable 11"));
+            Assert.Equal("Failed to add: Schedule (An object named 'Reboot 11' already exists.)", Assert.Single(Script($"New-RASSchedule -Name 'Reboot 11' -ObjType RDS -Action Reboot -TargetType HostPool -TargetID {pool.Id}").Errors).Exception.Message);
+        }
+
+        [Fact]
+        public void TheDefaultFSLogixProfileContainerKeepsItsFoldersUsersAndLocations()
+        {
+            const string profile = "-DefObjType RDSDef -ProfileContainer";
+            Assert.Empty(Script($"Add-RASFSLogixFolder {profile} -FolderListType Inclusion -Folder Documents11; Add-RASFSLogixFolder {profile} -FolderListType Exclusion -Folder Downloads11").Errors);
+            Assert.Empty(Script($"Add-RASFSLogixUser {profile} -UserListType Exclusion -Account administrator").Errors);
+            Assert.Empty(Script($"Add-RASFSLogixVHDLocation {profile} -VHDLocation \\\\files\\vhd11; Add-RASFSLogixCCDLocation {profile} -CCDLocation 'type=smb,connectionString=\\\\files\\ccd11'").Errors);
+
+            Assert.Contains("Documents11", Script($"Get-RASFSLogixFolder {profile} -FolderListType Inclusion").Output.Select(f => (string)f));
+            Assert.Contains(Script($"Get-RASFSLogixFolder {profile} -FolderListType Exclusion").Output, f => f.Folder == "Downloads11");
+            Assert.Contains(Script($"Get-RASFSLogixUser {profile} -UserListType Exclusion").Output, u => ((string)u.Account).EndsWith("administrator"));
+            Assert.Contains("\\\\files\\vhd11", Script($"Get-RASFSLogixVHDLocation {profile}").Output.Select(l => (string)l));
+            Assert.Contains("type=smb,connectionString=\\\\files\\ccd11", Script($"Get-RASFSLogixCCDLocation {profile}").Output.Select(l => (string)l));
+
+            Assert.Empty(Script($"Remove-RASFSLogixFolder {profile} -FolderListType Inclusion -Folder Documents11; Remove-RASFSLogixVHDLocation {profile} -VHDLocation \\\\files\\vhd11").Errors);
+            Assert.DoesNotContain("Documents11", Script($"Get-RASFSLogixFolder {profile} -FolderListType Inclusion").Output.Select(f => (string)f));
+            Assert.DoesNotContain("\\\\files\\vhd11", Script($"Get-RASFSLogixVHDLocation {profile}").Output.Select(l => (string)l));
+        }
+
+        // The mistakes the area's jobs check for, answered with the engine's error (or the farm's) and nothing changed.
+        [Theory]
+        [InlineData("Set-RASNotificationScript -Id (New-RASNotificationScript -Name 'Checked 11' -Command c.cmd).Id -Arguments '($NO-SUCH-VARIABLE)'", "Validation failed for parameter arguments. - (ErrorCode: PSInvalidArgument) Not a valid notif script argument.")]
+        [InlineData("Remove-RASNotification -Id 999", "Object was not found: RAS Notification (999)")]
+        [InlineData("Remove-RASLogonHours -Id 999", "Object was not found: Logon Hours (999)")]
+        [InlineData("Remove-RASSchedule -Id 999 -ObjType RDS", "Object was not found: Schedule (999)")]
+        [InlineData("Invoke-RASExportSettings -FilePath settings.txt", "Validation failed for parameter filepath. - (ErrorCode: PSInvalidArgument) File extension not supported: .txt")]
+        [InlineData("Invoke-RASImportSettings -FilePath /no/such/settings.dat2", "File path does not exist: /no/such/settings.dat2")]
+        [InlineData("New-RASAppPackage -PackageName Contoso.Paint -MSIXImagePath \\\\files\\msix\\apps.vhdx", "No apppackages found from network share path: The farm on this machine cannot reach the share of \\\\files\\msix\\apps.vhdx.")]
+        [InlineData("Add-RASFSLogixFolder -DefObjType RDSDef -ProfileContainer -FolderListType Inclusion -Folder Twice11; Add-RASFSLogixFolder -DefObjType RDSDef -ProfileContainer -FolderListType Inclusion -Folder Twice11", "Folder already in list.")]
+        [InlineData("Send-RASSupportRequest -Type SupportRequest -Subject help -Message 'the farm stopped'", "Sett_SendSupportRequest is not available: the farm on this machine cannot reach the machine or service it needs.")]
+        public void AMistakeIsRefusedWithTheEnginesError(string script, string message)
+        {
+            Assert.Equal(message, Assert.Single(Script(script).Errors).Exception.Message);
         }
 
         [Fact]

@@ -774,6 +774,12 @@ static uint32_t SaveNew(Session* s, uint32_t table, const std::string& name, LPC
             SetChild(x.Root(), "Priority", std::to_string(std::count_if(t.objects.begin(), t.objects.end(), [site](auto& kv) { return kv.second.site == site; })));
         canonical = Dump(x.Root());
     }
+    else if (table == TableClientRules) // a new client policy comes last in order
+    {
+        XmlDoc x(canonical);
+        SetChild(x.Root(), "Order", std::to_string(t.objects.size()));
+        canonical = Dump(x.Root());
+    }
     Object* o = AddObject(t, site, name, canonical, s->user);
     if (id) *id = o->id;
     return RS_OK;
@@ -959,6 +965,18 @@ RS_EXPORT uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, 
         drop(g_pubs.objects);
         drop(g_gen);
         drop(g_defs);
+    }
+    if (table == TableClientRules) // the client policies after it move up one place
+    {
+        XmlDoc removed(o->data);
+        uint32_t order = (uint32_t)strtoul(Text(Child(removed.Root(), "Order")).c_str(), nullptr, 10);
+        for (auto& kv : g_tables[table].objects)
+        {
+            XmlDoc x(kv.second.data);
+            uint32_t n = (uint32_t)strtoul(Text(Child(x.Root(), "Order")).c_str(), nullptr, 10);
+            if (n > order)
+                SetChild(x.Root(), "Order", std::to_string(n - 1)), kv.second.data = Dump(x.Root());
+        }
     }
     g_tables[table].objects.erase(o->id);
     g_pendingChanges = true;

@@ -4,7 +4,8 @@
 //   the hex text of one, and keeps its images (one row per image, a known image keeps its row); Sett_GetPubObjIcon
 //   writes the icon an item names (IconID, HDIconID) into a folder as .ico (both sizes) or .png (one image);
 // - the themes' custom images (JPG, PNG, SVG) of each site, with their MD5 and the themes that show them;
-// - Sett_PubEffectiveAccess: the published items a client reaches, each item's rules and criteria applied in order.
+// - Sett_PubEffectiveAccess: the published items a client reaches, each item's rules and criteria applied in order;
+// - Sett_AddRemoveDefaults: a client policy read from a file, completed with the defaults of a new one.
 // They work through the farm's own entry points (Farm.cpp) and keep icons and images here, per process.
 #include "RemoteSettings.h"
 
@@ -37,6 +38,7 @@ uint32_t Sett_GetListOfListObj(uint64_t h, uint32_t table, uint32_t siteId, char
 uint32_t Sett_GetPubObjByID(uint64_t h, uint32_t id, uint32_t pubType, uint32_t siteId, BOOL lock, char16_t** data, char16_t** err);
 uint32_t Sett_GetListOfPubObj(uint64_t h, uint32_t parentId, LPCWSTR pubName, uint32_t pubType, uint32_t siteId, BOOL lock, char16_t** data,
                               char16_t** err);
+uint32_t Sett_GetRASServerInstallationPath(char16_t** path);
 }
 
 namespace
@@ -641,5 +643,31 @@ RS_EXPORT uint32_t Sett_PubEffectiveAccess(uint64_t h, uint32_t dwSiteId, LPCWST
     SetOut(rData, ids);
     if (!warnings.empty())
         SetOut(rError, warnings);
+    return RS_OK;
+}
+
+// ---------------------------------------------------------------- client policies from a file
+
+// A client policy of a file (action 1, Client_Policy_File) made complete: every node of a new object of the table, the
+// file's where it has one; nodes the table does not know are left out.
+RS_EXPORT uint32_t Sett_AddRemoveDefaults(uint32_t action, uint32_t dwTableID, LPCWSTR rDataIn, char16_t** rDataOut, uint32_t dwFlags)
+{
+    char16_t* dir = nullptr;
+    Sett_GetRASServerInstallationPath(&dir);
+    std::string doc;
+    Xml in(ToUtf8(rDataIn));
+    if (action != 1 || !in.Root() || !ReadFile(Take(dir) + "/RemoteSettings.farm/tables/" + std::to_string(dwTableID) + ".xml", doc))
+        return SetOut(rDataOut, "<RootXML/>"), RS_GetObj;
+    Xml policy(doc);
+    for (xmlNodePtr n = xmlFirstElementChild(policy.Root()), next; n; n = next)
+    {
+        next = xmlNextElementSibling(n);
+        if (xmlNodePtr given = Child(in.Root(), (const char*)n->name))
+            xmlFreeNode(xmlReplaceNode(n, xmlDocCopyNode(given, policy.doc, 1)));
+    }
+    xmlBufferPtr buf = xmlBufferCreate();
+    xmlNodeDump(buf, policy.doc, policy.Root(), 0, 0);
+    SetOut(rDataOut, std::string((const char*)xmlBufferContent(buf), xmlBufferLength(buf)));
+    xmlBufferFree(buf);
     return RS_OK;
 }

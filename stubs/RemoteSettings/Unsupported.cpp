@@ -246,11 +246,6 @@ RS_EXPORT uint32_t Sett_SaveNewVDITemplateObj(uint64_t hRemConn, uint32_t dwTabl
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_AddRemoveDefaults(uint32_t action, uint32_t dwTableID, LPCWSTR rDataIn, char16_t** rDataOut, uint32_t dwFlags)
-{
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_RemoveVDITemplateObj(uint64_t hRemConn, uint32_t dwTableID, uint32_t dwID, BOOL bDeleteAllCreatedGuests, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_RemoveVDITemplateObj");

@@ -119,6 +119,20 @@ namespace RASAdmin.Tests
         }
 
         [Fact]
+        public void ClientPoliciesAreDuplicatedExportedAndImportedUnderTheirOrANewName()
+        {
+            string file = Path.Combine(Directory.CreateTempSubdirectory("area9-policies").FullName, "policies.xml");
+            dynamic policy = Assert.Single(Ok("New-RASClientPolicy -Name ModExported"));
+            Ok($"Set-RASClientPolicy -Id {policy.Id} -Description exported");
+            Assert.Equal("ModExported (1)", (string)Assert.Single(Ok($"Invoke-RASClientPolicy -Duplicate -Id {policy.Id}")).Name);
+
+            Ok($"Invoke-RASClientPolicy -Export -Id {policy.Id} -FilePath {file}");
+            Assert.Equal("Failed to add: RAS Client Policy (An object named 'ModExported' already exists.)", Refused($"Invoke-RASClientPolicy -Import -FilePath {file}").Message);
+            Ok($"Invoke-RASClientPolicy -Import -FilePath {file} -InputMethod AddWithNewName");
+            Assert.Equal("exported", (string)Assert.Single(Ok("Get-RASClientPolicy -Name 'ModExported (2)'")).Description);
+        }
+
+        [Fact]
         public void SiteSettingsOfPublishingAndURLRedirectionAreReadAndChanged()
         {
             Ok("Set-RASPubDefaultSettings -StartPath Apps\\Mod");

@@ -237,6 +237,22 @@ public class Area9RouteTests(WebAdminHost host)
     }
 
     [Fact]
+    public async Task A_client_policy_exported_to_a_file_is_imported_again()
+    {
+        var client = await host.LoggedOnClientAsync();
+        uint id = (await Json(await client.PostAsJsonAsync("api/ClientPolicies", new { name = "WebExported", description = "exported" }), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
+        var export = await client.PostAsync("api/ClientPolicies/export?Name=WebExported", null);
+        Assert.Equal(HttpStatusCode.OK, export.StatusCode);
+        byte[] file = await export.Content.ReadAsByteArrayAsync();
+
+        var again = await Json(await client.PostAsync("api/ClientPolicies/import", File("FilePath", "policies.xml", file)), HttpStatusCode.Conflict);
+        Assert.EndsWith("(An object named 'WebExported' already exists.)", again.GetProperty("msg").GetString());
+        await Json(await client.DeleteAsync($"api/ClientPolicies/{id}"), HttpStatusCode.NoContent);
+        await Json(await client.PostAsync("api/ClientPolicies/import", File("FilePath", "policies.xml", file)), HttpStatusCode.NoContent);
+        Assert.Equal("exported", (await Json(await client.GetAsync("api/ClientPolicies?Name=WebExported"), HttpStatusCode.OK)).GetProperty("description").GetString());
+    }
+
+    [Fact]
     public async Task The_allowed_devices_setting_of_a_site_is_changed_and_a_missing_site_refused()
     {
         var client = await host.LoggedOnClientAsync();

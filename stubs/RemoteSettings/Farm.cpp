@@ -1212,6 +1212,13 @@ static bool StatusOf(uint32_t objType, const Object& o, std::string& out)
     return true;
 }
 
+// The servers that run a RAS agent (RDS hosts, providers, gateways, VDI guests, brokers, enrollment servers),
+// whose statuses a request for every type (0xFFFFFFFF, RASServerType.All) lists.
+static std::vector<uint32_t> AgentTypes(uint32_t objType)
+{
+    return objType == 0xFFFFFFFF ? std::vector<uint32_t>{1, 2, 3, 4, 7, 46} : std::vector<uint32_t>{objType};
+}
+
 static uint32_t StatusTable(uint32_t objType)
 {
     std::string doc;
@@ -1229,10 +1236,11 @@ RS_EXPORT uint32_t Sett_GetListOfStatuses(uint64_t h, uint32_t objType, uint32_t
 {
     SESSION(h, [&](const char* m) { SetBuf(list, "<ItemList/>"); SetBuf(err, m); });
     std::string xml = "<ItemList>", one;
-    if (uint32_t table = StatusTable(objType))
-        for (auto& kv : g_tables[table].objects)
-            if ((siteId == 0 || kv.second.site == siteId) && StatusOf(objType, kv.second, one))
-                xml += one;
+    for (uint32_t type : AgentTypes(objType))
+        if (uint32_t table = StatusTable(type))
+            for (auto& kv : g_tables[table].objects)
+                if ((siteId == 0 || kv.second.site == siteId) && StatusOf(type, kv.second, one))
+                    xml += one;
     SetBuf(list, xml + "</ItemList>");
     return RS_OK;
 }
@@ -1253,14 +1261,13 @@ RS_EXPORT uint32_t Sett_GetObjStatusByServerAndName(uint64_t h, uint32_t objType
 {
     SESSION(h, [&](const char* m) { SetBuf(status, "<RootXML/>"); SetBuf(err, m); });
     std::string wanted = ToUtf8(server), xml, one;
-    for (auto& kv : g_tables[StatusTable(objType)].objects)
-        if ((siteId == 0 || kv.second.site == siteId) && SameName(kv.second.name, wanted) && StatusOf(objType, kv.second, one))
-        {
-            if (id) *id = kv.first;
-            xml += one;
-            if (!retList)
-                break;
-        }
+    for (uint32_t type : AgentTypes(objType))
+        for (auto& kv : g_tables[StatusTable(type)].objects)
+            if ((siteId == 0 || kv.second.site == siteId) && SameName(kv.second.name, wanted) && (retList || xml.empty()) && StatusOf(type, kv.second, one))
+            {
+                if (id) *id = kv.first;
+                xml += one;
+            }
     SetBuf(status, retList ? "<ItemList>" + xml + "</ItemList>" : (xml.empty() ? "<RootXML/>" : xml));
     return RS_OK;
 }

@@ -162,68 +162,9 @@ RS_EXPORT uint32_t Sett_SetPermObj(uint64_t hRemConn, uint32_t dwAdminID, LPCWST
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_GetListOfCertObj(uint64_t hRemConn, uint32_t dwSiteID, UnicodeBuffer* listOfCert, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_GetListOfCertObj");
-    SetBuf(listOfCert, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_GetCertObjByName(uint64_t hRemConn, LPCWSTR szName, uint32_t dwSiteID, BOOL bLock, uint32_t* dwID, UnicodeBuffer* certObj, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_GetCertObjByName");
-    SetBuf(certObj, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_GetCertObjByID(uint64_t hRemConn, uint32_t dwID, BOOL bLock, UnicodeBuffer* certObj, UnicodeBuffer* error)
-{
-    const std::string msg = Unavailable("Sett_GetCertObjByID");
-    SetBuf(certObj, "<RootXML/>");
-    SetBuf(error, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_ImportCertificate(uint64_t hRemConn, LPCWSTR szName, uint32_t dwSiteID, LPCWSTR szDescription, LPCWSTR szPrivateKeyFilePath, LPCWSTR szCertificateFilePath, uint32_t dwUsage, BOOL bEnabled, uint32_t* dwID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_ImportCertificate");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_GenerateSelfSignedCertificate(uint64_t hRemConn, LPCWSTR szName, uint32_t dwSiteId, LPCWSTR szDescription, uint32_t dwUsage, BOOL bEnabled, uint32_t dwKeySize, LPCWSTR szCountryCode, uint32_t dwExpireInMonths, LPCWSTR szFullStateOrProvince, LPCWSTR szCity, LPCWSTR szOrganisation, LPCWSTR szOrganisationUnit, LPCWSTR szEmail, LPCWSTR szCommonName, LPCWSTR szAlternateName, uint32_t* dwId, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_GenerateSelfSignedCertificate");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_GenerateRequestCertificate(uint64_t hRemConn, LPCWSTR szName, uint32_t dwSiteId, LPCWSTR szDescription, uint32_t dwUsage, BOOL bEnabled, uint32_t dwKeySize, LPCWSTR szCountryCode, LPCWSTR szFullStateOrProvince, LPCWSTR szCity, LPCWSTR szOrganisation, LPCWSTR szOrganisationUnit, LPCWSTR szEmail, LPCWSTR szCommonName, LPCWSTR szRequestFile, LPCWSTR szAlternateName, uint32_t* dwId, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_GenerateRequestCertificate");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_GenerateLetsEncryptCertificate(uint64_t hRemConn, LPCWSTR szName, uint32_t dwSiteId, LPCWSTR szDescription, uint32_t dwUsage, BOOL bEnabled, uint32_t dwKeySize, LPCWSTR szCountryCode, LPCWSTR szFullStateOrProvince, LPCWSTR szCity, LPCWSTR szOrganisation, LPCWSTR szOrganisationUnit, LPCWSTR szEmail, LPCWSTR szCommonName, LPCWSTR szAlternateName, uint32_t* dwId, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_GenerateLetsEncryptCertificate");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_SetCertObj(uint64_t hRemConn, uint32_t dwObjID, LPCWSTR szName, LPCWSTR szData, LPCWSTR szPublicKeyFilePath, LPCWSTR szIntermediateFilePath, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_SetCertObj");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_RemoveCertObj(uint64_t hRemConn, uint32_t dwID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_RemoveCertObj");
     SetOut(szError, msg);
     return RS_Generic;
 }
@@ -437,13 +378,6 @@ RS_EXPORT uint32_t Sett_PubEffectiveAccess(uint64_t hRemConn, uint32_t dwSiteId,
 RS_EXPORT uint32_t Sett_CreateIconFromData(uint64_t hRemConn, const char* szIconData, uint32_t dwIconSize, uint32_t dwIconDimensions, BOOL bHDIconType, uint32_t* dwIconID, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_CreateIconFromData");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_ReorderObjectsPriority(uint64_t hRemConn, uint32_t dwSelectedObjID, uint32_t dwAffectedObjID, uint32_t dwTableID, uint32_t dwSiteID, BOOL bIncrement, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_ReorderObjectsPriority");
     SetOut(szError, msg);
     return RS_Generic;
 }

@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using Xunit;
 
 // The module keeps one session for the process (CurrentPSSession), so its test classes take turns.
@@ -61,6 +63,7 @@ namespace RASAdmin.Tests
         [InlineData("HALB", "Name", "a7-halb1", "a7-halb2", "-IPVersion Version4 -VirtualIPv4 127.0.0.9 -SubnetMask 255.0.0.0 -EnableGatewayPayload $true -LBGateways ((Get-RASGateway -Server 127.0.0.7 -ErrorAction Ignore) ?? (New-RASGateway -Server 127.0.0.7 -NoInstall)).Server", "-Description area7", "Description", "area7")]
         [InlineData("TunnelingPolicy", "IP", "10.7.0.1", "10.7.0.2", "", "-NewIP 10.7.0.3", "IP", "10.7.0.3")]
         [InlineData("Site", "Name", "a7-site1", "a7-site2", "-Server 127.0.0.2 -NoInstall", "-NewName a7-site3", "Name", "a7-site3")]
+        [InlineData("Certificate", "Name", "a7-cert1", "a7-cert2", "-Email a7@example.com -CommonName a7.example.com -CountryCode US -KeySize KeySize1024", "-Description area7", "Description", "area7")]
         public void ObjectKindWalksNewGetSetRemove(string noun, string nameParam, string first, string second, string newArgs, string setArgs, string property, object expected)
         {
             dynamic a = One($"New-RAS{noun} -{nameParam} {first} {newArgs}");
@@ -119,11 +122,68 @@ namespace RASAdmin.Tests
         [InlineData("Set-RASEnrollmentServer -Id 7777 -Description x", "7777")]
         [InlineData("Remove-RASConnectionBroker -Id 1", "Cannot delete primary connection broker.")]
         [InlineData("New-RASRDSHostPool -Name ('x' * 300)", "300")]
+        [InlineData("Get-RASCertificate -Id 7777", "Certificate 7777 does not exist.")]
+        [InlineData("Set-RASConnectionBrokerPriority -Id 1 -Direction Down", "Cannot change priority of RAS connection broker.")]
+        [InlineData("Move-RASRDSHostPoolMember -HostPoolId (New-RASRDSHostPool -Name a7-nomember).Id -RDSIds 7777", "7777")]
         public void MistakeIsRefusedWithTheEnginesError(string script, string message)
         {
             var result = Run(script);
 
             Assert.Contains(message, Assert.Single(result.Errors).Exception.Message);
+        }
+
+        // A request's key stays in the farm: the certificate a CA signs for it makes it an imported one; a PEM pair is imported as it is.
+        [Fact]
+        public void CertificateRequestIsSignedAndPemFilesImported()
+        {
+            string dir = Directory.CreateTempSubdirectory("a7").FullName, csr = Path.Combine(dir, "a7.csr"), signed = Path.Combine(dir, "signed.pem");
+            dynamic request = One($"New-RASCertificate -Name a7-req -Email a7@example.com -CommonName a7-req.example.com -CountryCode US -KeySize KeySize1024 -RequestFile {csr}");
+            Assert.Equal("Request", request.Type.ToString());
+            using RSA caKey = RSA.Create(2048);
+            using X509Certificate2 ca = new CertificateRequest("CN=a7 CA", caKey, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1).CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(30));
+            var toSign = CertificateRequest.LoadSigningRequestPem(File.ReadAllText(csr), HashAlgorithmName.SHA256, CertificateRequestLoadOptions.Default, RSASignaturePadding.Pkcs1);
+            using (X509Certificate2 cert = toSign.Create(ca.SubjectName, X509SignatureGenerator.CreateForRSA(caKey, RSASignaturePadding.Pkcs1), DateTimeOffset.Now, DateTimeOffset.Now.AddDays(10), new byte[] { 7, 7 }))
+                File.WriteAllText(signed, cert.ExportCertificatePem());
+
+            Assert.Empty(Run($"Set-RASCertificate -Id {request.Id} -PublicKeyFile {signed}").Errors);
+            dynamic issued = One($"Get-RASCertificate -Id {request.Id}");
+            Assert.Equal("Imported", issued.Type.ToString());
+            Assert.Equal("a7-req.example.com", issued.CommonName);
+
+            File.WriteAllText(Path.Combine(dir, "ca.pem"), ca.ExportCertificatePem());
+            File.WriteAllText(Path.Combine(dir, "ca.key.pem"), caKey.ExportPkcs8PrivateKeyPem());
+            dynamic imported = One($"New-RASCertificate -Name a7-imp -PrivateKeyFile {dir}/ca.key.pem -CertificateFile {dir}/ca.pem");
+            Assert.Equal("a7 CA", imported.CommonName);
+            Assert.Contains("only supported with a request", Assert.Single(Run($"Set-RASCertificate -Id {imported.Id} -PublicKeyFile {signed}").Errors).Exception.Message);
+            Run($"Remove-RASCertificate -Id {request.Id}; Remove-RASCertificate -Id {imported.Id}");
+        }
+
+        // A broker trades places with the one above it; the farm's agents (its broker, the hosts it cannot reach) are listed.
+        [Fact]
+        public void BrokerMovesUpAndAgentsAreListed()
+        {
+            dynamic a = One("New-RASConnectionBroker -Server 127.0.0.21 -NoInstall"), b = One("New-RASConnectionBroker -Server 127.0.0.22 -NoInstall");
+
+            Assert.Empty(Run($"Set-RASConnectionBrokerPriority -Id {b.Id} -Direction Up").Errors);
+
+            Assert.Equal((uint)a.Priority, (uint)One($"Get-RASConnectionBroker -Id {b.Id}").Priority);
+            Assert.Equal((uint)b.Priority, (uint)One($"Get-RASConnectionBroker -Id {a.Id}").Priority);
+            Run($"Remove-RASConnectionBroker -Id {a.Id}; Remove-RASConnectionBroker -Id {b.Id}");
+            One("New-RASRDSHost -Server a7-agent -NoInstall");
+            var agents = Run("Get-RASAgent").Output;
+            Assert.Contains(agents, o => o.ServerType.ToString() == "Broker" && o.AgentState.ToString() == "OK");
+            Assert.Contains(agents, o => o.Server == "a7-agent" && o.AgentState.ToString() == "ConnectionFailed");
+        }
+
+        // A host moved into a pool is listed among its members.
+        [Fact]
+        public void HostMovedIntoPoolIsItsMember()
+        {
+            dynamic pool = One("New-RASRDSHostPool -Name a7-members"), host = One("New-RASRDSHost -Server a7-member -NoInstall");
+
+            Assert.Empty(Run($"Move-RASRDSHostPoolMember -HostPoolId {pool.Id} -RDSIds {host.Id}").Errors);
+
+            Assert.Equal((uint)host.Id, (uint)One($"Get-RASRDSHostPoolMember -HostPoolName a7-members").Id);
         }
 
         // Commands go to the host's agent, which the farm here cannot reach: the farm's refusal comes back as the engine's error.

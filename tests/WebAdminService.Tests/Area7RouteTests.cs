@@ -31,11 +31,12 @@ public class Area7RouteTests(WebAdminHost host)
     [InlineData("api/CustomRoutes", "name", "w7-route1", "w7-route2", ",\"publicAddress\":\"ras.example.com\"", "{\"port\":8080}", "port", "8080")]
     [InlineData("api/TunnelingPolicy", "ip", "10.8.0.1", "10.8.0.2", "", "{\"newIP\":\"10.8.0.3\"}", "ip", "10.8.0.3")]
     [InlineData("api/Site", "name", "w7-site1", "w7-site2", ",\"server\":\"127.0.0.12\",\"noInstall\":true", "{\"newName\":\"w7-site3\"}", "name", "w7-site3")]
-    public async Task Object_kind_walks_post_get_put_delete(string route, string name, string first, string second, string more, string put, string property, string expected)
+    [InlineData("api/Certificates", "name", "w7-cert1", "w7-cert2", ",\"email\":\"w7@example.com\",\"commonName\":\"w7.example.com\",\"countryCode\":\"US\",\"keySize\":0", "{\"description\":\"area7\"}", "description", "area7", "/GenerateSelfSigned")]
+    public async Task Object_kind_walks_post_get_put_delete(string route, string name, string first, string second, string more, string put, string property, string expected, string create = "")
     {
         var client = await host.LoggedOnClientAsync();
-        var a = await ReadAsync(await client.PostAsync(route, Json($"{{\"{name}\":\"{first}\"{more}}}")), HttpStatusCode.Created);
-        var b = await ReadAsync(await client.PostAsync(route, Json($"{{\"{name}\":\"{second}\"{more}}}")), HttpStatusCode.Created);
+        var a = await ReadAsync(await client.PostAsync(route + create, Json($"{{\"{name}\":\"{first}\"{more}}}")), HttpStatusCode.Created);
+        var b = await ReadAsync(await client.PostAsync(route + create, Json($"{{\"{name}\":\"{second}\"{more}}}")), HttpStatusCode.Created);
         uint idA = a.GetProperty("id").GetUInt32(), idB = b.GetProperty("id").GetUInt32();
 
         var all = await client.GetFromJsonAsync<JsonElement[]>(route);
@@ -50,6 +51,53 @@ public class Area7RouteTests(WebAdminHost host)
         var gone = await ReadAsync(await client.GetAsync($"{route}/{idB}"), HttpStatusCode.NotFound);
         Assert.Contains(idB.ToString(), gone.GetProperty("msg").GetString());
         await ReadAsync(await client.DeleteAsync($"{route}/{idA}"), HttpStatusCode.NoContent);
+    }
+
+    // A HALB balances gateways of its site: one stands before the walk.
+    [Fact]
+    public async Task Halb_walks_post_get_put_delete()
+    {
+        var client = await host.LoggedOnClientAsync();
+        await client.PostAsync("api/Gateway", Json("{\"server\":\"127.0.0.17\",\"noInstall\":true}"));
+
+        await Object_kind_walks_post_get_put_delete("api/HALB", "name", "w7-halb1", "w7-halb2", ",\"ipVersion\":\"Version4\",\"virtualIPv4\":\"127.0.0.9\",\"subnetMask\":\"255.0.0.0\",\"enableGatewayPayload\":true,\"lbGateways\":[\"127.0.0.17\"]", "{\"description\":\"area7\"}", "description", "area7");
+    }
+
+    // A PEM certificate and its key are uploaded as a form and imported.
+    [Fact]
+    public async Task Certificate_is_imported_from_uploaded_pem_files()
+    {
+        var client = await host.LoggedOnClientAsync();
+        using var key = System.Security.Cryptography.RSA.Create(2048);
+        using var cert = new System.Security.Cryptography.X509Certificates.CertificateRequest("CN=w7-import", key, System.Security.Cryptography.HashAlgorithmName.SHA256, System.Security.Cryptography.RSASignaturePadding.Pkcs1).CreateSelfSigned(DateTimeOffset.Now, DateTimeOffset.Now.AddDays(90));
+        var form = new MultipartFormDataContent { { new StringContent("w7-import"), "name" }, { new StringContent(cert.ExportCertificatePem()), "CertificateFile", "w7.crt" }, { new StringContent(key.ExportPkcs8PrivateKeyPem()), "PrivateKeyFile", "w7.key" } };
+
+        var imported = await ReadAsync(await client.PostAsync("api/Certificates/ImportCertificate", form), HttpStatusCode.Created);
+
+        Assert.Equal(2, imported.GetProperty("type").GetInt32());
+        Assert.Equal("w7-import", (await client.GetFromJsonAsync<JsonElement>($"api/Certificates/{imported.GetProperty("id")}")).GetProperty("commonName").GetString());
+    }
+
+    // A broker moves up over the one above it; the farm lists its agents, its RD sessions (none here) and its pools' statuses; a host moved into a pool is its member.
+    [Fact]
+    public async Task Broker_priority_agents_sessions_and_pool_members_answer()
+    {
+        var client = await host.LoggedOnClientAsync();
+        var a = await ReadAsync(await client.PostAsync("api/ConnectionBroker", Json("{\"server\":\"127.0.0.31\",\"noInstall\":true}")), HttpStatusCode.Created);
+        var b = await ReadAsync(await client.PostAsync("api/ConnectionBroker", Json("{\"server\":\"127.0.0.32\",\"noInstall\":true}")), HttpStatusCode.Created);
+
+        await ReadAsync(await client.PutAsync($"api/ConnectionBroker/{b.GetProperty("id")}/priority", Json("{\"direction\":\"Up\"}")), HttpStatusCode.NoContent);
+
+        Assert.Equal(a.GetProperty("priority").GetInt32(), (await client.GetFromJsonAsync<JsonElement>($"api/ConnectionBroker/{b.GetProperty("id")}")).GetProperty("priority").GetInt32());
+        await client.DeleteAsync($"api/ConnectionBroker/{a.GetProperty("id")}");
+        await client.DeleteAsync($"api/ConnectionBroker/{b.GetProperty("id")}");
+        Assert.Contains(await client.GetFromJsonAsync<JsonElement[]>("api/Agent"), o => o.GetProperty("serverType").GetInt32() == 7 && o.GetProperty("agentState").GetInt32() == 0);
+        Assert.Empty(await client.GetFromJsonAsync<JsonElement[]>("api/RDSession"));
+        var pool = await ReadAsync(await client.PostAsync("api/RDS/HostPool", Json("{\"name\":\"w7-members\"}")), HttpStatusCode.Created);
+        var rds = await ReadAsync(await client.PostAsync("api/RDS/Host", Json("{\"server\":\"w7-member\",\"noInstall\":true}")), HttpStatusCode.Created);
+        await ReadAsync(await client.PutAsync($"api/RDS/HostPool/{pool.GetProperty("id")}/Members", Json($"{{\"rdsIds\":[{rds.GetProperty("id")}]}}")), HttpStatusCode.NoContent);
+        Assert.Equal(rds.GetProperty("id").GetUInt32(), Assert.Single(await client.GetFromJsonAsync<JsonElement[]>($"api/RDS/HostPool/{pool.GetProperty("id")}/Members")).GetProperty("id").GetUInt32());
+        Assert.Contains(await client.GetFromJsonAsync<JsonElement[]>("api/RDS/HostPool/status"), o => o.GetProperty("name").GetString() == "w7-members");
     }
 
     // The status routes read what the farm reports: its own broker and site answer (0, OK), other servers' agents cannot be reached (5).
@@ -86,6 +134,8 @@ public class Area7RouteTests(WebAdminHost host)
     [InlineData("PUT", "api/EnrollmentServer/7777", "{\"description\":\"x\"}", HttpStatusCode.NotFound, "7777")]
     [InlineData("DELETE", "api/ConnectionBroker/1", null, HttpStatusCode.BadRequest, "Cannot delete primary connection broker.")]
     [InlineData("POST", "api/RDS/Host/{cmd}/Drain", null, HttpStatusCode.BadRequest, "Failed to send RDS host command: Drain")]
+    [InlineData("GET", "api/Certificates/7777", null, HttpStatusCode.NotFound, "Certificate 7777 does not exist.")]
+    [InlineData("PUT", "api/ConnectionBroker/1/priority", "{\"direction\":\"Down\"}", HttpStatusCode.BadRequest, "Cannot change priority of RAS connection broker.")]
     public async Task Mistake_is_answered_with_the_engines_error(string method, string route, string body, HttpStatusCode code, string message)
     {
         var client = await host.LoggedOnClientAsync();

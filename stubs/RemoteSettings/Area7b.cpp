@@ -33,6 +33,7 @@ uint32_t Sett_GetListObjByName(uint64_t h, uint32_t table, LPCWSTR name, BOOL lo
                                uint32_t* id, char16_t** err);
 uint32_t Sett_GetListOfListObj(uint64_t h, uint32_t table, uint32_t siteId, char16_t** data, char16_t** adminData, char16_t** err);
 uint32_t Sett_SetListObj(uint64_t h, uint32_t table, uint32_t id, uint32_t siteId, LPCWSTR name, uint32_t flags, LPCWSTR data, char16_t** err);
+uint32_t Sett_GetGenTable(uint64_t h, uint32_t table, uint32_t siteId, BOOL lock, UnicodeBuffer* data, UnicodeBuffer* err);
 uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, uint32_t id, BOOL uninstall, LPCWSTR agentName, LPCWSTR username,
                             LPCWSTR password, char16_t** err);
 }
@@ -57,16 +58,16 @@ struct Xml
         : doc(text.empty() ? nullptr : xmlReadMemory(text.data(), (int)text.size(), nullptr, "UTF-8", XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING)) {}
     ~Xml() { if (doc) xmlFreeDoc(doc); }
     xmlNodePtr Root() const { return doc ? xmlDocGetRootElement(doc) : nullptr; }
-    xmlNodePtr Child(const char* name) const
+    xmlNodePtr Child(const char* name, xmlNodePtr parent = nullptr) const
     {
-        for (xmlNodePtr n = Root() ? Root()->children : nullptr; n; n = n->next)
+        for (xmlNodePtr n = parent ? parent->children : Root() ? Root()->children : nullptr; n; n = n->next)
             if (n->type == XML_ELEMENT_NODE && strcmp((const char*)n->name, name) == 0)
                 return n;
         return nullptr;
     }
-    std::string Get(const char* name) const
+    std::string Get(const char* name, xmlNodePtr parent = nullptr) const
     {
-        xmlChar* t = Child(name) ? xmlNodeGetContent(Child(name)) : nullptr;
+        xmlChar* t = Child(name, parent) ? xmlNodeGetContent(Child(name, parent)) : nullptr;
         std::string s = t ? (const char*)t : "";
         xmlFree(t);
         return s;
@@ -415,4 +416,21 @@ RS_EXPORT uint32_t Sett_ReorderObjectsPriority(uint64_t h, uint32_t selectedId, 
     b.Set("Priority", priority);
     uint32_t rc = Sett_SetListObj(h, table, selectedId, siteId, nullptr, 0, ToUtf16(a.Dump()).c_str(), err);
     return rc ? rc : Sett_SetListObj(h, table, affectedId, siteId, nullptr, 0, ToUtf16(b.Dump()).c_str(), err);
+}
+
+// The performance monitor's dashboard, where the farm's reporting settings (table 29) place it, in the theme asked for.
+RS_EXPORT uint32_t Sett_GetPerformanceMonitorURL(uint64_t h, BOOL lightTheme, char16_t** url, char16_t** err)
+{
+    UnicodeBuffer data = {}, error = {};
+    uint32_t rc = Sett_GetGenTable(h, 29, 0, 0, &data, &error);
+    Xml settings(Take(data.data));
+    std::string msg = Take(error.data);
+    if (rc)
+        return SetOut(err, msg), rc;
+    xmlNodePtr perf = settings.Child("Performance");
+    auto get = [&](const char* name) { return perf ? settings.Get(name, perf) : std::string(); };
+    if (get("PerfDashEnabled") != "1" || get("PerfDashServer").empty())
+        return SetOut(err, "The performance monitor is not enabled: its server is not set in the reporting settings."), RS_GetTableData;
+    SetOut(url, "http://" + get("PerfDashServer") + ":" + get("PerfDashPort") + "/?theme=" + (lightTheme ? "light" : "dark"));
+    return RS_OK;
 }

@@ -1193,6 +1193,18 @@ RS_EXPORT uint32_t Sett_RemovePubObj(uint64_t h, uint32_t id, char16_t** err)
 
 // ---------------------------------------------------------------- statuses
 
+// A site's status names the server of its primary broker.
+static std::string SiteBroker(const Object& site)
+{
+    for (auto& kv : g_tables[7].objects)
+    {
+        XmlDoc x(kv.second.data);
+        if (kv.second.site == site.id && Text(Child(x.Root(), "Priority")) == "0")
+            return kv.second.name;
+    }
+    return site.name;
+}
+
 static bool StatusOf(uint32_t objType, const Object& o, std::string& out)
 {
     std::string doc;
@@ -1205,7 +1217,7 @@ static bool StatusOf(uint32_t objType, const Object& o, std::string& out)
     SetChild(x.Root(), "ID", std::to_string(o.id));
     SetChild(x.Root(), "Server", o.name);
     SetChild(x.Root(), "ServerID", std::to_string(o.id));
-    SetChild(x.Root(), "ServerName", o.name);
+    SetChild(x.Root(), "ServerName", objType == TableSite ? SiteBroker(o) : o.name);
     SetChild(x.Root(), "SiteName", o.name); // a site's status
     SetChild(x.Root(), "SiteID", std::to_string(o.site));
     out = Dump(x.Root());

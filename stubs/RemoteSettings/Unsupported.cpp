@@ -746,13 +746,6 @@ RS_EXPORT uint32_t Sett_EnablePrintingScanning(uint64_t m_handle, uint32_t dwTab
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_GetPerformanceMonitorURL(uint64_t hRemConn, BOOL bIsLightTheme, char16_t** url, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_GetPerformanceMonitorURL");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_GetThemeCustomImage(uint64_t hRemConn, uint32_t dwSiteID, UnicodeBuffer* themeCustomImage, UnicodeBuffer* error)
 {
     const std::string msg = Unavailable("Sett_GetThemeCustomImage");

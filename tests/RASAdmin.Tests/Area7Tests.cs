@@ -124,6 +124,7 @@ namespace RASAdmin.Tests
         [InlineData("New-RASRDSHostPool -Name ('x' * 300)", "300")]
         [InlineData("Get-RASCertificate -Id 7777", "Certificate 7777 does not exist.")]
         [InlineData("Set-RASConnectionBrokerPriority -Id 1 -Direction Down", "Cannot change priority of RAS connection broker.")]
+        [InlineData("Invoke-RASSitePromoteToLicensing -Id (New-RASSite -Name a7-promote -Server 127.0.0.23 -NoInstall).Id -Email a7@example.com -Password (ConvertTo-SecureString x -AsPlainText -Force) -Key A7", "The licensing server refused the request")]
         [InlineData("Move-RASRDSHostPoolMember -HostPoolId (New-RASRDSHostPool -Name a7-nomember).Id -RDSIds 7777", "7777")]
         public void MistakeIsRefusedWithTheEnginesError(string script, string message)
         {
@@ -173,6 +174,15 @@ namespace RASAdmin.Tests
             var agents = Run("Get-RASAgent").Output;
             Assert.Contains(agents, o => o.ServerType.ToString() == "Broker" && o.AgentState.ToString() == "OK");
             Assert.Contains(agents, o => o.Server == "a7-agent" && o.AgentState.ToString() == "ConnectionFailed");
+        }
+
+        // The performance monitor's address comes from its settings.
+        [Fact]
+        public void PerformanceMonitorUrlFollowsItsSettings()
+        {
+            Assert.Empty(Run("Set-RASPerformanceMonitorSettings -Enabled $true -Server 127.0.0.1 -Port 3000").Errors);
+
+            Assert.Equal("http://127.0.0.1:3000/?theme=light", One("Invoke-RASPerformanceMonitor -RetrieveURL -IsLightTheme"));
         }
 
         // A host moved into a pool is listed among its members.

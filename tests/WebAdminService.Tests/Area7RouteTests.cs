@@ -100,6 +100,20 @@ public class Area7RouteTests(WebAdminHost host)
         Assert.Contains(await client.GetFromJsonAsync<JsonElement[]>("api/RDS/HostPool/status"), o => o.GetProperty("name").GetString() == "w7-members");
     }
 
+    // The performance monitor's address follows its settings; the licence of a new site is refused by the licensing server.
+    [Fact]
+    public async Task Performance_monitor_url_and_site_promotion_answer()
+    {
+        var client = await host.LoggedOnClientAsync();
+        await ReadAsync(await client.PutAsync("api/PerformanceMonitor", Json("{\"enabled\":true,\"server\":\"127.0.0.1\",\"port\":3000}")), HttpStatusCode.NoContent);
+
+        Assert.Equal("http://127.0.0.1:3000/?theme=dark", await client.GetStringAsync("api/PerformanceMonitor/URL"));
+
+        var site = await ReadAsync(await client.PostAsync("api/Site", Json("{\"name\":\"w7-promote\",\"server\":\"127.0.0.33\",\"noInstall\":true}")), HttpStatusCode.Created);
+        var refused = await ReadAsync(await client.PostAsync($"api/Site/{site.GetProperty("id")}/promote", Json("{\"email\":\"w7@example.com\",\"password\":\"x\",\"key\":\"W7\"}")), HttpStatusCode.BadRequest);
+        Assert.Contains("The licensing server refused the request", refused.GetProperty("msg").GetString());
+    }
+
     // The status routes read what the farm reports: its own broker and site answer (0, OK), other servers' agents cannot be reached (5).
     [Theory]
     [InlineData("api/RDS/Host", "{\"server\":\"w7-status\",\"noInstall\":true}", 5)]

@@ -2,6 +2,9 @@ using System.Net;
 using System.Net.Http.Json;
 using System.Text;
 using System.Text.Json;
+using System.Threading.Channels;
+using Microsoft.AspNetCore.Http.Connections;
+using Microsoft.AspNetCore.SignalR.Client;
 
 namespace WebAdminService.Tests;
 
@@ -112,6 +115,24 @@ public class Area7RouteTests(WebAdminHost host)
         var site = await ReadAsync(await client.PostAsync("api/Site", Json("{\"name\":\"w7-promote\",\"server\":\"127.0.0.33\",\"noInstall\":true}")), HttpStatusCode.Created);
         var refused = await ReadAsync(await client.PostAsync($"api/Site/{site.GetProperty("id")}/promote", Json("{\"email\":\"w7@example.com\",\"password\":\"x\",\"key\":\"W7\"}")), HttpStatusCode.BadRequest);
         Assert.Contains("The licensing server refused the request", refused.GetProperty("msg").GetString());
+    }
+
+    // The RD session monitoring settings have no route: the web console's hub sets and reads them.
+    [Fact]
+    public async Task Session_monitoring_settings_are_set_and_read_through_the_hub()
+    {
+        var server = host.Server;
+        await using var connection = new HubConnectionBuilder().WithUrl("https://localhost/process", o => { o.Transports = HttpTransportType.LongPolling; o.HttpMessageHandlerFactory = _ => server.CreateHandler(); }).Build();
+        var responses = Channel.CreateUnbounded<JsonElement>();
+        connection.On<string>("ProcessResponse", json => responses.Writer.TryWrite(JsonDocument.Parse(json).RootElement));
+        await connection.StartAsync();
+        await ProcessHubTests.RequestAsync(connection, responses, "New-Session", "0", new { username = WebAdminHost.Administrator, password = WebAdminHost.Password });
+
+        var set = await ProcessHubTests.RequestAsync(connection, responses, "Set-RDSessionMonitoringSettings", "1", new { LogonDuration_Enabled = true, LogonDuration_Warning = 30 });
+        var get = await ProcessHubTests.RequestAsync(connection, responses, "Get-RDSessionMonitoringSettings", "2", new { });
+
+        Assert.Equal(JsonValueKind.Null, set.GetProperty("error").ValueKind);
+        Assert.Equal(30, get.GetProperty("data").GetProperty("logonDuration").GetProperty("warning").GetInt32());
     }
 
     // The status routes read what the farm reports: its own broker and site answer (0, OK), other servers' agents cannot be reached (5).

@@ -38,7 +38,7 @@ public class ProcessHubTests(WebAdminHost host)
         Assert.NotEmpty(sessions.GetProperty("data").EnumerateArray());
     }
 
-    private static async Task<JsonElement> RequestAsync(HubConnection connection, Channel<JsonElement> responses, string cmd, string tid, object parameters)
+    internal static async Task<JsonElement> RequestAsync(HubConnection connection, Channel<JsonElement> responses, string cmd, string tid, object parameters)
     {
         await connection.InvokeAsync("ProcessRequest", JsonSerializer.Serialize(new { cmd, tid, @params = parameters }));
         using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(30));

@@ -20,7 +20,7 @@ namespace RASAdminEngine.Processes.RDSessionProc
         public uint SiteId { get; set; } = 0;
     }
 
-    [SignalRCommand(Verb.Get, RASObject.RDSessionMonitoringSettings, typeof(GetRDSessionMonitoringSettingsProcModel), new Type[] { typeof(RDSessionMonitoringSettings) }, RASAdminEngine.Core.Interfaces.APIVersion.v5)]
+    [SignalRCommand(Verb.Get, "RDSessionMonitoringSettings", typeof(GetRDSessionMonitoringSettingsProc), typeof(GetRDSessionMonitoringSettingsProcModel), new Type[] { typeof(RDSessionMonitoringSettings) }, RASAdminEngine.Core.Interfaces.APIVersion.v5)]
     public class GetRDSessionMonitoringSettingsProc : BaseProcess<GetRDSessionMonitoringSettingsProcModel>
     {
         private readonly ListsProcessHelper ListsProcessHelper;

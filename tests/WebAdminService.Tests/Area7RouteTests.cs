@@ -115,6 +115,7 @@ public class Area7RouteTests(WebAdminHost host)
         var site = await ReadAsync(await client.PostAsync("api/Site", Json("{\"name\":\"w7-promote\",\"server\":\"127.0.0.33\",\"noInstall\":true}")), HttpStatusCode.Created);
         var refused = await ReadAsync(await client.PostAsync($"api/Site/{site.GetProperty("id")}/promote", Json("{\"email\":\"w7@example.com\",\"password\":\"x\",\"key\":\"W7\"}")), HttpStatusCode.BadRequest);
         Assert.Contains("The licensing server refused the request", refused.GetProperty("msg").GetString());
+        await ReadAsync(await client.DeleteAsync($"api/Site/{site.GetProperty("id")}"), HttpStatusCode.NoContent);
     }
 
     // The RD session monitoring settings have no route: the web console's hub sets and reads them.

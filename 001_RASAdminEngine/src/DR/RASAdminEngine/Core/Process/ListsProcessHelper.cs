@@ -201,7 +201,7 @@ namespace RASAdminEngine.Core.Process
             }
         }
 
-        internal virtual List<RASBaseObj> GetListOfListObj(RASObject objTableID, uint siteId)
+        internal virtual List<RASBaseObj> GetListOfListObj(RASObject objTableID, uint siteId = 0)
         {
             XmlDocument xmlDocAllObjects = new XmlDocument();
             string error = "";

@@ -28,7 +28,7 @@ public class AVDHostPoolAssignmentController : RASBaseController
     }
 
     [HttpGet("{id}/Assignment")]
-    [ProducesResponseType(200, Type = typeof(List<Assignment>))]
+    [ProducesResponseType(200, Type = typeof(List<RASAdminEngine.Core.OutputModels.AVD.Assignment>))]
     [ProducesResponseType(401)]
     [ProducesResponseType(404)]
     [RASOperation(typeof(GetAVDHostPoolAssignmentProcModel), typeof(GetAVDHostPoolAssignmentProc), "Id")]

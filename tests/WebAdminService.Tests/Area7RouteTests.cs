@@ -66,6 +66,17 @@ public class Area7RouteTests(WebAdminHost host)
         await Object_kind_walks_post_get_put_delete("api/HALB", "name", "w7-halb1", "w7-halb2", ",\"ipVersion\":\"Version4\",\"virtualIPv4\":\"127.0.0.9\",\"subnetMask\":\"255.0.0.0\",\"enableGatewayPayload\":true,\"lbGateways\":[\"127.0.0.17\"]", "{\"description\":\"area7\"}", "description", "area7");
     }
 
+    // An RD session host template stands on a provider's VM: the engine's own integration-testing guest stands for one (no provider agent here).
+    [Fact]
+    public async Task Rds_template_walks_post_get_put_delete()
+    {
+        var client = await host.LoggedOnClientAsync();
+        var provider = await ReadAsync(await client.PostAsync("api/Provider/vcenter", Json("{\"server\":\"vc-w7.example.lan\",\"providerUsername\":\"root\",\"providerPassword\":\"pw\",\"vCenterVersion\":\"v8_0\"}")), HttpStatusCode.Created);
+
+        await Object_kind_walks_post_get_put_delete("api/RDS/Template", "name", "FAKE-VDI-TEMPLATE-W7", "FAKE-VDI-TEMPLATE-W7-2", $",\"providerId\":{provider.GetProperty("id")},\"vmId\":\"fake_guest_agent_for_integration_testing_W7\",\"domain\":\"d.lan\",\"domainPassword\":\"pw\",\"administrator\":\"adm\",\"adminPassword\":\"pw\"", "{\"description\":\"area7\"}", "description", "area7");
+        Assert.NotNull(await client.GetFromJsonAsync<JsonElement[]>("api/RDS/Template/status"));
+    }
+
     // A PEM certificate and its key are uploaded as a form and imported.
     [Fact]
     public async Task Certificate_is_imported_from_uploaded_pem_files()
@@ -171,6 +182,7 @@ public class Area7RouteTests(WebAdminHost host)
     [InlineData("DELETE", "api/ConnectionBroker/1", null, HttpStatusCode.BadRequest, "Cannot delete primary connection broker.")]
     [InlineData("POST", "api/RDS/Host/{cmd}/Drain", null, HttpStatusCode.BadRequest, "Failed to send RDS host command: Drain")]
     [InlineData("GET", "api/Certificates/7777", null, HttpStatusCode.NotFound, "Certificate 7777 does not exist.")]
+    [InlineData("POST", "api/RDS/HostPool/7777/RecreateHosts", null, HttpStatusCode.NotFound, "RDS Host Pool (7777)")]
     [InlineData("PUT", "api/ConnectionBroker/1/priority", "{\"direction\":\"Down\"}", HttpStatusCode.BadRequest, "Cannot change priority of RAS connection broker.")]
     public async Task Mistake_is_answered_with_the_engines_error(string method, string route, string body, HttpStatusCode code, string message)
     {

@@ -411,9 +411,10 @@ RS_EXPORT uint32_t Sett_ReorderObjectsPriority(uint64_t h, uint32_t selectedId, 
             return SetOut(err, "Object " + std::to_string(ids[i]) + " does not exist."), RS_UpdateObj;
     }
     Xml a(docs[0]), b(docs[1]);
-    std::string priority = a.Get("Priority");
-    a.Set("Priority", b.Get("Priority"));
-    b.Set("Priority", priority);
+    const char* node = table == 30 ? "Order" : "Priority"; // client policies (table 30) keep their place as Order
+    std::string priority = a.Get(node);
+    a.Set(node, b.Get(node));
+    b.Set(node, priority);
     uint32_t rc = Sett_SetListObj(h, table, selectedId, siteId, nullptr, 0, ToUtf16(a.Dump()).c_str(), err);
     return rc ? rc : Sett_SetListObj(h, table, affectedId, siteId, nullptr, 0, ToUtf16(b.Dump()).c_str(), err);
 }

@@ -133,6 +133,17 @@ namespace RASAdmin.Tests
         }
 
         [Fact]
+        public void AClientPolicyMovesUpAndTheLastOneCannotMoveDown()
+        {
+            dynamic first = Assert.Single(Ok("New-RASClientPolicy -Name ModOrderA")), second = Assert.Single(Ok("New-RASClientPolicy -Name ModOrderB"));
+            Assert.Equal((uint)first.Order + 1, (uint)second.Order);
+            Ok($"Set-RASClientPolicyOrder -Id {second.Id} -Direction Up");
+            Assert.Equal((uint)first.Order, (uint)Assert.Single(Ok($"Get-RASClientPolicy -Id {second.Id}")).Order);
+            Assert.Equal((uint)second.Order, (uint)Assert.Single(Ok($"Get-RASClientPolicy -Id {first.Id}")).Order);
+            Assert.Equal("Rasobject order: ClientRules", Refused($"Set-RASClientPolicyOrder -Id {first.Id} -Direction Down").Message);
+        }
+
+        [Fact]
         public void SiteSettingsOfPublishingAndURLRedirectionAreReadAndChanged()
         {
             Ok("Set-RASPubDefaultSettings -StartPath Apps\\Mod");

@@ -237,9 +237,10 @@ public class Area9RouteTests(WebAdminHost host)
     }
 
     [Fact]
-    public async Task A_client_policy_exported_to_a_file_is_imported_again()
+    public async Task A_client_policy_exported_to_a_file_is_imported_again_and_moved_up()
     {
         var client = await host.LoggedOnClientAsync();
+        await Json(await client.PostAsJsonAsync("api/ClientPolicies", new { name = "WebBeforeExported" }), HttpStatusCode.Created);
         uint id = (await Json(await client.PostAsJsonAsync("api/ClientPolicies", new { name = "WebExported", description = "exported" }), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
         var export = await client.PostAsync("api/ClientPolicies/export?Name=WebExported", null);
         Assert.Equal(HttpStatusCode.OK, export.StatusCode);
@@ -249,7 +250,12 @@ public class Area9RouteTests(WebAdminHost host)
         Assert.EndsWith("(An object named 'WebExported' already exists.)", again.GetProperty("msg").GetString());
         await Json(await client.DeleteAsync($"api/ClientPolicies/{id}"), HttpStatusCode.NoContent);
         await Json(await client.PostAsync("api/ClientPolicies/import", File("FilePath", "policies.xml", file)), HttpStatusCode.NoContent);
-        Assert.Equal("exported", (await Json(await client.GetAsync("api/ClientPolicies?Name=WebExported"), HttpStatusCode.OK)).GetProperty("description").GetString());
+        var imported = await Json(await client.GetAsync("api/ClientPolicies?Name=WebExported"), HttpStatusCode.OK);
+        Assert.Equal("exported", imported.GetProperty("description").GetString());
+
+        uint order = imported.GetProperty("order").GetUInt32(), importedId = imported.GetProperty("id").GetUInt32();
+        await Json(await client.PutAsJsonAsync($"api/ClientPolicies/{importedId}/order", new { direction = "Up" }), HttpStatusCode.NoContent);
+        Assert.Equal(order - 1, (await Json(await client.GetAsync($"api/ClientPolicies/{importedId}"), HttpStatusCode.OK)).GetProperty("order").GetUInt32());
     }
 
     [Fact]

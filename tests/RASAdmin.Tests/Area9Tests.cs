@@ -119,6 +119,31 @@ namespace RASAdmin.Tests
         }
 
         [Fact]
+        public void ClientPoliciesAreDuplicatedExportedAndImportedUnderTheirOrANewName()
+        {
+            string file = Path.Combine(Directory.CreateTempSubdirectory("area9-policies").FullName, "policies.xml");
+            dynamic policy = Assert.Single(Ok("New-RASClientPolicy -Name ModExported"));
+            Ok($"Set-RASClientPolicy -Id {policy.Id} -Description exported");
+            Assert.Equal("ModExported (1)", (string)Assert.Single(Ok($"Invoke-RASClientPolicy -Duplicate -Id {policy.Id}")).Name);
+
+            Ok($"Invoke-RASClientPolicy -Export -Id {policy.Id} -FilePath {file}");
+            Assert.Equal("Failed to add: RAS Client Policy (An object named 'ModExported' already exists.)", Refused($"Invoke-RASClientPolicy -Import -FilePath {file}").Message);
+            Ok($"Invoke-RASClientPolicy -Import -FilePath {file} -InputMethod AddWithNewName");
+            Assert.Equal("exported", (string)Assert.Single(Ok("Get-RASClientPolicy -Name 'ModExported (2)'")).Description);
+        }
+
+        [Fact]
+        public void AClientPolicyMovesUpAndTheLastOneCannotMoveDown()
+        {
+            dynamic first = Assert.Single(Ok("New-RASClientPolicy -Name ModOrderA")), second = Assert.Single(Ok("New-RASClientPolicy -Name ModOrderB"));
+            Assert.Equal((uint)first.Order + 1, (uint)second.Order);
+            Ok($"Set-RASClientPolicyOrder -Id {second.Id} -Direction Up");
+            Assert.Equal((uint)first.Order, (uint)Assert.Single(Ok($"Get-RASClientPolicy -Id {second.Id}")).Order);
+            Assert.Equal((uint)second.Order, (uint)Assert.Single(Ok($"Get-RASClientPolicy -Id {first.Id}")).Order);
+            Assert.Equal("Rasobject order: ClientRules", Refused($"Set-RASClientPolicyOrder -Id {first.Id} -Direction Down").Message);
+        }
+
+        [Fact]
         public void SiteSettingsOfPublishingAndURLRedirectionAreReadAndChanged()
         {
             Ok("Set-RASPubDefaultSettings -StartPath Apps\\Mod");
@@ -126,6 +151,10 @@ namespace RASAdmin.Tests
 
             Ok("Set-RASURLRedirectionSettings -DefaultAction Redirect");
             Assert.Equal("Redirect", Assert.Single(Ok("Get-RASURLRedirectionSettings")).DefaultAction.ToString());
+
+            Ok("Set-RASAllowedDevicesSetting -AllowClientMAC $false");
+            Assert.False((bool)Assert.Single(Ok("Get-RASAllowedDevicesSetting")).AllowClientMAC);
+            Assert.Contains("Site 99 does not exist.", Refused("Get-RASAllowedDevicesSetting -SiteId 99").Message);
 
             Ok("Add-RASURLRedirectionEntry -URL http://mod.example -Action Redirect");
             dynamic entry = Ok("Get-RASURLRedirectionSettings").Single().URLs[0];
@@ -152,6 +181,109 @@ namespace RASAdmin.Tests
             Assert.NotEqual((uint)a.Id, (uint)copy.Id);
             Assert.Equal((uint)folder.Id, (uint)copy.ParentId);
             Assert.Equal("Failed to move published items: A folder cannot be moved into itself.", Refused($"Move-RASPubItem -Id {folder.Id} -ParentId {folder.Id}").Message);
+        }
+
+        [Fact]
+        public void RulesOfAnItemAreAddedOrderedChangedAndRemovedWithTheirCriteria()
+        {
+            dynamic app = Assert.Single(Ok("New-RASPubRDSApp -Name ModRules -Target C:\\app.exe"));
+            string item = $"-Id {app.Id} -ObjType PubItem", rule = item + " -RuleId 1";
+            Ok($"Add-RASRule {item} -RuleName First; Add-RASRule {item} -RuleName Second");
+            Assert.Equal(new[] { "First", "Second" }, Ok($"Get-RASRule {item}").Select(r => (string)r.Name));
+            Ok($"Set-RASRule {item} -RuleId 2 -Description changed -Priority Up");
+            dynamic second = Assert.Single(Ok($"Get-RASRule {item} -RuleId 2"));
+            Assert.Equal("changed", (string)second.Description);
+            Assert.Equal(0u, (uint)second.Priority);
+
+            Ok($"Add-RASCriteriaIP {rule} -IP 192.0.2.1 -IPType Version4; Add-RASCriteriaHardwareID {rule} -HardwareID 00-AA; Set-RASCriteriaOS {rule} -AllowClientLinux $true");
+            Assert.Equal("192.0.2.1", Assert.Single(Ok($"Get-RASCriteriaIP {rule}")).IPv4s[0].From.ToString());
+            Assert.Equal("00-AA", (string)Assert.Single(Ok($"Get-RASCriteriaHardwareID {rule}")).HardwareID);
+            Assert.True((bool)Assert.Single(Ok($"Get-RASCriteriaOS {rule}")).Linux);
+            Ok($"Remove-RASCriteriaIP {rule} -IP 192.0.2.1 -IPType Version4; Remove-RASCriteriaHardwareID {rule} -HardwareID 00-AA");
+            Assert.Equal("Entry not in list.", Refused($"Remove-RASCriteriaHardwareID {rule} -HardwareID 00-AA").Message);
+            Ok($"Add-RASCriteriaDevice {rule} -ClientDeviceName ModDevice; Remove-RASCriteriaDevice {rule} -ClientDeviceName ModDevice");
+            Assert.Empty(Ok($"Get-RASCriteriaDevice {rule}"));
+
+            Ok($"Remove-RASRule {item} -RuleId 2");
+            Assert.Equal("Object not found.", Refused($"Get-RASRule {item} -RuleId 2").Message);
+        }
+
+        // An icon file of 32-bit images of the sizes given, each a bitmap followed by its AND mask.
+        internal static byte[] Ico(params int[] sizes)
+        {
+            var images = sizes.Select(s => new[] { 40, s, 2 * s, 0x200001, 0, 0, 0, 0, 0, 0 }.SelectMany(BitConverter.GetBytes)
+                .Concat(Enumerable.Repeat((byte)0x7F, s * s * 4 + (s + 31) / 32 * 4 * s)).ToArray()).ToList();
+            var file = new List<byte> { 0, 0, 1, 0, (byte)sizes.Length, 0 };
+            int offset = 6 + 16 * sizes.Length;
+            foreach (var image in images)
+            {
+                file.AddRange(new byte[] { (byte)(image[4]), (byte)(image[4]), 0, 0, 1, 0, 32, 0 }.Concat(BitConverter.GetBytes(image.Length)).Concat(BitConverter.GetBytes(offset)));
+                offset += image.Length;
+            }
+            return file.Concat(images.SelectMany(i => i)).ToArray();
+        }
+
+        [Fact]
+        public void AnIconSetFromAFileIsWrittenBackAsIcoOrPng()
+        {
+            string dir = Directory.CreateTempSubdirectory("area9-icons").FullName, ico = Path.Combine(dir, "app.ico"), text = Path.Combine(dir, "bad.ico");
+            File.WriteAllBytes(ico, Ico(16, 48));
+            File.WriteAllText(text, "no icon");
+            dynamic app = Assert.Single(Ok("New-RASPubRDSApp -Name ModIcon -Target C:\\app.exe"));
+            Assert.Contains($"Published item {app.Id} has no icon", Refused($"Get-RASPubItemIcon -Id {app.Id} -DirPath {dir}").Message);
+
+            Ok($"Set-RASPubRDSApp -Id {app.Id} -Icon {ico}");
+            string both = Assert.Single(Ok($"Get-RASPubItemIcon -Id {app.Id} -DirPath {dir}")).ToString();
+            Assert.Equal(File.ReadAllBytes(ico), File.ReadAllBytes(both));
+            byte[] png = File.ReadAllBytes(Assert.Single(Ok($"Get-RASPubItemIcon -Id {app.Id} -DirPath {dir} -Format PNG -IconSize HighDefinition")).ToString());
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 0, 0, 0, 48 }, png.Take(4).Concat(png.Skip(16).Take(4)));
+
+            Assert.Equal($"Failed to set icon: {text} ({text} is not an icon (.ico) or PNG file.)", Refused($"Set-RASPubRDSApp -Id {app.Id} -Icon {text}").Message);
+        }
+
+        [Fact]
+        public void ThemeImagesAndCustomImagesAreKeptWrittenBackAndRemovedWhenNoThemeShowsThem()
+        {
+            string dir = Directory.CreateTempSubdirectory("area9-images").FullName, jpg = Path.Combine(dir, "banner.jpg"), svg = Path.Combine(dir, "logo.svg");
+            File.WriteAllBytes(jpg, new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 0, 0x10, 0xFF, 0xD9 });
+            File.WriteAllText(svg, "<svg xmlns='http://www.w3.org/2000/svg'/>");
+            Ok($"Add-RASThemeCustomImage -ImageFile {jpg} -Name ModBanner; Add-RASThemeCustomImage -ImageFile {svg}");
+            Assert.Equal("An image named 'ModBanner' already exists.", Refused($"Add-RASThemeCustomImage -ImageFile {svg} -Name ModBanner").Message);
+            File.Copy(jpg, Path.Combine(dir, "fake.png"));
+            Assert.EndsWith("fake.png is not a png image.", Refused($"Add-RASThemeCustomImage -ImageFile {dir}/fake.png").Message);
+
+            var images = Ok("Get-RASThemeCustomImage");
+            dynamic banner = images.Single(i => i.Name == "ModBanner");
+            Assert.Contains(images, i => i.Name == "logo" && i.Format.ToString() == "svg");
+            Ok($"Set-RASThemeCustomImage -Id {banner.Id} -NewName ModBanner2");
+            string file = Assert.Single(Ok($"Get-RASThemeCustomImage -Id {banner.Id} -DirPath {dir}")).ToString();
+            Assert.Equal(Path.Combine(dir, "ModBanner2.jpg"), file);
+            Assert.Equal(File.ReadAllBytes(jpg), File.ReadAllBytes(file));
+
+            dynamic theme = Assert.Single(Ok("New-RASTheme -Name ModImages"));
+            Ok($"Set-RASTheme -Id {theme.Id} -CompanyLogoFile {jpg} -WorkAreaImage Custom -CustomWorkAreaImageId {banner.Id}");
+            Assert.Equal(Path.Combine(dir, "company_logo.jpg"), Assert.Single(Ok($"Get-RASThemeImage -Id {theme.Id} -DirPath {dir} -ImageType CompanyLogo")).ToString());
+            Assert.Equal(File.ReadAllBytes(jpg), File.ReadAllBytes(Path.Combine(dir, "company_logo.jpg")));
+            Assert.Equal("The image is shown by 1 theme(s).", Refused($"Remove-RASThemeCustomImage -Id {banner.Id}").Message);
+
+            Ok($"Remove-RASTheme -Id {theme.Id}; Remove-RASThemeCustomImage -Id {banner.Id}");
+            Assert.DoesNotContain(Ok("Get-RASThemeCustomImage"), i => i.Id == banner.Id);
+            Assert.Equal($"Custom image {banner.Id} does not exist.", Refused($"Remove-RASThemeCustomImage -Id {banner.Id}").Message);
+        }
+
+        [Fact]
+        public void TheEffectiveAccessOfAUserLeavesOutItemsItsFiltersOrFoldersDeny()
+        {
+            dynamic open = Assert.Single(Ok("New-RASPubRDSApp -Name ModOpen -Target C:\\open.exe"));
+            dynamic denied = Assert.Single(Ok("New-RASPubRDSApp -Name ModDenied -Target C:\\denied.exe"));
+            dynamic folder = Assert.Single(Ok("New-RASPubFolder -Name ModDeniedFolder"));
+            dynamic inside = Assert.Single(Ok($"New-RASPubRDSApp -Name ModInside -Target C:\\inside.exe -ParentId {folder.Id}"));
+            Ok($"Set-RASPubItemFilter -Id {denied.Id} -Default Deny; Set-RASPubItemFilter -Id {folder.Id} -Default Deny");
+
+            var ids = Ok("Get-RASPubEffectiveAccess -Username root -ClientDeviceOS Linux").Select(i => (uint)((PSObject)i).BaseObject).ToList();
+            Assert.Contains((uint)open.Id, ids);
+            Assert.DoesNotContain((uint)denied.Id, ids);
+            Assert.DoesNotContain((uint)inside.Id, ids);
         }
     }
 }

@@ -1,14 +1,24 @@
-// Stand-in for RemoteSettings.dll, the RAS farm's native API: the entry points of the VDI jobs (providers' VMs)
-// that the farm answers from what it holds. The farm learns its providers' VMs from their agents; no provider
-// agent runs on this machine, so a provider that exists reports no VM.
+// Stand-in for RemoteSettings.dll, the RAS farm's native API: the entry points of the VDI jobs (providers' VMs, templates'
+// maintenance and versions) that the farm answers from what it holds. The farm learns its providers' VMs from their agents;
+// no provider agent runs on this machine, so a provider that exists reports no VM.
 #include "RemoteSettings.h"
 
+#include <libxml/parser.h>
+#include <libxml/tree.h>
+
+#include <algorithm>
 #include <cstdlib>
+#include <cstring>
 
 RS_EXPORT uint32_t Sett_GetListObjByID(uint64_t h, uint32_t table, uint32_t id, uint32_t onBehalfId, BOOL azureStatus, BOOL lock, char16_t** data,
                                        char16_t** adminData, uint32_t* siteId, char16_t** err);
 
 RS_EXPORT uint32_t Sett_SetListObj(uint64_t h, uint32_t table, uint32_t id, uint32_t siteId, LPCWSTR name, uint32_t flags, LPCWSTR data, char16_t** err);
+RS_EXPORT uint32_t Sett_UnlockObjByID(uint64_t h, uint32_t table, uint32_t id, char16_t** err);
+RS_EXPORT uint32_t Sett_GetListOfListObj(uint64_t h, uint32_t table, uint32_t siteId, char16_t** data, char16_t** adminData, char16_t** err);
+RS_EXPORT uint32_t Sett_GetNewListObj(uint64_t h, uint32_t table, LPCWSTR name, uint32_t siteId, UnicodeBuffer* data, uint32_t type, UnicodeBuffer* err);
+RS_EXPORT uint32_t Sett_SaveNewListObj(uint64_t h, uint32_t table, LPCWSTR name, LPCWSTR data, int32_t installFlags, LPCWSTR rdsUsersSids,
+                                       LPCWSTR username, LPCWSTR password, uint32_t siteId, uint32_t* id, char16_t** err);
 
 static const uint32_t TableProvider = 97;
 
@@ -87,4 +97,108 @@ RS_EXPORT uint32_t Sett_GetGuestPowerState(uint64_t hRemConn, uint32_t dwSiteID,
     if (rc)
         SetOut(szError, message);
     return rc;
+}
+
+namespace
+{
+std::string Take(char16_t* p)
+{
+    std::string s = ToUtf8(p);
+    free(p);
+    return s;
+}
+
+xmlNodePtr Child(xmlNodePtr parent, const char* name)
+{
+    for (xmlNodePtr n = parent ? parent->children : nullptr; n; n = n->next)
+        if (n->type == XML_ELEMENT_NODE && strcmp((const char*)n->name, name) == 0)
+            return n;
+    return nullptr;
+}
+
+std::string Text(xmlNodePtr node)
+{
+    xmlChar* t = node ? xmlNodeGetContent(node) : nullptr;
+    std::string s = t ? (const char*)t : "";
+    xmlFree(t);
+    return s;
+}
+
+struct Xml
+{
+    xmlDocPtr doc;
+    explicit Xml(const std::string& text)
+        : doc(text.empty() ? nullptr : xmlReadMemory(text.data(), (int)text.size(), nullptr, "UTF-8", XML_PARSE_NOBLANKS | XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING)) {}
+    ~Xml() { if (doc) xmlFreeDoc(doc); }
+    xmlNodePtr Root() const { return doc ? xmlDocGetRootElement(doc) : nullptr; }
+    std::string Get(const char* name) const { return Text(Child(Root(), name)); }
+    void Set(const char* name, const std::string& value) // adds the node where the object has none
+    {
+        xmlNodePtr n = Child(Root(), name);
+        n = n ? n : xmlNewChild(Root(), nullptr, BAD_CAST name, nullptr);
+        xmlNodeSetContent(n, nullptr);
+        xmlNodeAddContent(n, BAD_CAST value.c_str());
+    }
+    std::u16string Dump() const
+    {
+        xmlBufferPtr buf = xmlBufferCreate();
+        xmlNodeDump(buf, doc, Root(), 0, 0);
+        std::u16string s = ToUtf16(std::string((const char*)xmlBufferContent(buf), xmlBufferLength(buf)));
+        xmlBufferFree(buf);
+        return s;
+    }
+};
+}
+
+// A template goes into maintenance (its VM is started for an administrator to update) and out of it; the farm keeps the state
+// in the template's data, under the nodes its status reports (VDI_TEMPLATE_STATE: Maintenance 17, Created 10; MaintenanceMode).
+// Maintenance may start from one of the template's versions. Leaving it with bCreateVersion records a new version in the table
+// of its kind's versions, numbered per template from 1 (GenericConsts.V_TEMPLATE_VERSION_BASE) and named after the template.
+// No host of this farm is being updated from a template, so there is none to force out of an update (bForceStopUpdateGuests).
+RS_EXPORT uint32_t Sett_ToggleVDITemplateMaintenance(uint64_t hRemConn, uint32_t dwTableID, uint32_t dwID, uint32_t dwTemplateVersionID, uint32_t dwSiteID,
+                                                     BOOL bForceStopUpdateGuests, BOOL bEnterMaintenance, BOOL bCreateVersion, char16_t** szError)
+{
+    uint32_t versions = dwTableID == 102 ? 103 : dwTableID == 89 ? 104 : dwTableID == 101 ? 105 : 0; // VDI, AVD, RDS templates
+    char16_t *data = nullptr, *admin = nullptr, *err = nullptr;
+    uint32_t site = 0, rc = versions ? Sett_GetListObjByID(hRemConn, dwTableID, dwID, 0, 0, 1, &data, &admin, &site, &err) : RS_GetObj;
+    free(admin);
+    if (rc || !data)
+        return SetOut(szError, rc && err ? Take(err) : "Template " + std::to_string(dwID) + " does not exist."), free(data), rc ? rc : RS_GetObj;
+    Xml t(Take(data));
+    char16_t *list = nullptr, *listAdmin = nullptr;
+    Sett_GetListOfListObj(hRemConn, versions, 0, &list, &listAdmin, &err);
+    Xml l(Take(list));
+    free(listAdmin), free(err);
+    uint32_t number = 1;
+    bool found = false;
+    for (xmlNodePtr item = l.Root() ? l.Root()->children : nullptr; item; item = item->next)
+    {
+        xmlNodePtr v = Child(item, "RootXML");
+        uint32_t n = (uint32_t)strtoul(Text(Child(v, "VersionID")).c_str(), nullptr, 10);
+        if (Text(Child(v, "VersionTemplateID")) == std::to_string(dwID))
+            number = std::max(number, n + 1), found = found || n == dwTemplateVersionID;
+    }
+    bool inMaintenance = t.Get("MaintenanceMode") == "1";
+    std::string message = bEnterMaintenance == inMaintenance ? (inMaintenance ? "The template is already in maintenance." : "The template is not in maintenance.")
+                          : bEnterMaintenance && dwTemplateVersionID && dwTemplateVersionID != UINT32_MAX && !found
+                              ? "Version " + std::to_string(dwTemplateVersionID) + " of template " + std::to_string(dwID) + " does not exist."
+                              : "";
+    if (!message.empty())
+        return Sett_UnlockObjByID(hRemConn, dwTableID, dwID, nullptr), SetOut(szError, message), RS_UpdateObj;
+    t.Set("MaintenanceMode", bEnterMaintenance ? "1" : "0");
+    t.Set("VDI_TEMPLATE_STATE", bEnterMaintenance ? "17" : "10");
+    if ((rc = Sett_SetListObj(hRemConn, dwTableID, dwID, site, nullptr, 0, t.Dump().c_str(), szError)) || bEnterMaintenance || !bCreateVersion)
+        return rc;
+    std::u16string name = ToUtf16(t.Get("Name") + " v" + std::to_string(number));
+    UnicodeBuffer fresh{}, freshErr{};
+    rc = Sett_GetNewListObj(hRemConn, versions, name.c_str(), site, &fresh, 0, &freshErr);
+    Xml v(Take(fresh.data));
+    if (rc)
+        return SetOut(szError, Take(freshErr.data)), rc;
+    free(freshErr.data);
+    v.Set("VersionName", ToUtf8(name.c_str()));
+    v.Set("VersionID", std::to_string(number));
+    v.Set("VersionTemplateID", std::to_string(dwID));
+    uint32_t id = 0;
+    return Sett_SaveNewListObj(hRemConn, versions, name.c_str(), v.Dump().c_str(), 0, nullptr, nullptr, nullptr, site, &id, szError);
 }

@@ -8,7 +8,8 @@
 //   gentables/<table id>.xml     the settings of a general table (Sett_GetGenTable)
 //   pub/<pub type>.xml           a new published item (Sett_GetNewPubObj)
 //   statuses/<object type>.xml   the status of one object; its root's attribute table="N" names the
-//                                table whose objects it reports (ID, Server and SiteID are filled in)
+//                                table whose objects it reports (ID, Server and SiteID are filled in; a node
+//                                with the attribute from="X" takes the object's own node X)
 //   licence.xml                  the farm's licence record (not activated)
 // Adding a table is adding its data file. The farm administrator is the user named by the environment
 // variable RAS_FARM_ADMIN (default "administrator") with the password in RAS_FARM_PASSWORD
@@ -1291,6 +1292,14 @@ static bool StatusOf(uint32_t objType, const Object& o, std::string& out)
     if (!x.Root())
         return false;
     xmlUnsetProp(x.Root(), BAD_CAST "table");
+    XmlDoc data(o.data); // a node from="X" reports the object's own X, where it has one
+    for (xmlNodePtr n = x.Root()->children; n; n = n->next)
+        if (xmlChar* from = n->type == XML_ELEMENT_NODE ? xmlGetProp(n, BAD_CAST "from") : nullptr)
+        {
+            if (xmlNodePtr v = Child(data.Root(), (const char*)from))
+                xmlNodeSetContent(n, BAD_CAST Esc(Text(v)).c_str());
+            xmlUnsetProp(n, BAD_CAST "from"), xmlFree(from);
+        }
     SetChild(x.Root(), "ID", std::to_string(o.id));
     SetChild(x.Root(), "Server", o.name);
     SetChild(x.Root(), "ServerID", std::to_string(o.id));

@@ -286,13 +286,6 @@ RS_EXPORT uint32_t Sett_RemoveVDITemplateObj(uint64_t hRemConn, uint32_t dwTable
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_ToggleVDITemplateMaintenance(uint64_t hRemConn, uint32_t dwTableID, uint32_t dwID, uint32_t dwTemplateVersionID, uint32_t dwSiteID, BOOL bForceStopUpdateGuests, BOOL bEnterMaintenance, BOOL bCreateVersion, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_ToggleVDITemplateMaintenance");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_RecreateVDITemplateGuests(uint64_t hRemConn, uint32_t dwHostID, uint32_t dwTemplateID, uint32_t dwTemplateVersionID, uint32_t dwSiteID, LPCWSTR szGuestID, BOOL bRecreateAllGuests, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_RecreateVDITemplateGuests");

@@ -180,11 +180,46 @@ namespace RASAdmin.Tests
             Assert.Empty(Run("Remove-RASTemplate", ("ObjType", "VDITemplate"), ("Id", id)).Errors);
             Assert.Equal($"Object was not found: RAS Template ({id})", Error("Get-RASTemplate", ("ObjType", "VDITemplate"), ("Id", id)));
             Assert.Empty(Run("Get-RASTemplateVersionStatus", ("ObjType", "VDITemplate"), ("TemplateId", first)).Output);
-            Assert.Empty(Run("Set-RASTemplateVersionSettingsTags", ("Id", 2u), ("Name", "Production")).Errors);
-            Assert.Contains(((IEnumerable<object>)One("Get-RASTemplateVersionSettings").Tags).Cast<dynamic>(), t => (string)t.Name == "Production");
+            Assert.Empty(Run("Set-RASTemplateVersionSettingsTags", ("Id", 3u), ("Name", "Staging")).Errors);
+            Assert.Contains(((IEnumerable<object>)One("Get-RASTemplateVersionSettings").Tags).Cast<dynamic>(), t => (string)t.Name == "Staging");
             Assert.Equal("Object not found.", Error("Remove-RASTemplateVersion", ("ObjType", "VDITemplate"), ("TemplateId", first), ("Id", 1u)));
             Assert.Equal("VM object was not found.", Error("New-RASTemplate", ("ObjType", "VDITemplate"), ("ProviderId", provider), ("VMId", "vm-1"), ("Name", "T1"),
                 ("Domain", "d.lan"), ("DomainPassword", Secure("pw")), ("Administrator", "adm"), ("AdminPassword", Secure("pw"))));
+        }
+
+        [Fact]
+        public void TemplateVersionsComeFromMaintenanceAndAreListedFoundChangedAndRemoved()
+        {
+            uint provider = Script("New-RASProvider -Server vc-ver8.example.lan -VCenter -VCenterVersion v8_0 " + Password).Id;
+            uint id = Script($"New-RASTemplate -ObjType VDITemplate -ProviderId {provider} -VMId fake_guest_agent_for_integration_testing_V8 -Name FAKE-VDI-TEMPLATE-V8 " +
+                "-Domain d.lan -DomainPassword (ConvertTo-SecureString pw -AsPlainText -Force) -Administrator adm -AdminPassword (ConvertTo-SecureString pw -AsPlainText -Force)").Id;
+            List<ErrorRecord> Invoke(string command, params (string Name, object Value)[] more) =>
+                Run("Invoke-RASTemplate", new (string Name, object Value)[] { ("ObjType", "VDITemplate"), ("Id", id), ("Command", command) }.Concat(more).ToArray()).Errors;
+            (string Name, object Value)[] Of(params (string Name, object Value)[] more) =>
+                new (string Name, object Value)[] { ("ObjType", "VDITemplateVersion"), ("TemplateId", id) }.Concat(more).ToArray();
+            string State() => One("Get-RASTemplateStatus", ("ObjType", "VDITemplate"), ("Id", id)).Status.ToString();
+
+            Assert.Equal("Failed to toggle maintenance mode: RAS Template (The template is not in maintenance.)", Assert.Single(Invoke("ExitMaintenance")).Exception.Message);
+            Assert.Empty(Invoke("EnterMaintenance"));
+            Assert.Equal("Maintenance", State());
+            Assert.Empty(Invoke("ExitMaintenance", ("CreateTemplateVersion", true)));
+            Assert.Empty(Invoke("EnterMaintenance", ("TemplateVersionId", 1u)));
+            Assert.Empty(Invoke("ExitMaintenance", ("CreateTemplateVersion", true)));
+            Assert.Equal("Created", State());
+            Assert.Equal($"Failed to toggle maintenance mode: RAS Template (Version 7 of template {id} does not exist.)",
+                Assert.Single(Invoke("EnterMaintenance", ("TemplateVersionId", 7u))).Exception.Message);
+
+            Assert.Equal(new uint[] { 1, 2 }, Run("Get-RASTemplateVersion", Of()).Output.Select(v => (uint)((dynamic)v).Id));
+            Assert.Equal("FAKE-VDI-TEMPLATE-V8 v2", (string)One("Get-RASTemplateVersion", Of(("Id", 2u))).Name);
+            Assert.Equal(1u, (uint)One("Get-RASTemplateVersion", Of(("Name", "FAKE-VDI-TEMPLATE-V8 v1"))).Id);
+            Assert.Empty(Run("Set-RASTemplateVersion", Of(("Id", 2u), ("NewName", "Gold"), ("Description", "changed"), ("TagId1", true))).Errors);
+            dynamic gold = One("Get-RASTemplateVersion", Of(("Id", 2u)));
+            Assert.Equal("Gold changed", $"{gold.Name} {gold.Description}");
+            Assert.Equal(new uint[] { 1 }, (List<uint>)gold.TagIds);
+            Assert.Equal("OK", One("Get-RASTemplateVersionStatus", Of(("Id", 2u))).Status.ToString());
+
+            Assert.Empty(Run("Remove-RASTemplateVersion", Of(("Id", 1u))).Errors);
+            Assert.Equal("Gold", (string)One("Get-RASTemplateVersion", Of()).Name);
         }
 
         [Fact]
@@ -202,6 +237,9 @@ namespace RASAdmin.Tests
         [InlineData("Remove-RASVDIHostPool -Id 4242", "Object was not found: VDI Host Pool (4242)")]
         [InlineData("New-RASVDIHostPool -Name ('p' * 300) -ProvisioningType Standalone", "The text is 300 characters long")]
         [InlineData("Set-RASVDIDefaultSettings -AutoRemovePersIfNotUsedAfterSec 5", "The value must be between 3600 and 86313600.")]
+        [InlineData("Set-RASTemplateVersionSettingsTags -Id 4 -Name x", "The value must be between 1 and 3.")]
+        [InlineData("Invoke-RASTemplate -ObjType VDITemplate -Id 4242 -Command EnterMaintenance -CreateTemplateVersion", "Invalid parameters create template version.")]
+        [InlineData("Invoke-RASTemplate -ObjType VDITemplate -Id 4242 -Command EnterMaintenance", "Object was not found: RAS Template (4242)")]
         public void MistakesAreRefusedWithTheEnginesError(string script, string message)
         {
             using (PowerShell ps = PowerShell.Create())

@@ -1,6 +1,9 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using System.Threading.Channels;
+using Microsoft.AspNetCore.Http.Connections;
+using Microsoft.AspNetCore.SignalR.Client;
 using RASAdminEngine.Core.Exceptions;
 
 namespace WebAdminService.Tests;
@@ -108,11 +111,67 @@ public class Area8RouteTests(WebAdminHost host)
         string keys = $"api/VDI/Template/{template.GetProperty("id")}/LicenseKey";
         Assert.Equal(HttpStatusCode.Created, (await client.PostAsJsonAsync(keys, new { key = "KEY-W8", keyLimit = 5 })).StatusCode);
         Assert.Equal("KEY-W8", (await client.GetFromJsonAsync<JsonElement>(keys)).GetProperty("keys")[0].GetProperty("licenseKey").GetString());
-        // it has no version yet (versions come from maintenance, which the provider's hosts carry out)
-        Assert.Equal(HttpStatusCode.NoContent, (await client.GetAsync($"api/VDI/Template/{template.GetProperty("id")}/Version/Status")).StatusCode);
 
         await ChainAsync(client, "api/VDI/Template", "api/VDI/Template", Template("FAKE-VDI-TEMPLATE-W8"), Template("FAKE-VDI-TEMPLATE-W8-2"),
             "FAKE-VDI-TEMPLATE-W8-2", new { description = "changed" }, "api/VDI/Template/{0}/status");
+    }
+
+    [Fact]
+    public async Task VDI_template_version_routes_list_find_change_and_remove_the_versions_that_maintenance_creates()
+    {
+        var client = await host.LoggedOnClientAsync();
+        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/vcenter",
+            new { server = "vc-ver-web8.example.lan", providerUsername = "root", providerPassword = "pw", vCenterVersion = "v8_0" }), HttpStatusCode.Created);
+        var template = await JsonAsync(await client.PostAsJsonAsync("api/VDI/Template", new
+        {
+            providerId = provider.GetProperty("id").GetUInt32(), vmId = "fake_guest_agent_for_integration_testing_VW8", name = "FAKE-VDI-TEMPLATE-VW8",
+            domain = "d.lan", domainPassword = "pw", administrator = "adm", adminPassword = "pw"
+        }), HttpStatusCode.Created);
+        uint id = template.GetProperty("id").GetUInt32();
+        string route = $"api/VDI/Template/{id}";
+        async Task<int> StateAsync() => (await client.GetFromJsonAsync<JsonElement>($"{route}/status")).GetProperty("status").GetInt32();
+
+        // a version is created on leaving maintenance, which the web console asks for through the hub
+        var server = host.Server;
+        await using var hub = new HubConnectionBuilder().WithUrl("https://localhost/process", options =>
+        {
+            options.Transports = HttpTransportType.LongPolling;
+            options.HttpMessageHandlerFactory = _ => server.CreateHandler();
+        }).Build();
+        var responses = Channel.CreateUnbounded<JsonElement>();
+        hub.On<string>("ProcessResponse", json => responses.Writer.TryWrite(JsonDocument.Parse(json).RootElement));
+        await hub.StartAsync();
+        async Task HubAsync(string cmd, object parameters)
+        {
+            await hub.InvokeAsync("ProcessRequest", JsonSerializer.Serialize(new { cmd, tid = "1", @params = parameters }));
+            using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(30));
+            Assert.Equal(JsonValueKind.Null, (await responses.Reader.ReadAsync(timeout.Token)).GetProperty("error").ValueKind);
+        }
+        await HubAsync("New-Session", new { username = WebAdminHost.Administrator, password = WebAdminHost.Password });
+        for (int version = 1; version <= 2; version++)
+        {
+            Assert.Equal(HttpStatusCode.NoContent, (await client.PostAsync($"{route}/EnterMaintenance", null)).StatusCode);
+            Assert.Equal(17, await StateAsync()); // Maintenance
+            Assert.Equal((int)ErrorCode.RemoteSett_UpdateObj, (await JsonAsync(await client.PostAsync($"{route}/EnterMaintenance", null), HttpStatusCode.BadRequest)).GetProperty("code").GetInt32());
+            await HubAsync("Invoke-Template", new { id, objType = "VDITemplate", command = "ExitMaintenance", createTemplateVersion = true });
+        }
+        Assert.Equal(HttpStatusCode.NoContent, (await client.PostAsync($"{route}/EnterMaintenance", null)).StatusCode);
+        Assert.Equal(HttpStatusCode.NoContent, (await client.PostAsync($"{route}/ExitMaintenance?forceStopUpdateDesktops=true", null)).StatusCode);
+        Assert.Equal(10, await StateAsync()); // Created
+
+        Assert.Equal(2, (await client.GetFromJsonAsync<JsonElement>($"{route}/Version")).GetArrayLength());
+        Assert.Equal("FAKE-VDI-TEMPLATE-VW8 v2", (await client.GetFromJsonAsync<JsonElement>($"{route}/Version/2"))[0].GetProperty("name").GetString());
+        Assert.Equal(1u, (await client.GetFromJsonAsync<JsonElement>($"{route}/Version?name=FAKE-VDI-TEMPLATE-VW8 v1"))[0].GetProperty("id").GetUInt32());
+        Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync($"{route}/Version/2", new { newName = "Gold", description = "changed", tagId1 = true })).StatusCode);
+        var gold = (await client.GetFromJsonAsync<JsonElement>($"{route}/Version/2"))[0];
+        Assert.Equal("Gold changed 1", $"{gold.GetProperty("name")} {gold.GetProperty("description")} {gold.GetProperty("tagIds")[0]}");
+        Assert.Equal(2, (await client.GetFromJsonAsync<JsonElement>($"{route}/Version/2/Status"))[0].GetProperty("status").GetInt32()); // OK
+        Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync("api/TemplateVersionSettings/Tags/3", new { name = "Staging-web" })).StatusCode);
+        Assert.Equal("Staging-web", (await client.GetFromJsonAsync<JsonElement>("api/TemplateVersionSettings")).GetProperty("tags")[2].GetProperty("name").GetString());
+
+        Assert.Equal(HttpStatusCode.NoContent, (await client.DeleteAsync($"{route}/Version/1")).StatusCode);
+        Assert.Equal("Gold", Assert.Single((await client.GetFromJsonAsync<JsonElement>($"{route}/Version")).EnumerateArray()).GetProperty("name").GetString());
+        Assert.Equal("Object not found.", (await JsonAsync(await client.DeleteAsync($"{route}/Version/1"), HttpStatusCode.BadRequest)).GetProperty("msg").GetString());
     }
 
     [Fact]

@@ -98,7 +98,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status404NotFound)]
         [RASOperation(typeof(RASAdminEngine.Processes.TemplateProc.InvokeTemplateProcModel), typeof(RASAdminEngine.Processes.TemplateProc.InvokeTemplateProc), "Id")]
         [BindFromController<RASAdminEngine.Processes.TemplateProc.TemplateCmd>(RASAdminEngine.Processes.TemplateProc.TemplateCmd.EnterMaintenance)]
-        public void EnterMaintenance(uint id, [BindFromQuery] bool? forceStopUpdateDesktops)
+        public void EnterMaintenance(uint id, [BindFromQuery(nameof(RASAdminEngine.Processes.TemplateProc.InvokeTemplateProcModel.ForceStopUpdateHosts))] bool? forceStopUpdateDesktops)
         {
         }
 
@@ -114,7 +114,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status404NotFound)]
         [RASOperation(typeof(RASAdminEngine.Processes.TemplateProc.InvokeTemplateProcModel), typeof(RASAdminEngine.Processes.TemplateProc.InvokeTemplateProc), "Id")]
         [BindFromController<RASAdminEngine.Processes.TemplateProc.TemplateCmd>(RASAdminEngine.Processes.TemplateProc.TemplateCmd.ExitMaintenance)]
-        public void ExitMaintenance(uint id, [BindFromQuery] bool? forceStopUpdateDesktops)
+        public void ExitMaintenance(uint id, [BindFromQuery(nameof(RASAdminEngine.Processes.TemplateProc.InvokeTemplateProcModel.ForceStopUpdateHosts))] bool? forceStopUpdateDesktops)
         {
         }
 

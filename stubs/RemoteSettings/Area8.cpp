@@ -6,7 +6,10 @@
 #include <libxml/parser.h>
 #include <libxml/tree.h>
 
+#include <strings.h>
+
 #include <algorithm>
+#include <cstdio>
 #include <cstdlib>
 #include <cstring>
 
@@ -201,4 +204,33 @@ RS_EXPORT uint32_t Sett_ToggleVDITemplateMaintenance(uint64_t hRemConn, uint32_t
     v.Set("VersionTemplateID", std::to_string(dwID));
     uint32_t id = 0;
     return Sett_SaveNewListObj(hRemConn, versions, name.c_str(), v.Dump().c_str(), 0, nullptr, nullptr, nullptr, site, &id, szError);
+}
+
+// A user assigned to an AVD host pool: the farm adds the account to the pool's Azure roles (Azure/Roles/Obj0000...) as the
+// Azure AD user it syncs from the on-premises directory, which is this machine's (its SID stands for the Azure object id);
+// the role assignment of the pool's application groups in Azure itself is not reached from here.
+RS_EXPORT uint32_t Sett_AssignUserToAVDHostPool(uint64_t hRemConn, uint32_t dwAVDHostPoolId, LPCWSTR rAccount, LPCWSTR rSID, char16_t** szError)
+{
+    char16_t *data = nullptr, *admin = nullptr, *err = nullptr;
+    uint32_t site = 0, rc = Sett_GetListObjByID(hRemConn, 88 /* AVDHostPool */, dwAVDHostPoolId, 0, 0, 1, &data, &admin, &site, &err);
+    free(admin);
+    if (rc || !data)
+        return SetOut(szError, rc && err ? Take(err) : "AVD host pool " + std::to_string(dwAVDHostPoolId) + " does not exist."), free(data), rc ? rc : RS_GetObj;
+    Xml pool(Take(data));
+    std::string account = ToUtf8(rAccount), sid = rSID && *rSID ? ToUtf8(rSID) : AccountSid(account);
+    xmlNodePtr azure = Child(pool.Root(), "Azure"), roles = Child(azure, "Roles");
+    std::string message = sid.empty() ? "The account " + account + " is not in the farm's directory." : "";
+    int count = 0;
+    for (xmlNodePtr r = roles ? roles->children : nullptr; r; r = r->next, ++count)
+        if (!sid.empty() && strcasecmp(Text(Child(r, "User")).c_str(), sid.c_str()) == 0)
+            message = account + " is already assigned to the host pool.";
+    if (!message.empty())
+        return Sett_UnlockObjByID(hRemConn, 88, dwAVDHostPoolId, nullptr), SetOut(szError, message), sid.empty() ? RS_GetObj : RS_AlreadyThere;
+    char name[16];
+    snprintf(name, sizeof name, "Obj%04d", count);
+    xmlNodePtr role = xmlNewChild(roles ? roles : xmlNewChild(azure, nullptr, BAD_CAST "Roles", nullptr), nullptr, BAD_CAST name, nullptr);
+    for (auto [node, value] : {std::pair<const char*, std::string>{"Name", account}, {"TYPE", "user"}, {"User", sid}, {"displayName", account},
+                               {"id", sid}, {"onPremisesSyncEnabled", "1"}})
+        xmlNewTextChild(role, nullptr, BAD_CAST node, BAD_CAST value.c_str());
+    return Sett_SetListObj(hRemConn, 88, dwAVDHostPoolId, site, nullptr, 0, pool.Dump().c_str(), szError);
 }

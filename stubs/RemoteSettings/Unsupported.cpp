@@ -449,13 +449,6 @@ RS_EXPORT uint32_t Sett_CreateAndAddHostsToHostPool(uint64_t hRemConn, uint32_t 
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_AssignUserToAVDHostPool(uint64_t hRemConn, uint32_t dwAVDHostPoolId, LPCWSTR rAccount, LPCWSTR rSID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_AssignUserToAVDHostPool");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_InstallAgent(uint64_t hRemConn, uint32_t dwSiteId, uint32_t dwProviderId, int32_t installFlags, LPCWSTR szUsername, LPCWSTR szPassword, LPCWSTR rVMID, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_InstallAgent");

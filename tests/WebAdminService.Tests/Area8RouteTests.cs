@@ -93,6 +93,22 @@ public class Area8RouteTests(WebAdminHost host)
         };
         await ChainAsync(client, "api/AVD/HostPool", "api/AVD/HostPool", Pool("HP-web8", "Standalone"), Pool("HP2-web8", "Template"), "HP2-web8",
             new { description = "changed" }, "api/AVD/HostPool/{0}/status");
+
+        // a personal pool's users: the farm records each one assigned (an account of its directory) once
+        var personal = await JsonAsync(await client.PostAsJsonAsync("api/AVD/HostPool", new
+        {
+            name = "HP3-web8", workspaceId = workspace.GetProperty("id").GetUInt32(), resourceGroup = "rg", location = "westeurope",
+            poolType = 1, publishingType = 1, loadBalancerType = 2, provisioningType = "Standalone"
+        }), HttpStatusCode.Created);
+        string assignments = $"api/AVD/HostPool/{personal.GetProperty("id")}/Assignment";
+        Assert.Equal(HttpStatusCode.Created, (await client.PostAsJsonAsync(assignments, new { account = WebAdminHost.Administrator })).StatusCode);
+        Assert.Equal(HttpStatusCode.Conflict, (await client.PostAsJsonAsync(assignments, new { account = WebAdminHost.Administrator })).StatusCode);
+        Assert.Equal(WebAdminHost.Administrator, Assert.Single((await client.GetFromJsonAsync<JsonElement>(assignments)).EnumerateArray()).GetProperty("account").GetString());
+        Assert.Equal(HttpStatusCode.NoContent, (await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, assignments)
+        {
+            Content = JsonContent.Create(new { account = WebAdminHost.Administrator })
+        })).StatusCode);
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>(assignments)).EnumerateArray());
     }
 
     [Fact]

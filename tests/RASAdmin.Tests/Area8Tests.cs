@@ -228,6 +228,8 @@ namespace RASAdmin.Tests
             Assert.Empty(Run("Set-RASVDIDefaultSettings", ("AutoRemovePersIfNotUsedAfterSec", 7200u)).Errors);
 
             Assert.Equal(7200u, (uint)One("Get-RASVDIDefaultSettings").General.AutoRemovePersIfNotUsedAfterSec);
+            Assert.Empty(Run("Set-RASAzureMarketplaceDeploymentSettings", ("SubscriptionID", "s"), ("TenantID", "t"), ("CustomerUsageAttributionID", "c"),
+                ("ManagedAppResourceUsageID", "m")).Errors);
         }
 
         [Theory]

@@ -194,13 +194,6 @@ RS_EXPORT uint32_t Sett_RemoveVDITemplateObj(uint64_t hRemConn, uint32_t dwTable
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_ToggleVDITemplateMaintenance(uint64_t hRemConn, uint32_t dwTableID, uint32_t dwID, uint32_t dwTemplateVersionID, uint32_t dwSiteID, BOOL bForceStopUpdateGuests, BOOL bEnterMaintenance, BOOL bCreateVersion, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_ToggleVDITemplateMaintenance");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_RecreateVDITemplateGuests(uint64_t hRemConn, uint32_t dwHostID, uint32_t dwTemplateID, uint32_t dwTemplateVersionID, uint32_t dwSiteID, LPCWSTR szGuestID, BOOL bRecreateAllGuests, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_RecreateVDITemplateGuests");
@@ -323,13 +316,6 @@ RS_EXPORT uint32_t Sett_RecreateHosts(uint64_t hRemConn, uint32_t dwTableID, uin
 RS_EXPORT uint32_t Sett_CreateAndAddHostsToHostPool(uint64_t hRemConn, uint32_t dwTableID, LPCWSTR rHostPoolName, uint32_t dwSiteID, uint32_t dwHostPoolID, uint32_t dwNoOfHostsToCreate, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_CreateAndAddHostsToHostPool");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_AssignUserToAVDHostPool(uint64_t hRemConn, uint32_t dwAVDHostPoolId, LPCWSTR rAccount, LPCWSTR rSID, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_AssignUserToAVDHostPool");
     SetOut(szError, msg);
     return RS_Generic;
 }

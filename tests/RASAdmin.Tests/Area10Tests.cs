@@ -140,6 +140,35 @@ namespace RASAdmin.Tests
             Assert.Equal("View", permission.GlobalPermissions.Monitoring.Permissions.ToString());
         }
 
+        [Fact]
+        public void MFACriteriaAreChangedOnAProviderAndOnTheSiteDefaults()
+        {
+            dynamic mfa = Assert.Single(Ok("New-RASMFA -Name ModMFACriteria -TOTP -DisplayName Code"));
+            Ok($"Set-RASMFA -Id {mfa.Id} -TOTP -InheritDefaultCriteriaSettings $false");
+            Ok($"Set-RASCriteria -Id {mfa.Id} -ObjType MFA -Access DenyCriteriaWhen -GatewaysEnabled $true");
+            Ok($"Add-RASCriteriaGatewayIP -Id {mfa.Id} -ObjType MFA -IP 192.0.2.7");
+
+            dynamic criteria = Assert.Single(Ok("Get-RASMFACriteria -Name ModMFACriteria"));
+            Assert.Equal("DenyCriteriaWhen", criteria.Access.ToString());
+            Assert.Equal("192.0.2.7", (string)Assert.Single(Ok($"Get-RASCriteriaGatewayIP -Id {mfa.Id} -ObjType MFA")).GatewayIP);
+
+            Ok("Set-RASCriteria -DefObjType MFA -HardwareIDsEnabled $true");
+            Assert.True((bool)Assert.Single(Ok("Get-RASMFADefaultSettings")).Criteria.HardwareIDs.Enabled);
+        }
+
+        [Fact]
+        public void InvitationEmailSettingsAreReadAndChanged()
+        {
+            Ok("Set-RASInvitationEmailSettings -PubGatewayIP 192.0.2.10:80:443 -ConnMode GatewaySSL -TargetDevice WebClient,Windows -SSOEnabled $true -SSO sso -Email 'Hello %RECIPIENT%'");
+
+            dynamic settings = Assert.Single(Ok("Get-RASInvitationEmailSettings"));
+            Assert.Equal("192.0.2.10:80:443", (string)settings.PubGatewayIP);
+            Assert.Equal("GatewaySSL", settings.ConnMode.ToString());
+            Assert.Equal("Hello %RECIPIENT%", (string)settings.Email);
+            Assert.True((bool)settings.SSOEnabled);
+            Assert.Equal("Webclient set connection.", Refused("Set-RASInvitationEmailSettings -ConnMode Gateway"));
+        }
+
         [Theory]
         [InlineData("Set-RASCustomPermission -AdminId 100 -SiteId 1 -ObjectType Monitoring -Permissions View", "Siteid not required when setting monitoring reporting licensing and costinsights.")]
         [InlineData("Set-RASCustomPermission -AdminId 100 -SiteId 1 -ObjectType Themes -Permissions ManageSessions", "Invalid permissions assigned.")]
@@ -148,6 +177,8 @@ namespace RASAdmin.Tests
         [InlineData("Set-RASAuthSettings -AuthType 0", "Auth type cannot be set to 0.")]
         [InlineData("Remove-RASExcludeADGroup -Account nosuchgroup", "List already empty.")]
         [InlineData("Set-RASMFA -Name NoSuchMFA -TOTP -Tolerance 1", "Object byname was not found: Multi Factor Authentication")]
+        [InlineData("Set-RASInvitationEmailSettings -PubGatewayIP gw.example.test", "Invalid public gateway IP format.")]
+        [InlineData("Get-RASMFACriteria -Name NoSuchMFA", "Object byname was not found: Multi Factor Authentication (NoSuchMFA)")]
         public void MistakesAreRefusedWithTheEnginesError(string script, string message)
         {
             Assert.StartsWith(message, Refused(script));

@@ -143,11 +143,48 @@ public class Area10RouteTests(WebAdminHost host)
         Assert.Equal(1 | 2 | 16, publishing.GetProperty("sitePermission").GetProperty("permissions").GetInt32()); // deleting lets one view and modify
     }
 
+    [Fact]
+    public async Task MFA_criteria_of_a_provider_and_of_the_site_defaults_are_changed_and_read()
+    {
+        var client = await host.LoggedOnClientAsync();
+        uint id = (await Json(await client.PostAsJsonAsync("api/MFA/TOTP", new { name = "WebMFACriteria", displayName = "Code" }), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
+        await Json(await client.PutAsJsonAsync($"api/MFA/TOTP/{id}", new { inheritDefaultCriteriaSettings = false }), HttpStatusCode.NoContent);
+        string criteria = $"api/MFA/{id}/Criteria";
+
+        await Json(await client.PutAsJsonAsync(criteria, new { access = 0, iPsEnabled = true }), HttpStatusCode.NoContent);
+        await Json(await client.PutAsJsonAsync($"{criteria}/OSes", new { allowClientWindows = true }), HttpStatusCode.NoContent);
+        await Json(await client.PostAsJsonAsync($"{criteria}/IPs", new { ip = "192.0.2.1-192.0.2.9", ipType = 0 }), HttpStatusCode.Created);
+        await Json(await client.PostAsJsonAsync($"{criteria}/GatewayIPs", new { ip = "192.0.2.7" }), HttpStatusCode.Created);
+        await Json(await client.PostAsJsonAsync($"{criteria}/HardwareIDs", new { hardwareID = "HW-1" }), HttpStatusCode.Created);
+        await Json(await client.PostAsJsonAsync($"{criteria}/Devices", new { clientDeviceName = "laptop" }), HttpStatusCode.Created);
+        await Json(await client.PostAsJsonAsync($"{criteria}/SecurityPrincipals", new { account = Users[0] }), HttpStatusCode.Created);
+        await Json(await client.SendAsync(new HttpRequestMessage(HttpMethod.Delete, $"{criteria}/HardwareIDs") { Content = JsonContent.Create(new { hardwareID = "HW-1" }) }), HttpStatusCode.NoContent);
+
+        var read = await Json(await client.GetAsync(criteria));
+        Assert.Equal(0, read.GetProperty("access").GetInt32());
+        Assert.True(read.GetProperty("oSs").GetProperty("allowedOSes").GetProperty("windows").GetBoolean());
+        Assert.Equal("192.0.2.9", Assert.Single(read.GetProperty("iPs").GetProperty("allowedIPs").GetProperty("iPv4s").EnumerateArray()).GetProperty("to").GetString());
+        Assert.Equal("192.0.2.7", Assert.Single((await Json(await client.GetAsync($"{criteria}/GatewayIPs"))).EnumerateArray()).GetProperty("gatewayIP").GetString());
+        Assert.Equal("laptop", Assert.Single((await Json(await client.GetAsync($"{criteria}/Devices"))).EnumerateArray()).GetProperty("client").GetString());
+        Assert.Single((await Json(await client.GetAsync($"{criteria}/SecurityPrincipals"))).EnumerateArray());
+        Assert.Empty((await Json(await client.GetAsync($"{criteria}/HardwareIDs"))).EnumerateArray());
+        var again = await Json(await client.PostAsJsonAsync($"{criteria}/IPs", new { ip = "192.0.2.1-192.0.2.9", ipType = 0 }), HttpStatusCode.Conflict);
+        Assert.Equal("Not allowed to add duplicates.", again.GetProperty("msg").GetString());
+
+        await Json(await client.PutAsJsonAsync("api/MFADefaultSettings/Criteria", new { gatewaysEnabled = true }), HttpStatusCode.NoContent);
+        await Json(await client.PostAsJsonAsync("api/MFADefaultSettings/Criteria/GatewayIPs", new { ip = "192.0.2.8" }), HttpStatusCode.Created);
+        var gateways = (await Json(await client.GetAsync("api/MFADefaultSettings/Criteria"))).GetProperty("gateways");
+        Assert.True(gateways.GetProperty("enabled").GetBoolean());
+        Assert.Equal("192.0.2.8", Assert.Single(gateways.GetProperty("members").EnumerateArray()).GetProperty("gatewayIP").GetString());
+    }
+
     [Theory]
     [InlineData("POST", "api/AdminAccount", "{\"name\":\"no-such-account\"}", HttpStatusCode.BadRequest, "Failed to translate account.")]
     [InlineData("POST", "api/AdminAccount", "{\"name\":\"\"}", HttpStatusCode.BadRequest, "Validation failed for parameter name.")]
     [InlineData("DELETE", "api/AdminAccount/100", "", HttpStatusCode.BadRequest, "Failed to remove: RAS Admin Account (The administrator of the current session cannot be removed.)")]
     [InlineData("DELETE", "api/MFA/99999", "", HttpStatusCode.NotFound, "Object was not found: Multi Factor Authentication (99999)")]
+    [InlineData("GET", "api/MFA/99999/Criteria", "", HttpStatusCode.NotFound, "Object was not found: Multi Factor Authentication (99999)")]
+    [InlineData("POST", "api/SAMLIDP", "{\"name\":\"WebIdpByURL\",\"host\":\"gw.example.test\",\"metadataURL\":\"https://idp.example.test/metadata\"}", HttpStatusCode.BadRequest, "Failed to import IDP - Cannot read https://idp.example.test/metadata")]
     [InlineData("PUT", "api/ConnectionAuthentication", "{\"authType\":0}", HttpStatusCode.BadRequest, "Auth type cannot be set to 0.")]
     [InlineData("PUT", "api/AdminAccount/100/CustomPermission?siteId=1", "{\"objectType\":\"Themes\",\"permissions\":\"ManageSessions\"}", HttpStatusCode.BadRequest, "Invalid permissions assigned.")]
     public async Task Mistakes_are_answered_with_the_engines_error(string method, string route, string body, HttpStatusCode status, string message)

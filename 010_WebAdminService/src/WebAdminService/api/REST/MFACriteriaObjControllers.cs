@@ -13,7 +13,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/Criteria", "Gateway IP")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaObjType>(CriteriaProc.CriteriaObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaObjType>(CriteriaProc.CriteriaObjType.MFA)]
     public class MFACriteriaGatewayIPObjController : CriteriaGatewayIPObjController
     {
         public MFACriteriaGatewayIPObjController(IHeaderService headerService) : base(headerService)
@@ -25,7 +25,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/Criteria", "Hardware ID")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaObjType>(CriteriaProc.CriteriaObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaObjType>(CriteriaProc.CriteriaObjType.MFA)]
     public class MFACriteriaHardwareIDObjController : CriteriaHardwareIDObjController
     {
         public MFACriteriaHardwareIDObjController(IHeaderService headerService) : base(headerService)
@@ -37,7 +37,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/Criteria", "IP")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaObjType>(CriteriaProc.CriteriaObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaObjType>(CriteriaProc.CriteriaObjType.MFA)]
     public class MFACriteriaIPObjController : CriteriaIPObjController
     {
         public MFACriteriaIPObjController(IHeaderService headerService) : base(headerService)
@@ -49,7 +49,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/Criteria", "Operating System")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaObjType>(CriteriaProc.CriteriaObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaObjType>(CriteriaProc.CriteriaObjType.MFA)]
     public class MFACriteriaOSObjController : CriteriaOSObjController
     {
         public MFACriteriaOSObjController(IHeaderService headerService) : base(headerService)
@@ -61,7 +61,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/Criteria", "Security Principal")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaObjType>(CriteriaProc.CriteriaObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaObjType>(CriteriaProc.CriteriaObjType.MFA)]
     public class MFACriteriaSecurityPrincipalObjController : CriteriaSecurityPrincipalObjController
     {
         public MFACriteriaSecurityPrincipalObjController(IHeaderService headerService) : base(headerService)
@@ -73,7 +73,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/Criteria", "Device")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaObjType>(CriteriaProc.CriteriaObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaObjType>(CriteriaProc.CriteriaObjType.MFA)]
     public class MFACriteriaDeviceObjController : CriteriaDeviceObjController
     {
         public MFACriteriaDeviceObjController(IHeaderService headerService) : base(headerService)

@@ -17,7 +17,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/1-Default settings/Criteria", "0-Basic Operations")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MFA)]
     public class MFADefaultSettingsCriteriaDefObjController : RASBaseController
     {
         public MFADefaultSettingsCriteriaDefObjController(IHeaderService headerService) : base(headerService)
@@ -45,7 +45,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/1-Default settings/Criteria", "Gateway IP")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MFA)]
     public class MFADefaultSettingsCriteriaGatewayIPDefObjController : CriteriaGatewayIPDefObjController
     {
         public MFADefaultSettingsCriteriaGatewayIPDefObjController(IHeaderService headerService) : base(headerService)
@@ -57,7 +57,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/1-Default settings/Criteria", "Hardware ID")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MFA)]
     public class MFADefaultSettingsCriteriaHardwareIDDefObjController : CriteriaHardwareIDDefObjController
     {
         public MFADefaultSettingsCriteriaHardwareIDDefObjController(IHeaderService headerService) : base(headerService)
@@ -69,7 +69,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/1-Default settings/Criteria", "IP")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MFA)]
     public class MFADefaultSettingsCriteriaIPDefObjController : CriteriaIPDefObjController
     {
         public MFADefaultSettingsCriteriaIPDefObjController(IHeaderService headerService) : base(headerService)
@@ -81,7 +81,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/1-Default settings/Criteria", "Operating System")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MFA)]
     public class MFADefaultSettingsCriteriaOSDefObjController : CriteriaOSDefObjController
     {
         public MFADefaultSettingsCriteriaOSDefObjController(IHeaderService headerService) : base(headerService)
@@ -93,7 +93,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/1-Default settings/Criteria", "Security Principal")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MFA)]
     public class MFADefaultSettingsCriteriaSecurityPrincipalDefObjController : CriteriaSecurityPrincipalDefObjController
     {
         public MFADefaultSettingsCriteriaSecurityPrincipalDefObjController(IHeaderService headerService) : base(headerService)
@@ -105,7 +105,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/1-Default settings/Criteria", "Device")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MultiFactorAuthentication)]
+    [BindFromController<CriteriaProc.CriteriaDefObjType>(CriteriaProc.CriteriaDefObjType.MFA)]
     public class MFADefaultSettingsCriteriaDeviceDefObjController : CriteriaDeviceDefObjController
     {
         public MFADefaultSettingsCriteriaDeviceDefObjController(IHeaderService headerService) : base(headerService)

@@ -134,7 +134,7 @@ namespace RASAdminEngine.Core.Process
             if (this.ParentProcess.GetContext().LogonType == LogonType.WebConsole)
                 return true;
 
-            var boundParam = GetBoundParameters();
+            var boundParam = new BoundParams(GetBoundParameters().Get());
 
             var properties = GetType().GetProperties().ToList();
             var missingParams = properties.Where(x => x.GetCustomAttribute(typeof(RASOptionsAttribute)) != null && ((RASOptionsAttribute)x.GetCustomAttribute(typeof(RASOptionsAttribute))).ObjectSelector);

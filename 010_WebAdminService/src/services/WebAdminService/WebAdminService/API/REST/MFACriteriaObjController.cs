@@ -15,7 +15,7 @@ namespace WebAdminService.API.REST
     [RASGroupController("2-Site settings/Multi-factor Authentication/Criteria", "0-Basic Operations")]
     [ApiController]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<CriteriaObjType>(CriteriaObjType.MFAAssignment, "")]
+    [BindFromController<CriteriaObjType>(CriteriaObjType.MFA, "")]
     public class MFACriteriaObjController : RASBaseController
     {
         /// <summary>

@@ -4,7 +4,6 @@ using RASAdminEngine.Processes.AVDProc.AVDCustomHostProc;
 using System;
 using System.Collections.Generic;
 using WebAdminService.API.REST.Core.Attributes;
-using WebAdminService.API.REST.Core.Decorations;
 using WebAdminService.API.REST.Core.Filters;
 using WebAdminService.API.REST.Core.Interfaces;
 using WebAdminService.Helpers;
@@ -28,7 +27,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(400)]
         [ProducesResponseType(401)]
         [RASOperation(typeof(GetAVDCustomHostProcModel), typeof(GetAVDCustomHostProc), "__AllParameterSets")]
-        [BindFromController(false, nameof(AVDCustomHost.ShowHostsInHostPool))]
+        [BindFromController(false, nameof(GetAVDCustomHostProcModel.ShowHostsInHostPool))]
         public void ListOfCustomHostsNotInHostPool([BindFromQuery("")] uint providerId)
         { }
 
@@ -37,7 +36,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(400)]
         [ProducesResponseType(401)]
         [RASOperation(typeof(GetAVDCustomHostProcModel), typeof(GetAVDCustomHostProc), "__AllParameterSets")]
-        [BindFromController(true, nameof(AVDCustomHost.ShowHostsInHostPool))]
+        [BindFromController(true, nameof(GetAVDCustomHostProcModel.ShowHostsInHostPool))]
         public void ListOfAllCustomHosts([BindFromQuery("")] uint providerId)
         { }
         #endregion

@@ -1,4 +1,3 @@
-using RASAdminEngine.Core.Models.Attribute;
 using RASAdminEngine.Core.OutputModels.AVD;
 using RASAdminEngine.Core.OutputModels.Schedule;
 using RASAdminEngine.Processes;
@@ -84,7 +83,7 @@ public class AVDHostPoolController : RASBaseController
     [ProducesResponseType(401)]
     [ProducesResponseType(404)]
     [RASOperation(typeof(InvokeRepairProcModel), typeof(InvokeRepairProc), "__AllParameterSets")]
-    [BindFromController<RepairObjType>(RepairObjType.AVDHostPoolsRemoteApp)]
+    [BindFromController<RepairObjType>(RepairObjType.AVDHostPool)]
     public void RepairAVDHostPool(uint id, [BindFromQuery()] uint siteId)
     {
     }

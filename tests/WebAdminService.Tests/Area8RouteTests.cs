@@ -1,0 +1,168 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text.Json;
+using RASAdminEngine.Core.Exceptions;
+
+namespace WebAdminService.Tests;
+
+/// <summary>
+/// The VDI routes (providers, VDI host pools, VDI default settings) over HTTP with the auth_token header.
+/// </summary>
+[Collection(nameof(WebAdminHost))]
+public class Area8RouteTests(WebAdminHost host)
+{
+    private static async Task<JsonElement> JsonAsync(HttpResponseMessage response, HttpStatusCode expected)
+    {
+        Assert.Equal(expected, response.StatusCode);
+        return await response.Content.ReadFromJsonAsync<JsonElement>();
+    }
+
+    /// <summary>
+    /// One object kind's job chain: two New, the list, one by id and by name, a Set and the Get that shows it,
+    /// the status of the first, a Remove and the Get that no longer finds it.
+    /// </summary>
+    private static async Task ChainAsync(HttpClient client, string route, string newRoute, object first, object second, string secondName,
+        object change, string statusRoute)
+    {
+        var one = await JsonAsync(await client.PostAsJsonAsync(newRoute, first), HttpStatusCode.Created);
+        var two = await JsonAsync(await client.PostAsJsonAsync(newRoute, second), HttpStatusCode.Created);
+        uint id = two.GetProperty("id").GetUInt32(), firstId = one.GetProperty("id").GetUInt32();
+
+        var all = await client.GetFromJsonAsync<JsonElement>(route);
+        Assert.Contains(all.EnumerateArray(), o => o.GetProperty("id").GetUInt32() == firstId);
+        Assert.Equal(secondName, (await client.GetFromJsonAsync<JsonElement>($"{route}/{id}")).GetProperty("name").GetString());
+        Assert.Equal(id, (await client.GetFromJsonAsync<JsonElement>($"{route}?Name={secondName}")).GetProperty("id").GetUInt32());
+
+        Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync($"{route}/{id}", change)).StatusCode);
+        Assert.Equal("changed", (await client.GetFromJsonAsync<JsonElement>($"{route}/{id}")).GetProperty("description").GetString());
+
+        var status = await client.GetFromJsonAsync<JsonElement>(string.Format(statusRoute, firstId));
+        Assert.Equal(firstId.ToString(), status.GetProperty("id").ToString());
+
+        Assert.Equal(HttpStatusCode.NoContent, (await client.DeleteAsync($"{route}/{id}")).StatusCode);
+        Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync($"{route}/{id}")).StatusCode);
+    }
+
+    [Fact]
+    public async Task Provider_routes_add_list_find_change_and_remove_providers()
+    {
+        var client = await host.LoggedOnClientAsync();
+        await ChainAsync(client, "api/Provider", "api/Provider/hyperv",
+            new { server = "hv-web8.example.lan", providerUsername = "root", providerPassword = "pw", hyperVVersion = "Win2019Std" },
+            new { server = "hv2-web8.example.lan", name = "HV-web8", providerUsername = "root", providerPassword = "pw", hyperVVersion = "Win2019Std" }, "HV-web8",
+            new { description = "changed", enabled = false }, "api/Provider/{0}/status");
+    }
+
+    [Fact]
+    public async Task VDI_host_pool_routes_add_list_find_change_and_remove_pools()
+    {
+        var client = await host.LoggedOnClientAsync();
+        var pool = await JsonAsync(await client.PostAsJsonAsync("api/VDI/HostPool", new { name = "PoolWeb8-0", provisioningType = "Standalone" }), HttpStatusCode.Created);
+        string members = $"api/VDI/HostPool/{pool.GetProperty("id")}/Members";
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>(members)).EnumerateArray());
+        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/hyperv",
+            new { server = "hv-pool8.example.lan", providerUsername = "root", providerPassword = "pw", hyperVVersion = "Win2019Std" }), HttpStatusCode.Created);
+        Assert.Equal(HttpStatusCode.Created, (await client.PostAsJsonAsync(members, new { type = "AllHostsInProvider", name = "all", providerId = provider.GetProperty("id").GetUInt32() })).StatusCode);
+        var member = Assert.Single((await client.GetFromJsonAsync<JsonElement>(members)).EnumerateArray());
+        Assert.Equal(HttpStatusCode.NoContent, (await client.DeleteAsync($"{members}/{member.GetProperty("id")}")).StatusCode);
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>(members)).EnumerateArray());
+
+        await ChainAsync(client, "api/VDI/HostPool", "api/VDI/HostPool", new { name = "PoolWeb8", provisioningType = "Standalone" },
+            new { name = "PoolWeb8-2", provisioningType = "Standalone", description = "d2" }, "PoolWeb8-2", new { description = "changed" }, "api/VDI/HostPool/Status/{0}");
+    }
+
+    [Fact]
+    public async Task AVD_workspace_and_host_pool_routes_add_list_find_change_and_remove_them()
+    {
+        var client = await host.LoggedOnClientAsync();
+        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/avd",
+            new { name = "AVD-web8", providerUsername = "app", providerPassword = "pw", tenantID = "t", subscriptionID = "s", avdVersion = 0 }), HttpStatusCode.Created);
+        uint providerId = provider.GetProperty("id").GetUInt32();
+        object Workspace(string name) => new { name, providerId, resourceGroup = "rg", location = "westeurope" };
+        await ChainAsync(client, "api/AVD/Workspace", "api/AVD/Workspace", Workspace("WS-web8"), Workspace("WS2-web8"), "WS2-web8",
+            new { description = "changed" }, "api/AVD/Workspace/{0}/status");
+
+        var workspace = await JsonAsync(await client.PostAsJsonAsync("api/AVD/Workspace", Workspace("WS3-web8")), HttpStatusCode.Created);
+        object Pool(string name, string provisioningType) => new
+        {
+            name, workspaceId = workspace.GetProperty("id").GetUInt32(), resourceGroup = "rg", location = "westeurope",
+            poolType = 0, publishingType = 0, loadBalancerType = 0, provisioningType
+        };
+        await ChainAsync(client, "api/AVD/HostPool", "api/AVD/HostPool", Pool("HP-web8", "Standalone"), Pool("HP2-web8", "Template"), "HP2-web8",
+            new { description = "changed" }, "api/AVD/HostPool/{0}/status");
+    }
+
+    [Fact]
+    public async Task VDI_template_routes_add_list_find_change_and_remove_templates()
+    {
+        var client = await host.LoggedOnClientAsync();
+        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/vcenter",
+            new { server = "vc-tpl-web8.example.lan", providerUsername = "root", providerPassword = "pw", vCenterVersion = "v8_0" }), HttpStatusCode.Created);
+        // the engine's own integration-testing guest stands for a VM: this farm has no provider agent to report one
+        object Template(string name) => new
+        {
+            providerId = provider.GetProperty("id").GetUInt32(), vmId = "fake_guest_agent_for_integration_testing_" + name, name,
+            domain = "d.lan", domainPassword = "pw", administrator = "adm", adminPassword = "pw"
+        };
+        var template = await JsonAsync(await client.PostAsJsonAsync("api/VDI/Template", Template("FAKE-VDI-TEMPLATE-W8-0")), HttpStatusCode.Created);
+        string keys = $"api/VDI/Template/{template.GetProperty("id")}/LicenseKey";
+        Assert.Equal(HttpStatusCode.Created, (await client.PostAsJsonAsync(keys, new { key = "KEY-W8", keyLimit = 5 })).StatusCode);
+        Assert.Equal("KEY-W8", (await client.GetFromJsonAsync<JsonElement>(keys)).GetProperty("keys")[0].GetProperty("licenseKey").GetString());
+        // it has no version yet (versions come from maintenance, which the provider's hosts carry out)
+        Assert.Equal(HttpStatusCode.NoContent, (await client.GetAsync($"api/VDI/Template/{template.GetProperty("id")}/Version/Status")).StatusCode);
+
+        await ChainAsync(client, "api/VDI/Template", "api/VDI/Template", Template("FAKE-VDI-TEMPLATE-W8"), Template("FAKE-VDI-TEMPLATE-W8-2"),
+            "FAKE-VDI-TEMPLATE-W8-2", new { description = "changed" }, "api/VDI/Template/{0}/status");
+    }
+
+    [Fact]
+    public async Task VM_routes_answer_what_the_farm_holds()
+    {
+        var client = await host.LoggedOnClientAsync();
+        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/hyperv",
+            new { server = "hv-vm8.example.lan", providerUsername = "root", providerPassword = "pw", hyperVVersion = "Win2019Std" }), HttpStatusCode.Created);
+        uint id = provider.GetProperty("id").GetUInt32();
+
+        // no provider agent reports to this farm, so its providers have no VM
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM")).EnumerateArray());
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM/VDIHost")).EnumerateArray());
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM/Host/Status")).EnumerateArray());
+        var error = await JsonAsync(await client.PostAsync($"api/Provider/{id}/VM/vm-1/Start", null), HttpStatusCode.NotFound);
+        Assert.Equal("VM not found.", error.GetProperty("msg").GetString());
+    }
+
+    [Fact]
+    public async Task VDI_and_AVD_default_settings_are_read_and_changed()
+    {
+        var client = await host.LoggedOnClientAsync();
+
+        Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync("api/VDIDefaultSettings", new { autoRemovePersIfNotUsedAfterSec = 7200 })).StatusCode);
+        Assert.Equal(HttpStatusCode.NoContent, (await client.PutAsJsonAsync("api/AVD/DefaultSettings/MultiSession", new { allowRemoteExec = true })).StatusCode);
+
+        var settings = await client.GetFromJsonAsync<JsonElement>("api/VDIDefaultSettings");
+        Assert.Equal(7200u, settings.GetProperty("general").GetProperty("autoRemovePersIfNotUsedAfterSec").GetUInt32());
+        var avd = await client.GetFromJsonAsync<JsonElement>("api/AVD/DefaultSettings/MultiSession");
+        Assert.True(avd.GetProperty("agent").GetProperty("allowRemoteExec").GetBoolean());
+    }
+
+    [Theory]
+    [InlineData("POST", "api/VDI/HostPool", "{\"name\":\"DupWeb8\",\"provisioningType\":1}", HttpStatusCode.Conflict, ErrorCode.RemoteSett_AlreadyThere)]
+    [InlineData("GET", "api/Provider/4242", null, HttpStatusCode.NotFound, ErrorCode.AdminEngine_ObjectNotFound)]
+    [InlineData("DELETE", "api/VDI/HostPool/4242", null, HttpStatusCode.NotFound, ErrorCode.AdminEngine_ObjectNotFound)]
+    [InlineData("POST", "api/VDI/HostPool", "{\"name\":\"\",\"provisioningType\":1}", HttpStatusCode.BadRequest, ErrorCode.PSInvalidArgument)]
+    [InlineData("PUT", "api/VDIDefaultSettings", "{\"autoRemovePersIfNotUsedAfterSec\":5}", HttpStatusCode.BadRequest, ErrorCode.PSInvalidArgument)]
+    public async Task Mistakes_are_refused_with_the_engines_error(string method, string route, string body, HttpStatusCode status, ErrorCode code)
+    {
+        var client = await host.LoggedOnClientAsync();
+        Task<HttpResponseMessage> Send() => client.SendAsync(new HttpRequestMessage(new HttpMethod(method), route)
+        {
+            Content = body == null ? null : new StringContent(body, System.Text.Encoding.UTF8, "application/json")
+        });
+        if (status == HttpStatusCode.Conflict)
+            Assert.Equal(HttpStatusCode.Created, (await Send()).StatusCode);
+
+        var error = await JsonAsync(await Send(), status);
+
+        Assert.Equal((int)code, error.GetProperty("code").GetInt32());
+    }
+}

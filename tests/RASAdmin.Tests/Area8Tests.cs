@@ -232,6 +232,83 @@ namespace RASAdmin.Tests
                 ("ManagedAppResourceUsageID", "m")).Errors);
         }
 
+        private uint NewAVDProvider(string name) =>
+            Script($"New-RASProvider -AVD -AVDVersion AVD -Name {name} -ProviderUsername app -ProviderPassword (ConvertTo-SecureString pw -AsPlainText -Force) -TenantID t -SubscriptionID s -NoInstall").Id;
+
+        [Fact]
+        public void AVDWorkspaceJobsAddListFindChangeAndRemoveWorkspaces()
+        {
+            uint provider = NewAVDProvider("AVD-ws8");
+            One("New-RASAVDWorkspace", ("Name", "WS-A8"), ("ProviderId", provider), ("ResourceGroup", "rg"), ("Location", "westeurope"));
+            uint id = One("New-RASAVDWorkspace", ("Name", "WS-A8-2"), ("ProviderId", provider), ("ResourceGroup", "rg"), ("Location", "westeurope"), ("Description", "d2")).Id;
+
+            var names = Run("Get-RASAVDWorkspace").Output.Select(w => (string)((dynamic)w).Name).ToList();
+            Assert.Contains("WS-A8", names);
+            Assert.Contains("WS-A8-2", names);
+            Assert.Equal("d2", (string)One("Get-RASAVDWorkspace", ("Id", id)).Description);
+            Assert.Equal(id, (uint)One("Get-RASAVDWorkspace", ("Name", "WS-A8-2")).Id);
+
+            Assert.Empty(Run("Set-RASAVDWorkspace", ("Id", id), ("Description", "changed")).Errors);
+            Assert.Equal("changed", (string)One("Get-RASAVDWorkspace", ("Id", id)).Description);
+            dynamic status = One("Get-RASAVDWorkspaceStatus", ("Id", id));
+            Assert.Equal("WS-A8-2 rg", $"{status.Name} {status.ResourceGroup}");
+
+            Assert.Empty(Run("Remove-RASAVDWorkspace", ("Id", id)).Errors);
+            Assert.Equal($"Object was not found: AVD Workspace ({id})", Error("Get-RASAVDWorkspace", ("Id", id)));
+        }
+
+        [Fact]
+        public void AVDHostPoolJobsAddListFindChangeAndRemovePoolsAndTheirAssignments()
+        {
+            uint workspace = One("New-RASAVDWorkspace", ("Name", "WS-HP-A8"), ("ProviderId", NewAVDProvider("AVD-hp8")), ("ResourceGroup", "rg"), ("Location", "westeurope")).Id;
+            string New(string name, string type) => $"New-RASAVDHostPool -Name {name} -WorkspaceId {workspace} -ResourceGroup rg -Location westeurope " +
+                $"-PoolType {type} -PublishingType Desktop -LoadBalancerType {(type == "Personal" ? "Persistent" : "BreadthFirst")} -ProvisioningType Standalone";
+            uint first = Script(New("HP-A8", "Pooled")).Id;
+            uint id = Script(New("HP-A8-2", "Personal")).Id;
+
+            var names = Run("Get-RASAVDHostPool").Output.Select(p => (string)((dynamic)p).Name).ToList();
+            Assert.Contains("HP-A8", names);
+            Assert.Contains("HP-A8-2", names);
+            Assert.Equal(workspace, (uint)One("Get-RASAVDHostPool", ("Id", id)).WorkspaceId);
+            Assert.Equal(id, (uint)One("Get-RASAVDHostPool", ("Name", "HP-A8-2")).Id);
+
+            Assert.Empty(Run("Set-RASAVDHostPool", ("Id", id), ("Description", "changed"), ("InheritDefaultAgentSettings", false), ("AllowRemoteExec", true)).Errors);
+            dynamic changed = One("Get-RASAVDHostPool", ("Id", id));
+            Assert.Equal("changed", (string)changed.Description);
+            Assert.True((bool)changed.Agent.AllowRemoteExec);
+            Assert.Equal("HP-A8", (string)One("Get-RASAVDHostPoolStatus", ("Id", first)).Name);
+
+            Assert.Empty(Run("Add-RASAVDHostPoolAssignment", ("Id", id), ("Account", "administrator")).Errors);
+            Assert.Contains("administrator is already assigned", Error("Add-RASAVDHostPoolAssignment", ("Id", id), ("Account", "administrator")));
+            Assert.Equal("administrator", (string)One("Get-RASAVDHostPoolAssignment", ("Id", id)).Account);
+            Assert.Empty(Run("Remove-RASAVDHostPoolAssignment", ("Id", id), ("Account", "administrator")).Errors);
+            Assert.Empty(Run("Get-RASAVDHostPoolAssignment", ("Id", id)).Output);
+
+            // hosts are made in Azure, which this farm cannot reach: refused with the engine's error
+            Assert.StartsWith("Failed to create new AVD Host.", Error("New-RASAVDHost", ("HostPoolId", first), ("NumberOfHosts", 1u)));
+            Assert.Empty(Run("Get-RASAVDHost").Output);
+
+            Assert.Empty(Run("Remove-RASAVDHostPool", ("Id", id)).Errors);
+            Assert.Equal($"Object was not found: AVD Host Pool ({id})", Error("Get-RASAVDHostPool", ("Id", id)));
+        }
+
+        [Fact]
+        public void AVDDefaultSettingsAndSiteSettingsAreReadAndChanged()
+        {
+            Assert.Empty(Run("Set-RASAVDDefaultSettings", ("DefObjType", "AVDMultiSessionDefaultSettings"), ("AllowRemoteExec", true), ("DisconnectActiveSessionAfter", 120u)).Errors);
+            dynamic multi = One("Get-RASAVDDefaultSettings", ("DefObjType", "AVDMultiSessionDefaultSettings"));
+            Assert.Equal("True 120", $"{multi.Agent.AllowRemoteExec} {multi.Agent.DisconnectActiveSessionAfter}");
+            Assert.Null(multi.Action);
+
+            Assert.Empty(Run("Set-RASAVDDefaultSettings", ("DefObjType", "AVDSingleSessionDefaultSettings"), ("PerformAction", "Shutdown"), ("PerformActionAfterSec", 60u)).Errors);
+            dynamic single = One("Get-RASAVDDefaultSettings", ("DefObjType", "AVDSingleSessionDefaultSettings"));
+            Assert.Equal("Shutdown 60", $"{single.Action.PerformAction} {single.Action.PerformActionAfterSec}");
+
+            Assert.Empty(Run("Set-RASAVDSettings", ("Enabled", true), ("ClientFeatureSet", "Advanced")).Errors);
+            dynamic settings = One("Get-RASAVDSettings");
+            Assert.Equal("True Advanced", $"{settings.Enabled} {settings.ClientFeatureSet}");
+        }
+
         [Theory]
         [InlineData("New-RASVDIHostPool -Name DupA8 -ProvisioningType Standalone; New-RASVDIHostPool -Name DupA8 -ProvisioningType Standalone",
             "Failed to add: VDI Host Pool (An object named 'DupA8' already exists.)")]
@@ -242,6 +319,9 @@ namespace RASAdmin.Tests
         [InlineData("Set-RASTemplateVersionSettingsTags -Id 4 -Name x", "The value must be between 1 and 3.")]
         [InlineData("Invoke-RASTemplate -ObjType VDITemplate -Id 4242 -Command EnterMaintenance -CreateTemplateVersion", "Invalid parameters create template version.")]
         [InlineData("Invoke-RASTemplate -ObjType VDITemplate -Id 4242 -Command EnterMaintenance", "Object was not found: RAS Template (4242)")]
+        [InlineData("Get-RASAVDWorkspace -Id 4242", "Object was not found: AVD Workspace (4242)")]
+        [InlineData("Set-RASAVDDefaultSettings -DefObjType AVDMultiSessionDefaultSettings -Technology UPD", "UPD invalid technology for AVD.")]
+        [InlineData("Add-RASAVDHostPoolAssignment -Id 4242 -Account administrator", "Object was not found: AVD Host Pool (4242)")]
         public void MistakesAreRefusedWithTheEnginesError(string script, string message)
         {
             using (PowerShell ps = PowerShell.Create())

@@ -759,6 +759,8 @@ static uint32_t SaveNew(Session* s, uint32_t table, const std::string& name, LPC
     uint32_t site = SiteLess(table) ? 0 : SessionSite(s, siteId);
     if (name.empty())
         return err = "The name must not be empty.", RS_CreateObj;
+    if (table >= 2016 && table <= 2020) // Azure's own objects (resource groups, locations, VM sizes, networks)
+        return err = "The farm on this machine cannot reach Azure, where these objects are made.", RS_CreateObj;
     if (table != TableSite && !SiteLess(table) && !FindById(TableSite, site))
         return err = "Site " + std::to_string(site) + " does not exist.", RS_InvalidSite;
     Table& t = g_tables[table];

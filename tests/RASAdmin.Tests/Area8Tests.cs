@@ -322,6 +322,7 @@ namespace RASAdmin.Tests
         [InlineData("Get-RASAVDWorkspace -Id 4242", "Object was not found: AVD Workspace (4242)")]
         [InlineData("Set-RASAVDDefaultSettings -DefObjType AVDMultiSessionDefaultSettings -Technology UPD", "UPD invalid technology for AVD.")]
         [InlineData("Add-RASAVDHostPoolAssignment -Id 4242 -Account administrator", "Object was not found: AVD Host Pool (4242)")]
+        [InlineData("Get-RASAVDVersion -ProviderId 4242 -Location l -Publisher p -Offer o -SKU s -RequestType Latest", "Failed to retrieve the list of AVD Version")]
         public void MistakesAreRefusedWithTheEnginesError(string script, string message)
         {
             using (PowerShell ps = PowerShell.Create())

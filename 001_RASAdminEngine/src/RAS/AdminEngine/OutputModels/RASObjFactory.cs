@@ -380,6 +380,7 @@ namespace RASAdminEngine.Core.OutputModels
                 case VMImageRequestType.ListSkus:
                     return new AVDSKU();
                 case VMImageRequestType.ListVersions:
+                case VMImageRequestType.LatestVersion:
                     return new AVDMarketplaceVersion();
             }
 

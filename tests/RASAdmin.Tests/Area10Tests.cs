@@ -115,17 +115,39 @@ namespace RASAdmin.Tests
         }
 
         [Fact]
-        public void TheFarmAdministratorIsListedFoundAndChangedButNotRemoved()
+        public void AdminAccountsAreMadeListedChangedAndRemovedButNotTheFarmAdministrator()
         {
-            dynamic admin = Assert.Single(Ok("Get-RASAdminAccount"), a => (string)a.Name == "administrator");
-            Assert.True((bool)admin.FullPermissions);
-            Assert.Equal((uint)admin.Id, (uint)Assert.Single(Ok("Get-RASAdminAccount -Name administrator")).Id);
+            string user = File.ReadAllLines("/etc/passwd")[0].Split(':')[0], group = Groups()[0];
+            dynamic made = Assert.Single(Ok($"New-RASAdminAccount -Name {user} -Email {user}@example.test"));
+            dynamic madeGroup = Assert.Single(Ok($"New-RASAdminAccount -Name {group} -Permissions PowerAdmin"));
+            Assert.Equal("User", made.Type.ToString());
+            Assert.Equal("Group PowerAdmin", $"{madeGroup.Type} {madeGroup.Permissions}");
 
-            Ok($"Set-RASAdminAccount -Id {admin.Id} -Mobile 5551234");
-            Assert.Equal("5551234", (string)Assert.Single(Ok($"Get-RASAdminAccount -Id {admin.Id}")).Mobile);
+            var accounts = Ok("Get-RASAdminAccount");
+            Assert.True((bool)Assert.Single(accounts, a => (string)a.Name == "administrator").FullPermissions);
+            Assert.Contains(accounts, a => (uint)a.Id == (uint)madeGroup.Id);
+            Assert.Equal((uint)made.Id, (uint)Assert.Single(Ok($"Get-RASAdminAccount -Name {user}")).Id);
 
-            Assert.EndsWith("(The administrator of the current session cannot be removed.)", Refused($"Remove-RASAdminAccount -Id {admin.Id}"));
-            Assert.Equal("RAS Admin Account with ID 99999 was not found.", Refused("Get-RASAdminAccount -Id 99999"));
+            Ok($"Set-RASAdminAccount -Id {made.Id} -Mobile 5551234");
+            dynamic changed = Assert.Single(Ok($"Get-RASAdminAccount -Id {made.Id}"));
+            Assert.Equal($"5551234 {user}@example.test", $"{changed.Mobile} {changed.Email}");
+
+            Ok($"Remove-RASAdminAccount -Name {group}");
+            Assert.Equal($"RAS Admin Account with ID {madeGroup.Id} was not found.", Refused($"Get-RASAdminAccount -Id {madeGroup.Id}"));
+            Assert.EndsWith("already exists.)", Refused($"New-RASAdminAccount -Name {user}"));
+            Assert.Equal("Group email and mobile cannot be added.", Refused($"New-RASAdminAccount -Name {group} -Mobile 5551234"));
+            Assert.EndsWith("(The administrator of the current session cannot be removed.)", Refused("Remove-RASAdminAccount -Name administrator"));
+            Ok($"Remove-RASAdminAccount -Id {made.Id}");
+        }
+
+        [Fact]
+        public void ADIntegrationSettingsAreReadAndChanged()
+        {
+            Ok("Set-RASADIntegrationSettings -CAType AWSPrivateCA -Region eu-west-1 -AccessKeyId AKIAEXAMPLE -SecretAccessKey (ConvertTo-SecureString s3cret -AsPlainText -Force) "
+                + "-NLAUsername nla -NLAPassword (ConvertTo-SecureString s3cret -AsPlainText -Force)");
+            dynamic settings = Assert.Single(Ok("Get-RASADIntegrationSettings"));
+            Assert.Equal("nla", (string)settings.NLAUsername);
+            Assert.Equal("AWSPrivateCA eu-west-1 AKIAEXAMPLE", $"{settings.CASettings.CAType} {settings.CASettings.Region} {settings.CASettings.AccessKeyId}");
         }
 
         [Fact]
@@ -179,6 +201,11 @@ namespace RASAdmin.Tests
         [InlineData("Set-RASMFA -Name NoSuchMFA -TOTP -Tolerance 1", "Object byname was not found: Multi Factor Authentication")]
         [InlineData("Set-RASInvitationEmailSettings -PubGatewayIP gw.example.test", "Invalid public gateway IP format.")]
         [InlineData("Get-RASMFACriteria -Name NoSuchMFA", "Object byname was not found: Multi Factor Authentication (NoSuchMFA)")]
+        [InlineData("New-RASAdminAccount -Name nosuchaccount", "Failed to translate account.")]
+        [InlineData("New-RASAdminAccount -SID S-1-5-21-1", "Failed to translate account.")]
+        [InlineData("Get-RASAdminAccount -Id 99999", "RAS Admin Account with ID 99999 was not found.")]
+        [InlineData("Set-RASADIntegrationSettings -SiteId 77 -NLAUsername nla", "Failed to retrieve defaults for: AD Integration Settings (Site 77 does not exist.)")]
+        [InlineData("Invoke-RASADIntegrationSettings -Validate -EnrollmentServerId 99999", "Failed to validate AD settings error: Sett_VerifyADSettings is not available")]
         public void MistakesAreRefusedWithTheEnginesError(string script, string message)
         {
             Assert.StartsWith(message, Refused(script));

@@ -109,7 +109,7 @@ namespace RASAdminEngine.Core.Process
             ProcessHelpers.TranslateAdminAccount(CurrentSession, ref adminType, ref Name, ref strSID, ref email);
 
             rasObj.Email = email;
-            rasObj.m_Type = adminType; // the model's checks tell a group from a user
+            rasObj.Type = adminType; // the model's checks tell a group from a user
 
             if (model != null)
                 model.UpdateObject(rasObj);

@@ -5,8 +5,6 @@
 // the farm administrator (RAS_FARM_ADMIN), each with a SID made from the host name and its user or group id.
 #include "RemoteSettings.h"
 
-#include <libxml/parser.h>
-#include <libxml/tree.h>
 #include <openssl/rand.h>
 
 #include <grp.h>
@@ -41,56 +39,9 @@ enum : uint32_t { AdminUser = 0, AdminGroup = 1, AdminUserGroup = 2 };         /
 
 std::mutex g_area10;
 
-std::string Take(char16_t* p)
-{
-    std::string s = ToUtf8(p);
-    free(p);
-    return s;
-}
-
-struct Xml
-{
-    xmlDocPtr doc;
-    explicit Xml(const std::string& text)
-        : doc(text.empty() ? nullptr : xmlReadMemory(text.data(), (int)text.size(), nullptr, "UTF-8", XML_PARSE_NOBLANKS | XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING)) {}
-    ~Xml() { if (doc) xmlFreeDoc(doc); }
-    xmlNodePtr Root() const { return doc ? xmlDocGetRootElement(doc) : nullptr; }
-};
-
-xmlNodePtr Child(xmlNodePtr parent, const char* name)
-{
-    for (xmlNodePtr n = parent ? parent->children : nullptr; n; n = n->next)
-        if (n->type == XML_ELEMENT_NODE && strcmp((const char*)n->name, name) == 0)
-            return n;
-    return nullptr;
-}
-
-std::string Text(xmlNodePtr node)
-{
-    xmlChar* t = node ? xmlNodeGetContent(node) : nullptr;
-    std::string s = t ? (const char*)t : "";
-    xmlFree(t);
-    return s;
-}
+using namespace rs;
 
 uint32_t Num(xmlNodePtr node) { return (uint32_t)strtoul(Text(node).c_str(), nullptr, 10); }
-
-std::string Dump(xmlNodePtr node)
-{
-    xmlBufferPtr buf = xmlBufferCreate();
-    xmlNodeDump(buf, node->doc, node, 0, 0);
-    std::string s((const char*)xmlBufferContent(buf), xmlBufferLength(buf));
-    xmlBufferFree(buf);
-    return s;
-}
-
-std::string Esc(const std::string& s)
-{
-    std::string o;
-    for (char c : s)
-        o += c == '<' ? "&lt;" : c == '>' ? "&gt;" : c == '&' ? "&amp;" : std::string(1, c);
-    return o;
-}
 
 std::string Tag(const std::string& name, const std::string& value) { return "<" + name + ">" + Esc(value) + "</" + name + ">"; }
 
@@ -517,13 +468,6 @@ xmlNodePtr Find(xmlNodePtr node, const char* name)
     return nullptr;
 }
 
-std::string Attr(xmlNodePtr node, const char* name)
-{
-    xmlChar* v = node ? xmlGetProp(node, BAD_CAST name) : nullptr;
-    std::string s = v ? (const char*)v : "";
-    xmlFree(v);
-    return s;
-}
 } // namespace
 
 // A new identity provider filled from a SAML metadata file: its entity id, signing certificate and sign-on/-out URLs.

@@ -5,9 +5,6 @@
 // site's version tags. They work through the farm's own entry points (Farm.cpp).
 #include "RemoteSettings.h"
 
-#include <libxml/parser.h>
-#include <libxml/tree.h>
-
 #include <dirent.h>
 #include <strings.h>
 #include <sys/stat.h>
@@ -30,36 +27,10 @@ namespace
 {
 enum : uint32_t { TableAppPackage = 99, DefaultAppPackage = 91 };
 
-std::string Take(char16_t* p)
-{
-    std::string s = ToUtf8(p);
-    free(p);
-    return s;
-}
-
-std::string Esc(const std::string& s)
-{
-    xmlChar* e = xmlEncodeSpecialChars(nullptr, BAD_CAST s.c_str());
-    std::string o = (const char*)e;
-    xmlFree(e);
-    return o;
-}
-
-std::string Attr(xmlNodePtr n, const char* name)
-{
-    xmlChar* v = n ? xmlGetProp(n, BAD_CAST name) : nullptr;
-    std::string s = v ? (const char*)v : "";
-    xmlFree(v);
-    return s;
-}
-
-std::string Text(xmlNodePtr n)
-{
-    xmlChar* t = n ? xmlNodeGetContent(n) : nullptr;
-    std::string s = t ? (const char*)t : "";
-    xmlFree(t);
-    return s;
-}
+using rs::Attr;
+using rs::Esc;
+using rs::Take;
+using rs::Text;
 
 // The elements named so (by local name, whatever their namespace) below a node, in document order.
 void Find(xmlNodePtr n, const char* name, std::vector<xmlNodePtr>& found)

@@ -6,11 +6,8 @@
 // machine cannot reach (Unsupported.cpp).
 #include "RemoteSettings.h"
 
-#include <libxml/parser.h>
-#include <libxml/tree.h>
 #include <openssl/evp.h>
 #include <openssl/pem.h>
-#include <openssl/rand.h>
 #include <openssl/x509v3.h>
 
 #include <arpa/inet.h>
@@ -44,52 +41,8 @@ const uint32_t TableCertificate = 77;
 enum : uint32_t { SelfSigned = 0, Request = 1, Imported = 2 };           // CertType
 enum : uint32_t { Valid = 0, Expiring = 1, Expired = 2, InProgress = 3 }; // CertStatus
 
-std::string Take(char16_t* p)
-{
-    std::string s = ToUtf8(p);
-    free(p);
-    return s;
-}
-
-struct Xml
-{
-    xmlDocPtr doc;
-    explicit Xml(const std::string& text)
-        : doc(text.empty() ? nullptr : xmlReadMemory(text.data(), (int)text.size(), nullptr, "UTF-8", XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING)) {}
-    ~Xml() { if (doc) xmlFreeDoc(doc); }
-    xmlNodePtr Root() const { return doc ? xmlDocGetRootElement(doc) : nullptr; }
-    xmlNodePtr Child(const char* name, xmlNodePtr parent = nullptr) const
-    {
-        for (xmlNodePtr n = parent ? parent->children : Root() ? Root()->children : nullptr; n; n = n->next)
-            if (n->type == XML_ELEMENT_NODE && strcmp((const char*)n->name, name) == 0)
-                return n;
-        return nullptr;
-    }
-    std::string Get(const char* name, xmlNodePtr parent = nullptr) const
-    {
-        xmlChar* t = Child(name, parent) ? xmlNodeGetContent(Child(name, parent)) : nullptr;
-        std::string s = t ? (const char*)t : "";
-        xmlFree(t);
-        return s;
-    }
-    void Set(const char* name, const std::string& value)
-    {
-        if (xmlNodePtr n = Child(name))
-        {
-            xmlChar* escaped = xmlEncodeSpecialChars(doc, BAD_CAST value.c_str());
-            xmlNodeSetContent(n, escaped);
-            xmlFree(escaped);
-        }
-    }
-    std::string Dump() const
-    {
-        xmlBufferPtr buf = xmlBufferCreate();
-        xmlNodeDump(buf, doc, Root(), 0, 0);
-        std::string s((const char*)xmlBufferContent(buf), xmlBufferLength(buf));
-        xmlBufferFree(buf);
-        return s;
-    }
-};
+using rs::Take;
+using rs::Xml;
 
 std::string ReadFile(const std::string& path)
 {
@@ -250,13 +203,7 @@ RS_EXPORT uint32_t Sett_GenerateSelfSignedCertificate(uint64_t h, LPCWSTR name, 
 {
     EVP_PKEY* key = EVP_RSA_gen(KeyBits(keySize));
     X509* cert = X509_new();
-    unsigned char serial[16];
-    RAND_bytes(serial, sizeof serial);
-    serial[0] &= 0x7F;
-    BIGNUM* bn = BN_bin2bn(serial, sizeof serial, nullptr);
-    BN_to_ASN1_INTEGER(bn, X509_get_serialNumber(cert));
-    BN_free(bn);
-    X509_set_version(cert, 2);
+    NewCertSerial(cert);
     X509_gmtime_adj(X509_getm_notBefore(cert), 0);
     ASN1_TIME_adj(X509_getm_notAfter(cert), time(nullptr), (int)(expireInMonths * 365 / 12), 0);
     X509_set_pubkey(cert, key);

@@ -150,6 +150,17 @@ static std::string BioText(BIO* bio)
     return std::string(p, n);
 }
 
+void NewCertSerial(X509* cert)
+{
+    unsigned char serial[16];
+    RAND_bytes(serial, sizeof serial);
+    serial[0] &= 0x7F; // positive
+    BIGNUM* bn = BN_bin2bn(serial, sizeof serial, nullptr);
+    BN_to_ASN1_INTEGER(bn, X509_get_serialNumber(cert));
+    BN_free(bn);
+    X509_set_version(cert, 2);
+}
+
 RS_EXPORT BOOL Sett_CreateSelfSignedCertificatePfx(LPCWSTR pfxFile, LPCWSTR hostName, LPCWSTR password)
 {
     std::string host = ToUtf8(hostName), pwd = ToUtf8(password);
@@ -158,13 +169,7 @@ RS_EXPORT BOOL Sett_CreateSelfSignedCertificatePfx(LPCWSTR pfxFile, LPCWSTR host
     bool ok = pkey && cert;
     if (ok)
     {
-        unsigned char serial[16];
-        RAND_bytes(serial, sizeof serial);
-        serial[0] &= 0x7F;
-        BIGNUM* bn = BN_bin2bn(serial, sizeof serial, nullptr);
-        BN_to_ASN1_INTEGER(bn, X509_get_serialNumber(cert));
-        BN_free(bn);
-        X509_set_version(cert, 2);
+        NewCertSerial(cert);
         X509_gmtime_adj(X509_getm_notBefore(cert), -3600);
         X509_gmtime_adj(X509_getm_notAfter(cert), 60L * 60 * 24 * 365 * 2);
         X509_set_pubkey(cert, pkey);

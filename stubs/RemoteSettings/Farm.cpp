@@ -15,8 +15,6 @@
 // (default "Passw0rd"); the farm answers only for this machine (localhost, 127.0.0.1, ::1, its host name).
 #include "RemoteSettings.h"
 
-#include <libxml/parser.h>
-#include <libxml/tree.h>
 #include <openssl/rand.h>
 
 #include <dlfcn.h>
@@ -106,20 +104,7 @@ void SetBuf(UnicodeBuffer* buf, const std::string& utf8)
     buf->length = (uint32_t)ToUtf16(utf8).size();
 }
 
-static std::string Esc(const std::string& s)
-{
-    std::string o;
-    for (char c : s)
-        switch (c)
-        {
-        case '<': o += "&lt;"; break;
-        case '>': o += "&gt;"; break;
-        case '&': o += "&amp;"; break;
-        case '"': o += "&quot;"; break;
-        default: o += c;
-        }
-    return o;
-}
+using rs::Esc;
 
 static bool SameName(const std::string& a, const std::string& b)
 {
@@ -128,49 +113,16 @@ static bool SameName(const std::string& a, const std::string& b)
 
 // ---------------------------------------------------------------- XML
 
-struct XmlDoc
-{
-    xmlDocPtr doc = nullptr;
-    explicit XmlDoc(const std::string& text)
-    {
-        if (!text.empty())
-            doc = xmlReadMemory(text.data(), (int)text.size(), nullptr, "UTF-8", XML_PARSE_NOBLANKS | XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING);
-    }
-    ~XmlDoc() { if (doc) xmlFreeDoc(doc); }
-    xmlNodePtr Root() const { return doc ? xmlDocGetRootElement(doc) : nullptr; }
-};
-
-static xmlNodePtr Child(xmlNodePtr parent, const char* name)
-{
-    for (xmlNodePtr n = parent ? parent->children : nullptr; n; n = n->next)
-        if (n->type == XML_ELEMENT_NODE && strcmp((const char*)n->name, name) == 0)
-            return n;
-    return nullptr;
-}
-
-static std::string Text(xmlNodePtr node)
-{
-    if (!node)
-        return "";
-    xmlChar* t = xmlNodeGetContent(node);
-    std::string s = t ? (const char*)t : "";
-    xmlFree(t);
-    return s;
-}
+using XmlDoc = rs::Xml;
+using rs::Attr;
+using rs::Child;
+using rs::Dump;
+using rs::Text;
 
 static void SetChild(xmlNodePtr parent, const char* name, const std::string& value)
 {
     if (xmlNodePtr n = Child(parent, name))
         xmlNodeSetContent(n, BAD_CAST Esc(value).c_str());
-}
-
-static std::string Dump(xmlNodePtr node)
-{
-    xmlBufferPtr buf = xmlBufferCreate();
-    xmlNodeDump(buf, node->doc, node, 0, 0);
-    std::string s((const char*)xmlBufferContent(buf), xmlBufferLength(buf));
-    xmlBufferFree(buf);
-    return s;
 }
 
 // ---------------------------------------------------------------- data files and settings
@@ -652,14 +604,6 @@ static void ExportObject(xmlNodePtr parent, const char* element, const Object& o
         {"key", key ? std::to_string(k1) + ":" + std::to_string(k2) : ""}};
     for (const auto& f : fields)
         xmlNewProp(n, BAD_CAST f.first, BAD_CAST f.second.c_str());
-}
-
-static std::string Attr(xmlNodePtr n, const char* name)
-{
-    xmlChar* v = xmlGetProp(n, BAD_CAST name);
-    std::string s = v ? (const char*)v : "";
-    xmlFree(v);
-    return s;
 }
 
 static uint32_t Num(const std::string& s) { return (uint32_t)strtoul(s.c_str(), nullptr, 10); }

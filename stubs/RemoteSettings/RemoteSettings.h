@@ -4,7 +4,12 @@
 // pointer to { char16_t* data; uint32_t length; } that the library fills.
 #pragma once
 
+#include <libxml/parser.h>
+#include <libxml/tree.h>
+
 #include <cstdint>
+#include <cstdlib>
+#include <cstring>
 #include <string>
 
 #define RS_EXPORT extern "C" __attribute__((visibility("default")))
@@ -49,3 +54,88 @@ char16_t* Dup16(const std::string& utf8);
 void SetOut(char16_t** out, const std::string& utf8);
 void SetBuf(UnicodeBuffer* buf, const std::string& utf8);
 std::string AccountSid(const std::string& account); // the SID of an account of the farm's directory (Area10.cpp)
+struct x509_st;
+void NewCertSerial(x509_st* cert); // a new certificate's random serial number, as version 3 (Crypto.cpp)
+
+// What the files of the farm's jobs share to read what the farm's entry points answer (XML in UTF-16).
+namespace rs
+{
+// A string the library allocated for an out parameter, as UTF-8; the allocation is freed.
+inline std::string Take(char16_t* p)
+{
+    std::string s = ToUtf8(p);
+    free(p);
+    return s;
+}
+
+// Text for an element or an attribute value.
+inline std::string Esc(const std::string& s)
+{
+    std::string o;
+    for (char c : s)
+        switch (c)
+        {
+        case '<': o += "&lt;"; break;
+        case '>': o += "&gt;"; break;
+        case '&': o += "&amp;"; break;
+        case '"': o += "&quot;"; break;
+        default: o += c;
+        }
+    return o;
+}
+
+inline std::string Attr(xmlNodePtr node, const char* name)
+{
+    xmlChar* v = node ? xmlGetProp(node, BAD_CAST name) : nullptr;
+    std::string s = v ? (const char*)v : "";
+    xmlFree(v);
+    return s;
+}
+
+inline xmlNodePtr Child(xmlNodePtr parent, const char* name)
+{
+    for (xmlNodePtr n = parent ? parent->children : nullptr; n; n = n->next)
+        if (n->type == XML_ELEMENT_NODE && strcmp((const char*)n->name, name) == 0)
+            return n;
+    return nullptr;
+}
+
+inline std::string Text(xmlNodePtr node)
+{
+    xmlChar* t = node ? xmlNodeGetContent(node) : nullptr;
+    std::string s = t ? (const char*)t : "";
+    xmlFree(t);
+    return s;
+}
+
+inline std::string Dump(xmlNodePtr node)
+{
+    xmlBufferPtr buf = xmlBufferCreate();
+    xmlNodeDump(buf, node->doc, node, 0, 0);
+    std::string s((const char*)xmlBufferContent(buf), xmlBufferLength(buf));
+    xmlBufferFree(buf);
+    return s;
+}
+
+// An object's XML (blank text left out); Get and Set read and change a child of the root (or of a parent given).
+struct Xml
+{
+    xmlDocPtr doc;
+    explicit Xml(const std::string& text)
+        : doc(text.empty() ? nullptr : xmlReadMemory(text.data(), (int)text.size(), nullptr, "UTF-8", XML_PARSE_NOBLANKS | XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING)) {}
+    ~Xml() { if (doc) xmlFreeDoc(doc); }
+    xmlNodePtr Root() const { return doc ? xmlDocGetRootElement(doc) : nullptr; }
+    xmlNodePtr Child(const char* name, xmlNodePtr parent = nullptr) const { return rs::Child(parent ? parent : Root(), name); }
+    std::string Get(const char* name, xmlNodePtr parent = nullptr) const { return Text(Child(name, parent)); }
+    void Set(const char* name, const std::string& value)
+    {
+        if (xmlNodePtr n = Child(name))
+        {
+            xmlChar* escaped = xmlEncodeSpecialChars(doc, BAD_CAST value.c_str());
+            xmlNodeSetContent(n, escaped);
+            xmlFree(escaped);
+        }
+    }
+    std::string Dump() const { return rs::Dump(Root()); }
+};
+} // namespace rs

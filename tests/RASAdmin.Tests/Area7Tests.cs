@@ -124,7 +124,7 @@ namespace RASAdmin.Tests
         [InlineData("New-RASRDSHostPool -Name ('x' * 300)", "300")]
         [InlineData("Get-RASCertificate -Id 7777", "Certificate 7777 does not exist.")]
         [InlineData("Set-RASConnectionBrokerPriority -Id 1 -Direction Down", "Cannot change priority of RAS connection broker.")]
-        [InlineData("$s = New-RASSite -Name a7-promote -Server 127.0.0.23 -NoInstall; Invoke-RASSitePromoteToLicensing -Id $s.Id -Email a7@example.com -Password (ConvertTo-SecureString x -AsPlainText -Force) -Key A7; Remove-RASSite -Id $s.Id", "The licensing server refused the request")]
+        [InlineData("$s = New-RASSite -Name a7-promote -Server 127.0.0.23 -NoInstall; Invoke-RASSitePromoteToLicensing -Name a7-promote -Email a7@example.com -Password (ConvertTo-SecureString x -AsPlainText -Force) -Key A7; Remove-RASSite -Id $s.Id", "The licensing server refused the request")]
         [InlineData("Move-RASRDSHostPoolMember -HostPoolId (New-RASRDSHostPool -Name a7-nomember).Id -RDSIds 7777", "7777")]
         public void MistakeIsRefusedWithTheEnginesError(string script, string message)
         {

@@ -89,6 +89,7 @@ namespace RASAdminEngine.Processes.SiteProc
             else
             {
                 Site Site = GetSiteSettings();
+                InputModel.Id = Site.Id; // by -Name too: the broker and the promotion are of the site found
                 status = GetStatus(Site.Id, typeof(SiteSysInfo));
                 broker = GetBrokerSettings(status.Server);
             }

@@ -163,7 +163,7 @@ static std::string HostName()
     return h;
 }
 
-static bool IsThisMachine(const std::string& server)
+bool IsThisMachine(const std::string& server)
 {
     std::string s = server;
     size_t colon = s.find(':');
@@ -442,6 +442,8 @@ RS_EXPORT BOOL Sett_NativeLog(uint32_t level, uint32_t code, LPCWSTR msg)
     LogCallback cb = g_log;
     if (g_debug && cb && msg)
         cb(msg, 2 /* Debug */);
+    if (msg)
+        AgentLog(level, ToUtf8(msg)); // this machine's broker keeps it in its log
     return 1;
 }
 

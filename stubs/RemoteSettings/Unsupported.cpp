@@ -9,11 +9,6 @@ static std::string Unavailable(const char* name)
     return std::string(name) + " is not available: the farm on this machine cannot reach the machine or service it needs.";
 }
 
-RS_EXPORT BOOL Sett_ZipFolder(LPCWSTR szFolderPath)
-{
-    return 0;
-}
-
 RS_EXPORT BOOL Sett_CreateNewFarm(LPCWSTR szName, BOOL Restart, LPCWSTR username, LPCWSTR password, LPCWSTR peSession, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_CreateNewFarm");
@@ -78,27 +73,6 @@ RS_EXPORT uint32_t Sett_CreateIcon(uint64_t hRemConn, LPCWSTR szFilePath, uint32
 RS_EXPORT uint32_t Sett_PerformRASAgentOP(uint64_t hRemConn, LPCWSTR szName, uint32_t dwSiteID, uint32_t dwHostID, LPCWSTR szGuestID, LPCWSTR username, LPCWSTR password, BOOL bUninstall, BOOL bIsGuest, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_PerformRASAgentOP");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_SetLogLevel(uint64_t hRemConn, uint32_t dwObjType, LPCWSTR szServerName, uint32_t dwLogLevel, uint32_t dwDurationSeconds, uint32_t dwPort, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_SetLogLevel");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_ClearLog(uint64_t hRemConn, uint32_t dwObjType, LPCWSTR szServerName, uint32_t dwPort, BOOL bAllFiles, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_ClearLog");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Sett_RetrieveLog(uint64_t hRemConn, uint32_t dwObjType, LPCWSTR szServerName, LPCWSTR szLogPath, uint32_t dwPort, BOOL bAllFiles, char16_t** szError, BOOL append)
-{
-    const std::string msg = Unavailable("Sett_RetrieveLog");
     SetOut(szError, msg);
     return RS_Generic;
 }
@@ -406,13 +380,6 @@ RS_EXPORT uint32_t Admin_GetInstalledApps(uint64_t hRemConn, uint32_t dwSiteID, 
 RS_EXPORT uint32_t Admin_NewInstalledApps(uint64_t hRemConn, uint32_t dwSiteID, LPCWSTR szXML, uint32_t publishType, uint32_t dwParentID, uint32_t dwPreviousID, const uint32_t* pubFromIds, int64_t countPubFromIds, uint32_t dwEnableMode, LPCWSTR szMaintenanceMsgs, char16_t** szError)
 {
     const std::string msg = Unavailable("Admin_NewInstalledApps");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
-RS_EXPORT uint32_t Admin_StartCheckAgent(uint64_t hRemConn, uint32_t dwObjType, LPCWSTR szServer, uint32_t dwSiteID, char16_t** szData, char16_t** szError)
-{
-    const std::string msg = Unavailable("Admin_StartCheckAgent");
     SetOut(szError, msg);
     return RS_Generic;
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Runspaces;
@@ -174,6 +175,27 @@ namespace RASAdmin.Tests
             var agents = Run("Get-RASAgent").Output;
             Assert.Contains(agents, o => o.ServerType.ToString() == "Broker" && o.AgentState.ToString() == "OK");
             Assert.Contains(agents, o => o.Server == "a7-agent" && o.AgentState.ToString() == "ConnectionFailed");
+        }
+
+        // The farm's own broker keeps a log: its level is set, it is cleared and retrieved as a zip archive holding what it did
+        // since; its diagnostic reports it; a broker of another machine is passed over with the engine's warning.
+        [Fact]
+        public void OwnBrokerLogIsSetClearedAndRetrievedAsZip()
+        {
+            string zip = Path.Combine(Directory.CreateTempSubdirectory("a7").FullName, "broker.zip");
+            Assert.Empty(Run("& { Set-RASAgentLogLevel -ServerType Broker -LogLevel Extended -DurationInSec 3600; Invoke-RASClearAgentLogs -ServerType Broker } 3>&1").Output);
+            Assert.Empty(Run($"Invoke-RASRetrieveAgentLogs -ServerType Broker -FilePath {zip} 3>&1").Errors);
+
+            using (ZipArchive archive = ZipFile.OpenRead(zip))
+            {
+                string log = new StreamReader(Assert.Single(archive.Entries).Open()).ReadToEnd();
+                Assert.Contains("Log file cleared", log);
+                Assert.DoesNotContain("Log level set", log);
+            }
+            Assert.Equal("InUse", One("Get-RASAgentDiagnostic -Server localhost -AgentDiagnosticType Broker").State.ToString());
+            dynamic other = One("New-RASConnectionBroker -Server 127.0.0.24 -NoInstall");
+            Assert.Contains("'127.0.0.24' [Broker] failed", Assert.Single(Run("Set-RASAgentLogLevel -Server 127.0.0.24 -LogLevel Verbose 3>&1").Output).ToString());
+            Run($"Remove-RASConnectionBroker -Id {other.Id}");
         }
 
         // The performance monitor's address comes from its settings.

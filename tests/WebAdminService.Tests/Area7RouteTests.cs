@@ -92,6 +92,20 @@ public class Area7RouteTests(WebAdminHost host)
         Assert.Equal("w7-import", (await client.GetFromJsonAsync<JsonElement>($"api/Certificates/{imported.GetProperty("id")}")).GetProperty("commonName").GetString());
     }
 
+    // The farm's own broker: its log level is set, its log cleared and retrieved as a zip archive; its diagnostic reports it.
+    [Fact]
+    public async Task Own_broker_log_is_set_cleared_and_retrieved()
+    {
+        var client = await host.LoggedOnClientAsync();
+        await ReadAsync(await client.PutAsync("api/Agent/logs?serverType=Broker", Json("{\"logLevel\":\"Extended\",\"durationInSec\":3600}")), HttpStatusCode.NoContent);
+        await ReadAsync(await client.DeleteAsync("api/Agent/logs?serverType=Broker"), HttpStatusCode.NoContent);
+
+        using var logs = new System.IO.Compression.ZipArchive(await client.GetStreamAsync("api/Agent/logs?serverType=Broker"));
+        using var inner = new System.IO.Compression.ZipArchive(Assert.Single(logs.Entries).Open());
+        Assert.Contains("Log file cleared", new StreamReader(Assert.Single(inner.Entries).Open()).ReadToEnd());
+        Assert.Equal(4, (await client.GetFromJsonAsync<JsonElement>("api/Agent/Diagnostic/Broker?Server=localhost")).GetProperty("state").GetInt32());
+    }
+
     // A broker moves up over the one above it; the farm lists its agents, its RD sessions (none here) and its pools' statuses; a host moved into a pool is its member.
     [Fact]
     public async Task Broker_priority_agents_sessions_and_pool_members_answer()

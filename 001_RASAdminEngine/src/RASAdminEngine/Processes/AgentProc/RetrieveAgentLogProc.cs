@@ -80,7 +80,7 @@ namespace RASAdminEngine.Processes
             {
                 base.BeginProcess();
 
-                if (GetContext().LogonType == LogonType.RestAPI)
+                if (GetContext().LogonType is LogonType.RestAPI or LogonType.WebConsole) // the REST controllers log on as WebConsole
                     GetSession().ZipFolder(lstLogPaths.CreateZipPath("RASAgentLogs"));
 
                 return lstLogPaths;

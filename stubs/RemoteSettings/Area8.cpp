@@ -104,52 +104,21 @@ RS_EXPORT uint32_t Sett_GetGuestPowerState(uint64_t hRemConn, uint32_t dwSiteID,
 
 namespace
 {
-std::string Take(char16_t* p)
-{
-    std::string s = ToUtf8(p);
-    free(p);
-    return s;
-}
+using rs::Take;
+using rs::Child;
+using rs::Text;
 
-xmlNodePtr Child(xmlNodePtr parent, const char* name)
+struct Xml : rs::Xml
 {
-    for (xmlNodePtr n = parent ? parent->children : nullptr; n; n = n->next)
-        if (n->type == XML_ELEMENT_NODE && strcmp((const char*)n->name, name) == 0)
-            return n;
-    return nullptr;
-}
-
-std::string Text(xmlNodePtr node)
-{
-    xmlChar* t = node ? xmlNodeGetContent(node) : nullptr;
-    std::string s = t ? (const char*)t : "";
-    xmlFree(t);
-    return s;
-}
-
-struct Xml
-{
-    xmlDocPtr doc;
-    explicit Xml(const std::string& text)
-        : doc(text.empty() ? nullptr : xmlReadMemory(text.data(), (int)text.size(), nullptr, "UTF-8", XML_PARSE_NOBLANKS | XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING)) {}
-    ~Xml() { if (doc) xmlFreeDoc(doc); }
-    xmlNodePtr Root() const { return doc ? xmlDocGetRootElement(doc) : nullptr; }
-    std::string Get(const char* name) const { return Text(Child(Root(), name)); }
+    using rs::Xml::Xml;
     void Set(const char* name, const std::string& value) // adds the node where the object has none
     {
-        xmlNodePtr n = Child(Root(), name);
+        xmlNodePtr n = Child(name);
         n = n ? n : xmlNewChild(Root(), nullptr, BAD_CAST name, nullptr);
         xmlNodeSetContent(n, nullptr);
         xmlNodeAddContent(n, BAD_CAST value.c_str());
     }
-    std::u16string Dump() const
-    {
-        xmlBufferPtr buf = xmlBufferCreate();
-        xmlNodeDump(buf, doc, Root(), 0, 0);
-        std::u16string s = ToUtf16(std::string((const char*)xmlBufferContent(buf), xmlBufferLength(buf)));
-        xmlBufferFree(buf);
-        return s;
-    }
+    std::u16string Dump() const { return ToUtf16(rs::Xml::Dump()); }
 };
 }
 

@@ -47,37 +47,11 @@ enum : uint32_t { TableSite = 9, TableAdmin = 33, TableTheme = 46, ThemeToImage 
 
 std::mutex g_area9;
 
-std::string Take(char16_t* p)
-{
-    std::string s = ToUtf8(p);
-    free(p);
-    return s;
-}
-
-struct Xml
-{
-    xmlDocPtr doc;
-    explicit Xml(const std::string& text)
-        : doc(text.empty() ? nullptr : xmlReadMemory(text.data(), (int)text.size(), nullptr, "UTF-8", XML_PARSE_NOBLANKS | XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING)) {}
-    ~Xml() { if (doc) xmlFreeDoc(doc); }
-    xmlNodePtr Root() const { return doc ? xmlDocGetRootElement(doc) : nullptr; }
-};
-
-xmlNodePtr Child(xmlNodePtr parent, const std::string& name)
-{
-    for (xmlNodePtr n = parent ? parent->children : nullptr; n; n = n->next)
-        if (n->type == XML_ELEMENT_NODE && name == (const char*)n->name)
-            return n;
-    return nullptr;
-}
-
-std::string Text(xmlNodePtr node)
-{
-    xmlChar* t = node ? xmlNodeGetContent(node) : nullptr;
-    std::string s = t ? (const char*)t : "";
-    xmlFree(t);
-    return s;
-}
+using rs::Take;
+using rs::Text;
+using rs::Xml;
+using rs::Child;
+xmlNodePtr Child(xmlNodePtr parent, const std::string& name) { return rs::Child(parent, name.c_str()); }
 
 uint32_t Num(xmlNodePtr node) { return (uint32_t)strtoul(Text(node).c_str(), nullptr, 10); }
 

@@ -1,9 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Management.Automation;
-using System.Management.Automation.Runspaces;
 using Xunit;
 
 namespace RASAdmin.Tests
@@ -11,44 +8,8 @@ namespace RASAdmin.Tests
     // The MFA, SAML IdP, tenant, authentication settings, administrator and permission jobs through the imported module,
     // logged on as in the README; in the session tests' collection, since the module holds one session for the process.
     [Collection("RASAdmin session")]
-    public class Area10Tests : IDisposable
+    public class Area10Tests : ModuleSession
     {
-        private readonly Runspace runspace;
-
-        public Area10Tests()
-        {
-            InitialSessionState state = InitialSessionState.CreateDefault2();
-            state.ImportPSModule(Path.Combine(AppContext.BaseDirectory, "RASAdmin.dll"));
-            runspace = RunspaceFactory.CreateRunspace(state);
-            runspace.Open();
-            Ok("New-RASSession -Username administrator -Password (ConvertTo-SecureString Passw0rd -AsPlainText -Force) -Server localhost");
-        }
-
-        public void Dispose()
-        {
-            Run("Remove-RASSession");
-            runspace.Dispose();
-        }
-
-        private (List<PSObject> Output, List<ErrorRecord> Errors) Run(string script)
-        {
-            using (PowerShell ps = PowerShell.Create())
-            {
-                ps.Runspace = runspace;
-                List<PSObject> output = ps.AddScript(script).Invoke().ToList();
-                return (output, ps.Streams.Error.ToList());
-            }
-        }
-
-        private List<dynamic> Ok(string script)
-        {
-            var result = Run(script);
-            Assert.True(result.Errors.Count == 0, string.Join("; ", result.Errors.Select(e => e.Exception.Message)));
-            return result.Output.Cast<dynamic>().ToList();
-        }
-
-        private string Refused(string script) => Assert.Single(Run(script).Errors).Exception.Message;
-
         // New of two objects, the list, one by id and by name, Set and Get, Remove and Get: the object kinds with a table.
         [Theory]
         [InlineData("MFA", "-TOTP -DisplayName Code", "-TOTP -Description changed", "Multi Factor Authentication")]
@@ -71,8 +32,8 @@ namespace RASAdmin.Tests
 
             Ok($"Remove-RAS{noun} -Name {b}");
             Assert.DoesNotContain(b, Ok($"Get-RAS{noun}").Select(o => (string)o.Name));
-            Assert.Equal($"Object was not found: {kind} ({second.Id})", Refused($"Remove-RAS{noun} -Id {second.Id}"));
-            Assert.EndsWith($"An object named '{a}' already exists.)", Refused($"New-RAS{noun} -Name {a} {more}"));
+            Assert.Equal($"Object was not found: {kind} ({second.Id})", Refused($"Remove-RAS{noun} -Id {second.Id}").Message);
+            Assert.EndsWith($"An object named '{a}' already exists.)", Refused($"New-RAS{noun} -Name {a} {more}").Message);
         }
 
         [Fact]
@@ -83,7 +44,7 @@ namespace RASAdmin.Tests
             Assert.Equal("push", (string)Assert.Single(Ok($"Get-RASMFARadiusAuto -Id {radius.Id}")).Command);
 
             dynamic totp = Assert.Single(Ok("New-RASMFA -Name ModTotpForRadius -TOTP -DisplayName Code"));
-            Assert.Equal("Wrong MFA type.", Refused($"Add-RASMFARadiusAuto -Id {totp.Id} -Command push -Title Push"));
+            Assert.Equal("Wrong MFA type.", Refused($"Add-RASMFARadiusAuto -Id {totp.Id} -Command push -Title Push").Message);
         }
 
         [Fact]
@@ -109,7 +70,7 @@ namespace RASAdmin.Tests
             Assert.Equal(new[] { "alice" }, Ok("Find-RASMFAUsers -Like a*").Select(u => u.ToString()));
             Ok("Reset-RASMFAUsers -Users alice");
             Assert.Equal(new[] { "bob" }, Ok("Find-RASMFAUsers -Like *").Select(u => u.ToString()));
-            Assert.EndsWith("The user alice is not enrolled.", Refused("Reset-RASMFAUsers -Users alice"));
+            Assert.EndsWith("The user alice is not enrolled.", Refused("Reset-RASMFAUsers -Users alice").Message);
             Ok("Reset-RASMFAUsers -AllUsers");
             Assert.Empty(Ok("Find-RASMFAUsers -Like *"));
         }
@@ -133,10 +94,10 @@ namespace RASAdmin.Tests
             Assert.Equal($"5551234 {user}@example.test", $"{changed.Mobile} {changed.Email}");
 
             Ok($"Remove-RASAdminAccount -Name {group}");
-            Assert.Equal($"RAS Admin Account with ID {madeGroup.Id} was not found.", Refused($"Get-RASAdminAccount -Id {madeGroup.Id}"));
-            Assert.EndsWith("already exists.)", Refused($"New-RASAdminAccount -Name {user}"));
-            Assert.Equal("Group email and mobile cannot be added.", Refused($"New-RASAdminAccount -Name {group} -Mobile 5551234"));
-            Assert.EndsWith("(The administrator of the current session cannot be removed.)", Refused("Remove-RASAdminAccount -Name administrator"));
+            Assert.Equal($"RAS Admin Account with ID {madeGroup.Id} was not found.", Refused($"Get-RASAdminAccount -Id {madeGroup.Id}").Message);
+            Assert.EndsWith("already exists.)", Refused($"New-RASAdminAccount -Name {user}").Message);
+            Assert.Equal("Group email and mobile cannot be added.", Refused($"New-RASAdminAccount -Name {group} -Mobile 5551234").Message);
+            Assert.EndsWith("(The administrator of the current session cannot be removed.)", Refused("Remove-RASAdminAccount -Name administrator").Message);
             Ok($"Remove-RASAdminAccount -Id {made.Id}");
         }
 
@@ -188,7 +149,7 @@ namespace RASAdmin.Tests
             Assert.Equal("GatewaySSL", settings.ConnMode.ToString());
             Assert.Equal("Hello %RECIPIENT%", (string)settings.Email);
             Assert.True((bool)settings.SSOEnabled);
-            Assert.Equal("Webclient set connection.", Refused("Set-RASInvitationEmailSettings -ConnMode Gateway"));
+            Assert.Equal("Webclient set connection.", Refused("Set-RASInvitationEmailSettings -ConnMode Gateway").Message);
         }
 
         [Theory]
@@ -208,7 +169,7 @@ namespace RASAdmin.Tests
         [InlineData("Invoke-RASADIntegrationSettings -Validate -EnrollmentServerId 99999", "Failed to validate AD settings error: Sett_VerifyADSettings is not available")]
         public void MistakesAreRefusedWithTheEnginesError(string script, string message)
         {
-            Assert.StartsWith(message, Refused(script));
+            Assert.StartsWith(message, Refused(script).Message);
         }
 
         [Fact]
@@ -237,7 +198,7 @@ namespace RASAdmin.Tests
             string[] groups = Groups();
             Ok($"Add-RASExcludeADGroup -Account {groups[0]}; Add-RASExcludeADGroup -Account {groups[1]}");
             Assert.Equal(2, ((IEnumerable<object>)Assert.Single(Ok("Get-RASExcludeADGroup")).ExcludeADGroups).Count());
-            Assert.Equal("Not allowed to add duplicates.", Refused($"Add-RASExcludeADGroup -Account {groups[0]}"));
+            Assert.Equal("Not allowed to add duplicates.", Refused($"Add-RASExcludeADGroup -Account {groups[0]}").Message);
 
             Ok($"Remove-RASExcludeADGroup -Account {groups[0]}; Remove-RASExcludeADGroup -Account {groups[1]}");
             Assert.Empty((IEnumerable<object>)Assert.Single(Ok("Get-RASExcludeADGroup")).ExcludeADGroups);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Management.Automation;
-using System.Management.Automation.Runspaces;
 using System.Net;
 using RASAdminEngine.Core.Exceptions;
 using Xunit;
@@ -14,67 +13,12 @@ namespace RASAdmin.Tests
     // the module imported from its built RASAdmin.dll, each cmdlet through the pipeline, after New-RASSession.
     // The farm lives in the test process and the module keeps one session, so this class shares SessionJobsTests' collection.
     [Collection("RASAdmin session")]
-    public class Area11Tests : IDisposable
+    public class Area11Tests : ModuleSession
     {
-        private readonly Runspace runspace;
-
-        public Area11Tests()
-        {
-            InitialSessionState state = InitialSessionState.CreateDefault2();
-            state.ImportPSModule(Path.Combine(AppContext.BaseDirectory, "RASAdmin.dll"));
-            runspace = RunspaceFactory.CreateRunspace(state);
-            runspace.Open();
-            Assert.Empty(Run("New-RASSession", ("Username", "administrator"), ("Password", new NetworkCredential("", "Passw0rd").SecurePassword), ("Server", "localhost")).Errors);
-        }
-
-        public void Dispose()
-        {
-            Run("Remove-RASSession");
-            runspace.Dispose();
-        }
-
-        private (List<PSObject> Output, List<ErrorRecord> Errors) Run(string command, params (string Name, object Value)[] parameters)
-        {
-            using (PowerShell ps = PowerShell.Create())
-            {
-                ps.Runspace = runspace;
-                ps.AddCommand(command);
-                foreach (var (name, value) in parameters)
-                    ps.AddParameter(name, value);
-                try
-                {
-                    return (ps.Invoke().ToList(), ps.Streams.Error.ToList());
-                }
-                catch (RuntimeException e)
-                {
-                    return (new List<PSObject>(), new List<ErrorRecord> { e.ErrorRecord });
-                }
-            }
-        }
-
-        private PSObject Single(string command, params (string Name, object Value)[] parameters)
-        {
-            var result = Run(command, parameters);
-            Assert.Empty(result.Errors);
-            return Assert.Single(result.Output);
-        }
-
-        private static string Error((List<PSObject> Output, List<ErrorRecord> Errors) result) => Assert.Single(result.Errors).Exception.Message;
-
         private (List<dynamic> Output, List<ErrorRecord> Errors) Script(string script)
         {
-            using (PowerShell ps = PowerShell.Create())
-            {
-                ps.Runspace = runspace;
-                return (ps.AddScript(script).Invoke().Select(o => o.BaseObject is string || o.BaseObject is ValueType ? o.BaseObject : o).Cast<dynamic>().ToList(), ps.Streams.Error.ToList());
-            }
-        }
-
-        private dynamic One(string script)
-        {
-            var result = Script(script);
-            Assert.Empty(result.Errors);
-            return Assert.Single(result.Output);
+            var result = Run(script);
+            return (result.Output.Select(o => o.BaseObject is string || o.BaseObject is ValueType ? o.BaseObject : o).Cast<dynamic>().ToList(), result.Errors);
         }
 
         [Theory]
@@ -95,28 +39,28 @@ namespace RASAdmin.Tests
         [InlineData("ProxySettings", "HttpProxyAddress", "proxy.farm.local", "HttpProxyAddress")]
         public void SetOfASettingIsShownByItsGet(string noun, string parameter, object value, string property)
         {
-            Single("Get-RAS" + noun);
+            One("Get-RAS" + noun);
 
             Assert.Empty(Run("Set-RAS" + noun, (parameter, value)).Errors);
 
-            Assert.Equal(value, Single("Get-RAS" + noun).Properties[property].Value);
+            Assert.Equal(value, ((PSObject)One("Get-RAS" + noun)).Properties[property].Value);
         }
 
         [Fact]
         public void LogonHoursAreMadeListedChangedAndRemoved()
         {
-            dynamic first = Single("New-RASLogonHours", ("Name", "Office hours 11"));
-            dynamic second = Single("New-RASLogonHours", ("Name", "Night hours 11"), ("Description", "night"));
+            dynamic first = One("New-RASLogonHours", ("Name", "Office hours 11"));
+            dynamic second = One("New-RASLogonHours", ("Name", "Night hours 11"), ("Description", "night"));
             Assert.NotEqual((uint)first.Id, (uint)second.Id);
 
             var names = Run("Get-RASLogonHours").Output.Select(o => (string)((dynamic)o).Name).ToList();
             Assert.Contains("Office hours 11", names);
             Assert.Contains("Night hours 11", names);
-            Assert.Equal("night", ((dynamic)Single("Get-RASLogonHours", ("Id", (uint)second.Id))).Description);
-            Assert.Equal((uint)first.Id, (uint)((dynamic)Single("Get-RASLogonHours", ("Name", "Office hours 11"))).Id);
+            Assert.Equal("night", ((dynamic)One("Get-RASLogonHours", ("Id", (uint)second.Id))).Description);
+            Assert.Equal((uint)first.Id, (uint)((dynamic)One("Get-RASLogonHours", ("Name", "Office hours 11"))).Id);
 
             Assert.Empty(Run("Set-RASLogonHours", ("Name", "Office hours 11"), ("Description", "changed")).Errors);
-            Assert.Equal("changed", ((dynamic)Single("Get-RASLogonHours", ("Name", "Office hours 11"))).Description);
+            Assert.Equal("changed", ((dynamic)One("Get-RASLogonHours", ("Name", "Office hours 11"))).Description);
 
             Assert.Empty(Script($"Set-RASDayPlan -Id {first.Id} -ObjType LogonHours -WeekDays Monday -HourPlan h09,h10").Errors);
             Assert.Equal("h09, h10", One($"Get-RASDayPlan -Id {first.Id} -ObjType LogonHours").Monday.ToString());
@@ -129,18 +73,18 @@ namespace RASAdmin.Tests
         [Fact]
         public void NotificationsAreMadeListedChangedAndRemoved()
         {
-            dynamic cpu = Single("New-RASNotification", ("Type", "CPU"), ("GracePeriod", 7u));
-            dynamic memory = Single("New-RASNotification", ("Type", "Memory"));
+            dynamic cpu = One("New-RASNotification", ("Type", "CPU"), ("GracePeriod", 7u));
+            dynamic memory = One("New-RASNotification", ("Type", "Memory"));
             Assert.Equal("CPUEvent", cpu.Type.ToString());
             Assert.Equal("MemoryEvent", memory.Type.ToString());
 
             var ids = Run("Get-RASNotification").Output.Select(o => (uint)((dynamic)o).Id).ToList();
             Assert.Contains((uint)cpu.Id, ids);
             Assert.Contains((uint)memory.Id, ids);
-            Assert.Equal(7u, (uint)((dynamic)Single("Get-RASNotification", ("Id", (uint)cpu.Id))).GracePeriod);
+            Assert.Equal(7u, (uint)((dynamic)One("Get-RASNotification", ("Id", (uint)cpu.Id))).GracePeriod);
 
             Assert.Empty(Run("Set-RASNotification", ("Id", (uint)cpu.Id), ("GracePeriod", 9u)).Errors);
-            Assert.Equal(9u, (uint)((dynamic)Single("Get-RASNotification", ("Id", (uint)cpu.Id))).GracePeriod);
+            Assert.Equal(9u, (uint)((dynamic)One("Get-RASNotification", ("Id", (uint)cpu.Id))).GracePeriod);
 
             Assert.Empty(Run("Remove-RASNotification", ("Id", (uint)memory.Id)).Errors);
             Assert.Equal($"Object was not found: RAS Notification ({(uint)memory.Id})", Error(Run("Get-RASNotification", ("Id", (uint)memory.Id))));
@@ -149,15 +93,15 @@ namespace RASAdmin.Tests
         [Fact]
         public void NotificationScriptsAreMadeListedChangedAndRemoved()
         {
-            dynamic first = Single("New-RASNotificationScript", ("Name", "Restart 11"), ("Command", "restart.cmd"), ("Arguments", "($SERVER-ADDRESS)"));
-            dynamic second = Single("New-RASNotificationScript", ("Name", "Alert 11"), ("Command", "alert.cmd"));
+            dynamic first = One("New-RASNotificationScript", ("Name", "Restart 11"), ("Command", "restart.cmd"), ("Arguments", "($SERVER-ADDRESS)"));
+            dynamic second = One("New-RASNotificationScript", ("Name", "Alert 11"), ("Command", "alert.cmd"));
 
-            Assert.Equal("($SERVER-ADDRESS)", ((dynamic)Single("Get-RASNotificationScript", ("Id", (uint)first.Id))).Arguments);
-            Assert.Equal((uint)second.Id, (uint)((dynamic)Single("Get-RASNotificationScript", ("Name", "Alert 11"))).Id);
+            Assert.Equal("($SERVER-ADDRESS)", ((dynamic)One("Get-RASNotificationScript", ("Id", (uint)first.Id))).Arguments);
+            Assert.Equal((uint)second.Id, (uint)((dynamic)One("Get-RASNotificationScript", ("Name", "Alert 11"))).Id);
             Assert.True(Run("Get-RASNotificationScript").Output.Count >= 2);
 
             Assert.Empty(Run("Set-RASNotificationScript", ("Name", "Alert 11"), ("Command", "page.cmd")).Errors);
-            Assert.Equal("page.cmd", ((dynamic)Single("Get-RASNotificationScript", ("Name", "Alert 11"))).Command);
+            Assert.Equal("page.cmd", ((dynamic)One("Get-RASNotificationScript", ("Name", "Alert 11"))).Command);
 
             Assert.Empty(Run("Remove-RASNotificationScript", ("Id", (uint)second.Id)).Errors);
             Assert.Empty(Run("Get-RASNotificationScript", ("Name", "Alert 11")).Output);
@@ -175,7 +119,7 @@ namespace RASAdmin.Tests
             Assert.DoesNotContain(Run("Get-RASImageOptimizationRegistry", site).Output, o => (string)((dynamic)o).RegistryName == "Wallpaper11");
 
             Assert.Empty(Run("Set-RASAutoUpgrade", site, ("Enabled", true)).Errors);
-            Assert.True((bool)((dynamic)Single("Get-RASAutoUpgrade", site)).Enabled);
+            Assert.True((bool)((dynamic)One("Get-RASAutoUpgrade", site)).Enabled);
         }
 
         [Fact]
@@ -233,7 +177,7 @@ namespace RASAdmin.Tests
             dynamic notes = One($"New-RASAppPackage -PackageName Contoso.Notes -MSIXImagePath '{image}'");
             dynamic paint = One($"New-RASAppPackage -PackageName Contoso.Paint -MSIXImagePath '{image}' -DisplayName Paint");
             Assert.Equal("Contoso.Notes app", (string)notes.DisplayName);
-            Assert.Equal("App", (string)One($"(Get-RASAppPackage -Id {notes.Id}).PackagedApps.Name"));
+            Assert.Equal("App", One($"(Get-RASAppPackage -Id {notes.Id}).PackagedApps.Name").ToString());
             Assert.True(Script("Get-RASAppPackage").Output.Count >= 2);
             Assert.Equal("Paint", (string)One($"Get-RASAppPackage -Id {paint.Id}").DisplayName);
             Assert.Equal((uint)notes.Id, (uint)One("Get-RASAppPackage -Name Contoso.Notes").Id);
@@ -313,7 +257,7 @@ namespace RASAdmin.Tests
         [Fact]
         public void TheLicenceIsNotActivatedAndActivationIsRefusedByTheLicensingServer()
         {
-            dynamic details = Single("Get-RASLicenseDetails");
+            dynamic details = One("Get-RASLicenseDetails");
             Assert.True(string.IsNullOrEmpty((string)details.LicenseFirstActive));
 
             var refused = Run("Invoke-RASLicenseActivate", ("Email", "admin@farm.local"), ("Password", new NetworkCredential("", "secret").SecurePassword));

@@ -1,10 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Management.Automation;
-using System.Management.Automation.Runspaces;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Xunit;
@@ -17,42 +15,8 @@ namespace RASAdmin.Tests
     // The jobs of RD session hosts and pools, gateways, brokers, enrollment servers, HALB, custom routes, tunneling
     // policies and sites, run as pwsh runs them: the module imported from its built RASAdmin.dll, logged on to the
     // RemoteSettings stand-in's farm (one per test process, shared with the other classes: names here are their own).
-    public class Area7Tests : IDisposable
+    public class Area7Tests : ModuleSession
     {
-        private readonly Runspace runspace;
-
-        public Area7Tests()
-        {
-            InitialSessionState state = InitialSessionState.CreateDefault2();
-            state.ImportPSModule(Path.Combine(AppContext.BaseDirectory, "RASAdmin.dll"));
-            runspace = RunspaceFactory.CreateRunspace(state);
-            runspace.Open();
-            Assert.Empty(Run("New-RASSession -Username administrator -Password (ConvertTo-SecureString Passw0rd -AsPlainText -Force) -Server localhost").Errors);
-        }
-
-        public void Dispose()
-        {
-            Run("Remove-RASSession");
-            runspace.Dispose();
-        }
-
-        private (List<dynamic> Output, List<ErrorRecord> Errors) Run(string script)
-        {
-            using (PowerShell ps = PowerShell.Create())
-            {
-                ps.Runspace = runspace;
-                List<dynamic> output = ps.AddScript(script).Invoke().Cast<dynamic>().ToList();
-                return (output, ps.Streams.Error.ToList());
-            }
-        }
-
-        private dynamic One(string script)
-        {
-            var result = Run(script);
-            Assert.Empty(result.Errors);
-            return Assert.Single(result.Output);
-        }
-
         // New of two, Get of the list, by id and by name, Set of a property and a Get showing it, Remove and a Get showing it gone.
         [Theory]
         [InlineData("RDSHost", "Server", "a7-rds1", "a7-rds2", "-NoInstall", "-Description area7", "Description", "area7")]
@@ -102,7 +66,7 @@ namespace RASAdmin.Tests
 
             Assert.Equal(obj.Id.ToString(), status.Id.ToString());
             Assert.Equal(state, status.AgentState.ToString());
-            Assert.Contains(Run($"Get-RAS{statusNoun}").Output, s => s.Id.ToString() == obj.Id.ToString());
+            Assert.Contains(Run($"Get-RAS{statusNoun}").Output.Cast<dynamic>(), s => s.Id.ToString() == obj.Id.ToString());
         }
 
         [Theory]
@@ -172,7 +136,7 @@ namespace RASAdmin.Tests
             Assert.Equal((uint)b.Priority, (uint)One($"Get-RASConnectionBroker -Id {a.Id}").Priority);
             Run($"Remove-RASConnectionBroker -Id {a.Id}; Remove-RASConnectionBroker -Id {b.Id}");
             One("New-RASRDSHost -Server a7-agent -NoInstall");
-            var agents = Run("Get-RASAgent").Output;
+            var agents = Run("Get-RASAgent").Output.Cast<dynamic>();
             Assert.Contains(agents, o => o.ServerType.ToString() == "Broker" && o.AgentState.ToString() == "OK");
             Assert.Contains(agents, o => o.Server == "a7-agent" && o.AgentState.ToString() == "ConnectionFailed");
         }

@@ -1,10 +1,6 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Management.Automation;
-using System.Management.Automation.Runspaces;
-using System.Net;
 using Xunit;
 
 namespace RASAdmin.Tests
@@ -13,71 +9,17 @@ namespace RASAdmin.Tests
     // pipeline, against the farm stand-in of this test process. The module has one session, so these tests run in
     // the session tests' collection, one after another.
     [Collection("RASAdmin session")]
-    public class Area8Tests : IDisposable
+    public class Area8Tests : ModuleSession
     {
-        private readonly Runspace runspace;
-
-        public Area8Tests()
-        {
-            InitialSessionState state = InitialSessionState.CreateDefault2();
-            state.ImportPSModule(Path.Combine(AppContext.BaseDirectory, "RASAdmin.dll"));
-            runspace = RunspaceFactory.CreateRunspace(state);
-            runspace.Open();
-            Assert.Empty(Run("New-RASSession", ("Username", Environment.GetEnvironmentVariable("RAS_FARM_ADMIN") ?? "administrator"),
-                ("Password", Secure(Environment.GetEnvironmentVariable("RAS_FARM_PASSWORD") ?? "Passw0rd")), ("Server", "localhost")).Errors);
-        }
-
-        public void Dispose()
-        {
-            Run("Remove-RASSession");
-            runspace.Dispose();
-        }
-
-        private static System.Security.SecureString Secure(string text) => new NetworkCredential("", text).SecurePassword;
-
-        private (List<PSObject> Output, List<ErrorRecord> Errors) Run(string command, params (string Name, object Value)[] parameters)
-        {
-            using (PowerShell ps = PowerShell.Create())
-            {
-                ps.Runspace = runspace;
-                ps.AddCommand(command);
-                foreach (var (name, value) in parameters)
-                    ps.AddParameter(name, value);
-                List<PSObject> output = ps.Invoke().ToList();
-                return (output, ps.Streams.Error.ToList());
-            }
-        }
-
-        private dynamic One(string command, params (string Name, object Value)[] parameters)
-        {
-            var result = Run(command, parameters);
-            Assert.Empty(result.Errors);
-            return Assert.Single(result.Output);
-        }
-
-        private string Error(string command, params (string Name, object Value)[] parameters) =>
-            Assert.Single(Run(command, parameters).Errors).Exception.Message;
-
-        private dynamic Script(string script)
-        {
-            using (PowerShell ps = PowerShell.Create())
-            {
-                ps.Runspace = runspace;
-                var output = ps.AddScript(script).Invoke();
-                Assert.Empty(ps.Streams.Error);
-                return Assert.Single(output);
-            }
-        }
-
-        private const string Password = "-ProviderUsername root -ProviderPassword (ConvertTo-SecureString pw -AsPlainText -Force) -NoInstall";
+        private new const string Password = "-ProviderUsername root -ProviderPassword (ConvertTo-SecureString pw -AsPlainText -Force) -NoInstall";
 
         [Fact]
         public void ProviderJobsAddListFindChangeAndRemoveProviders()
         {
-            dynamic vcenter = Script("New-RASProvider -Server vc-a8.example.lan -VCenter -VCenterVersion v8_0 " + Password);
+            dynamic vcenter = One("New-RASProvider -Server vc-a8.example.lan -VCenter -VCenterVersion v8_0 " + Password);
             Assert.Equal("vc-a8.example.lan", (string)vcenter.Name);
             Assert.Equal("VMwarevCenter", vcenter.Type.ToString());
-            dynamic hyperV = Script("New-RASProvider -Server hv-a8.example.lan -HyperV -HyperVVersion Win2019Std " + Password);
+            dynamic hyperV = One("New-RASProvider -Server hv-a8.example.lan -HyperV -HyperVVersion Win2019Std " + Password);
             uint id = hyperV.Id;
 
             var names = Run("Get-RASProvider").Output.Select(p => (string)((dynamic)p).Name).ToList();
@@ -117,7 +59,7 @@ namespace RASAdmin.Tests
             dynamic status = One("Get-RASVDIHostPoolStatus", ("Id", (uint)first.Id));
             Assert.Equal("PoolA8", (string)status.Name);
             Assert.Empty(Run("Get-RASVDIHostPoolMember", ("VDIHostPoolId", (uint)first.Id)).Output);
-            uint provider = Script("New-RASProvider -Server vc-pool8.example.lan -VCenter -VCenterVersion v8_0 " + Password).Id;
+            uint provider = One("New-RASProvider -Server vc-pool8.example.lan -VCenter -VCenterVersion v8_0 " + Password).Id;
             Assert.Empty(Run("Add-RASVDIHostPoolMember", ("VDIHostPoolId", (uint)first.Id), ("Type", "AllHostsInProvider"), ("Name", "all"),
                 ("ProviderId", provider), ("NoInstall", true)).Errors);
             dynamic member = One("Get-RASVDIHostPoolMember", ("VDIHostPoolId", (uint)first.Id));
@@ -132,7 +74,7 @@ namespace RASAdmin.Tests
         [Fact]
         public void VMAndPersistentHostJobsAnswerWhatTheFarmHolds()
         {
-            uint id = Script("New-RASProvider -Server vc-vm8.example.lan -VCenter -VCenterVersion v8_0 " + Password).Id;
+            uint id = One("New-RASProvider -Server vc-vm8.example.lan -VCenter -VCenterVersion v8_0 " + Password).Id;
 
             // no provider agent reports to this farm, so its providers have no VM and no persistent host
             Assert.Empty(Run("Get-RASVM", ("ProviderId", id)).Output);
@@ -147,7 +89,7 @@ namespace RASAdmin.Tests
         [Fact]
         public void ProviderRemotePCsAndAdminCredentialsAreAddedAndListed()
         {
-            uint id = Script("New-RASProvider -Server rpc8.example.lan -RemotePCStatic -RemotePCStaticVersion RemotePCStatic " + Password).Id;
+            uint id = One("New-RASProvider -Server rpc8.example.lan -RemotePCStatic -RemotePCStaticVersion RemotePCStatic " + Password).Id;
 
             Assert.Empty(Run("Add-RASProviderRemotePCStatic", ("Id", id), ("RemotePCStaticName", "PC1"), ("MAC", "00-11-22-33-44-55")).Errors);
             Assert.Empty(Run("Add-RASProviderAdminCredentials", ("Id", id), ("Username", "u1"), ("Password", Secure("pw"))).Errors);
@@ -160,11 +102,11 @@ namespace RASAdmin.Tests
         public void TemplateJobsAddListFindChangeAndRemoveTemplates()
         {
             // the engine's own integration-testing guest stands for a VM: this farm has no provider agent to report one
-            uint provider = Script("New-RASProvider -Server vc-tpl8.example.lan -VCenter -VCenterVersion v8_0 " + Password).Id;
+            uint provider = One("New-RASProvider -Server vc-tpl8.example.lan -VCenter -VCenterVersion v8_0 " + Password).Id;
             string New(string name) => $"New-RASTemplate -ObjType VDITemplate -ProviderId {provider} -VMId fake_guest_agent_for_integration_testing_{name} " +
                 $"-Name {name} -Domain d.lan -DomainPassword (ConvertTo-SecureString pw -AsPlainText -Force) -Administrator adm -AdminPassword (ConvertTo-SecureString pw -AsPlainText -Force)";
-            uint first = Script(New("FAKE-VDI-TEMPLATE-A8")).Id;
-            uint id = Script(New("FAKE-VDI-TEMPLATE-A8-2")).Id;
+            uint first = One(New("FAKE-VDI-TEMPLATE-A8")).Id;
+            uint id = One(New("FAKE-VDI-TEMPLATE-A8-2")).Id;
 
             Assert.Contains(Run("Get-RASTemplate", ("ObjType", "VDITemplate")).Output, t => (uint)((dynamic)t).Id == first);
             Assert.Equal("FAKE-VDI-TEMPLATE-A8-2", (string)One("Get-RASTemplate", ("ObjType", "VDITemplate"), ("Id", id)).Name);
@@ -190,8 +132,8 @@ namespace RASAdmin.Tests
         [Fact]
         public void TemplateVersionsComeFromMaintenanceAndAreListedFoundChangedAndRemoved()
         {
-            uint provider = Script("New-RASProvider -Server vc-ver8.example.lan -VCenter -VCenterVersion v8_0 " + Password).Id;
-            uint id = Script($"New-RASTemplate -ObjType VDITemplate -ProviderId {provider} -VMId fake_guest_agent_for_integration_testing_V8 -Name FAKE-VDI-TEMPLATE-V8 " +
+            uint provider = One("New-RASProvider -Server vc-ver8.example.lan -VCenter -VCenterVersion v8_0 " + Password).Id;
+            uint id = One($"New-RASTemplate -ObjType VDITemplate -ProviderId {provider} -VMId fake_guest_agent_for_integration_testing_V8 -Name FAKE-VDI-TEMPLATE-V8 " +
                 "-Domain d.lan -DomainPassword (ConvertTo-SecureString pw -AsPlainText -Force) -Administrator adm -AdminPassword (ConvertTo-SecureString pw -AsPlainText -Force)").Id;
             List<ErrorRecord> Invoke(string command, params (string Name, object Value)[] more) =>
                 Run("Invoke-RASTemplate", new (string Name, object Value)[] { ("ObjType", "VDITemplate"), ("Id", id), ("Command", command) }.Concat(more).ToArray()).Errors;
@@ -233,7 +175,7 @@ namespace RASAdmin.Tests
         }
 
         private uint NewAVDProvider(string name) =>
-            Script($"New-RASProvider -AVD -AVDVersion AVD -Name {name} -ProviderUsername app -ProviderPassword (ConvertTo-SecureString pw -AsPlainText -Force) -TenantID t -SubscriptionID s -NoInstall").Id;
+            One($"New-RASProvider -AVD -AVDVersion AVD -Name {name} -ProviderUsername app -ProviderPassword (ConvertTo-SecureString pw -AsPlainText -Force) -TenantID t -SubscriptionID s -NoInstall").Id;
 
         [Fact]
         public void AVDWorkspaceJobsAddListFindChangeAndRemoveWorkspaces()
@@ -263,8 +205,8 @@ namespace RASAdmin.Tests
             uint workspace = One("New-RASAVDWorkspace", ("Name", "WS-HP-A8"), ("ProviderId", NewAVDProvider("AVD-hp8")), ("ResourceGroup", "rg"), ("Location", "westeurope")).Id;
             string New(string name, string type) => $"New-RASAVDHostPool -Name {name} -WorkspaceId {workspace} -ResourceGroup rg -Location westeurope " +
                 $"-PoolType {type} -PublishingType Desktop -LoadBalancerType {(type == "Personal" ? "Persistent" : "BreadthFirst")} -ProvisioningType Standalone";
-            uint first = Script(New("HP-A8", "Pooled")).Id;
-            uint id = Script(New("HP-A8-2", "Personal")).Id;
+            uint first = One(New("HP-A8", "Pooled")).Id;
+            uint id = One(New("HP-A8-2", "Personal")).Id;
 
             var names = Run("Get-RASAVDHostPool").Output.Select(p => (string)((dynamic)p).Name).ToList();
             Assert.Contains("HP-A8", names);
@@ -325,12 +267,7 @@ namespace RASAdmin.Tests
         [InlineData("Get-RASAVDVersion -ProviderId 4242 -Location l -Publisher p -Offer o -SKU s -RequestType Latest", "Failed to retrieve the list of AVD Version")]
         public void MistakesAreRefusedWithTheEnginesError(string script, string message)
         {
-            using (PowerShell ps = PowerShell.Create())
-            {
-                ps.Runspace = runspace;
-                ps.AddScript(script).Invoke();
-                Assert.Contains(message, Assert.Single(ps.Streams.Error).Exception.Message);
-            }
+            Assert.Contains(message, Refused(script).Message);
         }
     }
 }

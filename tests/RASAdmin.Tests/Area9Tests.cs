@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Management.Automation;
-using System.Management.Automation.Runspaces;
 using RASAdminEngine.Core.Exceptions;
 using Xunit;
 
@@ -12,44 +11,8 @@ namespace RASAdmin.Tests
     // The publishing, client policy, theme, device group and URL redirection jobs through the imported module, logged on
     // as in the README; in the session tests' collection, since the module holds one session for the process.
     [Collection("RASAdmin session")]
-    public class Area9Tests : IDisposable
+    public class Area9Tests : ModuleSession
     {
-        private readonly Runspace runspace;
-
-        public Area9Tests()
-        {
-            InitialSessionState state = InitialSessionState.CreateDefault2();
-            state.ImportPSModule(Path.Combine(AppContext.BaseDirectory, "RASAdmin.dll"));
-            runspace = RunspaceFactory.CreateRunspace(state);
-            runspace.Open();
-            Ok("New-RASSession -Username administrator -Password (ConvertTo-SecureString Passw0rd -AsPlainText -Force) -Server localhost");
-        }
-
-        public void Dispose()
-        {
-            Run("Remove-RASSession");
-            runspace.Dispose();
-        }
-
-        private (List<PSObject> Output, List<ErrorRecord> Errors) Run(string script)
-        {
-            using (PowerShell ps = PowerShell.Create())
-            {
-                ps.Runspace = runspace;
-                List<PSObject> output = ps.AddScript(script).Invoke().ToList();
-                return (output, ps.Streams.Error.ToList());
-            }
-        }
-
-        private List<dynamic> Ok(string script)
-        {
-            var result = Run(script);
-            Assert.True(result.Errors.Count == 0, string.Join("; ", result.Errors.Select(e => e.Exception.Message)));
-            return result.Output.Cast<dynamic>().ToList();
-        }
-
-        private Exception Refused(string script) => Assert.Single(Run(script).Errors).Exception;
-
         [Theory]
         [InlineData("RDSApp", "-Target C:\\app.exe")]
         [InlineData("RDSDesktop", "")]

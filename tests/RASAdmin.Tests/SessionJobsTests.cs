@@ -1,10 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Management.Automation;
-using System.Management.Automation.Runspaces;
-using System.Net;
 using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using Xunit;
@@ -15,48 +9,9 @@ namespace RASAdmin.Tests
     // into an in-process PowerShell, each cmdlet through the pipeline, against the RemoteSettings stand-in beside it
     // (its farm lives in this test process). The tests share the module's one session, so they stay in this one class.
     [Collection("RASAdmin session")]
-    public class SessionJobsTests : IDisposable
+    public class SessionJobsTests : ModuleSession
     {
-        private static readonly string Admin = Environment.GetEnvironmentVariable("RAS_FARM_ADMIN") ?? "administrator";
-        private static readonly string Password = Environment.GetEnvironmentVariable("RAS_FARM_PASSWORD") ?? "Passw0rd";
-
-        private readonly Runspace runspace;
-
-        public SessionJobsTests()
-        {
-            InitialSessionState state = InitialSessionState.CreateDefault2();
-            state.ImportPSModule(Path.Combine(AppContext.BaseDirectory, "RASAdmin.dll"));
-            runspace = RunspaceFactory.CreateRunspace(state);
-            runspace.Open();
-        }
-
-        public void Dispose()
-        {
-            Run("Remove-RASSession");
-            runspace.Dispose();
-        }
-
-        private (List<PSObject> Output, List<ErrorRecord> Errors) Run(string command, params (string Name, object Value)[] parameters)
-        {
-            using (PowerShell ps = PowerShell.Create())
-            {
-                ps.Runspace = runspace;
-                ps.AddCommand(command);
-                foreach (var (name, value) in parameters)
-                {
-                    ps.AddParameter(name, value);
-                }
-                List<PSObject> output = ps.Invoke().ToList();
-                return (output, ps.Streams.Error.ToList());
-            }
-        }
-
-        private (List<PSObject> Output, List<ErrorRecord> Errors) LogOn(string password, params (string Name, object Value)[] more)
-        {
-            var parameters = new List<(string, object)> { ("Username", Admin), ("Password", new NetworkCredential("", password).SecurePassword), ("Server", "localhost") };
-            parameters.AddRange(more);
-            return Run("New-RASSession", parameters.ToArray());
-        }
+        public SessionJobsTests() : base(logOn: false) { }
 
         [Fact]
         public void NewSessionLogsOnAndReturnsTheConnectionOnlyWhenAskedForDetails()

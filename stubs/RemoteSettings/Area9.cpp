@@ -630,7 +630,7 @@ RS_EXPORT uint32_t Sett_AddRemoveDefaults(uint32_t action, uint32_t dwTableID, L
     Sett_GetRASServerInstallationPath(&dir);
     std::string doc;
     Xml in(ToUtf8(rDataIn));
-    if (action != 1 || !in.Root() || !ReadFile(Take(dir) + "/RemoteSettings.farm/tables/" + std::to_string(dwTableID) + ".xml", doc))
+    if (action != 1 || !in.Root() || !ReadFile(Take(dir) + "/tables/" + std::to_string(dwTableID) + ".xml", doc))
         return SetOut(rDataOut, "<RootXML/>"), RS_GetObj;
     Xml policy(doc);
     for (xmlNodePtr n = xmlFirstElementChild(policy.Root()), next; n; n = next)

@@ -460,7 +460,7 @@ RS_EXPORT BOOL Sett_RemoteGetVersion(uint64_t h, LPCWSTR server, char16_t** vers
     return 1;
 }
 
-RS_EXPORT uint32_t Sett_GetRASServerInstallationPath(char16_t** path) { return SetOut(path, LibDir()), RS_OK; }
+RS_EXPORT uint32_t Sett_GetRASServerInstallationPath(char16_t** path) { return SetOut(path, LibDir() + "/RemoteSettings.farm"), RS_OK; } // with its default theme images
 RS_EXPORT uint32_t Sett_GetRASBinPath(char16_t** path) { return SetOut(path, LibDir() + "/RemoteSettings.farm/"), RS_OK; } // with its predefined lists
 
 // ---------------------------------------------------------------- logon

@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Http.Json;
+using System.Text;
 using System.Text.Json;
 using RASAdminEngine.Core.Exceptions;
 
@@ -191,6 +192,9 @@ public class Area9RouteTests(WebAdminHost host)
         uint theme = (await Json(await client.PostAsJsonAsync("api/Theme", new { name = "WebImages" }), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
         await Json(await client.PutAsync($"api/Theme/{theme}/Image?ImageType=CompanyLogo", File("ImageFile", "logo.jpg", jpg)), HttpStatusCode.NoContent);
         Assert.Equal(jpg, await (await client.GetAsync($"api/Theme/{theme}/Image?ImageType=CompanyLogo")).Content.ReadAsByteArrayAsync());
+        var both = await client.GetAsync($"api/Theme/{theme}/Image?ImageType=CompanyLogo,FaviconIcon"); // the favicon is the farm's default
+        Assert.Equal(HttpStatusCode.OK, both.StatusCode);
+        Assert.Equal("PK", Encoding.ASCII.GetString((await both.Content.ReadAsByteArrayAsync())[..2]));
 
         await Json(await client.DeleteAsync($"api/Theme/CustomImage/{id}"), HttpStatusCode.NoContent);
         Assert.DoesNotContain((await Json(await client.GetAsync("api/Theme/CustomImage"), HttpStatusCode.OK)).EnumerateArray(), i => i.GetProperty("id").GetUInt32() == id);

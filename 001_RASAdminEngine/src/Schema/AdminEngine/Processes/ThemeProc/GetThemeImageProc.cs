@@ -124,7 +124,7 @@ namespace RASAdminEngine.Processes.ThemeProc
 
             if (imagePaths.Count < 1)
                 throw new RASOperationException(ErrorCode.AdminEngine_InvalidOperation, ResourceName.IDS_NO_IMAGE_TYPE_WAS_REQUESTED);
-            if (GetContext().LogonType == LogonType.RestAPI && imagePaths.Count > 1)
+            if (GetContext().LogonType is LogonType.RestAPI or LogonType.WebConsole && imagePaths.Count > 1) // the REST controllers log on as WebConsole
                 GetSession().ZipFolder(imagePaths.CreateZipPath("RASThemeImages"));
 
             return imagePaths;

@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using static WebAdminService.Tests.HttpAnswer;
 
 namespace WebAdminService.Tests;
 
@@ -11,13 +12,6 @@ namespace WebAdminService.Tests;
 [Collection(nameof(WebAdminHost))]
 public class Area10RouteTests(WebAdminHost host)
 {
-    private static async Task<JsonElement> Json(HttpResponseMessage response, HttpStatusCode status = HttpStatusCode.OK)
-    {
-        string body = await response.Content.ReadAsStringAsync();
-        Assert.True(status == response.StatusCode, $"{response.StatusCode}: {body}");
-        return body.Length == 0 ? default : JsonDocument.Parse(body).RootElement;
-    }
-
     // This machine's accounts, which the farm's directory holds: users, and groups not named like a user.
     private static readonly string[] Users = File.ReadAllLines("/etc/passwd").Select(l => l.Split(':')[0]).ToArray();
     private static readonly string[] Groups = File.ReadAllLines("/etc/group").Select(l => l.Split(':')[0]).Except(Users).ToArray();

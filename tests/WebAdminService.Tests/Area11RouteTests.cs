@@ -2,6 +2,7 @@ using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
 using RASAdminEngine.Core.Exceptions;
+using static WebAdminService.Tests.HttpAnswer;
 
 namespace WebAdminService.Tests;
 
@@ -11,12 +12,6 @@ namespace WebAdminService.Tests;
 [Collection(nameof(WebAdminHost))]
 public class Area11RouteTests(WebAdminHost host)
 {
-    private static async Task<JsonElement> Json(HttpResponseMessage response, HttpStatusCode status)
-    {
-        Assert.Equal(status, response.StatusCode);
-        return await response.Content.ReadFromJsonAsync<JsonElement>();
-    }
-
     [Theory]
     [InlineData("SystemSettings", "resetIdleSessionAfterMins", 15)]
     [InlineData("CPUOptimizationSettings", "startUsage", 70)]

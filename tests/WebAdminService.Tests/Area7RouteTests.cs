@@ -5,6 +5,7 @@ using System.Text.Json;
 using System.Threading.Channels;
 using Microsoft.AspNetCore.Http.Connections;
 using Microsoft.AspNetCore.SignalR.Client;
+using static WebAdminService.Tests.HttpAnswer;
 
 namespace WebAdminService.Tests;
 
@@ -15,14 +16,7 @@ namespace WebAdminService.Tests;
 [Collection(nameof(WebAdminHost))]
 public class Area7RouteTests(WebAdminHost host)
 {
-    private static StringContent Json(string json) => new(json, Encoding.UTF8, "application/json");
-
-    private static async Task<JsonElement> ReadAsync(HttpResponseMessage response, HttpStatusCode expected)
-    {
-        string body = await response.Content.ReadAsStringAsync();
-        Assert.True(expected == response.StatusCode, $"{response.StatusCode}: {body}");
-        return body.Length == 0 ? default : JsonSerializer.Deserialize<JsonElement>(body);
-    }
+    private static StringContent Body(string json) => new(json, Encoding.UTF8, "application/json");
 
     // POST of two, GET of the list, by id and by name, PUT of a property and a GET showing it, DELETE and a GET answering 404.
     [Theory]
@@ -38,8 +32,8 @@ public class Area7RouteTests(WebAdminHost host)
     public async Task Object_kind_walks_post_get_put_delete(string route, string name, string first, string second, string more, string put, string property, string expected, string create = "")
     {
         var client = await host.LoggedOnClientAsync();
-        var a = await ReadAsync(await client.PostAsync(route + create, Json($"{{\"{name}\":\"{first}\"{more}}}")), HttpStatusCode.Created);
-        var b = await ReadAsync(await client.PostAsync(route + create, Json($"{{\"{name}\":\"{second}\"{more}}}")), HttpStatusCode.Created);
+        var a = await Json(await client.PostAsync(route + create, Body($"{{\"{name}\":\"{first}\"{more}}}")), HttpStatusCode.Created);
+        var b = await Json(await client.PostAsync(route + create, Body($"{{\"{name}\":\"{second}\"{more}}}")), HttpStatusCode.Created);
         uint idA = a.GetProperty("id").GetUInt32(), idB = b.GetProperty("id").GetUInt32();
 
         var all = await client.GetFromJsonAsync<JsonElement[]>(route);
@@ -47,13 +41,13 @@ public class Area7RouteTests(WebAdminHost host)
         Assert.Equal(second, (await client.GetFromJsonAsync<JsonElement>($"{route}/{idB}")).GetProperty(name).GetString());
         Assert.Equal(idB, (await client.GetFromJsonAsync<JsonElement>($"{route}?{name}={second}")).GetProperty("id").GetUInt32());
 
-        await ReadAsync(await client.PutAsync($"{route}/{idA}", Json(put)), HttpStatusCode.NoContent);
+        await Json(await client.PutAsync($"{route}/{idA}", Body(put)), HttpStatusCode.NoContent);
         Assert.Equal(expected, (await client.GetFromJsonAsync<JsonElement>($"{route}/{idA}")).GetProperty(property).ToString());
 
-        await ReadAsync(await client.DeleteAsync($"{route}/{idB}"), HttpStatusCode.NoContent);
-        var gone = await ReadAsync(await client.GetAsync($"{route}/{idB}"), HttpStatusCode.NotFound);
+        await Json(await client.DeleteAsync($"{route}/{idB}"), HttpStatusCode.NoContent);
+        var gone = await Json(await client.GetAsync($"{route}/{idB}"), HttpStatusCode.NotFound);
         Assert.Contains(idB.ToString(), gone.GetProperty("msg").GetString());
-        await ReadAsync(await client.DeleteAsync($"{route}/{idA}"), HttpStatusCode.NoContent);
+        await Json(await client.DeleteAsync($"{route}/{idA}"), HttpStatusCode.NoContent);
     }
 
     // A HALB balances gateways of its site: one stands before the walk.
@@ -61,7 +55,7 @@ public class Area7RouteTests(WebAdminHost host)
     public async Task Halb_walks_post_get_put_delete()
     {
         var client = await host.LoggedOnClientAsync();
-        await client.PostAsync("api/Gateway", Json("{\"server\":\"127.0.0.17\",\"noInstall\":true}"));
+        await client.PostAsync("api/Gateway", Body("{\"server\":\"127.0.0.17\",\"noInstall\":true}"));
 
         await Object_kind_walks_post_get_put_delete("api/HALB", "name", "w7-halb1", "w7-halb2", ",\"ipVersion\":\"Version4\",\"virtualIPv4\":\"127.0.0.9\",\"subnetMask\":\"255.0.0.0\",\"enableGatewayPayload\":true,\"lbGateways\":[\"127.0.0.17\"]", "{\"description\":\"area7\"}", "description", "area7");
     }
@@ -71,7 +65,7 @@ public class Area7RouteTests(WebAdminHost host)
     public async Task Rds_template_walks_post_get_put_delete()
     {
         var client = await host.LoggedOnClientAsync();
-        var provider = await ReadAsync(await client.PostAsync("api/Provider/vcenter", Json("{\"server\":\"vc-w7.example.lan\",\"providerUsername\":\"root\",\"providerPassword\":\"pw\",\"vCenterVersion\":\"v8_0\"}")), HttpStatusCode.Created);
+        var provider = await Json(await client.PostAsync("api/Provider/vcenter", Body("{\"server\":\"vc-w7.example.lan\",\"providerUsername\":\"root\",\"providerPassword\":\"pw\",\"vCenterVersion\":\"v8_0\"}")), HttpStatusCode.Created);
 
         await Object_kind_walks_post_get_put_delete("api/RDS/Template", "name", "FAKE-VDI-TEMPLATE-W7", "FAKE-VDI-TEMPLATE-W7-2", $",\"providerId\":{provider.GetProperty("id")},\"vmId\":\"fake_guest_agent_for_integration_testing_W7\",\"domain\":\"d.lan\",\"domainPassword\":\"pw\",\"administrator\":\"adm\",\"adminPassword\":\"pw\"", "{\"description\":\"area7\"}", "description", "area7");
         Assert.NotNull(await client.GetFromJsonAsync<JsonElement[]>("api/RDS/Template/status"));
@@ -86,7 +80,7 @@ public class Area7RouteTests(WebAdminHost host)
         using var cert = new System.Security.Cryptography.X509Certificates.CertificateRequest("CN=w7-import", key, System.Security.Cryptography.HashAlgorithmName.SHA256, System.Security.Cryptography.RSASignaturePadding.Pkcs1).CreateSelfSigned(DateTimeOffset.Now, DateTimeOffset.Now.AddDays(90));
         var form = new MultipartFormDataContent { { new StringContent("w7-import"), "name" }, { new StringContent(cert.ExportCertificatePem()), "CertificateFile", "w7.crt" }, { new StringContent(key.ExportPkcs8PrivateKeyPem()), "PrivateKeyFile", "w7.key" } };
 
-        var imported = await ReadAsync(await client.PostAsync("api/Certificates/ImportCertificate", form), HttpStatusCode.Created);
+        var imported = await Json(await client.PostAsync("api/Certificates/ImportCertificate", form), HttpStatusCode.Created);
 
         Assert.Equal(2, imported.GetProperty("type").GetInt32());
         Assert.Equal("w7-import", (await client.GetFromJsonAsync<JsonElement>($"api/Certificates/{imported.GetProperty("id")}")).GetProperty("commonName").GetString());
@@ -97,8 +91,8 @@ public class Area7RouteTests(WebAdminHost host)
     public async Task Own_broker_log_is_set_cleared_and_retrieved()
     {
         var client = await host.LoggedOnClientAsync();
-        await ReadAsync(await client.PutAsync("api/Agent/logs?serverType=Broker", Json("{\"logLevel\":\"Extended\",\"durationInSec\":3600}")), HttpStatusCode.NoContent);
-        await ReadAsync(await client.DeleteAsync("api/Agent/logs?serverType=Broker"), HttpStatusCode.NoContent);
+        await Json(await client.PutAsync("api/Agent/logs?serverType=Broker", Body("{\"logLevel\":\"Extended\",\"durationInSec\":3600}")), HttpStatusCode.NoContent);
+        await Json(await client.DeleteAsync("api/Agent/logs?serverType=Broker"), HttpStatusCode.NoContent);
 
         using var logs = new System.IO.Compression.ZipArchive(await client.GetStreamAsync("api/Agent/logs?serverType=Broker"));
         using var inner = new System.IO.Compression.ZipArchive(Assert.Single(logs.Entries).Open());
@@ -111,19 +105,19 @@ public class Area7RouteTests(WebAdminHost host)
     public async Task Broker_priority_agents_sessions_and_pool_members_answer()
     {
         var client = await host.LoggedOnClientAsync();
-        var a = await ReadAsync(await client.PostAsync("api/ConnectionBroker", Json("{\"server\":\"127.0.0.31\",\"noInstall\":true}")), HttpStatusCode.Created);
-        var b = await ReadAsync(await client.PostAsync("api/ConnectionBroker", Json("{\"server\":\"127.0.0.32\",\"noInstall\":true}")), HttpStatusCode.Created);
+        var a = await Json(await client.PostAsync("api/ConnectionBroker", Body("{\"server\":\"127.0.0.31\",\"noInstall\":true}")), HttpStatusCode.Created);
+        var b = await Json(await client.PostAsync("api/ConnectionBroker", Body("{\"server\":\"127.0.0.32\",\"noInstall\":true}")), HttpStatusCode.Created);
 
-        await ReadAsync(await client.PutAsync($"api/ConnectionBroker/{b.GetProperty("id")}/priority", Json("{\"direction\":\"Up\"}")), HttpStatusCode.NoContent);
+        await Json(await client.PutAsync($"api/ConnectionBroker/{b.GetProperty("id")}/priority", Body("{\"direction\":\"Up\"}")), HttpStatusCode.NoContent);
 
         Assert.Equal(a.GetProperty("priority").GetInt32(), (await client.GetFromJsonAsync<JsonElement>($"api/ConnectionBroker/{b.GetProperty("id")}")).GetProperty("priority").GetInt32());
         await client.DeleteAsync($"api/ConnectionBroker/{a.GetProperty("id")}");
         await client.DeleteAsync($"api/ConnectionBroker/{b.GetProperty("id")}");
         Assert.Contains(await client.GetFromJsonAsync<JsonElement[]>("api/Agent"), o => o.GetProperty("serverType").GetInt32() == 7 && o.GetProperty("agentState").GetInt32() == 0);
         Assert.Empty(await client.GetFromJsonAsync<JsonElement[]>("api/RDSession"));
-        var pool = await ReadAsync(await client.PostAsync("api/RDS/HostPool", Json("{\"name\":\"w7-members\"}")), HttpStatusCode.Created);
-        var rds = await ReadAsync(await client.PostAsync("api/RDS/Host", Json("{\"server\":\"w7-member\",\"noInstall\":true}")), HttpStatusCode.Created);
-        await ReadAsync(await client.PutAsync($"api/RDS/HostPool/{pool.GetProperty("id")}/Members", Json($"{{\"rdsIds\":[{rds.GetProperty("id")}]}}")), HttpStatusCode.NoContent);
+        var pool = await Json(await client.PostAsync("api/RDS/HostPool", Body("{\"name\":\"w7-members\"}")), HttpStatusCode.Created);
+        var rds = await Json(await client.PostAsync("api/RDS/Host", Body("{\"server\":\"w7-member\",\"noInstall\":true}")), HttpStatusCode.Created);
+        await Json(await client.PutAsync($"api/RDS/HostPool/{pool.GetProperty("id")}/Members", Body($"{{\"rdsIds\":[{rds.GetProperty("id")}]}}")), HttpStatusCode.NoContent);
         Assert.Equal(rds.GetProperty("id").GetUInt32(), Assert.Single(await client.GetFromJsonAsync<JsonElement[]>($"api/RDS/HostPool/{pool.GetProperty("id")}/Members")).GetProperty("id").GetUInt32());
         Assert.Contains(await client.GetFromJsonAsync<JsonElement[]>("api/RDS/HostPool/status"), o => o.GetProperty("name").GetString() == "w7-members");
     }
@@ -133,14 +127,14 @@ public class Area7RouteTests(WebAdminHost host)
     public async Task Performance_monitor_url_and_site_promotion_answer()
     {
         var client = await host.LoggedOnClientAsync();
-        await ReadAsync(await client.PutAsync("api/PerformanceMonitor", Json("{\"enabled\":true,\"server\":\"127.0.0.1\",\"port\":3000}")), HttpStatusCode.NoContent);
+        await Json(await client.PutAsync("api/PerformanceMonitor", Body("{\"enabled\":true,\"server\":\"127.0.0.1\",\"port\":3000}")), HttpStatusCode.NoContent);
 
         Assert.Equal("http://127.0.0.1:3000/?theme=dark", await client.GetStringAsync("api/PerformanceMonitor/URL"));
 
-        var site = await ReadAsync(await client.PostAsync("api/Site", Json("{\"name\":\"w7-promote\",\"server\":\"127.0.0.33\",\"noInstall\":true}")), HttpStatusCode.Created);
-        var refused = await ReadAsync(await client.PostAsync($"api/Site/{site.GetProperty("id")}/promote", Json("{\"email\":\"w7@example.com\",\"password\":\"x\",\"key\":\"W7\"}")), HttpStatusCode.BadRequest);
+        var site = await Json(await client.PostAsync("api/Site", Body("{\"name\":\"w7-promote\",\"server\":\"127.0.0.33\",\"noInstall\":true}")), HttpStatusCode.Created);
+        var refused = await Json(await client.PostAsync($"api/Site/{site.GetProperty("id")}/promote", Body("{\"email\":\"w7@example.com\",\"password\":\"x\",\"key\":\"W7\"}")), HttpStatusCode.BadRequest);
         Assert.Contains("The licensing server refused the request", refused.GetProperty("msg").GetString());
-        await ReadAsync(await client.DeleteAsync($"api/Site/{site.GetProperty("id")}"), HttpStatusCode.NoContent);
+        await Json(await client.DeleteAsync($"api/Site/{site.GetProperty("id")}"), HttpStatusCode.NoContent);
     }
 
     // The RD session monitoring settings have no route: the web console's hub sets and reads them.
@@ -171,7 +165,7 @@ public class Area7RouteTests(WebAdminHost host)
     public async Task Status_route_reports_the_agent_state(string route, string post, int state)
     {
         var client = await host.LoggedOnClientAsync();
-        uint id = post == null ? 1 : (await ReadAsync(await client.PostAsync(route, Json(post)), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
+        uint id = post == null ? 1 : (await Json(await client.PostAsync(route, Body(post)), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
 
         var status = await client.GetFromJsonAsync<JsonElement>($"{route}/{id}/status");
 
@@ -183,7 +177,7 @@ public class Area7RouteTests(WebAdminHost host)
     {
         var client = await host.LoggedOnClientAsync();
 
-        await ReadAsync(await client.PutAsync("api/RDSDefaultSettings", Json("{\"maxSessions\":90}")), HttpStatusCode.NoContent);
+        await Json(await client.PutAsync("api/RDSDefaultSettings", Body("{\"maxSessions\":90}")), HttpStatusCode.NoContent);
 
         Assert.Equal(90, (await client.GetFromJsonAsync<JsonElement>("api/RDSDefaultSettings")).GetProperty("maxSessions").GetInt32());
     }
@@ -201,12 +195,12 @@ public class Area7RouteTests(WebAdminHost host)
     public async Task Mistake_is_answered_with_the_engines_error(string method, string route, string body, HttpStatusCode code, string message)
     {
         var client = await host.LoggedOnClientAsync();
-        await client.PostAsync("api/RDS/HostPool", Json("{\"name\":\"w7-twice\"}"));
-        await client.PostAsync("api/RDS/Host", Json("{\"server\":\"w7-cmd\",\"noInstall\":true}"));
+        await client.PostAsync("api/RDS/HostPool", Body("{\"name\":\"w7-twice\"}"));
+        await client.PostAsync("api/RDS/Host", Body("{\"server\":\"w7-cmd\",\"noInstall\":true}"));
 
         var cmd = (await client.GetFromJsonAsync<JsonElement>("api/RDS/Host?server=w7-cmd")).GetProperty("id");
-        var response = await client.SendAsync(new HttpRequestMessage(new HttpMethod(method), route.Replace("{cmd}", cmd.ToString())) { Content = body == null ? null : Json(body) });
+        var response = await client.SendAsync(new HttpRequestMessage(new HttpMethod(method), route.Replace("{cmd}", cmd.ToString())) { Content = body == null ? null : Body(body) });
 
-        Assert.Contains(message, (await ReadAsync(response, code)).GetProperty("msg").GetString());
+        Assert.Contains(message, (await Json(response, code)).GetProperty("msg").GetString());
     }
 }

@@ -5,6 +5,7 @@ using System.Threading.Channels;
 using Microsoft.AspNetCore.Http.Connections;
 using Microsoft.AspNetCore.SignalR.Client;
 using RASAdminEngine.Core.Exceptions;
+using static WebAdminService.Tests.HttpAnswer;
 
 namespace WebAdminService.Tests;
 
@@ -14,12 +15,6 @@ namespace WebAdminService.Tests;
 [Collection(nameof(WebAdminHost))]
 public class Area8RouteTests(WebAdminHost host)
 {
-    private static async Task<JsonElement> JsonAsync(HttpResponseMessage response, HttpStatusCode expected)
-    {
-        Assert.Equal(expected, response.StatusCode);
-        return await response.Content.ReadFromJsonAsync<JsonElement>();
-    }
-
     /// <summary>
     /// One object kind's job chain: two New, the list, one by id and by name, a Set and the Get that shows it,
     /// the status of the first, a Remove and the Get that no longer finds it.
@@ -27,8 +22,8 @@ public class Area8RouteTests(WebAdminHost host)
     private static async Task ChainAsync(HttpClient client, string route, string newRoute, object first, object second, string secondName,
         object change, string statusRoute)
     {
-        var one = await JsonAsync(await client.PostAsJsonAsync(newRoute, first), HttpStatusCode.Created);
-        var two = await JsonAsync(await client.PostAsJsonAsync(newRoute, second), HttpStatusCode.Created);
+        var one = await Json(await client.PostAsJsonAsync(newRoute, first), HttpStatusCode.Created);
+        var two = await Json(await client.PostAsJsonAsync(newRoute, second), HttpStatusCode.Created);
         uint id = two.GetProperty("id").GetUInt32(), firstId = one.GetProperty("id").GetUInt32();
 
         var all = await client.GetFromJsonAsync<JsonElement>(route);
@@ -60,10 +55,10 @@ public class Area8RouteTests(WebAdminHost host)
     public async Task VDI_host_pool_routes_add_list_find_change_and_remove_pools()
     {
         var client = await host.LoggedOnClientAsync();
-        var pool = await JsonAsync(await client.PostAsJsonAsync("api/VDI/HostPool", new { name = "PoolWeb8-0", provisioningType = "Standalone" }), HttpStatusCode.Created);
+        var pool = await Json(await client.PostAsJsonAsync("api/VDI/HostPool", new { name = "PoolWeb8-0", provisioningType = "Standalone" }), HttpStatusCode.Created);
         string members = $"api/VDI/HostPool/{pool.GetProperty("id")}/Members";
         Assert.Empty((await client.GetFromJsonAsync<JsonElement>(members)).EnumerateArray());
-        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/hyperv",
+        var provider = await Json(await client.PostAsJsonAsync("api/Provider/hyperv",
             new { server = "hv-pool8.example.lan", providerUsername = "root", providerPassword = "pw", hyperVVersion = "Win2019Std" }), HttpStatusCode.Created);
         Assert.Equal(HttpStatusCode.Created, (await client.PostAsJsonAsync(members, new { type = "AllHostsInProvider", name = "all", providerId = provider.GetProperty("id").GetUInt32() })).StatusCode);
         var member = Assert.Single((await client.GetFromJsonAsync<JsonElement>(members)).EnumerateArray());
@@ -78,14 +73,14 @@ public class Area8RouteTests(WebAdminHost host)
     public async Task AVD_workspace_and_host_pool_routes_add_list_find_change_and_remove_them()
     {
         var client = await host.LoggedOnClientAsync();
-        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/avd",
+        var provider = await Json(await client.PostAsJsonAsync("api/Provider/avd",
             new { name = "AVD-web8", providerUsername = "app", providerPassword = "pw", tenantID = "t", subscriptionID = "s", avdVersion = 0 }), HttpStatusCode.Created);
         uint providerId = provider.GetProperty("id").GetUInt32();
         object Workspace(string name) => new { name, providerId, resourceGroup = "rg", location = "westeurope" };
         await ChainAsync(client, "api/AVD/Workspace", "api/AVD/Workspace", Workspace("WS-web8"), Workspace("WS2-web8"), "WS2-web8",
             new { description = "changed" }, "api/AVD/Workspace/{0}/status");
 
-        var workspace = await JsonAsync(await client.PostAsJsonAsync("api/AVD/Workspace", Workspace("WS3-web8")), HttpStatusCode.Created);
+        var workspace = await Json(await client.PostAsJsonAsync("api/AVD/Workspace", Workspace("WS3-web8")), HttpStatusCode.Created);
         object Pool(string name, string provisioningType) => new
         {
             name, workspaceId = workspace.GetProperty("id").GetUInt32(), resourceGroup = "rg", location = "westeurope",
@@ -95,7 +90,7 @@ public class Area8RouteTests(WebAdminHost host)
             new { description = "changed" }, "api/AVD/HostPool/{0}/status");
 
         // a personal pool's users: the farm records each one assigned (an account of its directory) once
-        var personal = await JsonAsync(await client.PostAsJsonAsync("api/AVD/HostPool", new
+        var personal = await Json(await client.PostAsJsonAsync("api/AVD/HostPool", new
         {
             name = "HP3-web8", workspaceId = workspace.GetProperty("id").GetUInt32(), resourceGroup = "rg", location = "westeurope",
             poolType = 1, publishingType = 1, loadBalancerType = 2, provisioningType = "Standalone"
@@ -115,7 +110,7 @@ public class Area8RouteTests(WebAdminHost host)
     public async Task VDI_template_routes_add_list_find_change_and_remove_templates()
     {
         var client = await host.LoggedOnClientAsync();
-        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/vcenter",
+        var provider = await Json(await client.PostAsJsonAsync("api/Provider/vcenter",
             new { server = "vc-tpl-web8.example.lan", providerUsername = "root", providerPassword = "pw", vCenterVersion = "v8_0" }), HttpStatusCode.Created);
         // the engine's own integration-testing guest stands for a VM: this farm has no provider agent to report one
         object Template(string name) => new
@@ -123,7 +118,7 @@ public class Area8RouteTests(WebAdminHost host)
             providerId = provider.GetProperty("id").GetUInt32(), vmId = "fake_guest_agent_for_integration_testing_" + name, name,
             domain = "d.lan", domainPassword = "pw", administrator = "adm", adminPassword = "pw"
         };
-        var template = await JsonAsync(await client.PostAsJsonAsync("api/VDI/Template", Template("FAKE-VDI-TEMPLATE-W8-0")), HttpStatusCode.Created);
+        var template = await Json(await client.PostAsJsonAsync("api/VDI/Template", Template("FAKE-VDI-TEMPLATE-W8-0")), HttpStatusCode.Created);
         string keys = $"api/VDI/Template/{template.GetProperty("id")}/LicenseKey";
         Assert.Equal(HttpStatusCode.Created, (await client.PostAsJsonAsync(keys, new { key = "KEY-W8", keyLimit = 5 })).StatusCode);
         Assert.Equal("KEY-W8", (await client.GetFromJsonAsync<JsonElement>(keys)).GetProperty("keys")[0].GetProperty("licenseKey").GetString());
@@ -136,9 +131,9 @@ public class Area8RouteTests(WebAdminHost host)
     public async Task VDI_template_version_routes_list_find_change_and_remove_the_versions_that_maintenance_creates()
     {
         var client = await host.LoggedOnClientAsync();
-        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/vcenter",
+        var provider = await Json(await client.PostAsJsonAsync("api/Provider/vcenter",
             new { server = "vc-ver-web8.example.lan", providerUsername = "root", providerPassword = "pw", vCenterVersion = "v8_0" }), HttpStatusCode.Created);
-        var template = await JsonAsync(await client.PostAsJsonAsync("api/VDI/Template", new
+        var template = await Json(await client.PostAsJsonAsync("api/VDI/Template", new
         {
             providerId = provider.GetProperty("id").GetUInt32(), vmId = "fake_guest_agent_for_integration_testing_VW8", name = "FAKE-VDI-TEMPLATE-VW8",
             domain = "d.lan", domainPassword = "pw", administrator = "adm", adminPassword = "pw"
@@ -168,7 +163,7 @@ public class Area8RouteTests(WebAdminHost host)
         {
             Assert.Equal(HttpStatusCode.NoContent, (await client.PostAsync($"{route}/EnterMaintenance", null)).StatusCode);
             Assert.Equal(17, await StateAsync()); // Maintenance
-            Assert.Equal((int)ErrorCode.RemoteSett_UpdateObj, (await JsonAsync(await client.PostAsync($"{route}/EnterMaintenance", null), HttpStatusCode.BadRequest)).GetProperty("code").GetInt32());
+            Assert.Equal((int)ErrorCode.RemoteSett_UpdateObj, (await Json(await client.PostAsync($"{route}/EnterMaintenance", null), HttpStatusCode.BadRequest)).GetProperty("code").GetInt32());
             await HubAsync("Invoke-Template", new { id, objType = "VDITemplate", command = "ExitMaintenance", createTemplateVersion = true });
         }
         Assert.Equal(HttpStatusCode.NoContent, (await client.PostAsync($"{route}/EnterMaintenance", null)).StatusCode);
@@ -187,14 +182,14 @@ public class Area8RouteTests(WebAdminHost host)
 
         Assert.Equal(HttpStatusCode.NoContent, (await client.DeleteAsync($"{route}/Version/1")).StatusCode);
         Assert.Equal("Gold", Assert.Single((await client.GetFromJsonAsync<JsonElement>($"{route}/Version")).EnumerateArray()).GetProperty("name").GetString());
-        Assert.Equal("Object not found.", (await JsonAsync(await client.DeleteAsync($"{route}/Version/1"), HttpStatusCode.BadRequest)).GetProperty("msg").GetString());
+        Assert.Equal("Object not found.", (await Json(await client.DeleteAsync($"{route}/Version/1"), HttpStatusCode.BadRequest)).GetProperty("msg").GetString());
     }
 
     [Fact]
     public async Task VM_routes_answer_what_the_farm_holds()
     {
         var client = await host.LoggedOnClientAsync();
-        var provider = await JsonAsync(await client.PostAsJsonAsync("api/Provider/hyperv",
+        var provider = await Json(await client.PostAsJsonAsync("api/Provider/hyperv",
             new { server = "hv-vm8.example.lan", providerUsername = "root", providerPassword = "pw", hyperVVersion = "Win2019Std" }), HttpStatusCode.Created);
         uint id = provider.GetProperty("id").GetUInt32();
 
@@ -202,7 +197,7 @@ public class Area8RouteTests(WebAdminHost host)
         Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM")).EnumerateArray());
         Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM/VDIHost")).EnumerateArray());
         Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM/Host/Status")).EnumerateArray());
-        var error = await JsonAsync(await client.PostAsync($"api/Provider/{id}/VM/vm-1/Start", null), HttpStatusCode.NotFound);
+        var error = await Json(await client.PostAsync($"api/Provider/{id}/VM/vm-1/Start", null), HttpStatusCode.NotFound);
         Assert.Equal("VM not found.", error.GetProperty("msg").GetString());
     }
 
@@ -236,7 +231,7 @@ public class Area8RouteTests(WebAdminHost host)
         if (status == HttpStatusCode.Conflict)
             Assert.Equal(HttpStatusCode.Created, (await Send()).StatusCode);
 
-        var error = await JsonAsync(await Send(), status);
+        var error = await Json(await Send(), status);
 
         Assert.Equal((int)code, error.GetProperty("code").GetInt32());
     }

@@ -3,6 +3,7 @@ using System.Net.Http.Json;
 using System.Text;
 using System.Text.Json;
 using RASAdminEngine.Core.Exceptions;
+using static WebAdminService.Tests.HttpAnswer;
 
 namespace WebAdminService.Tests;
 
@@ -13,13 +14,6 @@ namespace WebAdminService.Tests;
 [Collection(nameof(WebAdminHost))]
 public class Area9RouteTests(WebAdminHost host)
 {
-    private static async Task<JsonElement> Json(HttpResponseMessage response, HttpStatusCode expected)
-    {
-        string body = await response.Content.ReadAsStringAsync();
-        Assert.True(response.StatusCode == expected, $"{response.StatusCode}: {body}");
-        return body.Length == 0 ? default : JsonDocument.Parse(body).RootElement;
-    }
-
     [Theory]
     [InlineData("Apps/RDS", """{"target":"C:\\app.exe"}""")]
     [InlineData("Desktops/RDS", "{}")]

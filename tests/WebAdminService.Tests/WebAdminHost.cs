@@ -1,3 +1,4 @@
+using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
 using Microsoft.AspNetCore.Hosting;
@@ -41,6 +42,17 @@ public class WebAdminHost : WebApplicationFactory<Startup>
         var session = await response.Content.ReadFromJsonAsync<JsonElement>();
         client.DefaultRequestHeaders.Add("auth_token", session.GetProperty("authToken").GetString());
         return client;
+    }
+}
+
+/// <summary>What the route tests check of an answer: its status (with the body in the message when it differs), then its JSON body, if any.</summary>
+public static class HttpAnswer
+{
+    public static async Task<JsonElement> Json(HttpResponseMessage response, HttpStatusCode expected = HttpStatusCode.OK)
+    {
+        string body = await response.Content.ReadAsStringAsync();
+        Assert.True(expected == response.StatusCode, $"{response.StatusCode}: {body}");
+        return body.Length == 0 ? default : JsonDocument.Parse(body).RootElement;
     }
 }
 

@@ -53,9 +53,9 @@ std::u16string ToUtf16(const std::string& s);
 char16_t* Dup16(const std::string& utf8);
 void SetOut(char16_t** out, const std::string& utf8);
 void SetBuf(UnicodeBuffer* buf, const std::string& utf8);
-std::string AccountSid(const std::string& account); // the SID of an account of the farm's directory (Area10.cpp)
+std::string AccountSid(const std::string& account); // the SID of an account of the farm's directory (Administrators.cpp)
 bool IsThisMachine(const std::string& server);       // a name or address of this machine, with or without a port (Farm.cpp)
-void AgentLog(uint32_t level, const std::string& line); // a line of this machine's broker's log, kept at its log level (Area7c.cpp)
+void AgentLog(uint32_t level, const std::string& line); // a line of this machine's broker's log, kept at its log level (BrokerLog.cpp)
 struct x509_st;
 void NewCertSerial(x509_st* cert); // a new certificate's random serial number, as version 3 (Crypto.cpp)
 

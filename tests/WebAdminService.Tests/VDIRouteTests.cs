@@ -13,7 +13,7 @@ namespace WebAdminService.Tests;
 /// The VDI routes (providers, VDI host pools, VDI default settings) over HTTP with the auth_token header.
 /// </summary>
 [Collection(nameof(WebAdminHost))]
-public class Area8RouteTests(WebAdminHost host)
+public class VDIRouteTests(WebAdminHost host)
 {
     /// <summary>
     /// One object kind's job chain: two New, the list, one by id and by name, a Set and the Get that shows it,

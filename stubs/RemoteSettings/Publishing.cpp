@@ -45,7 +45,7 @@ namespace
 {
 enum : uint32_t { TableSite = 9, TableAdmin = 33, TableTheme = 46, ThemeToImage = 106 };
 
-std::mutex g_area9;
+std::mutex g_iconsAndImages;
 
 using rs::Take;
 using rs::Text;
@@ -402,7 +402,7 @@ bool Allowed(xmlNodePtr item, uint32_t site, const Client& c)
 
 RS_EXPORT uint32_t Sett_CreateIcon(uint64_t h, LPCWSTR szFilePath, uint32_t dwIconIndex, uint32_t* dwIconID, uint32_t* dwHDIconID, char16_t** szError)
 {
-    std::lock_guard<std::mutex> guard(g_area9);
+    std::lock_guard<std::mutex> guard(g_iconsAndImages);
     uint32_t user, site;
     if (Connection(h, user, site))
         return SetOut(szError, "The session is not logged on to the farm."), RS_NotLoggedIn;
@@ -422,7 +422,7 @@ RS_EXPORT uint32_t Sett_CreateIcon(uint64_t h, LPCWSTR szFilePath, uint32_t dwIc
 RS_EXPORT uint32_t Sett_CreateIconFromData(uint64_t h, const char* szIconData, uint32_t dwIconSize, uint32_t dwIconDimensions, BOOL bHDIconType,
                                            uint32_t* dwIconID, char16_t** szError)
 {
-    std::lock_guard<std::mutex> guard(g_area9);
+    std::lock_guard<std::mutex> guard(g_iconsAndImages);
     uint32_t user, site;
     if (Connection(h, user, site))
         return SetOut(szError, "The session is not logged on to the farm."), RS_NotLoggedIn;
@@ -444,7 +444,7 @@ RS_EXPORT uint32_t Sett_GetPubObjIcon(uint64_t h, uint32_t dwPubObjID, uint32_t 
     char16_t *data = nullptr, *e = nullptr;
     if (uint32_t rc = Sett_GetPubObjByID(h, dwPubObjID, 0, 0, 0, &data, &e))
         return free(data), SetOut(szError, Take(e)), rc;
-    std::lock_guard<std::mutex> guard(g_area9);
+    std::lock_guard<std::mutex> guard(g_iconsAndImages);
     Xml x(Take(data));
     std::vector<const IconImage*> images;
     for (const char* node : {"IconID", "HDIconID"})
@@ -469,7 +469,7 @@ RS_EXPORT uint32_t Sett_GetPubObjIcon(uint64_t h, uint32_t dwPubObjID, uint32_t 
 
 RS_EXPORT uint32_t Sett_GetThemeCustomImage(uint64_t h, uint32_t dwSiteID, UnicodeBuffer* themeCustomImage, UnicodeBuffer* error)
 {
-    std::lock_guard<std::mutex> guard(g_area9);
+    std::lock_guard<std::mutex> guard(g_iconsAndImages);
     uint32_t user, site;
     if (Connection(h, user, site))
         return SetBuf(themeCustomImage, "<RootXML/>"), SetBuf(error, "The session is not logged on to the farm."), RS_NotLoggedIn;
@@ -494,7 +494,7 @@ RS_EXPORT uint32_t Sett_GetThemeCustomImage(uint64_t h, uint32_t dwSiteID, Unico
 
 RS_EXPORT uint32_t Sett_CreateThemeCustomImage(uint64_t h, LPCWSTR szName, uint32_t dwFormat, uint32_t dwSiteID, LPCWSTR szFilePath, char16_t** szError)
 {
-    std::lock_guard<std::mutex> guard(g_area9);
+    std::lock_guard<std::mutex> guard(g_iconsAndImages);
     uint32_t user, site;
     if (Connection(h, user, site))
         return SetOut(szError, "The session is not logged on to the farm."), RS_NotLoggedIn;
@@ -520,7 +520,7 @@ RS_EXPORT uint32_t Sett_CreateThemeCustomImage(uint64_t h, LPCWSTR szName, uint3
 
 RS_EXPORT uint32_t Sett_RenameThemeCustomImageName(uint64_t h, uint32_t dwID, LPCWSTR szName, char16_t** szError)
 {
-    std::lock_guard<std::mutex> guard(g_area9);
+    std::lock_guard<std::mutex> guard(g_iconsAndImages);
     uint32_t user, site;
     std::string err, name = ToUtf8(szName);
     if (Connection(h, user, site))
@@ -538,7 +538,7 @@ RS_EXPORT uint32_t Sett_RenameThemeCustomImageName(uint64_t h, uint32_t dwID, LP
 
 RS_EXPORT uint32_t Sett_DeleteThemeCustomImage(uint64_t h, uint32_t dwID, char16_t** szError)
 {
-    std::lock_guard<std::mutex> guard(g_area9);
+    std::lock_guard<std::mutex> guard(g_iconsAndImages);
     uint32_t user, site;
     std::string err;
     if (Connection(h, user, site))
@@ -554,7 +554,7 @@ RS_EXPORT uint32_t Sett_DeleteThemeCustomImage(uint64_t h, uint32_t dwID, char16
 
 RS_EXPORT uint32_t Sett_GetThemeCustomImageFile(uint64_t h, uint32_t dwID, LPCWSTR szDirPath, char16_t** szFilePath, char16_t** szError)
 {
-    std::lock_guard<std::mutex> guard(g_area9);
+    std::lock_guard<std::mutex> guard(g_iconsAndImages);
     uint32_t user, site;
     std::string err, path;
     if (Connection(h, user, site))

@@ -10,7 +10,7 @@ namespace WebAdminService.Tests;
 /// over HTTPS with the auth_token header of a logon.
 /// </summary>
 [Collection(nameof(WebAdminHost))]
-public class Area10RouteTests(WebAdminHost host)
+public class AuthenticationRouteTests(WebAdminHost host)
 {
     // This machine's accounts, which the farm's directory holds: users, and groups not named like a user.
     private static readonly string[] Users = File.ReadAllLines("/etc/passwd").Select(l => l.Split(':')[0]).ToArray();

@@ -11,7 +11,7 @@ namespace RASAdmin.Tests
     // The publishing, client policy, theme, device group and URL redirection jobs through the imported module, logged on
     // as in the README; in the session tests' collection, since the module holds one session for the process.
     [Collection("RASAdmin session")]
-    public class Area9Tests : ModuleSession
+    public class PublishingTests : ModuleSession
     {
         [Theory]
         [InlineData("RDSApp", "-Target C:\\app.exe")]
@@ -84,7 +84,7 @@ namespace RASAdmin.Tests
         [Fact]
         public void ClientPoliciesAreDuplicatedExportedAndImportedUnderTheirOrANewName()
         {
-            string file = Path.Combine(Directory.CreateTempSubdirectory("area9-policies").FullName, "policies.xml");
+            string file = Path.Combine(Directory.CreateTempSubdirectory("client-policies").FullName, "policies.xml");
             dynamic policy = Assert.Single(Ok("New-RASClientPolicy -Name ModExported"));
             Ok($"Set-RASClientPolicy -Id {policy.Id} -Description exported");
             Assert.Equal("ModExported (1)", (string)Assert.Single(Ok($"Invoke-RASClientPolicy -Duplicate -Id {policy.Id}")).Name);
@@ -189,7 +189,7 @@ namespace RASAdmin.Tests
         [Fact]
         public void AnIconSetFromAFileIsWrittenBackAsIcoOrPng()
         {
-            string dir = Directory.CreateTempSubdirectory("area9-icons").FullName, ico = Path.Combine(dir, "app.ico"), text = Path.Combine(dir, "bad.ico");
+            string dir = Directory.CreateTempSubdirectory("icons").FullName, ico = Path.Combine(dir, "app.ico"), text = Path.Combine(dir, "bad.ico");
             File.WriteAllBytes(ico, Ico(16, 48));
             File.WriteAllText(text, "no icon");
             dynamic app = Assert.Single(Ok("New-RASPubRDSApp -Name ModIcon -Target C:\\app.exe"));
@@ -207,7 +207,7 @@ namespace RASAdmin.Tests
         [Fact]
         public void ThemeImagesAndCustomImagesAreKeptWrittenBackAndRemovedWhenNoThemeShowsThem()
         {
-            string dir = Directory.CreateTempSubdirectory("area9-images").FullName, jpg = Path.Combine(dir, "banner.jpg"), svg = Path.Combine(dir, "logo.svg");
+            string dir = Directory.CreateTempSubdirectory("theme-images").FullName, jpg = Path.Combine(dir, "banner.jpg"), svg = Path.Combine(dir, "logo.svg");
             File.WriteAllBytes(jpg, new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 0, 0x10, 0xFF, 0xD9 });
             File.WriteAllText(svg, "<svg xmlns='http://www.w3.org/2000/svg'/>");
             Ok($"Add-RASThemeCustomImage -ImageFile {jpg} -Name ModBanner; Add-RASThemeCustomImage -ImageFile {svg}");

@@ -8,7 +8,7 @@ namespace RASAdmin.Tests
     // The MFA, SAML IdP, tenant, authentication settings, administrator and permission jobs through the imported module,
     // logged on as in the README; in the session tests' collection, since the module holds one session for the process.
     [Collection("RASAdmin session")]
-    public class Area10Tests : ModuleSession
+    public class AuthenticationTests : ModuleSession
     {
         // New of two objects, the list, one by id and by name, Set and Get, Remove and Get: the object kinds with a table.
         [Theory]
@@ -50,7 +50,7 @@ namespace RASAdmin.Tests
         [Fact]
         public void ASAMLIdPIsMadeFromItsMetadataFile()
         {
-            string file = Path.Combine(Path.GetTempPath(), "area10-idp.xml");
+            string file = Path.Combine(Path.GetTempPath(), "saml-idp.xml");
             File.WriteAllText(file, "<EntityDescriptor xmlns=\"urn:oasis:names:tc:SAML:2.0:metadata\" entityID=\"https://idp.example.test/saml\"><IDPSSODescriptor>"
                 + "<SingleSignOnService Location=\"https://idp.example.test/sso\"/></IDPSSODescriptor></EntityDescriptor>");
 
@@ -63,7 +63,7 @@ namespace RASAdmin.Tests
         [Fact]
         public void MFAUsersAreImportedFoundAndReset()
         {
-            string csv = Path.Combine(Path.GetTempPath(), "area10-users.csv");
+            string csv = Path.Combine(Path.GetTempPath(), "mfa-users.csv");
             File.WriteAllText(csv, "alice,one\nbob,two\n");
             Ok($"Add-RASMFAUsers -FilePath {csv}");
 

@@ -12,7 +12,7 @@ namespace WebAdminService.Tests;
 /// and URL redirection settings, behind the auth_token of a logon.
 /// </summary>
 [Collection(nameof(WebAdminHost))]
-public class Area9RouteTests(WebAdminHost host)
+public class PublishingRouteTests(WebAdminHost host)
 {
     [Theory]
     [InlineData("Apps/RDS", """{"target":"C:\\app.exe"}""")]

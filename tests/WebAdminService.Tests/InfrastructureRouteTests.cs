@@ -14,21 +14,21 @@ namespace WebAdminService.Tests;
 /// and sites, over HTTPS with the auth_token header, against the RemoteSettings stand-in's farm of the test process.
 /// </summary>
 [Collection(nameof(WebAdminHost))]
-public class Area7RouteTests(WebAdminHost host)
+public class InfrastructureRouteTests(WebAdminHost host)
 {
     private static StringContent Body(string json) => new(json, Encoding.UTF8, "application/json");
 
     // POST of two, GET of the list, by id and by name, PUT of a property and a GET showing it, DELETE and a GET answering 404.
     [Theory]
-    [InlineData("api/RDS/Host", "server", "w7-rds1", "w7-rds2", ",\"noInstall\":true", "{\"description\":\"area7\"}", "description", "area7")]
-    [InlineData("api/RDS/HostPool", "name", "w7-pool1", "w7-pool2", "", "{\"description\":\"area7\"}", "description", "area7")]
-    [InlineData("api/Gateway", "server", "127.0.0.12", "127.0.0.13", ",\"noInstall\":true", "{\"description\":\"area7\"}", "description", "area7")]
-    [InlineData("api/ConnectionBroker", "server", "127.0.0.12", "127.0.0.13", ",\"noInstall\":true", "{\"description\":\"area7\"}", "description", "area7")]
-    [InlineData("api/EnrollmentServer", "server", "127.0.0.12", "127.0.0.13", ",\"noInstall\":true", "{\"description\":\"area7\"}", "description", "area7")]
+    [InlineData("api/RDS/Host", "server", "w7-rds1", "w7-rds2", ",\"noInstall\":true", "{\"description\":\"described\"}", "description", "described")]
+    [InlineData("api/RDS/HostPool", "name", "w7-pool1", "w7-pool2", "", "{\"description\":\"described\"}", "description", "described")]
+    [InlineData("api/Gateway", "server", "127.0.0.12", "127.0.0.13", ",\"noInstall\":true", "{\"description\":\"described\"}", "description", "described")]
+    [InlineData("api/ConnectionBroker", "server", "127.0.0.12", "127.0.0.13", ",\"noInstall\":true", "{\"description\":\"described\"}", "description", "described")]
+    [InlineData("api/EnrollmentServer", "server", "127.0.0.12", "127.0.0.13", ",\"noInstall\":true", "{\"description\":\"described\"}", "description", "described")]
     [InlineData("api/CustomRoutes", "name", "w7-route1", "w7-route2", ",\"publicAddress\":\"ras.example.com\"", "{\"port\":8080}", "port", "8080")]
     [InlineData("api/TunnelingPolicy", "ip", "10.8.0.1", "10.8.0.2", "", "{\"newIP\":\"10.8.0.3\"}", "ip", "10.8.0.3")]
     [InlineData("api/Site", "name", "w7-site1", "w7-site2", ",\"server\":\"127.0.0.12\",\"noInstall\":true", "{\"newName\":\"w7-site3\"}", "name", "w7-site3")]
-    [InlineData("api/Certificates", "name", "w7-cert1", "w7-cert2", ",\"email\":\"w7@example.com\",\"commonName\":\"w7.example.com\",\"countryCode\":\"US\",\"keySize\":0", "{\"description\":\"area7\"}", "description", "area7", "/GenerateSelfSigned")]
+    [InlineData("api/Certificates", "name", "w7-cert1", "w7-cert2", ",\"email\":\"w7@example.com\",\"commonName\":\"w7.example.com\",\"countryCode\":\"US\",\"keySize\":0", "{\"description\":\"described\"}", "description", "described", "/GenerateSelfSigned")]
     public async Task Object_kind_walks_post_get_put_delete(string route, string name, string first, string second, string more, string put, string property, string expected, string create = "")
     {
         var client = await host.LoggedOnClientAsync();
@@ -57,7 +57,7 @@ public class Area7RouteTests(WebAdminHost host)
         var client = await host.LoggedOnClientAsync();
         await client.PostAsync("api/Gateway", Body("{\"server\":\"127.0.0.17\",\"noInstall\":true}"));
 
-        await Object_kind_walks_post_get_put_delete("api/HALB", "name", "w7-halb1", "w7-halb2", ",\"ipVersion\":\"Version4\",\"virtualIPv4\":\"127.0.0.9\",\"subnetMask\":\"255.0.0.0\",\"enableGatewayPayload\":true,\"lbGateways\":[\"127.0.0.17\"]", "{\"description\":\"area7\"}", "description", "area7");
+        await Object_kind_walks_post_get_put_delete("api/HALB", "name", "w7-halb1", "w7-halb2", ",\"ipVersion\":\"Version4\",\"virtualIPv4\":\"127.0.0.9\",\"subnetMask\":\"255.0.0.0\",\"enableGatewayPayload\":true,\"lbGateways\":[\"127.0.0.17\"]", "{\"description\":\"described\"}", "description", "described");
     }
 
     // An RD session host template stands on a provider's VM: the engine's own integration-testing guest stands for one (no provider agent here).
@@ -67,7 +67,7 @@ public class Area7RouteTests(WebAdminHost host)
         var client = await host.LoggedOnClientAsync();
         var provider = await Json(await client.PostAsync("api/Provider/vcenter", Body("{\"server\":\"vc-w7.example.lan\",\"providerUsername\":\"root\",\"providerPassword\":\"pw\",\"vCenterVersion\":\"v8_0\"}")), HttpStatusCode.Created);
 
-        await Object_kind_walks_post_get_put_delete("api/RDS/Template", "name", "FAKE-VDI-TEMPLATE-W7", "FAKE-VDI-TEMPLATE-W7-2", $",\"providerId\":{provider.GetProperty("id")},\"vmId\":\"fake_guest_agent_for_integration_testing_W7\",\"domain\":\"d.lan\",\"domainPassword\":\"pw\",\"administrator\":\"adm\",\"adminPassword\":\"pw\"", "{\"description\":\"area7\"}", "description", "area7");
+        await Object_kind_walks_post_get_put_delete("api/RDS/Template", "name", "FAKE-VDI-TEMPLATE-W7", "FAKE-VDI-TEMPLATE-W7-2", $",\"providerId\":{provider.GetProperty("id")},\"vmId\":\"fake_guest_agent_for_integration_testing_W7\",\"domain\":\"d.lan\",\"domainPassword\":\"pw\",\"administrator\":\"adm\",\"adminPassword\":\"pw\"", "{\"description\":\"described\"}", "description", "described");
         Assert.NotNull(await client.GetFromJsonAsync<JsonElement[]>("api/RDS/Template/status"));
     }
 

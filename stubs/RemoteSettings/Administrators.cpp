@@ -37,7 +37,7 @@ enum : uint32_t { TableSite = 9, TableAdmin = 33 };
 enum : uint32_t { RootAdmin = 1, PowerAdmin = 0, CustomAdmin = 2 };           // PermissionType
 enum : uint32_t { AdminUser = 0, AdminGroup = 1, AdminUserGroup = 2 };         // AdminType
 
-std::mutex g_area10;
+std::mutex g_administrators;
 
 using namespace rs;
 
@@ -234,7 +234,7 @@ RS_EXPORT uint32_t Sett_GetPermObj(uint64_t h, uint32_t adminId, UnicodeBuffer* 
         return SetBuf(permObj, "<RootXML/>"), SetBuf(error, "The session is not logged on to the farm."), rc;
     if (ObjectData(h, TableAdmin, adminId, 0, err).empty())
         return SetBuf(permObj, "<RootXML/>"), SetBuf(error, "No administrator has id " + std::to_string(adminId) + "."), RS_GetObj;
-    std::lock_guard<std::mutex> guard(g_area10);
+    std::lock_guard<std::mutex> guard(g_administrators);
     auto it = g_permObjs.find(adminId);
     SetBuf(permObj, it == g_permObjs.end() ? "<RootXML/>" : it->second);
     return RS_OK;
@@ -251,7 +251,7 @@ RS_EXPORT uint32_t Sett_SetPermObj(uint64_t h, uint32_t adminId, LPCWSTR data, c
     Xml x(ToUtf8(data));
     if (!x.Root())
         return SetOut(error, "The permissions are not well-formed XML."), RS_UpdateObj;
-    std::lock_guard<std::mutex> guard(g_area10);
+    std::lock_guard<std::mutex> guard(g_administrators);
     g_permObjs[adminId] = Dump(x.Root());
     return RS_OK;
 }
@@ -310,7 +310,7 @@ RS_EXPORT uint32_t Sett_GetCurrentAdminSettings(uint64_t h, UnicodeBuffer* admin
         xml += Dump(p);
     if (type == CustomAdmin) // a custom administrator's permissions, as Set-RASCustomPermission stored them
     {
-        std::lock_guard<std::mutex> guard(g_area10);
+        std::lock_guard<std::mutex> guard(g_administrators);
         Xml custom(g_permObjs.count(user) ? g_permObjs[user] : "<RootXML/>");
         for (xmlNodePtr p = custom.Root() ? custom.Root()->children : nullptr; p; p = p->next)
             xml += Dump(p);
@@ -380,7 +380,7 @@ RS_EXPORT uint32_t MFA_ImportUsers(uint64_t h, uint64_t site, LPCWSTR dataIn, ui
     xmlNodePtr users = Child(x.Root(), "Users");
     if (!users)
         return SetOut(error, "The users to import are not well-formed."), RS_UpdateObj;
-    std::lock_guard<std::mutex> guard(g_area10);
+    std::lock_guard<std::mutex> guard(g_administrators);
     for (int i = 0;; ++i)
     {
         xmlNodePtr u = Child(users, ("item_" + std::to_string(i) + "_F").c_str());
@@ -399,7 +399,7 @@ RS_EXPORT uint32_t MFA_FindUsers(uint64_t h, uint64_t site, LPCWSTR pattern, uin
     if (uint32_t rc = MFAUsers(h, site, mfaId, type, key, err))
         return SetBuf(users, "<RootXML/>"), SetBuf(error, err), rc;
     std::replace(like.begin(), like.end(), '%', '*');
-    std::lock_guard<std::mutex> guard(g_area10);
+    std::lock_guard<std::mutex> guard(g_administrators);
     int n = 0;
     for (auto& u : g_mfaUsers[key])
         if (Matches(u.first, like, like.find('*') == std::string::npos))
@@ -415,7 +415,7 @@ RS_EXPORT uint32_t MFA_ResetUsers(uint64_t h, uint64_t site, const char** users,
     std::string err;
     if (uint32_t rc = MFAUsers(h, site, mfaId, type, key, err))
         return SetOut(error, err), rc;
-    std::lock_guard<std::mutex> guard(g_area10);
+    std::lock_guard<std::mutex> guard(g_administrators);
     auto& enrolled = g_mfaUsers[key];
     for (int32_t i = 0; i < count; ++i)
         if (!enrolled.erase(users[i] ? users[i] : ""))
@@ -429,7 +429,7 @@ RS_EXPORT uint32_t MFA_ResetAllUsers(uint64_t h, uint64_t site, uint32_t mfaId, 
     std::string err;
     if (uint32_t rc = MFAUsers(h, site, mfaId, type, key, err))
         return SetOut(error, err), rc;
-    std::lock_guard<std::mutex> guard(g_area10);
+    std::lock_guard<std::mutex> guard(g_administrators);
     g_mfaUsers[key].clear();
     return RS_OK;
 }

@@ -9,11 +9,11 @@ using Xunit;
 
 namespace RASAdmin.Tests
 {
-    // The jobs of farm and site settings, licensing, logon hours and notifications (issue 11), run as pwsh runs them:
+    // The jobs of farm and site settings, licensing, logon hours and notifications, run as pwsh runs them:
     // the module imported from its built RASAdmin.dll, each cmdlet through the pipeline, after New-RASSession.
     // The farm lives in the test process and the module keeps one session, so this class shares SessionJobsTests' collection.
     [Collection("RASAdmin session")]
-    public class Area11Tests : ModuleSession
+    public class FarmSettingsTests : ModuleSession
     {
         private (List<dynamic> Output, List<ErrorRecord> Errors) Script(string script)
         {
@@ -125,7 +125,7 @@ namespace RASAdmin.Tests
         [Fact]
         public void ExportedSettingsAreImportedBackAndTheImportLogsTheSessionOff()
         {
-            string file = Path.Combine(Path.GetTempPath(), $"area11-{Guid.NewGuid():N}.dat2");
+            string file = Path.Combine(Path.GetTempPath(), $"settings-{Guid.NewGuid():N}.dat2");
             One("New-RASLogonHours -Name 'Exported 11'");
             Assert.Equal(file, One($"Invoke-RASExportSettings -FilePath '{file}'"));
             Assert.Empty(Script("Remove-RASLogonHours -Name 'Exported 11'").Errors);
@@ -157,7 +157,7 @@ namespace RASAdmin.Tests
         // An MSIX image as this machine has it mounted: a folder holding a folder per package with its manifest.
         private static string MountedImage(params string[] packages)
         {
-            string image = Path.Combine(Path.GetTempPath(), $"area11-{Guid.NewGuid():N}.vhdx");
+            string image = Path.Combine(Path.GetTempPath(), $"msix-{Guid.NewGuid():N}.vhdx");
             foreach (string package in packages)
             {
                 Directory.CreateDirectory(Path.Combine(image, package + "_1.0.0.0_x64"));

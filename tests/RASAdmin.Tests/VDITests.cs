@@ -9,7 +9,7 @@ namespace RASAdmin.Tests
     // pipeline, against the farm stand-in of this test process. The module has one session, so these tests run in
     // the session tests' collection, one after another.
     [Collection("RASAdmin session")]
-    public class Area8Tests : ModuleSession
+    public class VDITests : ModuleSession
     {
         private new const string Password = "-ProviderUsername root -ProviderPassword (ConvertTo-SecureString pw -AsPlainText -Force) -NoInstall";
 

@@ -15,20 +15,20 @@ namespace RASAdmin.Tests
     // The jobs of RD session hosts and pools, gateways, brokers, enrollment servers, HALB, custom routes, tunneling
     // policies and sites, run as pwsh runs them: the module imported from its built RASAdmin.dll, logged on to the
     // RemoteSettings stand-in's farm (one per test process, shared with the other classes: names here are their own).
-    public class Area7Tests : ModuleSession
+    public class InfrastructureTests : ModuleSession
     {
         // New of two, Get of the list, by id and by name, Set of a property and a Get showing it, Remove and a Get showing it gone.
         [Theory]
-        [InlineData("RDSHost", "Server", "a7-rds1", "a7-rds2", "-NoInstall", "-Description area7", "Description", "area7")]
-        [InlineData("RDSHostPool", "Name", "a7-pool1", "a7-pool2", "", "-Description area7", "Description", "area7")]
-        [InlineData("Gateway", "Server", "127.0.0.2", "127.0.0.3", "-NoInstall", "-Description area7", "Description", "area7")]
-        [InlineData("ConnectionBroker", "Server", "127.0.0.2", "127.0.0.3", "-NoInstall", "-Description area7", "Description", "area7")]
-        [InlineData("EnrollmentServer", "Server", "127.0.0.2", "127.0.0.3", "-NoInstall", "-Description area7", "Description", "area7")]
+        [InlineData("RDSHost", "Server", "a7-rds1", "a7-rds2", "-NoInstall", "-Description described", "Description", "described")]
+        [InlineData("RDSHostPool", "Name", "a7-pool1", "a7-pool2", "", "-Description described", "Description", "described")]
+        [InlineData("Gateway", "Server", "127.0.0.2", "127.0.0.3", "-NoInstall", "-Description described", "Description", "described")]
+        [InlineData("ConnectionBroker", "Server", "127.0.0.2", "127.0.0.3", "-NoInstall", "-Description described", "Description", "described")]
+        [InlineData("EnrollmentServer", "Server", "127.0.0.2", "127.0.0.3", "-NoInstall", "-Description described", "Description", "described")]
         [InlineData("CustomRoute", "Name", "a7-route1", "a7-route2", "-PublicAddress ras.example.com", "-Port 8080", "Port", 8080u)]
-        [InlineData("HALB", "Name", "a7-halb1", "a7-halb2", "-IPVersion Version4 -VirtualIPv4 127.0.0.9 -SubnetMask 255.0.0.0 -EnableGatewayPayload $true -LBGateways ((Get-RASGateway -Server 127.0.0.7 -ErrorAction Ignore) ?? (New-RASGateway -Server 127.0.0.7 -NoInstall)).Server", "-Description area7", "Description", "area7")]
+        [InlineData("HALB", "Name", "a7-halb1", "a7-halb2", "-IPVersion Version4 -VirtualIPv4 127.0.0.9 -SubnetMask 255.0.0.0 -EnableGatewayPayload $true -LBGateways ((Get-RASGateway -Server 127.0.0.7 -ErrorAction Ignore) ?? (New-RASGateway -Server 127.0.0.7 -NoInstall)).Server", "-Description described", "Description", "described")]
         [InlineData("TunnelingPolicy", "IP", "10.7.0.1", "10.7.0.2", "", "-NewIP 10.7.0.3", "IP", "10.7.0.3")]
         [InlineData("Site", "Name", "a7-site1", "a7-site2", "-Server 127.0.0.2 -NoInstall", "-NewName a7-site3", "Name", "a7-site3")]
-        [InlineData("Certificate", "Name", "a7-cert1", "a7-cert2", "-Email a7@example.com -CommonName a7.example.com -CountryCode US -KeySize KeySize1024", "-Description area7", "Description", "area7")]
+        [InlineData("Certificate", "Name", "a7-cert1", "a7-cert2", "-Email a7@example.com -CommonName a7.example.com -CountryCode US -KeySize KeySize1024", "-Description described", "Description", "described")]
         public void ObjectKindWalksNewGetSetRemove(string noun, string nameParam, string first, string second, string newArgs, string setArgs, string property, object expected)
         {
             dynamic a = One($"New-RAS{noun} -{nameParam} {first} {newArgs}");

@@ -7,10 +7,10 @@ using static WebAdminService.Tests.HttpAnswer;
 namespace WebAdminService.Tests;
 
 /// <summary>
-/// The routes of farm and site settings, logon hours and notifications (issue 11), behind the auth_token header.
+/// The routes of farm and site settings, logon hours and notifications, behind the auth_token header.
 /// </summary>
 [Collection(nameof(WebAdminHost))]
-public class Area11RouteTests(WebAdminHost host)
+public class FarmSettingsRouteTests(WebAdminHost host)
 {
     [Theory]
     [InlineData("SystemSettings", "resetIdleSessionAfterMins", 15)]

@@ -157,15 +157,28 @@ std::string AltNames(LPCWSTR names)
     }
     return san;
 }
+// The farm's record of who made a certificate and when (AdminCreate, AdminLastMod, TimeCreate, TimeLastMod) put in
+// its own XML, in place of what a saved copy holds: the engine reads a certificate from this one document.
+void AddAdmin(xmlDocPtr doc, xmlNodePtr root, xmlNodePtr adminRoot)
+{
+    for (xmlNodePtr n = root && adminRoot ? adminRoot->children : nullptr; n; n = n->next)
+    {
+        if (xmlNodePtr old = rs::Child(root, (const char*)n->name))
+            xmlUnlinkNode(old), xmlFreeNode(old);
+        xmlAddChild(root, xmlDocCopyNode(n, doc, 1));
+    }
+}
 } // namespace
 
 RS_EXPORT uint32_t Sett_GetListOfCertObj(uint64_t h, uint32_t siteId, UnicodeBuffer* list, UnicodeBuffer* error)
 {
     char16_t *data = nullptr, *admin = nullptr, *err = nullptr;
     uint32_t rc = Sett_GetListOfListObj(h, TableCertificate, siteId, &data, &admin, &err);
-    SetBuf(list, rc ? "<ItemList/>" : Take(data));
+    Xml x(Take(data)), a(Take(admin));
+    for (xmlNodePtr i = x.Root() ? x.Root()->children : nullptr, j = a.Root() ? a.Root()->children : nullptr; i && j; i = i->next, j = j->next)
+        AddAdmin(x.doc, rs::Child(i, "RootXML"), rs::Child(j, "RootXML"));
+    SetBuf(list, rc ? "<ItemList/>" : x.Dump());
     SetBuf(error, Take(err));
-    free(admin);
     return rc;
 }
 
@@ -174,7 +187,9 @@ RS_EXPORT uint32_t Sett_GetCertObjByName(uint64_t h, LPCWSTR name, uint32_t site
     char16_t *data = nullptr, *admin = nullptr, *err = nullptr;
     uint32_t rc = Sett_GetListObjByName(h, TableCertificate, name, lock, siteId, &data, &admin, id, &err);
     std::string doc = Take(data), msg = Take(err);
-    free(admin);
+    Xml x(doc), a(Take(admin));
+    AddAdmin(x.doc, x.Root(), a.Root());
+    doc = x.Root() ? x.Dump() : doc;
     if (!rc && doc.empty())
         rc = RS_GetObj, msg = "No certificate named '" + ToUtf8(name) + "' exists.";
     SetBuf(cert, rc ? "<RootXML/>" : doc);
@@ -188,7 +203,9 @@ RS_EXPORT uint32_t Sett_GetCertObjByID(uint64_t h, uint32_t id, BOOL lock, Unico
     uint32_t site = 0;
     uint32_t rc = Sett_GetListObjByID(h, TableCertificate, id, 0, 0, lock, &data, &admin, &site, &err);
     std::string doc = Take(data), msg = Take(err);
-    free(admin);
+    Xml x(doc), a(Take(admin));
+    AddAdmin(x.doc, x.Root(), a.Root());
+    doc = x.Root() ? x.Dump() : doc;
     if (!rc && doc.empty())
         rc = RS_GetObj, msg = "Certificate " + std::to_string(id) + " does not exist.";
     SetBuf(cert, rc ? "<RootXML/>" : doc);

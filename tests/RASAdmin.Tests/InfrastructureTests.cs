@@ -99,20 +99,26 @@ namespace RASAdmin.Tests
         }
 
         // A request's key stays in the farm: the certificate a CA signs for it makes it an imported one; a PEM pair is imported as it is.
+        // The farm records who made a certificate and when, and who changed it last and when.
         [Fact]
         public void CertificateRequestIsSignedAndPemFilesImported()
         {
             string dir = Directory.CreateTempSubdirectory("a7").FullName, csr = Path.Combine(dir, "a7.csr"), signed = Path.Combine(dir, "signed.pem");
             dynamic request = One($"New-RASCertificate -Name a7-req -Email a7@example.com -CommonName a7-req.example.com -CountryCode US -KeySize KeySize1024 -RequestFile {csr}");
             Assert.Equal("Request", request.Type.ToString());
+            Assert.Equal(Admin, (string)request.AdminCreate);
+            Assert.InRange((DateTime)request.TimeCreate, DateTime.Now.AddMinutes(-1), DateTime.Now);
             using RSA caKey = RSA.Create(2048);
             using X509Certificate2 ca = new CertificateRequest("CN=a7 CA", caKey, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1).CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(30));
             var toSign = CertificateRequest.LoadSigningRequestPem(File.ReadAllText(csr), HashAlgorithmName.SHA256, CertificateRequestLoadOptions.Default, RSASignaturePadding.Pkcs1);
             using (X509Certificate2 cert = toSign.Create(ca.SubjectName, X509SignatureGenerator.CreateForRSA(caKey, RSASignaturePadding.Pkcs1), DateTimeOffset.Now, DateTimeOffset.Now.AddDays(10), new byte[] { 7, 7 }))
                 File.WriteAllText(signed, cert.ExportCertificatePem());
 
+            System.Threading.Thread.Sleep(1100); // the farm counts whole seconds
             Assert.Empty(Run($"Set-RASCertificate -Id {request.Id} -PublicKeyFile {signed}").Errors);
             dynamic issued = One($"Get-RASCertificate -Id {request.Id}");
+            Assert.Equal(Admin, (string)issued.AdminLastMod);
+            Assert.True((DateTime)issued.TimeLastMod > (DateTime)request.TimeLastMod);
             Assert.Equal("Imported", issued.Type.ToString());
             Assert.Equal("a7-req.example.com", issued.CommonName);
 

@@ -71,7 +71,7 @@ public class InfrastructureRouteTests(WebAdminHost host)
         Assert.NotNull(await client.GetFromJsonAsync<JsonElement[]>("api/RDS/Template/status"));
     }
 
-    // A PEM certificate and its key are uploaded as a form and imported.
+    // A PEM certificate and its key are uploaded as a form and imported; the farm records who made it and when.
     [Fact]
     public async Task Certificate_is_imported_from_uploaded_pem_files()
     {
@@ -83,7 +83,10 @@ public class InfrastructureRouteTests(WebAdminHost host)
         var imported = await Json(await client.PostAsync("api/Certificates/ImportCertificate", form), HttpStatusCode.Created);
 
         Assert.Equal(2, imported.GetProperty("type").GetInt32());
-        Assert.Equal("w7-import", (await client.GetFromJsonAsync<JsonElement>($"api/Certificates/{imported.GetProperty("id")}")).GetProperty("commonName").GetString());
+        var read = await client.GetFromJsonAsync<JsonElement>($"api/Certificates/{imported.GetProperty("id")}");
+        Assert.Equal("w7-import", read.GetProperty("commonName").GetString());
+        Assert.Equal(WebAdminHost.Administrator, read.GetProperty("adminCreate").GetString());
+        Assert.InRange(read.GetProperty("timeCreate").GetDateTime(), DateTime.Now.AddMinutes(-1), DateTime.Now);
     }
 
     // The farm's own broker: its log level is set, its log cleared and retrieved as a zip archive; its diagnostic reports it.

@@ -26,9 +26,7 @@ namespace WebAdminService.API.REST.Core.Filters
         public Type InputModelType { get; set; }
         public Type ProcessType { get; set; }
 
-        // The older form: ModelType names only the model and the action runs the process itself; ProcType is ProcessType;
-        // LogProperty names the model property that identifies the object.
-        public Type ModelType { get => InputModelType; set { InputModelType = value; OverrideExecuteProcess = false; } }
+        // The older form: ProcType is ProcessType; LogProperty names the model property that identifies the object.
         public Type ProcType { get => ProcessType; set => ProcessType = value; }
         public string LogProperty { get; set; }
         private IFileManager m_FileManager { get; set; }

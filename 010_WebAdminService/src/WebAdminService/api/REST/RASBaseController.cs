@@ -66,8 +66,6 @@ public class RASBaseController : ControllerBase, IProcessHandler, ITypeAugmenter
         return await Task.Run(() => ProcessRequest(processType, CurrentModel)).ConfigureAwait(true);
     }
 
-    internal Task<object> ProcessRequest<TProcess>() where TProcess : IProcess => ProcessRequest<TProcess>(CurrentModel);
-
     internal async Task<object> ProcessRequest<TProcess>(IInputModel request) where TProcess : IProcess
     {
         return await Task.Run(() =>

@@ -9,7 +9,7 @@ namespace WebAdminService.API.REST.AVD;
 [ApiController]
 [RASGroupController(defaultGroup: "0-Infrastructure/AVD/Host Pool", subGroup: "Commands")]
 [ApiExplorerSettings(IgnoreApi = false)]
-[BindFromController<HostPoolObjType>(HostPoolObjType.AVDHostPool)]
+[BindFromController<HostPoolObjType>(HostPoolObjType.AVD)]
 public class AVDHostPoolCommandsController : HostPoolController
 {
     public AVDHostPoolCommandsController(IHeaderService headerService) : base(headerService)

@@ -13,7 +13,7 @@ namespace WebAdminService.API.REST
     [ApiController]
     [RASGroupController("0-Infrastructure/VDI/Host Pool", "Commands")]
     [ApiExplorerSettings(IgnoreApi = false)]
-    [BindFromController<HostPoolObjType>(HostPoolObjType.VDIHostPool)]
+    [BindFromController<HostPoolObjType>(HostPoolObjType.VDI)]
     public class VDIHostPoolCommandsController : HostPoolController
     {
         public VDIHostPoolCommandsController(IHeaderService headerService) : base(headerService) { }

@@ -21,7 +21,7 @@ namespace WebAdminService.API.REST
         [HttpGet]
         [ProducesResponseType(200, Type = typeof(DevicesInfo[]))]
         [ProducesResponseType(401)]
-        [RASOperation(typeof(GetDevicesInfoProcModel), typeof(GetDevicesInfoProc), "__AllParameterSets")]
+        [RASOperation(typeof(GetDevicesInfoProcModel), typeof(GetDevicesInfoProc), nameof(GetDevicesInfoProcModel.__AllParameterSets))]
         public void Get([FromQuery] uint siteId) { }
     }
 }

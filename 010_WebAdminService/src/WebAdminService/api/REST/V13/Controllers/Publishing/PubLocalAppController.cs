@@ -9,7 +9,6 @@ namespace WebAdminService.API.REST
     using Core.Models;
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.Extensions.Options;
-    using RASAdminEngine.Core.OutputModels.Publishing.PubLocalApp;
     using Microsoft.AspNetCore.Http;
     using RASAdminEngine.Core.OutputModels.Publishing.PubLocalApp;
     using RASAdminEngine.Processes.PubLocalAppProc;

@@ -21,7 +21,7 @@ namespace WebAdminService.API.REST
         {
         }
 
-        // GET: {id}/ImageOptimization/
+        // GET: {id}/Optimization
         [ProducesResponseType(typeof(ImageOptimization), StatusCodes.Status200OK)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -30,7 +30,7 @@ namespace WebAdminService.API.REST
         public void GetImageOptimization(uint id)
         { }
 
-        // PUT: {id}/ImageOptimization/
+        // PUT: {id}/Optimization
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -40,7 +40,7 @@ namespace WebAdminService.API.REST
                                             uint id)
         { }
 
-        // POST: {id}/ImageOptimization/Registry
+        // POST: {id}/Optimization/Registry
         [ProducesResponseType(StatusCodes.Status201Created)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -52,7 +52,7 @@ namespace WebAdminService.API.REST
                                                  uint id)
         { }
 
-        // GET: {id}/ImageOptimization/Registry
+        // GET: {id}/Optimization/Registry
         [ProducesResponseType(typeof(Registry[]), StatusCodes.Status200OK)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -62,7 +62,7 @@ namespace WebAdminService.API.REST
         public void GetImageOptimizationRegistry(uint id)
         { }
 
-        // DELETE: {id}/ImageOptimization/Registry
+        // DELETE: {id}/Optimization/Registry
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -73,7 +73,7 @@ namespace WebAdminService.API.REST
                                                     uint id)
         { }
 
-        // POST: {id}/ImageOptimization/WindowsScheduledTask
+        // POST: {id}/Optimization/WindowsScheduledTask
         [ProducesResponseType(StatusCodes.Status201Created)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -85,7 +85,7 @@ namespace WebAdminService.API.REST
                                                              uint id)
         { }
         
-        // GET: {id}/ImageOptimization/WindowsScheduledTask
+        // GET: {id}/Optimization/WindowsScheduledTask
         [ProducesResponseType(typeof(ImageOptimizationWindowsScheduledTask[]), StatusCodes.Status200OK)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -95,7 +95,7 @@ namespace WebAdminService.API.REST
         public void GetImageOptimizationWindowsScheduledTask(uint id)
         { }
 
-        // DELETE: {id}/ImageOptimization/WindowsScheduledTask
+        // DELETE: {id}/Optimization/WindowsScheduledTask
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -106,7 +106,7 @@ namespace WebAdminService.API.REST
                                                uint id)
         { }
                 
-        // GET: {id}/ImageOptimization/WindowsComponent
+        // GET: {id}/Optimization/WindowsComponent
         [ProducesResponseType(typeof(WindowsComponent[]), StatusCodes.Status200OK)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -116,7 +116,7 @@ namespace WebAdminService.API.REST
         public void GetImageOptimizationWindowsComponent(uint id)
         { }
 
-        // POST: {id}/ImageOptimization/WindowsComponent
+        // POST: {id}/Optimization/WindowsComponent
         [ProducesResponseType(StatusCodes.Status201Created)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -128,7 +128,7 @@ namespace WebAdminService.API.REST
                                                          uint id)
         { }
 
-        // DELETE: Sites/{siteID}/ImageOptimization/WindowsComponent
+        // DELETE: {id}/Optimization/WindowsComponent
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -139,7 +139,7 @@ namespace WebAdminService.API.REST
                                            uint id)
         { }
 
-        // GET: {id}/ImageOptimization/WindowsService
+        // GET: {id}/Optimization/WindowsService
         [ProducesResponseType(typeof(WindowsService[]), StatusCodes.Status200OK)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -149,7 +149,7 @@ namespace WebAdminService.API.REST
         public void GetImageOptimizationWindowsService(uint id)
         { }
 
-        // POST: {id}/ImageOptimization/WindowsService
+        // POST: {id}/Optimization/WindowsService
         [ProducesResponseType(StatusCodes.Status201Created)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
@@ -161,7 +161,7 @@ namespace WebAdminService.API.REST
                                                        uint id)
         { }
 
-        // DELETE: Sites/{siteID}/ImageOptimization/WindowsService
+        // DELETE: {id}/Optimization/WindowsService
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]

@@ -197,6 +197,7 @@ public class VDIRouteTests(WebAdminHost host)
         Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM")).EnumerateArray());
         Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM/VDIHost")).EnumerateArray());
         Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM/Host/Status")).EnumerateArray());
+        Assert.Empty((await client.GetFromJsonAsync<JsonElement>($"api/Provider/{id}/VM/Host/Process")).EnumerateArray());
         var error = await Json(await client.PostAsync($"api/Provider/{id}/VM/vm-1/Start", null), HttpStatusCode.NotFound);
         Assert.Equal("VM not found.", error.GetProperty("msg").GetString());
     }

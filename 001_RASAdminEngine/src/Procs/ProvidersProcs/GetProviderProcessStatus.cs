@@ -40,7 +40,8 @@ namespace RASAdminEngine.Processes.ProviderProc
 
         protected override object BeginProcess()
         {
-            var list = (List<ProviderSysInfoHostApp>)base.BeginProcess();
+            var result = base.BeginProcess();
+            var list = result as List<ProviderSysInfoHostApp> ?? new List<ProviderSysInfoHostApp> { (ProviderSysInfoHostApp)result };
 
             if (list.Count != 1)
             {

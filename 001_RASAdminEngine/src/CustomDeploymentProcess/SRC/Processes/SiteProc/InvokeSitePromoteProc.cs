@@ -141,6 +141,7 @@ namespace RASAdminEngine.Processes.SiteProc
             if (site == null)
                 throw new RASOperationExceptionWithParams(ErrorCode.AdminEngine_InvalidData,
                     ResourceName.IDS_OBJECT_BYNAME_WAS_NOT_FOUND, RASObject.Site, InputModel.Name);
+            InputModel.Id = site.Id;
             return GetPrimaryBrokerById(site.Id);
         }
 

@@ -63,7 +63,7 @@ namespace RASAdminEngine.Processes.TemplateVersionProc
 
             if (templateVersions == null || templateVersions.Count == 0)
             {
-                return null;
+                return new List<TemplateVersion>();
             }
 
             List<TemplateVersion> list = templateVersions.Cast<TemplateVersion>().ToList();
@@ -86,7 +86,7 @@ namespace RASAdminEngine.Processes.TemplateVersionProc
 
         protected override object BeginProcess()
         {
-            List<TemplateVersion> templateVersions = (List<TemplateVersion>)base.BeginProcess() ?? new List<TemplateVersion>();
+            List<TemplateVersion> templateVersions = (List<TemplateVersion>)base.BeginProcess();
 
             SerializeVersionTags(templateVersions, InputModel.ObjType, InputModel.TemplateId, CurrentSession);            
 
@@ -242,7 +242,7 @@ namespace RASAdminEngine.Processes.TemplateVersionProc
 
         protected override object BeginProcess()
         {
-            List<TemplateVersion> templateVersions = (List<TemplateVersion>)base.BeginProcess() ?? new List<TemplateVersion>();
+            List<TemplateVersion> templateVersions = (List<TemplateVersion>)base.BeginProcess();
 
             TemplateVersion templateVersion = null;
 
@@ -374,7 +374,7 @@ namespace RASAdminEngine.Processes.TemplateVersionProc
 
         protected override object BeginProcess()
         {
-            List<TemplateVersion> templateVersions = (List<TemplateVersion>)base.BeginProcess() ?? new List<TemplateVersion>();
+            List<TemplateVersion> templateVersions = (List<TemplateVersion>)base.BeginProcess();
 
             GetTemplateVersionProc.SerializeVersionTags(templateVersions, InputModel.ObjType, InputModel.TemplateId, CurrentSession);
 

@@ -11,19 +11,19 @@ namespace RASAdminEngine.Processes.VDIPoolProc
         [Parameter(Mandatory = true)]
         public VDIPoolMemberType Type { get; set; }
         [Parameter(Mandatory = true)]
-        [ValidateLength(1, 255)]
+        [@ValidateLength(1, 255)]
         public string Name { get; set; }
         [Parameter(Mandatory = false)]
-        [ValidateRange(1u, 4294967295u)]
+        [@ValidateRange(1u, 4294967295u)]
         public uint? VDIHostId { get; set; }
         [Parameter(Mandatory = false)]
-        [ValidateLength(1, 255)]
+        [@ValidateLength(1, 255)]
         public string VDIGuestId { get; set; }
         [Parameter(Mandatory = false)]
-        [ValidateLength(1, 255)]
+        [@ValidateLength(1, 255)]
         public string NativePoolId { get; set; }
         [Parameter(Mandatory = false)]
-        [ValidateRange(1u, 4294967295u)]
+        [@ValidateRange(1u, 4294967295u)]
         public uint? VDITemplateId { get; set; }
 
         internal VDIPoolMember vdiPoolMember { get; set; }

@@ -1,5 +1,4 @@
 using System;
-using RASAdminEngine.Core.OutputModels.HostPool;
 using System.Linq;
 using System.Xml;
 using RASAdminEngine.Core.Exceptions;

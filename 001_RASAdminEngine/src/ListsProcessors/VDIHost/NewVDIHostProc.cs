@@ -19,7 +19,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         private const string AzureWithCredsParameterSetName = "AzureWithCreds";
 
         [Parameter(Mandatory = true, Position = 0)]
-        [ValidateLength(1, 255)]
+        [@ValidateLength(1, 255)]
         public string Server
         {
             get;
@@ -27,7 +27,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = false, Position = 1)]
-        [ValidateRange(1u, 4294967295u)]
+        [@ValidateRange(1u, 4294967295u)]
         public uint SiteId
         {
             get;
@@ -51,7 +51,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = true)]
-        [ValidateNotNullOrEmpty]
+        [@ValidateNotNullOrEmpty]
         public string VDIUsername
         {
             get;
@@ -59,7 +59,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = true)]
-        [ValidateNotNullOrEmpty]
+        [@ValidateNotNullOrEmpty]
         [JsonConverter(typeof(SecureStringConverter))]
         public SecureString VDIPassword
         {
@@ -69,7 +69,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
 
         [Parameter(ParameterSetName = ServerWithCredsParameterSetName, Mandatory = true)]
         [Parameter(ParameterSetName = AzureWithCredsParameterSetName, Mandatory = true)]
-        [ValidateNotNullOrEmpty]
+        [@ValidateNotNullOrEmpty]
         [HiddenInREST]
         public string Username
         {
@@ -80,7 +80,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         [Parameter(ParameterSetName = ServerWithCredsParameterSetName, Mandatory = true)]
         [Parameter(ParameterSetName = AzureWithCredsParameterSetName, Mandatory = true)]
         [JsonConverter(typeof(SecureStringConverter))]
-        [ValidateNotNullOrEmpty]
+        [@ValidateNotNullOrEmpty]
         [HiddenInREST]
         public SecureString Password
         {
@@ -89,7 +89,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = false)]
-        [ValidateNotNullOrEmpty]
+        [@ValidateNotNullOrEmpty]
         public string VDIAgent
         {
             get;
@@ -98,7 +98,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
 
         [Parameter(ParameterSetName = ServerParameterSetName, Mandatory = false)]
         [Parameter(ParameterSetName = ServerWithCredsParameterSetName, Mandatory = false)]
-        [ValidateRange(0u, 65535u)]
+        [@ValidateRange(0u, 65535u)]
         public Nullable<uint> VDIPort
         {
             get;
@@ -125,7 +125,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
 
         [Parameter(ParameterSetName = AzureParameterSetName, Mandatory = true)]
         [Parameter(ParameterSetName = AzureWithCredsParameterSetName, Mandatory = true)]
-        [ValidateNotNullOrEmpty]
+        [@ValidateNotNullOrEmpty]
         public string TenantID
         {
             get;
@@ -134,7 +134,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
 
         [Parameter(ParameterSetName = AzureParameterSetName, Mandatory = true)]
         [Parameter(ParameterSetName = AzureWithCredsParameterSetName, Mandatory = true)]
-        [ValidateNotNullOrEmpty]
+        [@ValidateNotNullOrEmpty]
         public string SubscriptionID
         {
             get;

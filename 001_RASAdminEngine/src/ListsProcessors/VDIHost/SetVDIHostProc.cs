@@ -14,7 +14,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
     public class SetVDIHostProcModel : BaseInputModel<VDIHost>
     {
         [Parameter(ParameterSetName = "Server", Mandatory = true, Position = 0)]
-        [ValidateLength(1, 255)]
+        [@ValidateLength(1, 255)]
         [HiddenInREST]
         public string Server
         {
@@ -23,7 +23,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(ParameterSetName = "Server", Mandatory = false, Position = 1)]
-        [ValidateRange(1u, 4294967295u)]
+        [@ValidateRange(1u, 4294967295u)]
         [HiddenInREST]
         public uint SiteId
         {
@@ -32,7 +32,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(ParameterSetName = "Id", Mandatory = true, Position = 0)]
-        [ValidateRange(1u, 4294967295u)]
+        [@ValidateRange(1u, 4294967295u)]
         [HiddenInREST]
         public uint Id
         {
@@ -57,7 +57,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(1, 255)]
+        [@ValidateLength(1, 255)]
         public string NewServer
         {
             get;
@@ -65,7 +65,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(0, 255)]
+        [@ValidateLength(0, 255)]
         public string Description
         {
             get;
@@ -73,7 +73,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = false)]
-        [ValidateLength(0, 255)]
+        [@ValidateLength(0, 255)]
         public string DirectAddress
         {
             get;
@@ -81,7 +81,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(1u, 65535u)]
+        [@ValidateRange(1u, 65535u)]
         public Nullable<uint> Port
         {
             get;
@@ -89,7 +89,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(1u, 1000u)]
+        [@ValidateRange(1u, 1000u)]
         public Nullable<uint> MaxGuests
         {
             get;
@@ -104,7 +104,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = false)]
-        [ValidateNotNullOrEmpty]
+        [@ValidateNotNullOrEmpty]
         public string VDIUsername
         {
             get;
@@ -112,7 +112,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = false)]
-        [ValidateNotNullOrEmpty]
+        [@ValidateNotNullOrEmpty]
         [JsonConverter(typeof(SecureStringConverter))]
         public SecureString VDIPassword
         {
@@ -121,7 +121,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = false)]
-        [ValidateNotNullOrEmpty]
+        [@ValidateNotNullOrEmpty]
         public string VDIAgent
         {
             get;
@@ -129,7 +129,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
         }
 
         [Parameter(Mandatory = false)]
-        [ValidateRange(0u, 65535u)]
+        [@ValidateRange(0u, 65535u)]
         public Nullable<uint> VDIPort
         {
             get;

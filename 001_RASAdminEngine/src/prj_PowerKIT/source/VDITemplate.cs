@@ -1,6 +1,5 @@
 using RASAdminEngine.Core.Process;
 using System;
-using RASAdminEngine.Core.OutputModels.HostPool;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;

@@ -5,7 +5,6 @@ namespace RASAdminEngine.Processes.PubFilterProc
     using RASAdminEngine.Core.OutputModels;
 
     using System.Management.Automation;
-    using ValidateLengthAttribute = RASAdminEngine.Core.Attributes.ValidateLengthAttribute;
 
     /// <summary>
     /// Add client filter to published item

@@ -6,7 +6,6 @@ namespace RASAdminEngine.Processes.PubFilterProc
 
     using System.Management.Automation;
     using System.Net;
-    using ValidateLengthAttribute = RASAdminEngine.Core.Attributes.ValidateLengthAttribute;
 
     /// <summary>
     /// Add allowed gateway to published item

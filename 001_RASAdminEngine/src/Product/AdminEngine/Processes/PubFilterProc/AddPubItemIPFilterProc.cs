@@ -8,7 +8,6 @@ namespace RASAdminEngine.Processes.PubFilterProc
     using System.Management.Automation;
     using System.Net;
     using System.Net.Sockets;
-    using ValidateLengthAttribute = RASAdminEngine.Core.Attributes.ValidateLengthAttribute;
 
     /// <summary>
     /// Add allowed ip to published item

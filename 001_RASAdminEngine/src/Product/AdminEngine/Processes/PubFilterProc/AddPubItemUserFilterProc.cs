@@ -6,7 +6,6 @@ namespace RASAdminEngine.Processes.PubFilterProc
     using RASAdminEngine.Core.Process;
 
     using System.Management.Automation;
-    using ValidateLengthAttribute = RASAdminEngine.Core.Attributes.ValidateLengthAttribute;
 
     /// <summary>
     /// Add allowed users to published item

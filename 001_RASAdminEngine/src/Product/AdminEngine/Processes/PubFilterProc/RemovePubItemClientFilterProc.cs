@@ -7,7 +7,6 @@ namespace RASAdminEngine.Processes.PubFilterProc
 
     using System.Linq;
     using System.Management.Automation;
-    using ValidateLengthAttribute = RASAdminEngine.Core.Attributes.ValidateLengthAttribute;
 
     /// <summary>
     /// Class to remove published item client filter

@@ -8,7 +8,6 @@ namespace RASAdminEngine.Processes.PubFilterProc
     using System.Linq;
     using System.Management.Automation;
     using System.Security.Principal;
-    using ValidateLengthAttribute = RASAdminEngine.Core.Attributes.ValidateLengthAttribute;
 
     /// <summary>
     /// Class to remove published item user filter.

@@ -101,7 +101,7 @@ public class RuleTests : IClassFixture<CostInsightsHost>
             manager.GetCurrentProviderData().IncrementRetryCount();
             manager.SetCurrentProviderId(completed.Id);
             manager.UpdateStatusAndData(CostsRuntimeTasks.ResourceIds, new Dictionary<string, List<string>> { ["hp2"] = ["/vm2"] });
-            manager.UpdateCostRetrievalStatus(CostRetrievalStatus.Completed);
+            manager.UpdateCostRetrievalStatus(CostRetrievalStatus.CompletedSuccessfully);
             Assert.Equal(CostsRuntimeTasks.None, manager.GetCompletedTasks());
 
             scope.ServiceProvider.GetRequiredService<ICostsRuntimeDataLogger>().SaveDataToFile(date, manager.GetProvidersData());

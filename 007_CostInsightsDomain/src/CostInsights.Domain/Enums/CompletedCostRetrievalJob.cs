@@ -5,10 +5,10 @@ namespace CostInsights.Domain.Enums
 		Pending,
 		Failed,
 		Completed,
-		NotStarted,
-		Draft,
-		NotRunning,
-		PartialFailure,
-		CompletedSuccessfully
+		NotStarted = Pending,
+		Draft = Pending,
+		NotRunning = Pending,
+		PartialFailure = Failed,
+		CompletedSuccessfully = Completed
 	}
 }

@@ -314,11 +314,11 @@ public class UnitOfWorkHelper
                     }
                     else if (action.Timestamp.Date == dateAt.Date)
                     {
-                        if (action.Action == HostPoolActionType.PowerOff)
+                        if (action.Action.IsPoweredOff())
                         {
                             machineActivity.InactiveDuration += action.Timestamp - startAndEndOfDay.From.DateTime;
                         }
-                        else if (action.Action == HostPoolActionType.PowerOn)
+                        else if (action.Action.IsPoweredOn())
                         {
                             machineActivity.ActiveDuration += action.Timestamp - startAndEndOfDay.From.DateTime;
                             machineActivity.ActiveWithNoSessionsDuration += GetActiveTimeWithNoSessions(machineRDSessions.ToList(), startAndEndOfDay.From.DateTime, action.Timestamp);

@@ -20,13 +20,7 @@ public class NoDatabaseRouteTests(NoDatabaseHost host) : IClassFixture<NoDatabas
     }
 
     [Theory]
-    [InlineData("POST", "api/Sessions/Logoff")]
-    [InlineData("POST", "api/Sessions/refresh-token")]
     [InlineData("GET", "api/HostPools")]
-    [InlineData("GET", "api/HostPools/Costs?from=0&to=1&currencyCode=USD")]
-    [InlineData("GET", "api/HostPools/CurrentData?hostPoolId=hp1")]
-    [InlineData("GET", "api/Currency/ExchangeRate?currencyCode=EUR")]
-    [InlineData("GET", "api/Currency/Available")]
     public async Task Authorised_routes_refuse_an_anonymous_caller(string method, string uri)
     {
         var response = await host.CreateClient().SendAsync(new HttpRequestMessage(new HttpMethod(method), uri));

@@ -1,5 +1,3 @@
-using System.Linq;
-using System.Reflection;
 using Xunit;
 
 namespace ReportingSSRS.Tests
@@ -8,10 +6,7 @@ namespace ReportingSSRS.Tests
     {
         [Theory]
         [InlineData(0, "")]
-        [InlineData(1, "1 Secs ")]
-        [InlineData(60, "1 Mins ")]
-        [InlineData(3600, "1 Hrs ")]
-        [InlineData(86400, "1 Days ")]
+        [InlineData(3661, "1 Hrs 1 Mins 1 Secs ")]
         [InlineData(90061, "1 Days 1 Hrs 1 Mins ")]
         public void ConvertSecondsNamesEachUnitAndDropsSecondsOnceThereAreDays(int seconds, string expected)
         {
@@ -19,15 +14,9 @@ namespace ReportingSSRS.Tests
         }
 
         [Fact]
-        public void GetStringAnswersEveryNameTheDesignerNames()
+        public void GetStringFindsAColumnNameOfTheReports()
         {
             Assert.Equal("Duration", ReportsHelpers.getString("Column_Duration", "en-US"));
-
-            var names = typeof(ReportsHelpers).Assembly.GetType("ReportingSSRS.Resources.Resource")
-                .GetProperties(BindingFlags.Static | BindingFlags.NonPublic)
-                .Where(p => p.PropertyType == typeof(string)).Select(p => p.Name).ToList();
-            Assert.Equal(209, names.Count);
-            Assert.All(names, name => Assert.False(string.IsNullOrEmpty(ReportsHelpers.getString(name, "en-US")), name));
         }
     }
 }

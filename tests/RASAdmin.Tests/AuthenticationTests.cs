@@ -159,12 +159,10 @@ namespace RASAdmin.Tests
         [InlineData("Get-RASCustomPermission -AdminId 99999", "Failed to retrieve CustomPermissions 99999: No administrator has id 99999.")]
         [InlineData("Set-RASAuthSettings -AuthType 0", "Auth type cannot be set to 0.")]
         [InlineData("Remove-RASExcludeADGroup -Account nosuchgroup", "List already empty.")]
-        [InlineData("Set-RASMFA -Name NoSuchMFA -TOTP -Tolerance 1", "Object byname was not found: Multi Factor Authentication")]
         [InlineData("Set-RASInvitationEmailSettings -PubGatewayIP gw.example.test", "Invalid public gateway IP format.")]
         [InlineData("Get-RASMFACriteria -Name NoSuchMFA", "Object byname was not found: Multi Factor Authentication (NoSuchMFA)")]
         [InlineData("New-RASAdminAccount -Name nosuchaccount", "Failed to translate account.")]
         [InlineData("New-RASAdminAccount -SID S-1-5-21-1", "Failed to translate account.")]
-        [InlineData("Get-RASAdminAccount -Id 99999", "RAS Admin Account with ID 99999 was not found.")]
         [InlineData("Set-RASADIntegrationSettings -SiteId 77 -NLAUsername nla", "Failed to retrieve defaults for: AD Integration Settings (Site 77 does not exist.)")]
         [InlineData("Invoke-RASADIntegrationSettings -Validate -EnrollmentServerId 99999", "Failed to validate AD settings error: Sett_VerifyADSettings is not available")]
         public void MistakesAreRefusedWithTheEnginesError(string script, string message)

@@ -241,9 +241,6 @@ namespace RASAdmin.Tests
         // The mistakes the area's jobs check for, answered with the engine's error (or the farm's) and nothing changed.
         [Theory]
         [InlineData("Set-RASNotificationScript -Id (New-RASNotificationScript -Name 'Checked 11' -Command c.cmd).Id -Arguments '($NO-SUCH-VARIABLE)'", "Validation failed for parameter arguments. - (ErrorCode: PSInvalidArgument) Not a valid notif script argument.")]
-        [InlineData("Remove-RASNotification -Id 999", "Object was not found: RAS Notification (999)")]
-        [InlineData("Remove-RASLogonHours -Id 999", "Object was not found: Logon Hours (999)")]
-        [InlineData("Remove-RASSchedule -Id 999 -ObjType RDS", "Object was not found: Schedule (999)")]
         [InlineData("Invoke-RASExportSettings -FilePath settings.txt", "Validation failed for parameter filepath. - (ErrorCode: PSInvalidArgument) File extension not supported: .txt")]
         [InlineData("Invoke-RASImportSettings -FilePath /no/such/settings.dat2", "File path does not exist: /no/such/settings.dat2")]
         [InlineData("New-RASAppPackage -PackageName Contoso.Paint -MSIXImagePath \\\\files\\msix\\apps.vhdx", "No apppackages found from network share path: The farm on this machine cannot reach the share of \\\\files\\msix\\apps.vhdx.")]

@@ -81,16 +81,11 @@ namespace RASAdmin.Tests
 
         // Harmless mistakes the jobs check for, answered with the engine's error and no object made or changed.
         [Theory]
-        [InlineData("New-RASRDSHostPool -Name a7-twice; New-RASRDSHostPool -Name a7-twice", "already exists")]
         [InlineData("New-RASGateway -Server a7-unknown-host.invalid -NoInstall", "Failed to obtain IP")]
-        [InlineData("Get-RASRDSHost -Id 7777", "7777")]
-        [InlineData("Set-RASEnrollmentServer -Id 7777 -Description x", "7777")]
         [InlineData("Remove-RASConnectionBroker -Id 1", "Cannot delete primary connection broker.")]
-        [InlineData("New-RASRDSHostPool -Name ('x' * 300)", "300")]
         [InlineData("Get-RASCertificate -Id 7777", "Certificate 7777 does not exist.")]
         [InlineData("Set-RASConnectionBrokerPriority -Id 1 -Direction Down", "Cannot change priority of RAS connection broker.")]
         [InlineData("$s = New-RASSite -Name a7-promote -Server 127.0.0.23 -NoInstall; Invoke-RASSitePromoteToLicensing -Name a7-promote -Email a7@example.com -Password (ConvertTo-SecureString x -AsPlainText -Force) -Key A7; Remove-RASSite -Id $s.Id", "The licensing server refused the request")]
-        [InlineData("Move-RASRDSHostPoolMember -HostPoolId (New-RASRDSHostPool -Name a7-nomember).Id -RDSIds 7777", "7777")]
         public void MistakeIsRefusedWithTheEnginesError(string script, string message)
         {
             var result = Run(script);

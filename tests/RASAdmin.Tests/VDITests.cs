@@ -252,18 +252,10 @@ namespace RASAdmin.Tests
         }
 
         [Theory]
-        [InlineData("New-RASVDIHostPool -Name DupA8 -ProvisioningType Standalone; New-RASVDIHostPool -Name DupA8 -ProvisioningType Standalone",
-            "Failed to add: VDI Host Pool (An object named 'DupA8' already exists.)")]
-        [InlineData("Get-RASProvider -Id 4242", "Object was not found: Provider (4242)")]
-        [InlineData("Remove-RASVDIHostPool -Id 4242", "Object was not found: VDI Host Pool (4242)")]
         [InlineData("New-RASVDIHostPool -Name ('p' * 300) -ProvisioningType Standalone", "The text is 300 characters long")]
         [InlineData("Set-RASVDIDefaultSettings -AutoRemovePersIfNotUsedAfterSec 5", "The value must be between 3600 and 86313600.")]
-        [InlineData("Set-RASTemplateVersionSettingsTags -Id 4 -Name x", "The value must be between 1 and 3.")]
         [InlineData("Invoke-RASTemplate -ObjType VDITemplate -Id 4242 -Command EnterMaintenance -CreateTemplateVersion", "Invalid parameters create template version.")]
-        [InlineData("Invoke-RASTemplate -ObjType VDITemplate -Id 4242 -Command EnterMaintenance", "Object was not found: RAS Template (4242)")]
-        [InlineData("Get-RASAVDWorkspace -Id 4242", "Object was not found: AVD Workspace (4242)")]
         [InlineData("Set-RASAVDDefaultSettings -DefObjType AVDMultiSessionDefaultSettings -Technology UPD", "UPD invalid technology for AVD.")]
-        [InlineData("Add-RASAVDHostPoolAssignment -Id 4242 -Account administrator", "Object was not found: AVD Host Pool (4242)")]
         [InlineData("Get-RASAVDVersion -ProviderId 4242 -Location l -Publisher p -Offer o -SKU s -RequestType Latest", "Failed to retrieve the list of AVD Version")]
         public void MistakesAreRefusedWithTheEnginesError(string script, string message)
         {

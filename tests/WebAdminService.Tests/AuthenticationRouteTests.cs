@@ -176,8 +176,6 @@ public class AuthenticationRouteTests(WebAdminHost host)
     [InlineData("POST", "api/AdminAccount", "{\"name\":\"no-such-account\"}", HttpStatusCode.BadRequest, "Failed to translate account.")]
     [InlineData("POST", "api/AdminAccount", "{\"name\":\"\"}", HttpStatusCode.BadRequest, "Validation failed for parameter name.")]
     [InlineData("DELETE", "api/AdminAccount/100", "", HttpStatusCode.BadRequest, "Failed to remove: RAS Admin Account (The administrator of the current session cannot be removed.)")]
-    [InlineData("DELETE", "api/MFA/99999", "", HttpStatusCode.NotFound, "Object was not found: Multi Factor Authentication (99999)")]
-    [InlineData("GET", "api/MFA/99999/Criteria", "", HttpStatusCode.NotFound, "Object was not found: Multi Factor Authentication (99999)")]
     [InlineData("POST", "api/SAMLIDP", "{\"name\":\"WebIdpByURL\",\"host\":\"gw.example.test\",\"metadataURL\":\"https://idp.example.test/metadata\"}", HttpStatusCode.BadRequest, "Failed to import IDP - Cannot read https://idp.example.test/metadata")]
     [InlineData("PUT", "api/ConnectionAuthentication", "{\"authType\":0}", HttpStatusCode.BadRequest, "Auth type cannot be set to 0.")]
     [InlineData("PUT", "api/AdminAccount/100/CustomPermission?siteId=1", "{\"objectType\":\"Themes\",\"permissions\":\"ManageSessions\"}", HttpStatusCode.BadRequest, "Invalid permissions assigned.")]

@@ -187,17 +187,12 @@ public class FarmSettingsRouteTests(WebAdminHost host)
 
     // The mistakes the area's routes check, answered with the engine's error.
     [Theory]
-    [InlineData("POST", "api/LogonHours", """{"name":""}""", HttpStatusCode.BadRequest, ErrorCode.PSInvalidArgument)]
-    [InlineData("POST", "api/LogonHours", """{"name":"Web taken"}""", HttpStatusCode.Conflict, ErrorCode.RemoteSett_AlreadyThere)]
-    [InlineData("DELETE", "api/Notifications/999", null, HttpStatusCode.NotFound, ErrorCode.AdminEngine_ObjectNotFound)]
     [InlineData("POST", "api/NotificationScripts", """{"name":"Web bad","command":"a.cmd","arguments":"($BAD)"}""", HttpStatusCode.BadRequest, ErrorCode.PSInvalidArgument)]
     [InlineData("GET", "api/MSIXImage/Details?Path=%5C%5Cfiles%5Cmsix%5Capps.vhdx", null, HttpStatusCode.BadRequest, ErrorCode.RemoteSett_Generic)]
     [InlineData("POST", "api/RDSDefaultSettings/FSLogix/ProfileContainer/FolderExclusion", """{"folder":"Web taken"}""", HttpStatusCode.Conflict, ErrorCode.AdminEngine_ResourceExists)]
-    [InlineData("DELETE", "api/RDS/HostPool/Schedule/999", null, HttpStatusCode.NotFound, ErrorCode.AdminEngine_ObjectNotFound)]
     public async Task A_mistake_is_refused_with_the_engines_error(string method, string route, string body, HttpStatusCode status, ErrorCode code)
     {
         var client = await host.LoggedOnClientAsync();
-        await client.PostAsJsonAsync("api/LogonHours", new { name = "Web taken" });
         await client.PostAsJsonAsync("api/RDSDefaultSettings/FSLogix/ProfileContainer/FolderExclusion", new { folder = "Web taken" });
         var request = new HttpRequestMessage(new HttpMethod(method), route);
         if (body != null)

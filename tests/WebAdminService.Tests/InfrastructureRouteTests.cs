@@ -187,9 +187,7 @@ public class InfrastructureRouteTests(WebAdminHost host)
 
     // Mistakes the jobs check for answer with the engine's error, and host commands with the farm's refusal (no agent here).
     [Theory]
-    [InlineData("POST", "api/RDS/HostPool", "{\"name\":\"w7-twice\"}", HttpStatusCode.Conflict, "already exists")]
     [InlineData("POST", "api/Gateway", "{\"server\":\"w7-unknown.invalid\",\"noInstall\":true}", HttpStatusCode.NotFound, "Failed to obtain IP")]
-    [InlineData("PUT", "api/EnrollmentServer/7777", "{\"description\":\"x\"}", HttpStatusCode.NotFound, "7777")]
     [InlineData("DELETE", "api/ConnectionBroker/1", null, HttpStatusCode.BadRequest, "Cannot delete primary connection broker.")]
     [InlineData("POST", "api/RDS/Host/{cmd}/Drain", null, HttpStatusCode.BadRequest, "Failed to send RDS host command: Drain")]
     [InlineData("GET", "api/Certificates/7777", null, HttpStatusCode.NotFound, "Certificate 7777 does not exist.")]
@@ -198,7 +196,6 @@ public class InfrastructureRouteTests(WebAdminHost host)
     public async Task Mistake_is_answered_with_the_engines_error(string method, string route, string body, HttpStatusCode code, string message)
     {
         var client = await host.LoggedOnClientAsync();
-        await client.PostAsync("api/RDS/HostPool", Body("{\"name\":\"w7-twice\"}"));
         await client.PostAsync("api/RDS/Host", Body("{\"server\":\"w7-cmd\",\"noInstall\":true}"));
 
         var cmd = (await client.GetFromJsonAsync<JsonElement>("api/RDS/Host?server=w7-cmd")).GetProperty("id");

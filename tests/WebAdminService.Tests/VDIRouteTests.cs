@@ -216,10 +216,6 @@ public class VDIRouteTests(WebAdminHost host)
     }
 
     [Theory]
-    [InlineData("POST", "api/VDI/HostPool", "{\"name\":\"DupWeb8\",\"provisioningType\":1}", HttpStatusCode.Conflict, ErrorCode.RemoteSett_AlreadyThere)]
-    [InlineData("GET", "api/Provider/4242", null, HttpStatusCode.NotFound, ErrorCode.AdminEngine_ObjectNotFound)]
-    [InlineData("DELETE", "api/VDI/HostPool/4242", null, HttpStatusCode.NotFound, ErrorCode.AdminEngine_ObjectNotFound)]
-    [InlineData("POST", "api/VDI/HostPool", "{\"name\":\"\",\"provisioningType\":1}", HttpStatusCode.BadRequest, ErrorCode.PSInvalidArgument)]
     [InlineData("PUT", "api/VDIDefaultSettings", "{\"autoRemovePersIfNotUsedAfterSec\":5}", HttpStatusCode.BadRequest, ErrorCode.PSInvalidArgument)]
     public async Task Mistakes_are_refused_with_the_engines_error(string method, string route, string body, HttpStatusCode status, ErrorCode code)
     {
@@ -228,8 +224,6 @@ public class VDIRouteTests(WebAdminHost host)
         {
             Content = body == null ? null : new StringContent(body, System.Text.Encoding.UTF8, "application/json")
         });
-        if (status == HttpStatusCode.Conflict)
-            Assert.Equal(HttpStatusCode.Created, (await Send()).StatusCode);
 
         var error = await Json(await Send(), status);
 

@@ -24,7 +24,6 @@ public class AuthenticationRouteTests(WebAdminHost host)
     {
         var client = await host.LoggedOnClientAsync();
         string a = "Web" + route + "A", b = "Web" + route + "B";
-        HttpContent Body(string json) => new StringContent(json, System.Text.Encoding.UTF8, "application/json");
         var first = await Json(await client.PostAsync($"api/{post}", Body($"{{\"name\":\"{a}\"{more}}}")), HttpStatusCode.Created);
         var second = await Json(await client.PostAsync($"api/{post}", Body($"{{\"name\":\"{b}\"{more}}}")), HttpStatusCode.Created);
         uint id = first.GetProperty("id").GetUInt32(), id2 = second.GetProperty("id").GetUInt32();
@@ -181,12 +180,7 @@ public class AuthenticationRouteTests(WebAdminHost host)
     [InlineData("PUT", "api/AdminAccount/100/CustomPermission?siteId=1", "{\"objectType\":\"Themes\",\"permissions\":\"ManageSessions\"}", HttpStatusCode.BadRequest, "Invalid permissions assigned.")]
     public async Task Mistakes_are_answered_with_the_engines_error(string method, string route, string body, HttpStatusCode status, string message)
     {
-        var client = await host.LoggedOnClientAsync();
-        var request = new HttpRequestMessage(new HttpMethod(method), route);
-        if (body.Length > 0)
-            request.Content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
-
-        var error = await Json(await client.SendAsync(request), status);
+        var error = await Send(await host.LoggedOnClientAsync(), method, route, body, status);
 
         Assert.StartsWith(message, error.GetProperty("msg").GetString());
     }

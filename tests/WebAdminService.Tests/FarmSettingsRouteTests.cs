@@ -194,11 +194,8 @@ public class FarmSettingsRouteTests(WebAdminHost host)
     {
         var client = await host.LoggedOnClientAsync();
         await client.PostAsJsonAsync("api/RDSDefaultSettings/FSLogix/ProfileContainer/FolderExclusion", new { folder = "Web taken" });
-        var request = new HttpRequestMessage(new HttpMethod(method), route);
-        if (body != null)
-            request.Content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
 
-        var error = await Json(await client.SendAsync(request), status);
+        var error = await Send(client, method, route, body, status);
 
         Assert.Equal((int)code, error.GetProperty("code").GetInt32());
     }

@@ -1,6 +1,5 @@
 using System.Net;
 using System.Net.Http.Json;
-using System.Text;
 using System.Text.Json;
 using System.Threading.Channels;
 using Microsoft.AspNetCore.Http.Connections;
@@ -16,8 +15,6 @@ namespace WebAdminService.Tests;
 [Collection(nameof(WebAdminHost))]
 public class InfrastructureRouteTests(WebAdminHost host)
 {
-    private static StringContent Body(string json) => new(json, Encoding.UTF8, "application/json");
-
     // POST of two, GET of the list, by id and by name, PUT of a property and a GET showing it, DELETE and a GET answering 404.
     [Theory]
     [InlineData("api/RDS/Host", "server", "w7-rds1", "w7-rds2", ",\"noInstall\":true", "{\"description\":\"described\"}", "description", "described")]
@@ -199,8 +196,8 @@ public class InfrastructureRouteTests(WebAdminHost host)
         await client.PostAsync("api/RDS/Host", Body("{\"server\":\"w7-cmd\",\"noInstall\":true}"));
 
         var cmd = (await client.GetFromJsonAsync<JsonElement>("api/RDS/Host?server=w7-cmd")).GetProperty("id");
-        var response = await client.SendAsync(new HttpRequestMessage(new HttpMethod(method), route.Replace("{cmd}", cmd.ToString())) { Content = body == null ? null : Body(body) });
+        var error = await Send(client, method, route.Replace("{cmd}", cmd.ToString()), body, code);
 
-        Assert.Contains(message, (await Json(response, code)).GetProperty("msg").GetString());
+        Assert.Contains(message, error.GetProperty("msg").GetString());
     }
 }

@@ -89,7 +89,7 @@ public class PublishingRouteTests(WebAdminHost host)
     public async Task Rules_and_their_gateway_criteria_are_added_changed_and_removed(string owner, string body, string newRoute)
     {
         var client = await host.LoggedOnClientAsync();
-        uint id = (await Json(await client.PostAsync(newRoute, new StringContent(body, System.Text.Encoding.UTF8, "application/json")), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
+        uint id = (await Json(await client.PostAsync(newRoute, Body(body)), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
         string rules = $"api/{owner}/{id}/Rules";
 
         await Json(await client.PostAsJsonAsync(rules, new { ruleName = "First" }), HttpStatusCode.Created);
@@ -205,7 +205,6 @@ public class PublishingRouteTests(WebAdminHost host)
         uint id = (await Json(await client.PostAsJsonAsync("api/PubItems/Apps/RDS", new { name = "WebCriteria" + criteria, target = "C:\\a.exe" }), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
         await Json(await client.PostAsJsonAsync($"api/PubItems/{id}/Rules", new { ruleName = "Rule" }), HttpStatusCode.Created);
         string route = $"api/PubItems/{id}/Rules/1/Criteria/{criteria}";
-        StringContent Body(string json) => new(json, System.Text.Encoding.UTF8, "application/json");
 
         await Json(await client.PostAsync(route, Body(add)), HttpStatusCode.Created);
         Assert.Equal("Not allowed to add duplicates.", (await Json(await client.PostAsync(route, Body(add)), HttpStatusCode.Conflict)).GetProperty("msg").GetString());

@@ -35,7 +35,7 @@ public class SessionRouteTests(WebAdminHost host)
     [Fact]
     public async Task A_body_that_is_no_JSON_is_a_bad_request()
     {
-        var response = await host.Client().PostAsync("api/session/logon", new StringContent("{username:", System.Text.Encoding.UTF8, "application/json"));
+        var response = await host.Client().PostAsync("api/session/logon", HttpAnswer.Body("{username:"));
 
         Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
     }

@@ -219,13 +219,7 @@ public class VDIRouteTests(WebAdminHost host)
     [InlineData("PUT", "api/VDIDefaultSettings", "{\"autoRemovePersIfNotUsedAfterSec\":5}", HttpStatusCode.BadRequest, ErrorCode.PSInvalidArgument)]
     public async Task Mistakes_are_refused_with_the_engines_error(string method, string route, string body, HttpStatusCode status, ErrorCode code)
     {
-        var client = await host.LoggedOnClientAsync();
-        Task<HttpResponseMessage> Send() => client.SendAsync(new HttpRequestMessage(new HttpMethod(method), route)
-        {
-            Content = body == null ? null : new StringContent(body, System.Text.Encoding.UTF8, "application/json")
-        });
-
-        var error = await Json(await Send(), status);
+        var error = await Send(await host.LoggedOnClientAsync(), method, route, body, status);
 
         Assert.Equal((int)code, error.GetProperty("code").GetInt32());
     }

@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Http.Json;
+using System.Text;
 using System.Text.Json;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
@@ -45,7 +46,7 @@ public class WebAdminHost : WebApplicationFactory<Startup>
     }
 }
 
-/// <summary>What the route tests check of an answer: its status (with the body in the message when it differs), then its JSON body, if any.</summary>
+/// <summary>What the route tests send and check of an answer: its status (with the body in the message when it differs), then its JSON body, if any.</summary>
 public static class HttpAnswer
 {
     public static async Task<JsonElement> Json(HttpResponseMessage response, HttpStatusCode expected = HttpStatusCode.OK)
@@ -54,6 +55,12 @@ public static class HttpAnswer
         Assert.True(expected == response.StatusCode, $"{response.StatusCode}: {body}");
         return body.Length == 0 ? default : JsonDocument.Parse(body).RootElement;
     }
+
+    public static StringContent Body(string json) => new(json, Encoding.UTF8, "application/json");
+
+    /// <summary>Sends the method to the route, with the JSON body if there is one, and reads the answer as <see cref="Json"/> does.</summary>
+    public static async Task<JsonElement> Send(HttpClient client, string method, string route, string body, HttpStatusCode expected) =>
+        await Json(await client.SendAsync(new HttpRequestMessage(new HttpMethod(method), route) { Content = string.IsNullOrEmpty(body) ? null : Body(body) }), expected);
 }
 
 [CollectionDefinition(nameof(WebAdminHost))]

@@ -128,9 +128,9 @@ namespace RASAdmin.Tests
             string file = Path.Combine(Path.GetTempPath(), $"settings-{Guid.NewGuid():N}.dat2");
             One("New-RASLogonHours -Name 'Exported 11'");
             Assert.Equal(file, One($"Invoke-RASExportSettings -FilePath '{file}'"));
-            Assert.Empty(Script("Remove-RASLogonHours -Name 'Exported 11'").Errors);
+            Assert.Empty(Run("Remove-RASLogonHours -Name 'Exported 11'").Errors);
 
-            Assert.Empty(Script($"Invoke-RASImportSettings -FilePath '{file}'").Errors);
+            Assert.Empty(Run($"Invoke-RASImportSettings -FilePath '{file}'").Errors);
 
             Assert.Equal("Session not connected.", Error(Run("Get-RASLogonHours")));
             Assert.Empty(Run("New-RASSession", ("Username", "administrator"), ("Password", new NetworkCredential("", "Passw0rd").SecurePassword), ("Server", "localhost")).Errors);
@@ -141,17 +141,17 @@ namespace RASAdmin.Tests
         [Fact]
         public void ThePredefinedListsHoldWhatTheServerTypeOffers()
         {
-            var rds = Script("Get-RASImageOptimizationPredefined -Type RDSHost -WindowsComponent").Output.Select(c => (string)c.Component).ToList();
+            var rds = Ok("Get-RASImageOptimizationPredefined -Type RDSHost -WindowsComponent").Select(c => (string)c.Component).ToList();
             Assert.Contains("WorkFolders-Client", rds);
             Assert.DoesNotContain("MediaPlayback", rds);
-            Assert.Contains(Script("Get-RASImageOptimizationPredefined -Type VDI -WindowsComponent").Output, c => c.Component == "MediaPlayback");
-            Assert.Contains(Script("Get-RASImageOptimizationPredefined -Type VDI -WindowsService").Output, c => c.Service == "XblAuthManager");
-            var tasks = Script("Get-RASImageOptimizationPredefined -Type RDSHost -WindowsScheduledTask").Output.ToDictionary(t => (string)t.Task, t => (string)t.Location);
+            Assert.Contains(Ok("Get-RASImageOptimizationPredefined -Type VDI -WindowsComponent"), c => c.Component == "MediaPlayback");
+            Assert.Contains(Ok("Get-RASImageOptimizationPredefined -Type VDI -WindowsService"), c => c.Service == "XblAuthManager");
+            var tasks = Ok("Get-RASImageOptimizationPredefined -Type RDSHost -WindowsScheduledTask").ToDictionary(t => (string)t.Task, t => (string)t.Location);
             Assert.Equal("\\Microsoft\\Windows\\Defrag\\", tasks["ScheduledDefrag"]);
             Assert.False(tasks.ContainsKey("MapsUpdateTask"));
 
-            Assert.Empty(Script("Add-RASImageOptimizationWindowsComponent -DefObjType RDSDef -ComponentName Printing-XPSServices-Features").Errors);
-            Assert.Equal("XPS Services", (string)Script("Get-RASImageOptimizationWindowsComponent -DefObjType RDSDef").Output.Single(c => c.ComponentName == "Printing-XPSServices-Features").DisplayName);
+            Assert.Empty(Run("Add-RASImageOptimizationWindowsComponent -DefObjType RDSDef -ComponentName Printing-XPSServices-Features").Errors);
+            Assert.Equal("XPS Services", (string)Ok("Get-RASImageOptimizationWindowsComponent -DefObjType RDSDef").Single(c => c.ComponentName == "Printing-XPSServices-Features").DisplayName);
         }
 
         // An MSIX image as this machine has it mounted: a folder holding a folder per package with its manifest.
@@ -172,24 +172,24 @@ namespace RASAdmin.Tests
         public void AppPackagesAreMadeFromAMountedImageListedChangedAndRemoved()
         {
             string image = MountedImage("Contoso.Notes", "Contoso.Paint");
-            Assert.Equal(new[] { "Contoso.Notes", "Contoso.Paint" }, Script($"Get-RASMSIXImageDetails -Path '{image}'").Output.Select(p => (string)p.PackageName));
+            Assert.Equal(new[] { "Contoso.Notes", "Contoso.Paint" }, Ok($"Get-RASMSIXImageDetails -Path '{image}'").Select(p => (string)p.PackageName));
 
             dynamic notes = One($"New-RASAppPackage -PackageName Contoso.Notes -MSIXImagePath '{image}'");
             dynamic paint = One($"New-RASAppPackage -PackageName Contoso.Paint -MSIXImagePath '{image}' -DisplayName Paint");
             Assert.Equal("Contoso.Notes app", (string)notes.DisplayName);
             Assert.Equal("App", One($"(Get-RASAppPackage -Id {notes.Id}).PackagedApps.Name").ToString());
-            Assert.True(Script("Get-RASAppPackage").Output.Count >= 2);
+            Assert.True(Ok("Get-RASAppPackage").Count >= 2);
             Assert.Equal("Paint", (string)One($"Get-RASAppPackage -Id {paint.Id}").DisplayName);
             Assert.Equal((uint)notes.Id, (uint)One("Get-RASAppPackage -Name Contoso.Notes").Id);
             Assert.Equal("1.0.0.0", (string)One("Get-RASAppPackageAvailVersions -Name Contoso.Notes").Version);
 
-            Assert.Empty(Script($"Set-RASAppPackage -Id {notes.Id} -Enabled $true").Errors);
+            Assert.Empty(Run($"Set-RASAppPackage -Id {notes.Id} -Enabled $true").Errors);
             Assert.True((bool)One($"Get-RASAppPackage -Id {notes.Id}").Enabled);
 
-            Assert.Empty(Script($"Remove-RASAppPackage -Id {paint.Id}").Errors);
-            Assert.Equal($"Object was not found: Application Package ({paint.Id})", Assert.Single(Script($"Get-RASAppPackage -Id {paint.Id}").Errors).Exception.Message);
-            Assert.Equal("Failed to add: Application Package (An object named 'Contoso.Notes' already exists.)", Assert.Single(Script($"New-RASAppPackage -PackageName Contoso.Notes -MSIXImagePath '{image}'").Errors).Exception.Message);
-            Assert.Equal("No matching apppackages found from network share path.", Assert.Single(Script($"New-RASAppPackage -PackageName Contoso.Mail -MSIXImagePath '{image}'").Errors).Exception.Message);
+            Assert.Empty(Run($"Remove-RASAppPackage -Id {paint.Id}").Errors);
+            Assert.Equal($"Object was not found: Application Package ({paint.Id})", Refused($"Get-RASAppPackage -Id {paint.Id}").Message);
+            Assert.Equal("Failed to add: Application Package (An object named 'Contoso.Notes' already exists.)", Refused($"New-RASAppPackage -PackageName Contoso.Notes -MSIXImagePath '{image}'").Message);
+            Assert.Equal("No matching apppackages found from network share path.", Refused($"New-RASAppPackage -PackageName Contoso.Mail -MSIXImagePath '{image}'").Message);
             Directory.Delete(image, true);
         }
 
@@ -203,39 +203,39 @@ namespace RASAdmin.Tests
             Assert.Equal("Reboot 11", (string)reboot.Name);
             Assert.Equal(3600d, (double)disable.Trigger.DurationInSecs);
 
-            var names = Script("Get-RASSchedule -ObjType RDS").Output.Select(s => (string)s.Name).ToList();
+            var names = Ok("Get-RASSchedule -ObjType RDS").Select(s => (string)s.Name).ToList();
             Assert.Contains("Reboot 11", names);
             Assert.Contains("Disable 11", names);
-            Assert.Equal(new uint[] { (uint)pool.Id }, Script($"Get-RASScheduleTarget -Id {reboot.Id} -ObjType RDS").Output.Select(t => (uint)t));
+            Assert.Equal(new uint[] { (uint)pool.Id }, Run($"Get-RASScheduleTarget -Id {reboot.Id} -ObjType RDS").Output.Select(t => (uint)t.BaseObject));
             Assert.Equal((uint)disable.Id, (uint)One("Get-RASSchedule -Name 'Disable 11' -ObjType RDS").Id);
 
-            Assert.Empty(Script($"Set-RASSchedule -Id {reboot.Id} -ObjType RDS -Description nightly").Errors);
+            Assert.Empty(Run($"Set-RASSchedule -Id {reboot.Id} -ObjType RDS -Description nightly").Errors);
             Assert.Equal("nightly", (string)One($"Get-RASSchedule -Id {reboot.Id} -ObjType RDS").Description);
-            Assert.Empty(Script($"Add-RASScheduleMessage -Id {reboot.Id} -ObjType RDS -MessageTitle Reboot -Message 'in 15 minutes'").Errors);
+            Assert.Empty(Run($"Add-RASScheduleMessage -Id {reboot.Id} -ObjType RDS -MessageTitle Reboot -Message 'in 15 minutes'").Errors);
             Assert.Equal("in 15 minutes", (string)One($"Get-RASScheduleMessage -Id {reboot.Id} -ObjType RDS").Message);
 
-            Assert.Empty(Script($"Remove-RASSchedule -Id {disable.Id} -ObjType RDS").Errors);
-            Assert.Empty(Script("Get-RASSchedule -ObjType RDS").Output.Where(s => s.Name == "Disable 11"));
-            Assert.Equal("Failed to add: Schedule (An object named 'Reboot 11' already exists.)", Assert.Single(Script($"New-RASSchedule -Name 'Reboot 11' -ObjType RDS -Action Reboot -TargetType HostPool -TargetID {pool.Id}").Errors).Exception.Message);
+            Assert.Empty(Run($"Remove-RASSchedule -Id {disable.Id} -ObjType RDS").Errors);
+            Assert.Empty(Ok("Get-RASSchedule -ObjType RDS").Where(s => s.Name == "Disable 11"));
+            Assert.Equal("Failed to add: Schedule (An object named 'Reboot 11' already exists.)", Refused($"New-RASSchedule -Name 'Reboot 11' -ObjType RDS -Action Reboot -TargetType HostPool -TargetID {pool.Id}").Message);
         }
 
         [Fact]
         public void TheDefaultFSLogixProfileContainerKeepsItsFoldersUsersAndLocations()
         {
             const string profile = "-DefObjType RDSDef -ProfileContainer";
-            Assert.Empty(Script($"Add-RASFSLogixFolder {profile} -FolderListType Inclusion -Folder Documents11; Add-RASFSLogixFolder {profile} -FolderListType Exclusion -Folder Downloads11").Errors);
-            Assert.Empty(Script($"Add-RASFSLogixUser {profile} -UserListType Exclusion -Account administrator").Errors);
-            Assert.Empty(Script($"Add-RASFSLogixVHDLocation {profile} -VHDLocation \\\\files\\vhd11; Add-RASFSLogixCCDLocation {profile} -CCDLocation 'type=smb,connectionString=\\\\files\\ccd11'").Errors);
+            Assert.Empty(Run($"Add-RASFSLogixFolder {profile} -FolderListType Inclusion -Folder Documents11; Add-RASFSLogixFolder {profile} -FolderListType Exclusion -Folder Downloads11").Errors);
+            Assert.Empty(Run($"Add-RASFSLogixUser {profile} -UserListType Exclusion -Account administrator").Errors);
+            Assert.Empty(Run($"Add-RASFSLogixVHDLocation {profile} -VHDLocation \\\\files\\vhd11; Add-RASFSLogixCCDLocation {profile} -CCDLocation 'type=smb,connectionString=\\\\files\\ccd11'").Errors);
 
-            Assert.Contains("Documents11", Script($"Get-RASFSLogixFolder {profile} -FolderListType Inclusion").Output.Select(f => (string)f));
-            Assert.Contains(Script($"Get-RASFSLogixFolder {profile} -FolderListType Exclusion").Output, f => f.Folder == "Downloads11");
-            Assert.Contains(Script($"Get-RASFSLogixUser {profile} -UserListType Exclusion").Output, u => ((string)u.Account).EndsWith("administrator"));
-            Assert.Contains("\\\\files\\vhd11", Script($"Get-RASFSLogixVHDLocation {profile}").Output.Select(l => (string)l));
-            Assert.Contains("type=smb,connectionString=\\\\files\\ccd11", Script($"Get-RASFSLogixCCDLocation {profile}").Output.Select(l => (string)l));
+            Assert.Contains("Documents11", Run($"Get-RASFSLogixFolder {profile} -FolderListType Inclusion").Output.Select(f => (string)f.BaseObject));
+            Assert.Contains(Ok($"Get-RASFSLogixFolder {profile} -FolderListType Exclusion"), f => f.Folder == "Downloads11");
+            Assert.Contains(Ok($"Get-RASFSLogixUser {profile} -UserListType Exclusion"), u => ((string)u.Account).EndsWith("administrator"));
+            Assert.Contains("\\\\files\\vhd11", Run($"Get-RASFSLogixVHDLocation {profile}").Output.Select(l => (string)l.BaseObject));
+            Assert.Contains("type=smb,connectionString=\\\\files\\ccd11", Run($"Get-RASFSLogixCCDLocation {profile}").Output.Select(l => (string)l.BaseObject));
 
-            Assert.Empty(Script($"Remove-RASFSLogixFolder {profile} -FolderListType Inclusion -Folder Documents11; Remove-RASFSLogixVHDLocation {profile} -VHDLocation \\\\files\\vhd11").Errors);
-            Assert.DoesNotContain("Documents11", Script($"Get-RASFSLogixFolder {profile} -FolderListType Inclusion").Output.Select(f => (string)f));
-            Assert.DoesNotContain("\\\\files\\vhd11", Script($"Get-RASFSLogixVHDLocation {profile}").Output.Select(l => (string)l));
+            Assert.Empty(Run($"Remove-RASFSLogixFolder {profile} -FolderListType Inclusion -Folder Documents11; Remove-RASFSLogixVHDLocation {profile} -VHDLocation \\\\files\\vhd11").Errors);
+            Assert.DoesNotContain("Documents11", Run($"Get-RASFSLogixFolder {profile} -FolderListType Inclusion").Output.Select(f => (string)f.BaseObject));
+            Assert.DoesNotContain("\\\\files\\vhd11", Run($"Get-RASFSLogixVHDLocation {profile}").Output.Select(l => (string)l.BaseObject));
         }
 
         // The mistakes the area's jobs check for, answered with the engine's error (or the farm's) and nothing changed.
@@ -248,7 +248,7 @@ namespace RASAdmin.Tests
         [InlineData("Send-RASSupportRequest -Type SupportRequest -Subject help -Message 'the farm stopped'", "Sett_SendSupportRequest is not available: the farm on this machine cannot reach the machine or service it needs.")]
         public void AMistakeIsRefusedWithTheEnginesError(string script, string message)
         {
-            Assert.Equal(message, Assert.Single(Script(script).Errors).Exception.Message);
+            Assert.Equal(message, Refused(script).Message);
         }
 
         [Fact]

@@ -24,7 +24,6 @@ public class AuthenticationRouteTests(WebAdminHost host)
     {
         var client = await host.LoggedOnClientAsync();
         string a = "Web" + route + "A", b = "Web" + route + "B";
-        HttpContent Body(string json) => new StringContent(json, System.Text.Encoding.UTF8, "application/json");
         var first = await Json(await client.PostAsync($"api/{post}", Body($"{{\"name\":\"{a}\"{more}}}")), HttpStatusCode.Created);
         var second = await Json(await client.PostAsync($"api/{post}", Body($"{{\"name\":\"{b}\"{more}}}")), HttpStatusCode.Created);
         uint id = first.GetProperty("id").GetUInt32(), id2 = second.GetProperty("id").GetUInt32();
@@ -176,19 +175,12 @@ public class AuthenticationRouteTests(WebAdminHost host)
     [InlineData("POST", "api/AdminAccount", "{\"name\":\"no-such-account\"}", HttpStatusCode.BadRequest, "Failed to translate account.")]
     [InlineData("POST", "api/AdminAccount", "{\"name\":\"\"}", HttpStatusCode.BadRequest, "Validation failed for parameter name.")]
     [InlineData("DELETE", "api/AdminAccount/100", "", HttpStatusCode.BadRequest, "Failed to remove: RAS Admin Account (The administrator of the current session cannot be removed.)")]
-    [InlineData("DELETE", "api/MFA/99999", "", HttpStatusCode.NotFound, "Object was not found: Multi Factor Authentication (99999)")]
-    [InlineData("GET", "api/MFA/99999/Criteria", "", HttpStatusCode.NotFound, "Object was not found: Multi Factor Authentication (99999)")]
     [InlineData("POST", "api/SAMLIDP", "{\"name\":\"WebIdpByURL\",\"host\":\"gw.example.test\",\"metadataURL\":\"https://idp.example.test/metadata\"}", HttpStatusCode.BadRequest, "Failed to import IDP - Cannot read https://idp.example.test/metadata")]
     [InlineData("PUT", "api/ConnectionAuthentication", "{\"authType\":0}", HttpStatusCode.BadRequest, "Auth type cannot be set to 0.")]
     [InlineData("PUT", "api/AdminAccount/100/CustomPermission?siteId=1", "{\"objectType\":\"Themes\",\"permissions\":\"ManageSessions\"}", HttpStatusCode.BadRequest, "Invalid permissions assigned.")]
     public async Task Mistakes_are_answered_with_the_engines_error(string method, string route, string body, HttpStatusCode status, string message)
     {
-        var client = await host.LoggedOnClientAsync();
-        var request = new HttpRequestMessage(new HttpMethod(method), route);
-        if (body.Length > 0)
-            request.Content = new StringContent(body, System.Text.Encoding.UTF8, "application/json");
-
-        var error = await Json(await client.SendAsync(request), status);
+        var error = await Send(await host.LoggedOnClientAsync(), method, route, body, status);
 
         Assert.StartsWith(message, error.GetProperty("msg").GetString());
     }

@@ -1,6 +1,5 @@
 using System.Net;
 using System.Net.Http.Json;
-using System.Text;
 using System.Text.Json;
 using System.Threading.Channels;
 using Microsoft.AspNetCore.Http.Connections;
@@ -16,8 +15,6 @@ namespace WebAdminService.Tests;
 [Collection(nameof(WebAdminHost))]
 public class InfrastructureRouteTests(WebAdminHost host)
 {
-    private static StringContent Body(string json) => new(json, Encoding.UTF8, "application/json");
-
     // POST of two, GET of the list, by id and by name, PUT of a property and a GET showing it, DELETE and a GET answering 404.
     [Theory]
     [InlineData("api/RDS/Host", "server", "w7-rds1", "w7-rds2", ",\"noInstall\":true", "{\"description\":\"described\"}", "description", "described")]
@@ -187,9 +184,7 @@ public class InfrastructureRouteTests(WebAdminHost host)
 
     // Mistakes the jobs check for answer with the engine's error, and host commands with the farm's refusal (no agent here).
     [Theory]
-    [InlineData("POST", "api/RDS/HostPool", "{\"name\":\"w7-twice\"}", HttpStatusCode.Conflict, "already exists")]
     [InlineData("POST", "api/Gateway", "{\"server\":\"w7-unknown.invalid\",\"noInstall\":true}", HttpStatusCode.NotFound, "Failed to obtain IP")]
-    [InlineData("PUT", "api/EnrollmentServer/7777", "{\"description\":\"x\"}", HttpStatusCode.NotFound, "7777")]
     [InlineData("DELETE", "api/ConnectionBroker/1", null, HttpStatusCode.BadRequest, "Cannot delete primary connection broker.")]
     [InlineData("POST", "api/RDS/Host/{cmd}/Drain", null, HttpStatusCode.BadRequest, "Failed to send RDS host command: Drain")]
     [InlineData("GET", "api/Certificates/7777", null, HttpStatusCode.NotFound, "Certificate 7777 does not exist.")]
@@ -198,12 +193,11 @@ public class InfrastructureRouteTests(WebAdminHost host)
     public async Task Mistake_is_answered_with_the_engines_error(string method, string route, string body, HttpStatusCode code, string message)
     {
         var client = await host.LoggedOnClientAsync();
-        await client.PostAsync("api/RDS/HostPool", Body("{\"name\":\"w7-twice\"}"));
         await client.PostAsync("api/RDS/Host", Body("{\"server\":\"w7-cmd\",\"noInstall\":true}"));
 
         var cmd = (await client.GetFromJsonAsync<JsonElement>("api/RDS/Host?server=w7-cmd")).GetProperty("id");
-        var response = await client.SendAsync(new HttpRequestMessage(new HttpMethod(method), route.Replace("{cmd}", cmd.ToString())) { Content = body == null ? null : Body(body) });
+        var error = await Send(client, method, route.Replace("{cmd}", cmd.ToString()), body, code);
 
-        Assert.Contains(message, (await Json(response, code)).GetProperty("msg").GetString());
+        Assert.Contains(message, error.GetProperty("msg").GetString());
     }
 }

@@ -356,7 +356,7 @@ RS_EXPORT uint32_t Sett_RemoveCertObj(uint64_t h, uint32_t id, char16_t** err)
     return Sett_RemoveListObj(h, TableCertificate, nullptr, id, 0, nullptr, nullptr, nullptr, err);
 }
 
-// Two objects of a table trade places in its priority order (their Priority nodes).
+// Two objects of a table trade places in its order (the node OrderNode names).
 RS_EXPORT uint32_t Sett_ReorderObjectsPriority(uint64_t h, uint32_t selectedId, uint32_t affectedId, uint32_t table, uint32_t siteId, BOOL increment,
                                                char16_t** err)
 {
@@ -375,7 +375,9 @@ RS_EXPORT uint32_t Sett_ReorderObjectsPriority(uint64_t h, uint32_t selectedId, 
             return SetOut(err, "Object " + std::to_string(ids[i]) + " does not exist."), RS_UpdateObj;
     }
     Xml a(docs[0]), b(docs[1]);
-    const char* node = table == 30 ? "Order" : "Priority"; // client policies (table 30) keep their place as Order
+    const char* node = OrderNode(table);
+    if (!node)
+        return SetOut(err, "The objects of table " + std::to_string(table) + " have no order."), RS_UpdateObj;
     std::string priority = a.Get(node);
     a.Set(node, b.Get(node));
     b.Set(node, priority);

@@ -231,6 +231,10 @@ static std::string g_farmGuid;
 enum : uint32_t { TableSite = 9, TableClientRules = 30, TableAdmin = 33, TableReporting = 29, TableTenants = 78, TableNotification = 49 };
 
 static bool SiteLess(uint32_t table) { return table == TableSite || table == TableClientRules || table == TableTenants || table == TableAdmin; }
+
+// The tables whose objects the engine orders (RASListObjWithOrder, a broker's priority): brokers and logon hours keep
+// their place as Priority, client policies as Order; 0 is the first.
+const char* OrderNode(uint32_t table) { return table == 7 /* ConnectionBroker */ || table == 98 /* LogonHours */ ? "Priority" : table == TableClientRules ? "Order" : nullptr; }
 static bool FarmWideDefault(uint32_t type) { return type == 0x31 || type == 0x5c || type == 0x70; }
 
 static uint32_t Now() { return (uint32_t)time(nullptr); }
@@ -715,20 +719,12 @@ static uint32_t SaveNew(Session* s, uint32_t table, const std::string& name, LPC
     std::string canonical;
     if (CheckWellFormed(ToUtf8(data), canonical, err))
         return RS_CreateObj;
+    XmlDoc x(canonical);
     if (!SiteLess(table))
-    {
-        XmlDoc x(canonical);
         SetChild(x.Root(), "SiteID", std::to_string(site));
-        if (table == 7) // a new broker comes after the site's brokers in priority (0 is the primary)
-            SetChild(x.Root(), "Priority", std::to_string(std::count_if(t.objects.begin(), t.objects.end(), [site](auto& kv) { return kv.second.site == site; })));
-        canonical = Dump(x.Root());
-    }
-    else if (table == TableClientRules) // a new client policy comes last in order
-    {
-        XmlDoc x(canonical);
-        SetChild(x.Root(), "Order", std::to_string(t.objects.size()));
-        canonical = Dump(x.Root());
-    }
+    if (const char* order = OrderNode(table)) // a new object comes last in its site's order (a farm-wide table's objects have site 0; 0 is a site's primary broker)
+        SetChild(x.Root(), order, std::to_string(std::count_if(t.objects.begin(), t.objects.end(), [site](auto& kv) { return kv.second.site == site; })));
+    canonical = Dump(x.Root());
     Object* o = AddObject(t, site, name, canonical, s->user);
     if (id) *id = o->id;
     return RS_OK;
@@ -915,16 +911,16 @@ RS_EXPORT uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, 
         drop(g_gen);
         drop(g_defs);
     }
-    if (table == TableClientRules) // the client policies after it move up one place
+    if (const char* node = OrderNode(table)) // the objects after it in its site's order move up one place
     {
         XmlDoc removed(o->data);
-        uint32_t order = (uint32_t)strtoul(Text(Child(removed.Root(), "Order")).c_str(), nullptr, 10);
+        uint32_t order = (uint32_t)strtoul(Text(Child(removed.Root(), node)).c_str(), nullptr, 10);
         for (auto& kv : g_tables[table].objects)
         {
             XmlDoc x(kv.second.data);
-            uint32_t n = (uint32_t)strtoul(Text(Child(x.Root(), "Order")).c_str(), nullptr, 10);
-            if (n > order)
-                SetChild(x.Root(), "Order", std::to_string(n - 1)), kv.second.data = Dump(x.Root());
+            uint32_t n = (uint32_t)strtoul(Text(Child(x.Root(), node)).c_str(), nullptr, 10);
+            if (kv.second.site == o->site && n > order)
+                SetChild(x.Root(), node, std::to_string(n - 1)), kv.second.data = Dump(x.Root());
         }
     }
     g_tables[table].objects.erase(o->id);

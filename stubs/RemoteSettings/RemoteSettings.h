@@ -55,6 +55,7 @@ void SetOut(char16_t** out, const std::string& utf8);
 void SetBuf(UnicodeBuffer* buf, const std::string& utf8);
 std::string AccountSid(const std::string& account); // the SID of an account of the farm's directory (Administrators.cpp)
 bool IsThisMachine(const std::string& server);       // a name or address of this machine, with or without a port (Farm.cpp)
+const char* OrderNode(uint32_t table);                // the node that holds an object's place in its table's order, nullptr for a table the engine does not order (Farm.cpp)
 void AgentLog(uint32_t level, const std::string& line); // a line of this machine's broker's log, kept at its log level (BrokerLog.cpp)
 struct x509_st;
 void NewCertSerial(x509_st* cert); // a new certificate's random serial number, as version 3 (Crypto.cpp)

@@ -11,6 +11,7 @@
 //                                table whose objects it reports (ID, Server and SiteID are filled in; a node
 //                                with the attribute from="X" takes the object's own node X)
 //   licence.xml                  the farm's licence record (not activated)
+//   workarea<id>.jpg             a work area image of the themes (Sett_GetWorkAreaImagePath)
 // Adding a table is adding its data file. The farm administrator is the user named by the environment
 // variable RAS_FARM_ADMIN (default "administrator") with the password in RAS_FARM_PASSWORD
 // (default "Passw0rd"); the farm answers only for this machine (localhost, 127.0.0.1, ::1, its host name).
@@ -466,6 +467,16 @@ RS_EXPORT BOOL Sett_RemoteGetVersion(uint64_t h, LPCWSTR server, char16_t** vers
 
 RS_EXPORT uint32_t Sett_GetRASServerInstallationPath(char16_t** path) { return SetOut(path, LibDir() + "/RemoteSettings.farm"), RS_OK; } // with its default theme images
 RS_EXPORT uint32_t Sett_GetRASBinPath(char16_t** path) { return SetOut(path, LibDir() + "/RemoteSettings.farm/"), RS_OK; } // with its predefined lists
+
+// A work area image of the user portal's themes (WorkAreaImage 0: a solid colour, 1-5: the stock images), a file of the
+// installation folder (plain ones here: workarea<id>.jpg).
+RS_EXPORT uint32_t Sett_GetWorkAreaImagePath(char16_t** path, uint32_t imageId, BOOL png, char16_t** err)
+{
+    std::string file = "workarea" + std::to_string(imageId) + (png ? ".png" : ".jpg"), bytes;
+    if (!ReadData(file, bytes))
+        return SetOut(err, "The installation folder holds no work area image " + std::to_string(imageId) + "."), RS_GetObj;
+    return SetOut(path, LibDir() + "/RemoteSettings.farm/" + file), RS_OK;
+}
 
 // ---------------------------------------------------------------- logon
 

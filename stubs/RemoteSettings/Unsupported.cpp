@@ -196,13 +196,6 @@ RS_EXPORT uint32_t Sett_ExecuteVDISessionCommand(uint64_t hRemConn, uint32_t dwS
     return RS_Generic;
 }
 
-RS_EXPORT uint32_t Sett_GetWorkAreaImagePath(char16_t** szWorkareaImagePath, uint32_t dwImageId, BOOL bPng, char16_t** szError)
-{
-    const std::string msg = Unavailable("Sett_GetWorkAreaImagePath");
-    SetOut(szError, msg);
-    return RS_Generic;
-}
-
 RS_EXPORT uint32_t Sett_GenerateCBAPIToken(uint64_t hRemConn, uint32_t dwServerID, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_GenerateCBAPIToken");

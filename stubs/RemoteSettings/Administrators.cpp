@@ -131,9 +131,15 @@ bool Matches(const std::string& name, const std::string& filter, bool exact)
 }
 } // namespace
 
-std::string AccountSid(const std::string& account)
+std::string AccountName(const std::string& account)
 {
     std::string name = account.substr(account.find_last_of("\\/") == std::string::npos ? 0 : account.find_last_of("\\/") + 1);
+    return name.substr(0, name.find('@'));
+}
+
+std::string AccountSid(const std::string& account)
+{
+    std::string name = AccountName(account);
     for (const Account& a : Directory())
         if (SameName(a.name, name))
             return a.sid;

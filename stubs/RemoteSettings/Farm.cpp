@@ -180,9 +180,7 @@ bool IsThisMachine(const std::string& server)
 static bool CheckCredentials(const std::string& user, const std::string& password)
 {
     std::string admin = Env("RAS_FARM_ADMIN", "administrator");
-    std::string name = user.substr(user.find('\\') == std::string::npos ? 0 : user.find('\\') + 1);
-    name = name.substr(0, name.find('@'));
-    return !user.empty() && (SameName(user, admin) || SameName(name, admin)) && password == Env("RAS_FARM_PASSWORD", "Passw0rd");
+    return !user.empty() && (SameName(user, admin) || SameName(AccountName(user), admin)) && password == Env("RAS_FARM_PASSWORD", "Passw0rd");
 }
 
 // ---------------------------------------------------------------- the farm
@@ -538,12 +536,12 @@ RS_EXPORT uint32_t Sett_SetLanguage(uint64_t h, uint32_t language)
     return RS_OK;
 }
 
-static uint32_t AdminId(const std::string& user)
+static uint32_t AdminId(const std::string& user) // 0: no administrator account
 {
     for (auto& o : g_tables[TableAdmin].objects)
-        if (SameName(o.second.name, user) || SameName(o.second.sid, user))
+        if (SameName(o.second.name, AccountName(user)) || SameName(o.second.sid, user))
             return o.first;
-    return 1;
+    return 0;
 }
 
 RS_EXPORT uint32_t Sett_GetConnectionInfo(uint64_t h, BOOL refresh, UnicodeBuffer* info)

@@ -579,9 +579,7 @@ RS_EXPORT uint32_t Sett_PubEffectiveAccess(uint64_t h, uint32_t dwSiteId, LPCWST
         return SetOut(rError, "The session is not logged on to the farm."), RS_NotLoggedIn;
     site = dwSiteId ? dwSiteId : site;
     Client c{{}, ToUtf8(szDeviceName), ToUtf8(szPrivateIP), ToUtf8(szHardwareId), ToUtf8(szGatewayIP), dwDeviceOS, dwThemeId};
-    std::string account = ToUtf8(szUsername), warnings;
-    account = account.substr(account.find('\\') == std::string::npos ? 0 : account.find('\\') + 1);
-    account = account.substr(0, account.find('@'));
+    std::string account = AccountName(ToUtf8(szUsername)), warnings;
     std::string sid = AccountSid(account);
     if (sid.empty())
         warnings = "The user " + account + " is not in the farm's directory.";

@@ -53,6 +53,7 @@ std::u16string ToUtf16(const std::string& s);
 char16_t* Dup16(const std::string& utf8);
 void SetOut(char16_t** out, const std::string& utf8);
 void SetBuf(UnicodeBuffer* buf, const std::string& utf8);
+std::string AccountName(const std::string& account); // an account's name without its domain (DOMAIN\name, name@domain) (Administrators.cpp)
 std::string AccountSid(const std::string& account); // the SID of an account of the farm's directory (Administrators.cpp)
 bool IsThisMachine(const std::string& server);       // a name or address of this machine, with or without a port (Farm.cpp)
 const char* OrderNode(uint32_t table);                // the node that holds an object's place in its table's order, nullptr for a table the engine does not order (Farm.cpp)

@@ -262,6 +262,18 @@ RS_EXPORT uint32_t Sett_SetPermObj(uint64_t h, uint32_t adminId, LPCWSTR data, c
     return RS_OK;
 }
 
+// The logged-on administrator's access to the whole farm (full): a root administrator's.
+RS_EXPORT BOOL Sett_GetPermissionSettings(uint64_t h, char16_t** data)
+{
+    uint32_t user, site;
+    std::string err;
+    Xml admin(Connection(h, user, site) ? "" : ObjectData(h, TableAdmin, user, 0, err));
+    if (!admin.Root())
+        return 0;
+    SetOut(data, "<RootXML>" + Tag("full", Num(Child(Child(admin.Root(), "permissions"), "full")) == RootAdmin ? "1" : "0") + "</RootXML>");
+    return 1;
+}
+
 // The logged-on administrator: account, permission type and, per site, the sections of the console they may use.
 RS_EXPORT uint32_t Sett_GetCurrentAdminSettings(uint64_t h, UnicodeBuffer* adminSettings)
 {

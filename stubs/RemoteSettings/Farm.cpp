@@ -1467,6 +1467,13 @@ RS_EXPORT uint32_t Sett_GetListOfRDSessions(uint64_t h, uint32_t siteId, uint32_
     return RS_OK;
 }
 
+// The broker's cache of RD session ids holds none (no RD session host runs here): there is nothing to clear.
+RS_EXPORT uint32_t Sett_InvokeClearSessionsIDCache(uint64_t h)
+{
+    SESSION(h, [](const char*) {});
+    return RS_OK;
+}
+
 // ---------------------------------------------------------------- licence: the farm is not activated
 
 RS_EXPORT uint32_t Sett_GetLicenseDetails(uint64_t h, BOOL useCache, UnicodeBuffer* details, UnicodeBuffer* err)

@@ -51,11 +51,6 @@ RS_EXPORT uint32_t Sett_SendRASInvitations(uint64_t hRemConn, LPCWSTR szRecipien
     return RS_Generic;
 }
 
-RS_EXPORT BOOL Sett_GetPermissionSettings(uint64_t hRemConn, char16_t** szData)
-{
-    return 0;
-}
-
 RS_EXPORT uint32_t Sett_PerformRASAgentOP(uint64_t hRemConn, LPCWSTR szName, uint32_t dwSiteID, uint32_t dwHostID, LPCWSTR szGuestID, LPCWSTR username, LPCWSTR password, BOOL bUninstall, BOOL bIsGuest, char16_t** szError)
 {
     const std::string msg = Unavailable("Sett_PerformRASAgentOP");
@@ -261,11 +256,6 @@ RS_EXPORT uint32_t Sett_GetLatestProviderVersion(uint32_t dwProviderType)
 RS_EXPORT BOOL Sett_ValidateNotifScriptArgs(LPCWSTR allArgs)
 {
     return 0;
-}
-
-RS_EXPORT uint32_t Sett_InvokeClearSessionsIDCache(uint64_t hRemConn)
-{
-    return RS_Generic;
 }
 
 RS_EXPORT uint32_t Sett_GetRdpErrorMessage(int64_t discReason, BOOL bSAMLSession, char16_t** szMsg)

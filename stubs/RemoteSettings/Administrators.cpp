@@ -23,9 +23,6 @@
 
 extern "C"
 {
-uint32_t Sett_GetConnectionInfo(uint64_t h, BOOL refresh, UnicodeBuffer* info);
-uint32_t Sett_GetListObjByID(uint64_t h, uint32_t table, uint32_t id, uint32_t onBehalfId, BOOL azureStatus, BOOL lock, char16_t** data,
-                             char16_t** adminData, uint32_t* siteId, char16_t** err);
 uint32_t Sett_SetListObj(uint64_t h, uint32_t table, uint32_t id, uint32_t siteId, LPCWSTR name, uint32_t flags, LPCWSTR data, char16_t** err);
 uint32_t Sett_GetListOfListObj(uint64_t h, uint32_t table, uint32_t siteId, char16_t** data, char16_t** adminData, char16_t** err);
 uint32_t Sett_GetNewListObj(uint64_t h, uint32_t table, LPCWSTR name, uint32_t siteId, UnicodeBuffer* data, uint32_t type, UnicodeBuffer* err);
@@ -40,33 +37,6 @@ enum : uint32_t { AdminUser = 0, AdminGroup = 1, AdminUserGroup = 2 };         /
 std::mutex g_administrators;
 
 using namespace rs;
-
-uint32_t Num(xmlNodePtr node) { return (uint32_t)strtoul(Text(node).c_str(), nullptr, 10); }
-
-std::string Tag(const std::string& name, const std::string& value) { return "<" + name + ">" + Esc(value) + "</" + name + ">"; }
-
-// The session's connection (UserID, ConnSiteID) as the farm reports it; 0 when the session is not logged on.
-uint32_t Connection(uint64_t h, uint32_t& userId, uint32_t& siteId)
-{
-    UnicodeBuffer info{};
-    uint32_t rc = Sett_GetConnectionInfo(h, 0, &info);
-    Xml x(Take(info.data));
-    userId = Num(Child(x.Root(), "UserID"));
-    siteId = Num(Child(x.Root(), "ConnSiteID"));
-    return rc;
-}
-
-// An object's data as the farm holds it ("" when there is none).
-std::string ObjectData(uint64_t h, uint32_t table, uint32_t id, BOOL lock, std::string& err)
-{
-    char16_t *data = nullptr, *admin = nullptr, *e = nullptr;
-    uint32_t site = 0;
-    uint32_t rc = Sett_GetListObjByID(h, table, id, 0, 0, lock, &data, &admin, &site, &e);
-    err = Take(e);
-    free(admin);
-    std::string d = Take(data);
-    return rc ? "" : d;
-}
 
 // ---------------------------------------------------------------- the directory
 
@@ -471,23 +441,6 @@ RS_EXPORT BOOL Sett_GenerateHash(uint64_t h, uint32_t type, char16_t** hash)
 
 // ---------------------------------------------------------------- SAML identity providers
 
-namespace
-{
-// The first element of that name (namespaces aside) in the document, depth first.
-xmlNodePtr Find(xmlNodePtr node, const char* name)
-{
-    for (; node; node = node->next)
-    {
-        if (node->type == XML_ELEMENT_NODE && strcmp((const char*)node->name, name) == 0)
-            return node;
-        if (xmlNodePtr found = Find(node->children, name))
-            return found;
-    }
-    return nullptr;
-}
-
-} // namespace
-
 // A new identity provider filled from a SAML metadata file: its entity id, signing certificate and sign-on/-out URLs.
 // The farm reaches no other machine, so metadata behind a URL is refused.
 RS_EXPORT uint32_t Sett_ImportIDP(uint64_t h, LPCWSTR path, BOOL url, UnicodeBuffer* idp, UnicodeBuffer* error)
@@ -502,17 +455,17 @@ RS_EXPORT uint32_t Sett_ImportIDP(uint64_t h, LPCWSTR path, BOOL url, UnicodeBuf
     if (rc)
         return SetBuf(idp, "<RootXML/>"), SetBuf(error, msg), rc;
     xmlDocPtr metadata = xmlReadFile(file.c_str(), nullptr, XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING);
-    xmlNodePtr entity = metadata ? Find(xmlDocGetRootElement(metadata), "EntityDescriptor") : nullptr;
-    if (!entity || !Find(entity, "IDPSSODescriptor"))
+    xmlNodePtr entity = First((xmlNodePtr)metadata, "EntityDescriptor");
+    if (!entity || !First(entity, "IDPSSODescriptor"))
     {
         xmlFreeDoc(metadata);
         return SetBuf(idp, "<RootXML/>"), SetBuf(error, "The file " + file + " holds no SAML identity provider metadata."), RS_GetObj;
     }
     auto set = [&](const char* node, const std::string& value) { xmlNodeSetContent(Child(doc.Root(), node), BAD_CAST Esc(value).c_str()); };
     set("IDPEntityID", Attr(entity, "entityID"));
-    set("IDPPublicKey", Text(Find(entity, "X509Certificate")));
-    set("SignOnUrl", Attr(Find(entity, "SingleSignOnService"), "Location"));
-    set("SignOutUrl", Attr(Find(entity, "SingleLogoutService"), "Location"));
+    set("IDPPublicKey", Text(First(entity, "X509Certificate")));
+    set("SignOnUrl", Attr(First(entity, "SingleSignOnService"), "Location"));
+    set("SignOutUrl", Attr(First(entity, "SingleLogoutService"), "Location"));
     xmlFreeDoc(metadata);
     SetBuf(idp, Dump(doc.Root()));
     return RS_OK;

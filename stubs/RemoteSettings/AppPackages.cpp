@@ -12,8 +12,6 @@
 #include <algorithm>
 #include <cstdlib>
 #include <cstring>
-#include <fstream>
-#include <sstream>
 #include <vector>
 
 extern "C"
@@ -29,45 +27,22 @@ enum : uint32_t { TableAppPackage = 99, DefaultAppPackage = 91 };
 
 using rs::Attr;
 using rs::Esc;
+using rs::Find;
+using rs::First;
 using rs::Take;
 using rs::Text;
-
-// The elements named so (by local name, whatever their namespace) below a node, in document order.
-void Find(xmlNodePtr n, const char* name, std::vector<xmlNodePtr>& found)
-{
-    for (xmlNodePtr c = n ? n->children : nullptr; c; c = c->next)
-        if (c->type == XML_ELEMENT_NODE)
-        {
-            if (strcmp((const char*)c->name, name) == 0)
-                found.push_back(c);
-            Find(c, name, found);
-        }
-}
-
-xmlNodePtr First(xmlNodePtr n, const char* name)
-{
-    std::vector<xmlNodePtr> found;
-    Find(n, name, found);
-    return found.empty() ? nullptr : found[0];
-}
-
-xmlDocPtr Parse(const std::string& text)
-{
-    return text.empty() ? nullptr : xmlReadMemory(text.data(), (int)text.size(), nullptr, "UTF-8", XML_PARSE_NOBLANKS | XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING);
-}
+using rs::Xml;
 
 // One package of the image, as the engine's PackageDetails reads it.
 bool ReadPackage(const std::string& image, const std::string& folder, std::string& item)
 {
-    std::ifstream f(image + "/" + folder + "/AppxManifest.xml", std::ios::binary);
-    if (!f)
+    std::string text;
+    if (!ReadFile(image + "/" + folder + "/AppxManifest.xml", text))
         return false;
-    std::stringstream text;
-    text << f.rdbuf();
-    xmlDocPtr doc = Parse(text.str());
-    xmlNodePtr root = doc ? xmlDocGetRootElement(doc) : nullptr, identity = First(root, "Identity");
+    Xml doc(text);
+    xmlNodePtr root = doc.Root(), identity = First(root, "Identity");
     if (!identity)
-        return xmlFreeDoc(doc), false;
+        return false;
     std::string ext = image.substr(image.find_last_of('.') + 1), apps;
     std::vector<xmlNodePtr> applications;
     Find(root, "Application", applications);
@@ -78,7 +53,6 @@ bool ReadPackage(const std::string& image, const std::string& folder, std::strin
            "</DisplayName><Version>" + Esc(Attr(identity, "Version")) + "</Version><Publisher>" + Esc(Attr(identity, "Publisher")) +
            "</Publisher><DiskType>" + Esc(ext) + "</DiskType><ImagePath>" + Esc(image) + "</ImagePath><Apps>" + apps +
            "</Apps><PathInImage>" + Esc(folder) + "</PathInImage><UniqueName>" + Esc(folder) + "</UniqueName>";
-    xmlFreeDoc(doc);
     return true;
 }
 }
@@ -123,22 +97,20 @@ RS_EXPORT uint32_t Sett_GetAppPackageVersions(uint64_t hRemConn, uint32_t dwSite
     std::string versions, name = ToUtf8(rAppPackageName);
     int i = 0;
     auto add = [&](const std::string& body) { versions += "<item_" + std::to_string(i) + ">" + body + "</item_" + std::to_string(i) + ">", ++i; };
-    xmlDocPtr doc = Parse(list);
+    Xml doc(list);
     std::vector<xmlNodePtr> packages;
-    Find(doc ? xmlDocGetRootElement(doc) : nullptr, "RootXML", packages);
+    Find(doc.Root(), "RootXML", packages);
     for (xmlNodePtr p : packages)
         if (strcasecmp(Text(First(p, "Name")).c_str(), name.c_str()) == 0)
             add("<Version>" + Esc(Text(First(p, "Version"))) + "</Version>");
-    xmlFreeDoc(doc);
     UnicodeBuffer settings = {}, settingsAdmin = {}, settingsErr = {};
     if (!Sett_GetDefaultListObj(hRemConn, DefaultAppPackage, dwSiteID, 0, &settings, &settingsAdmin, &settingsErr))
     {
-        doc = Parse(ToUtf8(settings.data));
+        Xml defaults(ToUtf8(settings.data));
         std::vector<xmlNodePtr> tags;
-        Find(First(doc ? xmlDocGetRootElement(doc) : nullptr, "Tags"), "ID", tags);
+        Find(First(defaults.Root(), "Tags"), "ID", tags);
         for (xmlNodePtr t : tags)
             add("<TagID>" + Esc(Text(t)) + "</TagID><TagName>" + Esc(Text(First(t->parent, "Name"))) + "</TagName>");
-        xmlFreeDoc(doc);
     }
     free(settings.data), free(settingsAdmin.data), free(settingsErr.data);
     SetBuf(appPackageVersions, "<RootXML><Versions>" + versions + "</Versions></RootXML>");

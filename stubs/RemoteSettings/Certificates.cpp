@@ -44,14 +44,6 @@ enum : uint32_t { Valid = 0, Expiring = 1, Expired = 2, InProgress = 3 }; // Cer
 using rs::Take;
 using rs::Xml;
 
-std::string ReadFile(const std::string& path)
-{
-    std::ifstream f(path, std::ios::binary);
-    std::stringstream ss;
-    ss << f.rdbuf();
-    return ss.str();
-}
-
 std::string Pem(int (*write)(BIO*, void*), void* obj)
 {
     BIO* bio = BIO_new(BIO_s_mem());
@@ -287,8 +279,10 @@ RS_EXPORT uint32_t Sett_GenerateRequestCertificate(uint64_t h, LPCWSTR name, uin
 }
 
 // The first certificate of a PEM file; what follows it is the chain.
-static X509* ReadCert(const std::string& pem, std::string& chain)
+static X509* ReadCert(const std::string& file, std::string& chain)
 {
+    std::string pem;
+    ReadFile(file, pem);
     BIO* bio = BIO_new_mem_buf(pem.data(), (int)pem.size());
     X509* cert = PEM_read_bio_X509(bio, nullptr, nullptr, nullptr);
     std::string rest;
@@ -302,8 +296,9 @@ static X509* ReadCert(const std::string& pem, std::string& chain)
 RS_EXPORT uint32_t Sett_ImportCertificate(uint64_t h, LPCWSTR name, uint32_t siteId, LPCWSTR description, LPCWSTR privateKeyFile, LPCWSTR certificateFile,
                                           uint32_t usage, BOOL enabled, uint32_t* id, char16_t** err)
 {
-    std::string chain, keyText = ReadFile(ToUtf8(privateKeyFile));
-    X509* cert = ReadCert(ReadFile(ToUtf8(certificateFile)), chain);
+    std::string chain, keyText;
+    ReadFile(ToUtf8(privateKeyFile), keyText);
+    X509* cert = ReadCert(ToUtf8(certificateFile), chain);
     BIO* bio = BIO_new_mem_buf(keyText.data(), (int)keyText.size());
     EVP_PKEY* key = PEM_read_bio_PrivateKey(bio, nullptr, nullptr, nullptr);
     BIO_free(bio);
@@ -326,7 +321,7 @@ RS_EXPORT uint32_t Sett_SetCertObj(uint64_t h, uint32_t id, LPCWSTR name, LPCWST
     std::string chain;
     if (!ToUtf8(publicKeyFile).empty())
     {
-        X509* cert = ReadCert(ReadFile(ToUtf8(publicKeyFile)), chain);
+        X509* cert = ReadCert(ToUtf8(publicKeyFile), chain);
         std::string keyText = x.Get("CertPrivateKey");
         BIO* bio = BIO_new_mem_buf(keyText.data(), (int)keyText.size());
         EVP_PKEY* key = PEM_read_bio_PrivateKey(bio, nullptr, nullptr, nullptr);
@@ -341,8 +336,8 @@ RS_EXPORT uint32_t Sett_SetCertObj(uint64_t h, uint32_t id, LPCWSTR name, LPCWST
     }
     if (!ToUtf8(intermediateFile).empty())
     {
-        std::string pem = ReadFile(ToUtf8(intermediateFile)), rest;
-        X509* first = ReadCert(pem, rest);
+        std::string rest;
+        X509* first = ReadCert(ToUtf8(intermediateFile), rest);
         if (!first)
             return SetOut(err, "The intermediate certificate file is unreadable."), RS_UpdateObj;
         x.Set("CertIntermediate", CertPem(first) + rest);

@@ -119,6 +119,7 @@ using XmlDoc = rs::Xml;
 using rs::Attr;
 using rs::Child;
 using rs::Dump;
+using rs::Num;
 using rs::Text;
 
 static void SetChild(xmlNodePtr parent, const char* name, const std::string& value)
@@ -141,16 +142,18 @@ static std::string LibDir()
     return ".";
 }
 
-static bool ReadData(const std::string& rel, std::string& text)
+bool ReadFile(const std::string& path, std::string& bytes)
 {
-    std::ifstream f(LibDir() + "/RemoteSettings.farm/" + rel, std::ios::binary);
+    std::ifstream f(path, std::ios::binary);
     if (!f)
         return false;
     std::stringstream ss;
     ss << f.rdbuf();
-    text = ss.str();
+    bytes = ss.str();
     return true;
 }
+
+bool ReadData(const std::string& rel, std::string& text) { return ReadFile(LibDir() + "/RemoteSettings.farm/" + rel, text); }
 
 static std::string Env(const char* name, const char* def)
 {
@@ -622,8 +625,6 @@ static void ExportObject(xmlNodePtr parent, const char* element, const Object& o
         xmlNewProp(n, BAD_CAST f.first, BAD_CAST f.second.c_str());
 }
 
-static uint32_t Num(const std::string& s) { return (uint32_t)strtoul(s.c_str(), nullptr, 10); }
-
 static Object ImportObject(xmlNodePtr n)
 {
     Object o;
@@ -665,10 +666,9 @@ RS_EXPORT uint32_t Sett_Export(uint64_t h, LPCWSTR path, int32_t flag, uint32_t 
 RS_EXPORT uint32_t Sett_Import(uint64_t h, LPCWSTR path, int32_t flag, char16_t** err)
 {
     SESSION(h, [&](const char* m) { SetOut(err, m); });
-    std::ifstream f(ToUtf8(path), std::ios::binary);
-    std::stringstream text;
-    text << f.rdbuf();
-    XmlDoc x(text.str());
+    std::string text;
+    ReadFile(ToUtf8(path), text);
+    XmlDoc x(text);
     if (!x.Root() || strcmp((const char*)x.Root()->name, "RASSettings") != 0)
         return SetOut(err, ToUtf8(path) + " is not a settings file of the farm."), RS_ImportFailed;
     std::map<uint32_t, Table> tables;
@@ -766,6 +766,27 @@ RS_EXPORT uint32_t Sett_GetListObjByID(uint64_t h, uint32_t table, uint32_t id, 
     SetOut(adminData, AdminXml(*o));
     if (siteId) *siteId = o->site;
     return RS_OK;
+}
+
+uint32_t rs::Connection(uint64_t h, uint32_t& userId, uint32_t& siteId)
+{
+    UnicodeBuffer info{};
+    uint32_t rc = Sett_GetConnectionInfo(h, 0, &info);
+    XmlDoc x(Take(info.data));
+    userId = Num(Child(x.Root(), "UserID"));
+    siteId = Num(Child(x.Root(), "ConnSiteID"));
+    return rc;
+}
+
+std::string rs::ObjectData(uint64_t h, uint32_t table, uint32_t id, BOOL lock, std::string& err)
+{
+    char16_t *data = nullptr, *admin = nullptr, *e = nullptr;
+    uint32_t site = 0;
+    uint32_t rc = Sett_GetListObjByID(h, table, id, 0, 0, lock, &data, &admin, &site, &e);
+    err = Take(e);
+    free(admin);
+    std::string d = Take(data);
+    return rc ? "" : d;
 }
 
 RS_EXPORT uint32_t Sett_GetListObjByName(uint64_t h, uint32_t table, LPCWSTR name, BOOL lock, uint32_t siteId, char16_t** data, char16_t** adminData,
@@ -885,7 +906,7 @@ RS_EXPORT uint32_t Sett_HALBComputeVirtualRouterID(uint64_t h, uint64_t siteId, 
         if (kv.second.site == SessionSite(s, (uint32_t)siteId))
         {
             XmlDoc x(kv.second.data);
-            used[strtoul(Text(Child(Child(x.Root(), "HALB"), "VRRPID")).c_str(), nullptr, 10) & 0xFF] = true;
+            used[Num(Child(Child(x.Root(), "HALB"), "VRRPID")) & 0xFF] = true;
         }
     for (uint32_t id = 1; id < 256; ++id)
         if (!used[id])
@@ -923,11 +944,11 @@ RS_EXPORT uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, 
     if (const char* node = OrderNode(table)) // the objects after it in its site's order move up one place
     {
         XmlDoc removed(o->data);
-        uint32_t order = (uint32_t)strtoul(Text(Child(removed.Root(), node)).c_str(), nullptr, 10);
+        uint32_t order = Num(Child(removed.Root(), node));
         for (auto& kv : g_tables[table].objects)
         {
             XmlDoc x(kv.second.data);
-            uint32_t n = (uint32_t)strtoul(Text(Child(x.Root(), node)).c_str(), nullptr, 10);
+            uint32_t n = Num(Child(x.Root(), node));
             if (kv.second.site == o->site && n > order)
                 SetChild(x.Root(), node, std::to_string(n - 1)), kv.second.data = Dump(x.Root());
         }

@@ -26,19 +26,14 @@
 #include <map>
 #include <mutex>
 #include <set>
-#include <sstream>
 #include <vector>
 
 extern "C"
 {
-uint32_t Sett_GetConnectionInfo(uint64_t h, BOOL refresh, UnicodeBuffer* info);
-uint32_t Sett_GetListObjByID(uint64_t h, uint32_t table, uint32_t id, uint32_t onBehalfId, BOOL azureStatus, BOOL lock, char16_t** data,
-                             char16_t** adminData, uint32_t* siteId, char16_t** err);
 uint32_t Sett_GetListOfListObj(uint64_t h, uint32_t table, uint32_t siteId, char16_t** data, char16_t** adminData, char16_t** err);
 uint32_t Sett_GetPubObjByID(uint64_t h, uint32_t id, uint32_t pubType, uint32_t siteId, BOOL lock, char16_t** data, char16_t** err);
 uint32_t Sett_GetListOfPubObj(uint64_t h, uint32_t parentId, LPCWSTR pubName, uint32_t pubType, uint32_t siteId, BOOL lock, char16_t** data,
                               char16_t** err);
-uint32_t Sett_GetRASServerInstallationPath(char16_t** path);
 }
 
 namespace
@@ -47,13 +42,15 @@ enum : uint32_t { TableSite = 9, TableAdmin = 33, TableTheme = 46, ThemeToImage 
 
 std::mutex g_iconsAndImages;
 
+using rs::Connection;
+using rs::Num;
+using rs::ObjectData;
+using rs::Tag;
 using rs::Take;
 using rs::Text;
 using rs::Xml;
 using rs::Child;
 xmlNodePtr Child(xmlNodePtr parent, const std::string& name) { return rs::Child(parent, name.c_str()); }
-
-uint32_t Num(xmlNodePtr node) { return (uint32_t)strtoul(Text(node).c_str(), nullptr, 10); }
 
 // The children named <prefix>0, <prefix>1... (or <prefix>0000...) of a list node, as the engine writes its lists.
 std::vector<xmlNodePtr> Items(xmlNodePtr list)
@@ -63,46 +60,6 @@ std::vector<xmlNodePtr> Items(xmlNodePtr list)
         if (n->type == XML_ELEMENT_NODE && !strncmp((const char*)n->name, "item_", 5))
             items.push_back(n);
     return items;
-}
-
-std::string Tag(const std::string& name, const std::string& value)
-{
-    std::string v;
-    for (char c : value)
-        v += c == '<' ? "&lt;" : c == '>' ? "&gt;" : c == '&' ? "&amp;" : std::string(1, c);
-    return "<" + name + ">" + v + "</" + name + ">";
-}
-
-// The session's connection (UserID, ConnSiteID) as the farm reports it; non-zero when the session is not logged on.
-uint32_t Connection(uint64_t h, uint32_t& userId, uint32_t& siteId)
-{
-    UnicodeBuffer info{};
-    uint32_t rc = Sett_GetConnectionInfo(h, 0, &info);
-    Xml x(Take(info.data));
-    userId = (uint32_t)strtoul(Text(Child(x.Root(), "UserID")).c_str(), nullptr, 10);
-    siteId = (uint32_t)strtoul(Text(Child(x.Root(), "ConnSiteID")).c_str(), nullptr, 10);
-    return rc;
-}
-
-std::string ObjectData(uint64_t h, uint32_t table, uint32_t id)
-{
-    char16_t *data = nullptr, *admin = nullptr, *e = nullptr;
-    uint32_t site = 0;
-    uint32_t rc = Sett_GetListObjByID(h, table, id, 0, 0, 0, &data, &admin, &site, &e);
-    free(admin), free(e);
-    std::string d = Take(data);
-    return rc ? "" : d;
-}
-
-bool ReadFile(const std::string& path, std::string& bytes)
-{
-    std::ifstream f(path, std::ios::binary);
-    if (!f)
-        return false;
-    std::stringstream ss;
-    ss << f.rdbuf();
-    bytes = ss.str();
-    return true;
 }
 
 bool WriteFile(const std::string& folder, const std::string& name, const std::string& bytes, std::string& path)
@@ -471,9 +428,10 @@ RS_EXPORT uint32_t Sett_GetThemeCustomImage(uint64_t h, uint32_t dwSiteID, Unico
 {
     std::lock_guard<std::mutex> guard(g_iconsAndImages);
     uint32_t user, site;
+    std::string err;
     if (Connection(h, user, site))
         return SetBuf(themeCustomImage, "<RootXML/>"), SetBuf(error, "The session is not logged on to the farm."), RS_NotLoggedIn;
-    if (ObjectData(h, TableSite, dwSiteID ? dwSiteID : site).empty())
+    if (ObjectData(h, TableSite, dwSiteID ? dwSiteID : site, 0, err).empty())
         return SetBuf(themeCustomImage, "<RootXML/>"), SetBuf(error, "Site " + std::to_string(dwSiteID) + " does not exist."), RS_InvalidSite;
     std::string xml = "<RootXML>";
     int n = 0;
@@ -499,8 +457,8 @@ RS_EXPORT uint32_t Sett_CreateThemeCustomImage(uint64_t h, LPCWSTR szName, uint3
     if (Connection(h, user, site))
         return SetOut(szError, "The session is not logged on to the farm."), RS_NotLoggedIn;
     CustomImage i{0, dwSiteID ? dwSiteID : site, dwFormat, (uint32_t)time(nullptr), ToUtf8(szName)};
-    std::string path = ToUtf8(szFilePath);
-    if (ObjectData(h, TableSite, i.site).empty())
+    std::string path = ToUtf8(szFilePath), err;
+    if (ObjectData(h, TableSite, i.site, 0, err).empty())
         return SetOut(szError, "Site " + std::to_string(i.site) + " does not exist."), RS_InvalidSite;
     if (i.name.empty())
         return SetOut(szError, "The name must not be empty."), RS_CreateObj;
@@ -510,7 +468,7 @@ RS_EXPORT uint32_t Sett_CreateThemeCustomImage(uint64_t h, LPCWSTR szName, uint3
         return SetOut(szError, "Cannot read the image file " + path + "."), RS_CreateObj;
     if (dwFormat > 2 || !IsFormat(dwFormat, i.bytes))
         return SetOut(szError, path + " is not a " + (dwFormat > 2 ? "known" : g_imageExt[dwFormat] + 1) + " image."), RS_CreateObj;
-    Xml admin(ObjectData(h, TableAdmin, user));
+    Xml admin(ObjectData(h, TableAdmin, user, 0, err));
     i.admin = Text(Child(admin.Root(), "AdminName"));
     i.md5 = Md5(i.bytes);
     i.id = g_nextImage++;
@@ -624,11 +582,9 @@ RS_EXPORT uint32_t Sett_PubEffectiveAccess(uint64_t h, uint32_t dwSiteId, LPCWST
 // file's where it has one; nodes the table does not know are left out.
 RS_EXPORT uint32_t Sett_AddRemoveDefaults(uint32_t action, uint32_t dwTableID, LPCWSTR rDataIn, char16_t** rDataOut, uint32_t dwFlags)
 {
-    char16_t* dir = nullptr;
-    Sett_GetRASServerInstallationPath(&dir);
     std::string doc;
     Xml in(ToUtf8(rDataIn));
-    if (action != 1 || !in.Root() || !ReadFile(Take(dir) + "/tables/" + std::to_string(dwTableID) + ".xml", doc))
+    if (action != 1 || !in.Root() || !ReadData("tables/" + std::to_string(dwTableID) + ".xml", doc))
         return SetOut(rDataOut, "<RootXML/>"), RS_GetObj;
     Xml policy(doc);
     for (xmlNodePtr n = xmlFirstElementChild(policy.Root()), next; n; n = next)
@@ -637,9 +593,6 @@ RS_EXPORT uint32_t Sett_AddRemoveDefaults(uint32_t action, uint32_t dwTableID, L
         if (xmlNodePtr given = Child(in.Root(), (const char*)n->name))
             xmlFreeNode(xmlReplaceNode(n, xmlDocCopyNode(given, policy.doc, 1)));
     }
-    xmlBufferPtr buf = xmlBufferCreate();
-    xmlNodeDump(buf, policy.doc, policy.Root(), 0, 0);
-    SetOut(rDataOut, std::string((const char*)xmlBufferContent(buf), xmlBufferLength(buf)));
-    xmlBufferFree(buf);
+    SetOut(rDataOut, policy.Dump());
     return RS_OK;
 }

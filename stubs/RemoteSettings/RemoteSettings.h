@@ -11,6 +11,7 @@
 #include <cstdlib>
 #include <cstring>
 #include <string>
+#include <vector>
 
 #define RS_EXPORT extern "C" __attribute__((visibility("default")))
 
@@ -53,6 +54,8 @@ std::u16string ToUtf16(const std::string& s);
 char16_t* Dup16(const std::string& utf8);
 void SetOut(char16_t** out, const std::string& utf8);
 void SetBuf(UnicodeBuffer* buf, const std::string& utf8);
+bool ReadFile(const std::string& path, std::string& bytes); // a file's bytes; false when it cannot be read (Farm.cpp)
+bool ReadData(const std::string& rel, std::string& text);   // a data file of the farm (RemoteSettings.farm/ beside this library) (Farm.cpp)
 std::string AccountName(const std::string& account); // an account's name without its domain (DOMAIN\name, name@domain) (Administrators.cpp)
 std::string AccountSid(const std::string& account); // the SID of an account of the farm's directory (Administrators.cpp)
 bool IsThisMachine(const std::string& server);       // a name or address of this machine, with or without a port (Farm.cpp)
@@ -112,6 +115,31 @@ inline std::string Text(xmlNodePtr node)
     return s;
 }
 
+inline uint32_t Num(const std::string& s) { return (uint32_t)strtoul(s.c_str(), nullptr, 10); }
+inline uint32_t Num(xmlNodePtr node) { return Num(Text(node)); }
+
+// An element with its text.
+inline std::string Tag(const std::string& name, const std::string& value) { return "<" + name + ">" + Esc(value) + "</" + name + ">"; }
+
+// The elements named so (by local name, whatever their namespace) below a node, in document order; First: the first of them.
+inline void Find(xmlNodePtr n, const char* name, std::vector<xmlNodePtr>& found)
+{
+    for (xmlNodePtr c = n ? n->children : nullptr; c; c = c->next)
+        if (c->type == XML_ELEMENT_NODE)
+        {
+            if (strcmp((const char*)c->name, name) == 0)
+                found.push_back(c);
+            Find(c, name, found);
+        }
+}
+
+inline xmlNodePtr First(xmlNodePtr n, const char* name)
+{
+    std::vector<xmlNodePtr> found;
+    Find(n, name, found);
+    return found.empty() ? nullptr : found[0];
+}
+
 inline std::string Dump(xmlNodePtr node)
 {
     xmlBufferPtr buf = xmlBufferCreate();
@@ -142,4 +170,9 @@ struct Xml
     }
     std::string Dump() const { return rs::Dump(Root()); }
 };
+
+// The session's connection (UserID, ConnSiteID) as the farm reports it; non-zero when the session is not logged on (Farm.cpp).
+uint32_t Connection(uint64_t h, uint32_t& userId, uint32_t& siteId);
+// An object's data as the farm holds it ("" when there is none), and the farm's error (Farm.cpp).
+std::string ObjectData(uint64_t h, uint32_t table, uint32_t id, BOOL lock, std::string& err);
 } // namespace rs

@@ -146,7 +146,7 @@ RS_EXPORT uint32_t Sett_ToggleVDITemplateMaintenance(uint64_t hRemConn, uint32_t
     for (xmlNodePtr item = l.Root() ? l.Root()->children : nullptr; item; item = item->next)
     {
         xmlNodePtr v = Child(item, "RootXML");
-        uint32_t n = (uint32_t)strtoul(Text(Child(v, "VersionID")).c_str(), nullptr, 10);
+        uint32_t n = rs::Num(Child(v, "VersionID"));
         if (Text(Child(v, "VersionTemplateID")) == std::to_string(dwID))
             number = std::max(number, n + 1), found = found || n == dwTemplateVersionID;
     }

@@ -9,8 +9,6 @@
 
 #include <grp.h>
 #include <pwd.h>
-#include <strings.h>
-#include <unistd.h>
 
 #include <cstdlib>
 #include <cstring>
@@ -46,18 +44,17 @@ struct Account
     bool group;
 };
 
-std::string HostName()
+// This machine's name without its domain.
+std::string MachineName()
 {
-    char h[256] = {0};
-    gethostname(h, sizeof(h) - 1);
-    std::string s = h;
+    std::string s = HostName();
     return s.substr(0, s.find('.'));
 }
 
 std::string MachineSid()
 {
     uint32_t a = 2166136261u, b = 16777619u, c = 0x52415300;
-    for (char ch : HostName())
+    for (char ch : MachineName())
         a = (a ^ (unsigned char)toupper(ch)) * 16777619u, b = b * 31 + (unsigned char)toupper(ch), c ^= a >> 7;
     return "S-1-5-21-" + std::to_string(a) + "-" + std::to_string(b) + "-" + std::to_string(c);
 }
@@ -65,7 +62,7 @@ std::string MachineSid()
 std::vector<Account> Directory()
 {
     std::vector<Account> accounts;
-    std::string base = MachineSid(), admin = getenv("RAS_FARM_ADMIN") && *getenv("RAS_FARM_ADMIN") ? getenv("RAS_FARM_ADMIN") : "administrator";
+    std::string base = MachineSid(), admin = FarmAdmin();
     if (!getpwnam(admin.c_str())) // the farm administrator, as Windows numbers a machine's Administrator
         accounts.push_back({admin, base + "-500", "The farm administrator", false});
     setpwent();
@@ -79,8 +76,6 @@ std::vector<Account> Directory()
     endgrent();
     return accounts;
 }
-
-bool SameName(const std::string& a, const std::string& b) { return strcasecmp(a.c_str(), b.c_str()) == 0; }
 
 // A name filter as the directory's searches take it: '*' stands for any text; without one, the start of a name.
 bool Matches(const std::string& name, const std::string& filter, bool exact)
@@ -123,8 +118,8 @@ RS_EXPORT uint32_t Admin_GetADObjects(uint64_t h, uint32_t siteId, LPCWSTR szLoc
     uint32_t user, site;
     if (uint32_t rc = Connection(h, user, site))
         return SetOut(err, "The session is not logged on to the farm."), rc;
-    std::string host = HostName(), location = ToUtf8(szLocation), name = ToUtf8(szNameFilter), sid = ToUtf8(szSIDFilter);
-    if (!location.empty() && !SameName(location, host) && !SameName(location.substr(0, location.find('.')), host))
+    std::string host = MachineName(), location = ToUtf8(szLocation), name = ToUtf8(szNameFilter), sid = ToUtf8(szSIDFilter);
+    if (!location.empty() && !IsThisMachine(location))
         return SetOut(err, "The domain " + location + " cannot be reached: the farm's directory is this machine's (" + host + ")."), RS_Generic;
     std::string xml = "<RootXML>" + Tag("ADLoc", host) + "<ADObjs>";
     for (const Account& a : Directory())

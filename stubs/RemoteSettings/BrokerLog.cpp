@@ -186,7 +186,7 @@ RS_EXPORT uint32_t Admin_StartCheckAgent(uint64_t h, uint32_t type, LPCWSTR serv
         return SetOut(data, "<RootXML/>"), SetOut(err, "The site " + std::to_string(siteId) + " has no broker on " + ToUtf8(server) + "."), RS_Generic;
     utsname os;
     uname(&os);
-    SetOut(data, "<RootXML><Server>" + rs::Esc(own) + "</Server><AgentVer>21.2.2</AgentVer><AgentOS>" + rs::Esc(std::string(os.sysname) + " " + os.release) +
+    SetOut(data, "<RootXML><Server>" + rs::Esc(own) + "</Server><AgentVer>" + FarmVersion + "</AgentVer><AgentOS>" + rs::Esc(std::string(os.sysname) + " " + os.release) +
                      "</AgentOS><State>4</State><CanTakeover>" + (priority == "0" ? "0" : "1") + "</CanTakeover><IPInUse>" + ip +
                      "</IPInUse><MasterServer>" + rs::Esc(primary) + "</MasterServer></RootXML>");
     return RS_OK;

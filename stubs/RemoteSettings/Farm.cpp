@@ -107,11 +107,7 @@ void SetBuf(UnicodeBuffer* buf, const std::string& utf8)
 }
 
 using rs::Esc;
-
-static bool SameName(const std::string& a, const std::string& b)
-{
-    return strcasecmp(a.c_str(), b.c_str()) == 0;
-}
+using rs::SameName;
 
 // ---------------------------------------------------------------- XML
 
@@ -161,7 +157,7 @@ static std::string Env(const char* name, const char* def)
     return v && *v ? v : def;
 }
 
-static std::string HostName()
+std::string HostName()
 {
     char h[256] = {0};
     gethostname(h, sizeof(h) - 1);
@@ -180,9 +176,11 @@ bool IsThisMachine(const std::string& server)
            SameName(s.substr(0, s.find('.')), shortHost);
 }
 
+std::string FarmAdmin() { return Env("RAS_FARM_ADMIN", "administrator"); }
+
 static bool CheckCredentials(const std::string& user, const std::string& password)
 {
-    std::string admin = Env("RAS_FARM_ADMIN", "administrator");
+    std::string admin = FarmAdmin();
     return !user.empty() && (SameName(user, admin) || SameName(AccountName(user), admin)) && password == Env("RAS_FARM_PASSWORD", "Passw0rd");
 }
 
@@ -297,7 +295,7 @@ static void CreateFarm()
              g[6], g[7], g[8], g[9], g[10], g[11], g[12], g[13], g[14], g[15]);
     g_farmGuid = guid;
     std::string doc;
-    std::string admin = Env("RAS_FARM_ADMIN", "administrator");
+    std::string admin = FarmAdmin();
     if (NewTemplate(TableSite, 0, HostName(), 0, doc).empty())
     {
         XmlDoc x(doc);
@@ -456,7 +454,7 @@ RS_EXPORT BOOL Sett_NativeLog(uint32_t level, uint32_t code, LPCWSTR msg)
 
 RS_EXPORT void Sett_FreeMem(void* p) { free(p); }
 
-RS_EXPORT void Sett_GetVersion(BOOL semVer, char16_t** version) { SetOut(version, semVer ? "21.2.2" : "21.2.2 (build 27432)"); }
+RS_EXPORT void Sett_GetVersion(BOOL semVer, char16_t** version) { SetOut(version, semVer ? FarmVersion : FarmVersion + std::string(" (build 27432)")); }
 
 RS_EXPORT BOOL Sett_RemoteGetVersion(uint64_t h, LPCWSTR server, char16_t** version, char16_t** err)
 {
@@ -1062,7 +1060,7 @@ static uint32_t LoadGeneric(std::map<std::pair<uint32_t, uint32_t>, Object>& sto
         o.id = key;
         o.site = site;
         o.data = canonical;
-        o.adminCreate = o.adminLastMod = Env("RAS_FARM_ADMIN", "administrator");
+        o.adminCreate = o.adminLastMod = FarmAdmin();
         o.timeCreate = o.timeLastMod = Now();
         it = store.emplace(std::make_pair(key, site), o).first;
     }

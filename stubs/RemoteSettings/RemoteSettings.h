@@ -7,6 +7,8 @@
 #include <libxml/parser.h>
 #include <libxml/tree.h>
 
+#include <strings.h>
+
 #include <cstdint>
 #include <cstdlib>
 #include <cstring>
@@ -59,6 +61,9 @@ bool ReadData(const std::string& rel, std::string& text);   // a data file of th
 std::string AccountName(const std::string& account); // an account's name without its domain (DOMAIN\name, name@domain) (Administrators.cpp)
 std::string AccountSid(const std::string& account); // the SID of an account of the farm's directory (Administrators.cpp)
 bool IsThisMachine(const std::string& server);       // a name or address of this machine, with or without a port (Farm.cpp)
+std::string HostName();                              // this machine's name as the system gives it (Farm.cpp)
+std::string FarmAdmin();                             // the farm administrator's account: RAS_FARM_ADMIN, default "administrator" (Farm.cpp)
+const char* const FarmVersion = "21.2.2";            // the version of the farm and of its agents
 const char* OrderNode(uint32_t table);                // the node that holds an object's place in its table's order, nullptr for a table the engine does not order (Farm.cpp)
 void AgentLog(uint32_t level, const std::string& line); // a line of this machine's broker's log, kept at its log level (BrokerLog.cpp)
 struct x509_st;
@@ -74,6 +79,9 @@ inline std::string Take(char16_t* p)
     free(p);
     return s;
 }
+
+// Names (of accounts, objects, machines) are the same whatever their case.
+inline bool SameName(const std::string& a, const std::string& b) { return strcasecmp(a.c_str(), b.c_str()) == 0; }
 
 // Text for an element or an attribute value.
 inline std::string Esc(const std::string& s)

@@ -47,13 +47,7 @@ using rs::Xml;
 std::string Pem(int (*write)(BIO*, void*), void* obj)
 {
     BIO* bio = BIO_new(BIO_s_mem());
-    std::string s;
-    if (write(bio, obj))
-    {
-        char* p = nullptr;
-        long n = BIO_get_mem_data(bio, &p);
-        s.assign(p, n);
-    }
+    std::string s = write(bio, obj) ? BioText(bio) : "";
     BIO_free(bio);
     return s;
 }
@@ -91,9 +85,7 @@ void Describe(Xml& x, X509* cert, const std::string& chain)
     unsigned char md[EVP_MAX_MD_SIZE];
     unsigned int len = 0;
     X509_digest(cert, EVP_sha256(), md, &len);
-    std::string b64(4 * ((len + 2) / 3) + 1, '\0');
-    b64.resize(EVP_EncodeBlock((unsigned char*)b64.data(), md, (int)len));
-    x.Set("CertFingerprint", b64);
+    x.Set("CertFingerprint", Base64(md, len));
     if (EVP_PKEY* key = X509_get0_pubkey(cert))
         x.Set("CertKeysize", std::to_string(KeySizeOf(key)));
 }
@@ -211,26 +203,11 @@ RS_EXPORT uint32_t Sett_GenerateSelfSignedCertificate(uint64_t h, LPCWSTR name, 
                                                       char16_t** err)
 {
     EVP_PKEY* key = EVP_RSA_gen(KeyBits(keySize));
-    X509* cert = X509_new();
-    NewCertSerial(cert);
-    X509_gmtime_adj(X509_getm_notBefore(cert), 0);
-    ASN1_TIME_adj(X509_getm_notAfter(cert), time(nullptr), (int)(expireInMonths * 365 / 12), 0);
-    X509_set_pubkey(cert, key);
-    Subject(X509_get_subject_name(cert), country, state, city, org, unit, email, commonName);
-    X509_set_issuer_name(cert, X509_get_subject_name(cert));
-    std::string san = AltNames(altNames);
-    bool ok = key != nullptr;
-    if (!san.empty())
-    {
-        X509V3_CTX ctx;
-        X509V3_set_ctx_nodb(&ctx);
-        X509V3_set_ctx(&ctx, cert, cert, nullptr, nullptr, 0);
-        X509_EXTENSION* ext = X509V3_EXT_conf(nullptr, &ctx, "subjectAltName", san.c_str());
-        ok = ok && ext && X509_add_ext(cert, ext, -1);
-        X509_EXTENSION_free(ext);
-    }
-    ok = ok && X509_sign(cert, key, EVP_sha256());
-    uint32_t rc = ok ? Save(h, name, siteId, description, usage, enabled, SelfSigned, [&](Xml& x) {
+    X509_NAME* subject = X509_NAME_new();
+    Subject(subject, country, state, city, org, unit, email, commonName);
+    X509* cert = SelfSignedCert(key, subject, 0, (long)(expireInMonths * 365 / 12) * 24 * 3600, {{"subjectAltName", AltNames(altNames)}});
+    X509_NAME_free(subject);
+    uint32_t rc = cert ? Save(h, name, siteId, description, usage, enabled, SelfSigned, [&](Xml& x) {
         Describe(x, cert, "");
         x.Set("CertPrivateKey", KeyPem(key));
         x.Set("CertAlternateName", ToUtf8(altNames));
@@ -302,10 +279,10 @@ RS_EXPORT uint32_t Sett_ImportCertificate(uint64_t h, LPCWSTR name, uint32_t sit
     BIO* bio = BIO_new_mem_buf(keyText.data(), (int)keyText.size());
     EVP_PKEY* key = PEM_read_bio_PrivateKey(bio, nullptr, nullptr, nullptr);
     BIO_free(bio);
-    uint32_t rc = cert && key && X509_check_private_key(cert, key) ? Save(h, name, siteId, description, usage, enabled, Imported, [&](Xml& x) {
+    uint32_t rc = CertMatchesKey(cert, key, err) ? Save(h, name, siteId, description, usage, enabled, Imported, [&](Xml& x) {
         Describe(x, cert, chain);
         x.Set("CertPrivateKey", KeyPem(key));
-    }, id, err) : (SetOut(err, "The certificate and private key files are missing, unreadable or do not match."), RS_Generic);
+    }, id, err) : RS_Generic;
     X509_free(cert);
     EVP_PKEY_free(key);
     return rc;

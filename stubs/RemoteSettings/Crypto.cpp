@@ -49,7 +49,7 @@ static std::vector<unsigned char> FarmKey()
     return key;
 }
 
-static std::string Base64(const unsigned char* p, size_t n)
+std::string Base64(const unsigned char* p, size_t n)
 {
     std::string out(4 * ((n + 2) / 3) + 1, '\0');
     int len = EVP_EncodeBlock((unsigned char*)out.data(), p, (int)n);
@@ -143,53 +143,66 @@ RS_EXPORT BOOL Sett_HashEnc(LPCWSTR clear, uint32_t tableId, char16_t** enc)
 
 // ---------------------------------------------------------------- certificates
 
-static std::string BioText(BIO* bio)
+std::string BioText(BIO* bio)
 {
     char* p = nullptr;
     long n = BIO_get_mem_data(bio, &p);
     return std::string(p, n);
 }
 
-void NewCertSerial(X509* cert)
+bool CertMatchesKey(X509* cert, EVP_PKEY* key, char16_t** err)
 {
-    unsigned char serial[16];
+    bool ok = cert && key && X509_check_private_key(cert, key);
+    if (!ok)
+        SetOut(err, "The certificate and private key files are missing, unreadable or do not match.");
+    return ok;
+}
+
+X509* SelfSignedCert(EVP_PKEY* key, X509_NAME* subject, long notBefore, long notAfter, const std::vector<std::pair<std::string, std::string>>& extensions)
+{
+    X509* cert = key ? X509_new() : nullptr;
+    if (!cert)
+        return nullptr;
+    unsigned char serial[16]; // random and positive, as version 3
     RAND_bytes(serial, sizeof serial);
-    serial[0] &= 0x7F; // positive
+    serial[0] &= 0x7F;
     BIGNUM* bn = BN_bin2bn(serial, sizeof serial, nullptr);
     BN_to_ASN1_INTEGER(bn, X509_get_serialNumber(cert));
     BN_free(bn);
     X509_set_version(cert, 2);
+    X509_gmtime_adj(X509_getm_notBefore(cert), notBefore);
+    X509_gmtime_adj(X509_getm_notAfter(cert), notAfter);
+    X509_set_pubkey(cert, key);
+    X509_set_subject_name(cert, subject);
+    X509_set_issuer_name(cert, subject);
+    X509V3_CTX ctx;
+    X509V3_set_ctx_nodb(&ctx);
+    X509V3_set_ctx(&ctx, cert, cert, nullptr, nullptr, 0);
+    bool ok = true;
+    for (auto& e : extensions)
+        if (!e.second.empty())
+        {
+            X509_EXTENSION* ext = X509V3_EXT_conf(nullptr, &ctx, e.first.c_str(), e.second.c_str());
+            ok = ok && ext && X509_add_ext(cert, ext, -1);
+            X509_EXTENSION_free(ext);
+        }
+    if (ok && X509_sign(cert, key, EVP_sha256()))
+        return cert;
+    X509_free(cert);
+    return nullptr;
 }
 
 RS_EXPORT BOOL Sett_CreateSelfSignedCertificatePfx(LPCWSTR pfxFile, LPCWSTR hostName, LPCWSTR password)
 {
     std::string host = ToUtf8(hostName), pwd = ToUtf8(password);
     EVP_PKEY* pkey = EVP_RSA_gen(2048);
-    X509* cert = X509_new();
-    bool ok = pkey && cert;
-    if (ok)
-    {
-        NewCertSerial(cert);
-        X509_gmtime_adj(X509_getm_notBefore(cert), -3600);
-        X509_gmtime_adj(X509_getm_notAfter(cert), 60L * 60 * 24 * 365 * 2);
-        X509_set_pubkey(cert, pkey);
-        X509_NAME* name = X509_get_subject_name(cert);
-        X509_NAME_add_entry_by_txt(name, "CN", MBSTRING_UTF8, (const unsigned char*)host.c_str(), -1, -1, 0);
-        X509_set_issuer_name(cert, name);
-        X509V3_CTX ctx;
-        X509V3_set_ctx_nodb(&ctx);
-        X509V3_set_ctx(&ctx, cert, cert, nullptr, nullptr, 0);
-        std::string san = "DNS:" + host + ",DNS:localhost,IP:127.0.0.1";
-        const char* exts[][2] = {{"subjectAltName", san.c_str()}, {"basicConstraints", "critical,CA:FALSE"},
-                                 {"keyUsage", "critical,digitalSignature,keyEncipherment"}, {"extendedKeyUsage", "serverAuth"}};
-        for (auto& e : exts)
-        {
-            X509_EXTENSION* ext = X509V3_EXT_conf(nullptr, &ctx, e[0], e[1]);
-            ok = ok && ext && X509_add_ext(cert, ext, -1);
-            X509_EXTENSION_free(ext);
-        }
-        ok = ok && X509_sign(cert, pkey, EVP_sha256());
-    }
+    X509_NAME* name = X509_NAME_new();
+    X509_NAME_add_entry_by_txt(name, "CN", MBSTRING_UTF8, (const unsigned char*)host.c_str(), -1, -1, 0);
+    X509* cert = SelfSignedCert(pkey, name, -3600, 60L * 60 * 24 * 365 * 2,
+                                {{"subjectAltName", "DNS:" + host + ",DNS:localhost,IP:127.0.0.1"}, {"basicConstraints", "critical,CA:FALSE"},
+                                 {"keyUsage", "critical,digitalSignature,keyEncipherment"}, {"extendedKeyUsage", "serverAuth"}});
+    X509_NAME_free(name);
+    bool ok = cert != nullptr;
     PKCS12* p12 = ok ? PKCS12_create(pwd.c_str(), host.c_str(), pkey, cert, nullptr, 0, 0, 0, 0, 0) : nullptr;
     FILE* f = p12 ? fopen(ToUtf8(pfxFile).c_str(), "wb") : nullptr;
     ok = f && i2d_PKCS12_fp(f, p12);
@@ -253,12 +266,10 @@ RS_EXPORT BOOL Sett_ValidSSLFiles(uint64_t h, LPCWSTR certificateFile, LPCWSTR p
     FILE* kf = fopen(ToUtf8(privateKeyFile).c_str(), "r");
     X509* cert = cf ? PEM_read_X509(cf, nullptr, nullptr, nullptr) : nullptr;
     EVP_PKEY* key = kf ? PEM_read_PrivateKey(kf, nullptr, nullptr, nullptr) : nullptr;
-    bool ok = cert && key && X509_check_private_key(cert, key);
+    bool ok = CertMatchesKey(cert, key, err);
     if (cf) fclose(cf);
     if (kf) fclose(kf);
     X509_free(cert);
     EVP_PKEY_free(key);
-    if (!ok)
-        SetOut(err, "The certificate and private key files are missing, unreadable or do not match.");
     return ok;
 }

@@ -13,6 +13,7 @@
 #include <cstdlib>
 #include <cstring>
 #include <string>
+#include <utility>
 #include <vector>
 
 #define RS_EXPORT extern "C" __attribute__((visibility("default")))
@@ -66,8 +67,17 @@ std::string FarmAdmin();                             // the farm administrator's
 const char* const FarmVersion = "21.2.2";            // the version of the farm and of its agents
 const char* OrderNode(uint32_t table);                // the node that holds an object's place in its table's order, nullptr for a table the engine does not order (Farm.cpp)
 void AgentLog(uint32_t level, const std::string& line); // a line of this machine's broker's log, kept at its log level (BrokerLog.cpp)
+// OpenSSL's helpers of the certificate jobs (Crypto.cpp).
 struct x509_st;
-void NewCertSerial(x509_st* cert); // a new certificate's random serial number, as version 3 (Crypto.cpp)
+struct evp_pkey_st;
+struct X509_name_st;
+struct bio_st;
+std::string Base64(const unsigned char* p, size_t n);
+std::string BioText(bio_st* bio); // what a memory BIO holds
+bool CertMatchesKey(x509_st* cert, evp_pkey_st* key, char16_t** err); // both read and matching; else the error text
+// A new self-signed certificate of a key (nullptr when it cannot be made): subject and issuer the name given, valid from now
+// plus notBefore seconds to now plus notAfter, with the extensions given (name, value; an empty value is left out).
+x509_st* SelfSignedCert(evp_pkey_st* key, X509_name_st* subject, long notBefore, long notAfter, const std::vector<std::pair<std::string, std::string>>& extensions);
 
 // What the files of the farm's jobs share to read what the farm's entry points answer (XML in UTF-16).
 namespace rs

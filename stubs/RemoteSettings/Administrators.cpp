@@ -9,8 +9,6 @@
 
 #include <grp.h>
 #include <pwd.h>
-#include <strings.h>
-#include <unistd.h>
 
 #include <cstdlib>
 #include <cstring>
@@ -23,9 +21,6 @@
 
 extern "C"
 {
-uint32_t Sett_GetConnectionInfo(uint64_t h, BOOL refresh, UnicodeBuffer* info);
-uint32_t Sett_GetListObjByID(uint64_t h, uint32_t table, uint32_t id, uint32_t onBehalfId, BOOL azureStatus, BOOL lock, char16_t** data,
-                             char16_t** adminData, uint32_t* siteId, char16_t** err);
 uint32_t Sett_SetListObj(uint64_t h, uint32_t table, uint32_t id, uint32_t siteId, LPCWSTR name, uint32_t flags, LPCWSTR data, char16_t** err);
 uint32_t Sett_GetListOfListObj(uint64_t h, uint32_t table, uint32_t siteId, char16_t** data, char16_t** adminData, char16_t** err);
 uint32_t Sett_GetNewListObj(uint64_t h, uint32_t table, LPCWSTR name, uint32_t siteId, UnicodeBuffer* data, uint32_t type, UnicodeBuffer* err);
@@ -41,33 +36,6 @@ std::mutex g_administrators;
 
 using namespace rs;
 
-uint32_t Num(xmlNodePtr node) { return (uint32_t)strtoul(Text(node).c_str(), nullptr, 10); }
-
-std::string Tag(const std::string& name, const std::string& value) { return "<" + name + ">" + Esc(value) + "</" + name + ">"; }
-
-// The session's connection (UserID, ConnSiteID) as the farm reports it; 0 when the session is not logged on.
-uint32_t Connection(uint64_t h, uint32_t& userId, uint32_t& siteId)
-{
-    UnicodeBuffer info{};
-    uint32_t rc = Sett_GetConnectionInfo(h, 0, &info);
-    Xml x(Take(info.data));
-    userId = Num(Child(x.Root(), "UserID"));
-    siteId = Num(Child(x.Root(), "ConnSiteID"));
-    return rc;
-}
-
-// An object's data as the farm holds it ("" when there is none).
-std::string ObjectData(uint64_t h, uint32_t table, uint32_t id, BOOL lock, std::string& err)
-{
-    char16_t *data = nullptr, *admin = nullptr, *e = nullptr;
-    uint32_t site = 0;
-    uint32_t rc = Sett_GetListObjByID(h, table, id, 0, 0, lock, &data, &admin, &site, &e);
-    err = Take(e);
-    free(admin);
-    std::string d = Take(data);
-    return rc ? "" : d;
-}
-
 // ---------------------------------------------------------------- the directory
 
 struct Account
@@ -76,18 +44,17 @@ struct Account
     bool group;
 };
 
-std::string HostName()
+// This machine's name without its domain.
+std::string MachineName()
 {
-    char h[256] = {0};
-    gethostname(h, sizeof(h) - 1);
-    std::string s = h;
+    std::string s = HostName();
     return s.substr(0, s.find('.'));
 }
 
 std::string MachineSid()
 {
     uint32_t a = 2166136261u, b = 16777619u, c = 0x52415300;
-    for (char ch : HostName())
+    for (char ch : MachineName())
         a = (a ^ (unsigned char)toupper(ch)) * 16777619u, b = b * 31 + (unsigned char)toupper(ch), c ^= a >> 7;
     return "S-1-5-21-" + std::to_string(a) + "-" + std::to_string(b) + "-" + std::to_string(c);
 }
@@ -95,7 +62,7 @@ std::string MachineSid()
 std::vector<Account> Directory()
 {
     std::vector<Account> accounts;
-    std::string base = MachineSid(), admin = getenv("RAS_FARM_ADMIN") && *getenv("RAS_FARM_ADMIN") ? getenv("RAS_FARM_ADMIN") : "administrator";
+    std::string base = MachineSid(), admin = FarmAdmin();
     if (!getpwnam(admin.c_str())) // the farm administrator, as Windows numbers a machine's Administrator
         accounts.push_back({admin, base + "-500", "The farm administrator", false});
     setpwent();
@@ -109,8 +76,6 @@ std::vector<Account> Directory()
     endgrent();
     return accounts;
 }
-
-bool SameName(const std::string& a, const std::string& b) { return strcasecmp(a.c_str(), b.c_str()) == 0; }
 
 // A name filter as the directory's searches take it: '*' stands for any text; without one, the start of a name.
 bool Matches(const std::string& name, const std::string& filter, bool exact)
@@ -131,9 +96,15 @@ bool Matches(const std::string& name, const std::string& filter, bool exact)
 }
 } // namespace
 
-std::string AccountSid(const std::string& account)
+std::string AccountName(const std::string& account)
 {
     std::string name = account.substr(account.find_last_of("\\/") == std::string::npos ? 0 : account.find_last_of("\\/") + 1);
+    return name.substr(0, name.find('@'));
+}
+
+std::string AccountSid(const std::string& account)
+{
+    std::string name = AccountName(account);
     for (const Account& a : Directory())
         if (SameName(a.name, name))
             return a.sid;
@@ -147,8 +118,8 @@ RS_EXPORT uint32_t Admin_GetADObjects(uint64_t h, uint32_t siteId, LPCWSTR szLoc
     uint32_t user, site;
     if (uint32_t rc = Connection(h, user, site))
         return SetOut(err, "The session is not logged on to the farm."), rc;
-    std::string host = HostName(), location = ToUtf8(szLocation), name = ToUtf8(szNameFilter), sid = ToUtf8(szSIDFilter);
-    if (!location.empty() && !SameName(location, host) && !SameName(location.substr(0, location.find('.')), host))
+    std::string host = MachineName(), location = ToUtf8(szLocation), name = ToUtf8(szNameFilter), sid = ToUtf8(szSIDFilter);
+    if (!location.empty() && !IsThisMachine(location))
         return SetOut(err, "The domain " + location + " cannot be reached: the farm's directory is this machine's (" + host + ")."), RS_Generic;
     std::string xml = "<RootXML>" + Tag("ADLoc", host) + "<ADObjs>";
     for (const Account& a : Directory())
@@ -254,6 +225,18 @@ RS_EXPORT uint32_t Sett_SetPermObj(uint64_t h, uint32_t adminId, LPCWSTR data, c
     std::lock_guard<std::mutex> guard(g_administrators);
     g_permObjs[adminId] = Dump(x.Root());
     return RS_OK;
+}
+
+// The logged-on administrator's access to the whole farm (full): a root administrator's.
+RS_EXPORT BOOL Sett_GetPermissionSettings(uint64_t h, char16_t** data)
+{
+    uint32_t user, site;
+    std::string err;
+    Xml admin(Connection(h, user, site) ? "" : ObjectData(h, TableAdmin, user, 0, err));
+    if (!admin.Root())
+        return 0;
+    SetOut(data, "<RootXML>" + Tag("full", Num(Child(Child(admin.Root(), "permissions"), "full")) == RootAdmin ? "1" : "0") + "</RootXML>");
+    return 1;
 }
 
 // The logged-on administrator: account, permission type and, per site, the sections of the console they may use.
@@ -453,23 +436,6 @@ RS_EXPORT BOOL Sett_GenerateHash(uint64_t h, uint32_t type, char16_t** hash)
 
 // ---------------------------------------------------------------- SAML identity providers
 
-namespace
-{
-// The first element of that name (namespaces aside) in the document, depth first.
-xmlNodePtr Find(xmlNodePtr node, const char* name)
-{
-    for (; node; node = node->next)
-    {
-        if (node->type == XML_ELEMENT_NODE && strcmp((const char*)node->name, name) == 0)
-            return node;
-        if (xmlNodePtr found = Find(node->children, name))
-            return found;
-    }
-    return nullptr;
-}
-
-} // namespace
-
 // A new identity provider filled from a SAML metadata file: its entity id, signing certificate and sign-on/-out URLs.
 // The farm reaches no other machine, so metadata behind a URL is refused.
 RS_EXPORT uint32_t Sett_ImportIDP(uint64_t h, LPCWSTR path, BOOL url, UnicodeBuffer* idp, UnicodeBuffer* error)
@@ -484,17 +450,17 @@ RS_EXPORT uint32_t Sett_ImportIDP(uint64_t h, LPCWSTR path, BOOL url, UnicodeBuf
     if (rc)
         return SetBuf(idp, "<RootXML/>"), SetBuf(error, msg), rc;
     xmlDocPtr metadata = xmlReadFile(file.c_str(), nullptr, XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING);
-    xmlNodePtr entity = metadata ? Find(xmlDocGetRootElement(metadata), "EntityDescriptor") : nullptr;
-    if (!entity || !Find(entity, "IDPSSODescriptor"))
+    xmlNodePtr entity = First((xmlNodePtr)metadata, "EntityDescriptor");
+    if (!entity || !First(entity, "IDPSSODescriptor"))
     {
         xmlFreeDoc(metadata);
         return SetBuf(idp, "<RootXML/>"), SetBuf(error, "The file " + file + " holds no SAML identity provider metadata."), RS_GetObj;
     }
     auto set = [&](const char* node, const std::string& value) { xmlNodeSetContent(Child(doc.Root(), node), BAD_CAST Esc(value).c_str()); };
     set("IDPEntityID", Attr(entity, "entityID"));
-    set("IDPPublicKey", Text(Find(entity, "X509Certificate")));
-    set("SignOnUrl", Attr(Find(entity, "SingleSignOnService"), "Location"));
-    set("SignOutUrl", Attr(Find(entity, "SingleLogoutService"), "Location"));
+    set("IDPPublicKey", Text(First(entity, "X509Certificate")));
+    set("SignOnUrl", Attr(First(entity, "SingleSignOnService"), "Location"));
+    set("SignOutUrl", Attr(First(entity, "SingleLogoutService"), "Location"));
     xmlFreeDoc(metadata);
     SetBuf(idp, Dump(doc.Root()));
     return RS_OK;

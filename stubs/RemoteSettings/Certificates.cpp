@@ -44,24 +44,10 @@ enum : uint32_t { Valid = 0, Expiring = 1, Expired = 2, InProgress = 3 }; // Cer
 using rs::Take;
 using rs::Xml;
 
-std::string ReadFile(const std::string& path)
-{
-    std::ifstream f(path, std::ios::binary);
-    std::stringstream ss;
-    ss << f.rdbuf();
-    return ss.str();
-}
-
 std::string Pem(int (*write)(BIO*, void*), void* obj)
 {
     BIO* bio = BIO_new(BIO_s_mem());
-    std::string s;
-    if (write(bio, obj))
-    {
-        char* p = nullptr;
-        long n = BIO_get_mem_data(bio, &p);
-        s.assign(p, n);
-    }
+    std::string s = write(bio, obj) ? BioText(bio) : "";
     BIO_free(bio);
     return s;
 }
@@ -99,9 +85,7 @@ void Describe(Xml& x, X509* cert, const std::string& chain)
     unsigned char md[EVP_MAX_MD_SIZE];
     unsigned int len = 0;
     X509_digest(cert, EVP_sha256(), md, &len);
-    std::string b64(4 * ((len + 2) / 3) + 1, '\0');
-    b64.resize(EVP_EncodeBlock((unsigned char*)b64.data(), md, (int)len));
-    x.Set("CertFingerprint", b64);
+    x.Set("CertFingerprint", Base64(md, len));
     if (EVP_PKEY* key = X509_get0_pubkey(cert))
         x.Set("CertKeysize", std::to_string(KeySizeOf(key)));
 }
@@ -219,26 +203,11 @@ RS_EXPORT uint32_t Sett_GenerateSelfSignedCertificate(uint64_t h, LPCWSTR name, 
                                                       char16_t** err)
 {
     EVP_PKEY* key = EVP_RSA_gen(KeyBits(keySize));
-    X509* cert = X509_new();
-    NewCertSerial(cert);
-    X509_gmtime_adj(X509_getm_notBefore(cert), 0);
-    ASN1_TIME_adj(X509_getm_notAfter(cert), time(nullptr), (int)(expireInMonths * 365 / 12), 0);
-    X509_set_pubkey(cert, key);
-    Subject(X509_get_subject_name(cert), country, state, city, org, unit, email, commonName);
-    X509_set_issuer_name(cert, X509_get_subject_name(cert));
-    std::string san = AltNames(altNames);
-    bool ok = key != nullptr;
-    if (!san.empty())
-    {
-        X509V3_CTX ctx;
-        X509V3_set_ctx_nodb(&ctx);
-        X509V3_set_ctx(&ctx, cert, cert, nullptr, nullptr, 0);
-        X509_EXTENSION* ext = X509V3_EXT_conf(nullptr, &ctx, "subjectAltName", san.c_str());
-        ok = ok && ext && X509_add_ext(cert, ext, -1);
-        X509_EXTENSION_free(ext);
-    }
-    ok = ok && X509_sign(cert, key, EVP_sha256());
-    uint32_t rc = ok ? Save(h, name, siteId, description, usage, enabled, SelfSigned, [&](Xml& x) {
+    X509_NAME* subject = X509_NAME_new();
+    Subject(subject, country, state, city, org, unit, email, commonName);
+    X509* cert = SelfSignedCert(key, subject, 0, (long)(expireInMonths * 365 / 12) * 24 * 3600, {{"subjectAltName", AltNames(altNames)}});
+    X509_NAME_free(subject);
+    uint32_t rc = cert ? Save(h, name, siteId, description, usage, enabled, SelfSigned, [&](Xml& x) {
         Describe(x, cert, "");
         x.Set("CertPrivateKey", KeyPem(key));
         x.Set("CertAlternateName", ToUtf8(altNames));
@@ -287,8 +256,10 @@ RS_EXPORT uint32_t Sett_GenerateRequestCertificate(uint64_t h, LPCWSTR name, uin
 }
 
 // The first certificate of a PEM file; what follows it is the chain.
-static X509* ReadCert(const std::string& pem, std::string& chain)
+static X509* ReadCert(const std::string& file, std::string& chain)
 {
+    std::string pem;
+    ReadFile(file, pem);
     BIO* bio = BIO_new_mem_buf(pem.data(), (int)pem.size());
     X509* cert = PEM_read_bio_X509(bio, nullptr, nullptr, nullptr);
     std::string rest;
@@ -302,15 +273,16 @@ static X509* ReadCert(const std::string& pem, std::string& chain)
 RS_EXPORT uint32_t Sett_ImportCertificate(uint64_t h, LPCWSTR name, uint32_t siteId, LPCWSTR description, LPCWSTR privateKeyFile, LPCWSTR certificateFile,
                                           uint32_t usage, BOOL enabled, uint32_t* id, char16_t** err)
 {
-    std::string chain, keyText = ReadFile(ToUtf8(privateKeyFile));
-    X509* cert = ReadCert(ReadFile(ToUtf8(certificateFile)), chain);
+    std::string chain, keyText;
+    ReadFile(ToUtf8(privateKeyFile), keyText);
+    X509* cert = ReadCert(ToUtf8(certificateFile), chain);
     BIO* bio = BIO_new_mem_buf(keyText.data(), (int)keyText.size());
     EVP_PKEY* key = PEM_read_bio_PrivateKey(bio, nullptr, nullptr, nullptr);
     BIO_free(bio);
-    uint32_t rc = cert && key && X509_check_private_key(cert, key) ? Save(h, name, siteId, description, usage, enabled, Imported, [&](Xml& x) {
+    uint32_t rc = CertMatchesKey(cert, key, err) ? Save(h, name, siteId, description, usage, enabled, Imported, [&](Xml& x) {
         Describe(x, cert, chain);
         x.Set("CertPrivateKey", KeyPem(key));
-    }, id, err) : (SetOut(err, "The certificate and private key files are missing, unreadable or do not match."), RS_Generic);
+    }, id, err) : RS_Generic;
     X509_free(cert);
     EVP_PKEY_free(key);
     return rc;
@@ -326,7 +298,7 @@ RS_EXPORT uint32_t Sett_SetCertObj(uint64_t h, uint32_t id, LPCWSTR name, LPCWST
     std::string chain;
     if (!ToUtf8(publicKeyFile).empty())
     {
-        X509* cert = ReadCert(ReadFile(ToUtf8(publicKeyFile)), chain);
+        X509* cert = ReadCert(ToUtf8(publicKeyFile), chain);
         std::string keyText = x.Get("CertPrivateKey");
         BIO* bio = BIO_new_mem_buf(keyText.data(), (int)keyText.size());
         EVP_PKEY* key = PEM_read_bio_PrivateKey(bio, nullptr, nullptr, nullptr);
@@ -341,8 +313,8 @@ RS_EXPORT uint32_t Sett_SetCertObj(uint64_t h, uint32_t id, LPCWSTR name, LPCWST
     }
     if (!ToUtf8(intermediateFile).empty())
     {
-        std::string pem = ReadFile(ToUtf8(intermediateFile)), rest;
-        X509* first = ReadCert(pem, rest);
+        std::string rest;
+        X509* first = ReadCert(ToUtf8(intermediateFile), rest);
         if (!first)
             return SetOut(err, "The intermediate certificate file is unreadable."), RS_UpdateObj;
         x.Set("CertIntermediate", CertPem(first) + rest);
@@ -356,7 +328,7 @@ RS_EXPORT uint32_t Sett_RemoveCertObj(uint64_t h, uint32_t id, char16_t** err)
     return Sett_RemoveListObj(h, TableCertificate, nullptr, id, 0, nullptr, nullptr, nullptr, err);
 }
 
-// Two objects of a table trade places in its priority order (their Priority nodes).
+// Two objects of a table trade places in its order (the node OrderNode names).
 RS_EXPORT uint32_t Sett_ReorderObjectsPriority(uint64_t h, uint32_t selectedId, uint32_t affectedId, uint32_t table, uint32_t siteId, BOOL increment,
                                                char16_t** err)
 {
@@ -375,7 +347,9 @@ RS_EXPORT uint32_t Sett_ReorderObjectsPriority(uint64_t h, uint32_t selectedId, 
             return SetOut(err, "Object " + std::to_string(ids[i]) + " does not exist."), RS_UpdateObj;
     }
     Xml a(docs[0]), b(docs[1]);
-    const char* node = table == 30 ? "Order" : "Priority"; // client policies (table 30) keep their place as Order
+    const char* node = OrderNode(table);
+    if (!node)
+        return SetOut(err, "The objects of table " + std::to_string(table) + " have no order."), RS_UpdateObj;
     std::string priority = a.Get(node);
     a.Set(node, b.Get(node));
     b.Set(node, priority);

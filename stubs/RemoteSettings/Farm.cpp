@@ -11,6 +11,7 @@
 //                                table whose objects it reports (ID, Server and SiteID are filled in; a node
 //                                with the attribute from="X" takes the object's own node X)
 //   licence.xml                  the farm's licence record (not activated)
+//   workarea<id>.jpg             a work area image of the themes (Sett_GetWorkAreaImagePath)
 // Adding a table is adding its data file. The farm administrator is the user named by the environment
 // variable RAS_FARM_ADMIN (default "administrator") with the password in RAS_FARM_PASSWORD
 // (default "Passw0rd"); the farm answers only for this machine (localhost, 127.0.0.1, ::1, its host name).
@@ -106,11 +107,7 @@ void SetBuf(UnicodeBuffer* buf, const std::string& utf8)
 }
 
 using rs::Esc;
-
-static bool SameName(const std::string& a, const std::string& b)
-{
-    return strcasecmp(a.c_str(), b.c_str()) == 0;
-}
+using rs::SameName;
 
 // ---------------------------------------------------------------- XML
 
@@ -118,6 +115,7 @@ using XmlDoc = rs::Xml;
 using rs::Attr;
 using rs::Child;
 using rs::Dump;
+using rs::Num;
 using rs::Text;
 
 static void SetChild(xmlNodePtr parent, const char* name, const std::string& value)
@@ -140,16 +138,18 @@ static std::string LibDir()
     return ".";
 }
 
-static bool ReadData(const std::string& rel, std::string& text)
+bool ReadFile(const std::string& path, std::string& bytes)
 {
-    std::ifstream f(LibDir() + "/RemoteSettings.farm/" + rel, std::ios::binary);
+    std::ifstream f(path, std::ios::binary);
     if (!f)
         return false;
     std::stringstream ss;
     ss << f.rdbuf();
-    text = ss.str();
+    bytes = ss.str();
     return true;
 }
+
+bool ReadData(const std::string& rel, std::string& text) { return ReadFile(LibDir() + "/RemoteSettings.farm/" + rel, text); }
 
 static std::string Env(const char* name, const char* def)
 {
@@ -157,7 +157,7 @@ static std::string Env(const char* name, const char* def)
     return v && *v ? v : def;
 }
 
-static std::string HostName()
+std::string HostName()
 {
     char h[256] = {0};
     gethostname(h, sizeof(h) - 1);
@@ -176,12 +176,12 @@ bool IsThisMachine(const std::string& server)
            SameName(s.substr(0, s.find('.')), shortHost);
 }
 
+std::string FarmAdmin() { return Env("RAS_FARM_ADMIN", "administrator"); }
+
 static bool CheckCredentials(const std::string& user, const std::string& password)
 {
-    std::string admin = Env("RAS_FARM_ADMIN", "administrator");
-    std::string name = user.substr(user.find('\\') == std::string::npos ? 0 : user.find('\\') + 1);
-    name = name.substr(0, name.find('@'));
-    return !user.empty() && (SameName(user, admin) || SameName(name, admin)) && password == Env("RAS_FARM_PASSWORD", "Passw0rd");
+    std::string admin = FarmAdmin();
+    return !user.empty() && (SameName(user, admin) || SameName(AccountName(user), admin)) && password == Env("RAS_FARM_PASSWORD", "Passw0rd");
 }
 
 // ---------------------------------------------------------------- the farm
@@ -231,6 +231,10 @@ static std::string g_farmGuid;
 enum : uint32_t { TableSite = 9, TableClientRules = 30, TableAdmin = 33, TableReporting = 29, TableTenants = 78, TableNotification = 49 };
 
 static bool SiteLess(uint32_t table) { return table == TableSite || table == TableClientRules || table == TableTenants || table == TableAdmin; }
+
+// The tables whose objects the engine orders (RASListObjWithOrder, a broker's priority): brokers and logon hours keep
+// their place as Priority, client policies as Order; 0 is the first.
+const char* OrderNode(uint32_t table) { return table == 7 /* ConnectionBroker */ || table == 98 /* LogonHours */ ? "Priority" : table == TableClientRules ? "Order" : nullptr; }
 static bool FarmWideDefault(uint32_t type) { return type == 0x31 || type == 0x5c || type == 0x70; }
 
 static uint32_t Now() { return (uint32_t)time(nullptr); }
@@ -291,7 +295,7 @@ static void CreateFarm()
              g[6], g[7], g[8], g[9], g[10], g[11], g[12], g[13], g[14], g[15]);
     g_farmGuid = guid;
     std::string doc;
-    std::string admin = Env("RAS_FARM_ADMIN", "administrator");
+    std::string admin = FarmAdmin();
     if (NewTemplate(TableSite, 0, HostName(), 0, doc).empty())
     {
         XmlDoc x(doc);
@@ -450,7 +454,7 @@ RS_EXPORT BOOL Sett_NativeLog(uint32_t level, uint32_t code, LPCWSTR msg)
 
 RS_EXPORT void Sett_FreeMem(void* p) { free(p); }
 
-RS_EXPORT void Sett_GetVersion(BOOL semVer, char16_t** version) { SetOut(version, semVer ? "21.2.2" : "21.2.2 (build 27432)"); }
+RS_EXPORT void Sett_GetVersion(BOOL semVer, char16_t** version) { SetOut(version, semVer ? FarmVersion : FarmVersion + std::string(" (build 27432)")); }
 
 RS_EXPORT BOOL Sett_RemoteGetVersion(uint64_t h, LPCWSTR server, char16_t** version, char16_t** err)
 {
@@ -462,6 +466,16 @@ RS_EXPORT BOOL Sett_RemoteGetVersion(uint64_t h, LPCWSTR server, char16_t** vers
 
 RS_EXPORT uint32_t Sett_GetRASServerInstallationPath(char16_t** path) { return SetOut(path, LibDir() + "/RemoteSettings.farm"), RS_OK; } // with its default theme images
 RS_EXPORT uint32_t Sett_GetRASBinPath(char16_t** path) { return SetOut(path, LibDir() + "/RemoteSettings.farm/"), RS_OK; } // with its predefined lists
+
+// A work area image of the user portal's themes (WorkAreaImage 0: a solid colour, 1-5: the stock images), a file of the
+// installation folder (plain ones here: workarea<id>.jpg).
+RS_EXPORT uint32_t Sett_GetWorkAreaImagePath(char16_t** path, uint32_t imageId, BOOL png, char16_t** err)
+{
+    std::string file = "workarea" + std::to_string(imageId) + (png ? ".png" : ".jpg"), bytes;
+    if (!ReadData(file, bytes))
+        return SetOut(err, "The installation folder holds no work area image " + std::to_string(imageId) + "."), RS_GetObj;
+    return SetOut(path, LibDir() + "/RemoteSettings.farm/" + file), RS_OK;
+}
 
 // ---------------------------------------------------------------- logon
 
@@ -523,12 +537,12 @@ RS_EXPORT uint32_t Sett_SetLanguage(uint64_t h, uint32_t language)
     return RS_OK;
 }
 
-static uint32_t AdminId(const std::string& user)
+static uint32_t AdminId(const std::string& user) // 0: no administrator account
 {
     for (auto& o : g_tables[TableAdmin].objects)
-        if (SameName(o.second.name, user) || SameName(o.second.sid, user))
+        if (SameName(o.second.name, AccountName(user)) || SameName(o.second.sid, user))
             return o.first;
-    return 1;
+    return 0;
 }
 
 RS_EXPORT uint32_t Sett_GetConnectionInfo(uint64_t h, BOOL refresh, UnicodeBuffer* info)
@@ -609,8 +623,6 @@ static void ExportObject(xmlNodePtr parent, const char* element, const Object& o
         xmlNewProp(n, BAD_CAST f.first, BAD_CAST f.second.c_str());
 }
 
-static uint32_t Num(const std::string& s) { return (uint32_t)strtoul(s.c_str(), nullptr, 10); }
-
 static Object ImportObject(xmlNodePtr n)
 {
     Object o;
@@ -652,10 +664,9 @@ RS_EXPORT uint32_t Sett_Export(uint64_t h, LPCWSTR path, int32_t flag, uint32_t 
 RS_EXPORT uint32_t Sett_Import(uint64_t h, LPCWSTR path, int32_t flag, char16_t** err)
 {
     SESSION(h, [&](const char* m) { SetOut(err, m); });
-    std::ifstream f(ToUtf8(path), std::ios::binary);
-    std::stringstream text;
-    text << f.rdbuf();
-    XmlDoc x(text.str());
+    std::string text;
+    ReadFile(ToUtf8(path), text);
+    XmlDoc x(text);
     if (!x.Root() || strcmp((const char*)x.Root()->name, "RASSettings") != 0)
         return SetOut(err, ToUtf8(path) + " is not a settings file of the farm."), RS_ImportFailed;
     std::map<uint32_t, Table> tables;
@@ -715,20 +726,12 @@ static uint32_t SaveNew(Session* s, uint32_t table, const std::string& name, LPC
     std::string canonical;
     if (CheckWellFormed(ToUtf8(data), canonical, err))
         return RS_CreateObj;
+    XmlDoc x(canonical);
     if (!SiteLess(table))
-    {
-        XmlDoc x(canonical);
         SetChild(x.Root(), "SiteID", std::to_string(site));
-        if (table == 7) // a new broker comes after the site's brokers in priority (0 is the primary)
-            SetChild(x.Root(), "Priority", std::to_string(std::count_if(t.objects.begin(), t.objects.end(), [site](auto& kv) { return kv.second.site == site; })));
-        canonical = Dump(x.Root());
-    }
-    else if (table == TableClientRules) // a new client policy comes last in order
-    {
-        XmlDoc x(canonical);
-        SetChild(x.Root(), "Order", std::to_string(t.objects.size()));
-        canonical = Dump(x.Root());
-    }
+    if (const char* order = OrderNode(table)) // a new object comes last in its site's order (a farm-wide table's objects have site 0; 0 is a site's primary broker)
+        SetChild(x.Root(), order, std::to_string(std::count_if(t.objects.begin(), t.objects.end(), [site](auto& kv) { return kv.second.site == site; })));
+    canonical = Dump(x.Root());
     Object* o = AddObject(t, site, name, canonical, s->user);
     if (id) *id = o->id;
     return RS_OK;
@@ -761,6 +764,27 @@ RS_EXPORT uint32_t Sett_GetListObjByID(uint64_t h, uint32_t table, uint32_t id, 
     SetOut(adminData, AdminXml(*o));
     if (siteId) *siteId = o->site;
     return RS_OK;
+}
+
+uint32_t rs::Connection(uint64_t h, uint32_t& userId, uint32_t& siteId)
+{
+    UnicodeBuffer info{};
+    uint32_t rc = Sett_GetConnectionInfo(h, 0, &info);
+    XmlDoc x(Take(info.data));
+    userId = Num(Child(x.Root(), "UserID"));
+    siteId = Num(Child(x.Root(), "ConnSiteID"));
+    return rc;
+}
+
+std::string rs::ObjectData(uint64_t h, uint32_t table, uint32_t id, BOOL lock, std::string& err)
+{
+    char16_t *data = nullptr, *admin = nullptr, *e = nullptr;
+    uint32_t site = 0;
+    uint32_t rc = Sett_GetListObjByID(h, table, id, 0, 0, lock, &data, &admin, &site, &e);
+    err = Take(e);
+    free(admin);
+    std::string d = Take(data);
+    return rc ? "" : d;
 }
 
 RS_EXPORT uint32_t Sett_GetListObjByName(uint64_t h, uint32_t table, LPCWSTR name, BOOL lock, uint32_t siteId, char16_t** data, char16_t** adminData,
@@ -880,7 +904,7 @@ RS_EXPORT uint32_t Sett_HALBComputeVirtualRouterID(uint64_t h, uint64_t siteId, 
         if (kv.second.site == SessionSite(s, (uint32_t)siteId))
         {
             XmlDoc x(kv.second.data);
-            used[strtoul(Text(Child(Child(x.Root(), "HALB"), "VRRPID")).c_str(), nullptr, 10) & 0xFF] = true;
+            used[Num(Child(Child(x.Root(), "HALB"), "VRRPID")) & 0xFF] = true;
         }
     for (uint32_t id = 1; id < 256; ++id)
         if (!used[id])
@@ -915,16 +939,16 @@ RS_EXPORT uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, 
         drop(g_gen);
         drop(g_defs);
     }
-    if (table == TableClientRules) // the client policies after it move up one place
+    if (const char* node = OrderNode(table)) // the objects after it in its site's order move up one place
     {
         XmlDoc removed(o->data);
-        uint32_t order = (uint32_t)strtoul(Text(Child(removed.Root(), "Order")).c_str(), nullptr, 10);
+        uint32_t order = Num(Child(removed.Root(), node));
         for (auto& kv : g_tables[table].objects)
         {
             XmlDoc x(kv.second.data);
-            uint32_t n = (uint32_t)strtoul(Text(Child(x.Root(), "Order")).c_str(), nullptr, 10);
-            if (n > order)
-                SetChild(x.Root(), "Order", std::to_string(n - 1)), kv.second.data = Dump(x.Root());
+            uint32_t n = Num(Child(x.Root(), node));
+            if (kv.second.site == o->site && n > order)
+                SetChild(x.Root(), node, std::to_string(n - 1)), kv.second.data = Dump(x.Root());
         }
     }
     g_tables[table].objects.erase(o->id);
@@ -1036,7 +1060,7 @@ static uint32_t LoadGeneric(std::map<std::pair<uint32_t, uint32_t>, Object>& sto
         o.id = key;
         o.site = site;
         o.data = canonical;
-        o.adminCreate = o.adminLastMod = Env("RAS_FARM_ADMIN", "administrator");
+        o.adminCreate = o.adminLastMod = FarmAdmin();
         o.timeCreate = o.timeLastMod = Now();
         it = store.emplace(std::make_pair(key, site), o).first;
     }
@@ -1459,6 +1483,13 @@ RS_EXPORT uint32_t Sett_GetListOfRDSessions(uint64_t h, uint32_t siteId, uint32_
 {
     SESSION(h, [&](const char* m) { SetBuf(sessions, "{}"); SetBuf(err, m); });
     SetBuf(sessions, "{\"ItemList\":{\"JSON\":[]}}");
+    return RS_OK;
+}
+
+// The broker's cache of RD session ids holds none (no RD session host runs here): there is nothing to clear.
+RS_EXPORT uint32_t Sett_InvokeClearSessionsIDCache(uint64_t h)
+{
+    SESSION(h, [](const char*) {});
     return RS_OK;
 }
 

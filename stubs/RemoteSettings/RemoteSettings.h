@@ -7,10 +7,14 @@
 #include <libxml/parser.h>
 #include <libxml/tree.h>
 
+#include <strings.h>
+
 #include <cstdint>
 #include <cstdlib>
 #include <cstring>
 #include <string>
+#include <utility>
+#include <vector>
 
 #define RS_EXPORT extern "C" __attribute__((visibility("default")))
 
@@ -53,11 +57,27 @@ std::u16string ToUtf16(const std::string& s);
 char16_t* Dup16(const std::string& utf8);
 void SetOut(char16_t** out, const std::string& utf8);
 void SetBuf(UnicodeBuffer* buf, const std::string& utf8);
+bool ReadFile(const std::string& path, std::string& bytes); // a file's bytes; false when it cannot be read (Farm.cpp)
+bool ReadData(const std::string& rel, std::string& text);   // a data file of the farm (RemoteSettings.farm/ beside this library) (Farm.cpp)
+std::string AccountName(const std::string& account); // an account's name without its domain (DOMAIN\name, name@domain) (Administrators.cpp)
 std::string AccountSid(const std::string& account); // the SID of an account of the farm's directory (Administrators.cpp)
 bool IsThisMachine(const std::string& server);       // a name or address of this machine, with or without a port (Farm.cpp)
+std::string HostName();                              // this machine's name as the system gives it (Farm.cpp)
+std::string FarmAdmin();                             // the farm administrator's account: RAS_FARM_ADMIN, default "administrator" (Farm.cpp)
+const char* const FarmVersion = "21.2.2";            // the version of the farm and of its agents
+const char* OrderNode(uint32_t table);                // the node that holds an object's place in its table's order, nullptr for a table the engine does not order (Farm.cpp)
 void AgentLog(uint32_t level, const std::string& line); // a line of this machine's broker's log, kept at its log level (BrokerLog.cpp)
+// OpenSSL's helpers of the certificate jobs (Crypto.cpp).
 struct x509_st;
-void NewCertSerial(x509_st* cert); // a new certificate's random serial number, as version 3 (Crypto.cpp)
+struct evp_pkey_st;
+struct X509_name_st;
+struct bio_st;
+std::string Base64(const unsigned char* p, size_t n);
+std::string BioText(bio_st* bio); // what a memory BIO holds
+bool CertMatchesKey(x509_st* cert, evp_pkey_st* key, char16_t** err); // both read and matching; else the error text
+// A new self-signed certificate of a key (nullptr when it cannot be made): subject and issuer the name given, valid from now
+// plus notBefore seconds to now plus notAfter, with the extensions given (name, value; an empty value is left out).
+x509_st* SelfSignedCert(evp_pkey_st* key, X509_name_st* subject, long notBefore, long notAfter, const std::vector<std::pair<std::string, std::string>>& extensions);
 
 // What the files of the farm's jobs share to read what the farm's entry points answer (XML in UTF-16).
 namespace rs
@@ -69,6 +89,9 @@ inline std::string Take(char16_t* p)
     free(p);
     return s;
 }
+
+// Names (of accounts, objects, machines) are the same whatever their case.
+inline bool SameName(const std::string& a, const std::string& b) { return strcasecmp(a.c_str(), b.c_str()) == 0; }
 
 // Text for an element or an attribute value.
 inline std::string Esc(const std::string& s)
@@ -110,6 +133,31 @@ inline std::string Text(xmlNodePtr node)
     return s;
 }
 
+inline uint32_t Num(const std::string& s) { return (uint32_t)strtoul(s.c_str(), nullptr, 10); }
+inline uint32_t Num(xmlNodePtr node) { return Num(Text(node)); }
+
+// An element with its text.
+inline std::string Tag(const std::string& name, const std::string& value) { return "<" + name + ">" + Esc(value) + "</" + name + ">"; }
+
+// The elements named so (by local name, whatever their namespace) below a node, in document order; First: the first of them.
+inline void Find(xmlNodePtr n, const char* name, std::vector<xmlNodePtr>& found)
+{
+    for (xmlNodePtr c = n ? n->children : nullptr; c; c = c->next)
+        if (c->type == XML_ELEMENT_NODE)
+        {
+            if (strcmp((const char*)c->name, name) == 0)
+                found.push_back(c);
+            Find(c, name, found);
+        }
+}
+
+inline xmlNodePtr First(xmlNodePtr n, const char* name)
+{
+    std::vector<xmlNodePtr> found;
+    Find(n, name, found);
+    return found.empty() ? nullptr : found[0];
+}
+
 inline std::string Dump(xmlNodePtr node)
 {
     xmlBufferPtr buf = xmlBufferCreate();
@@ -140,4 +188,9 @@ struct Xml
     }
     std::string Dump() const { return rs::Dump(Root()); }
 };
+
+// The session's connection (UserID, ConnSiteID) as the farm reports it; non-zero when the session is not logged on (Farm.cpp).
+uint32_t Connection(uint64_t h, uint32_t& userId, uint32_t& siteId);
+// An object's data as the farm holds it ("" when there is none), and the farm's error (Farm.cpp).
+std::string ObjectData(uint64_t h, uint32_t table, uint32_t id, BOOL lock, std::string& err);
 } // namespace rs

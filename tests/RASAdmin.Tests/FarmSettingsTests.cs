@@ -15,12 +15,6 @@ namespace RASAdmin.Tests
     [Collection("RASAdmin session")]
     public class FarmSettingsTests : ModuleSession
     {
-        private (List<dynamic> Output, List<ErrorRecord> Errors) Script(string script)
-        {
-            var result = Run(script);
-            return (result.Output.Select(o => o.BaseObject is string || o.BaseObject is ValueType ? o.BaseObject : o).Cast<dynamic>().ToList(), result.Errors);
-        }
-
         [Theory]
         [InlineData("FarmSettings", "NewName", "Farm 11", "Name")]
         [InlineData("MailboxSettings", "SMTPServer", "mail.farm.local", "SMTPServer")]
@@ -63,7 +57,7 @@ namespace RASAdmin.Tests
             Assert.Empty(Run("Set-RASLogonHours", ("Name", "Office hours 11"), ("Description", "changed")).Errors);
             Assert.Equal("changed", ((dynamic)One("Get-RASLogonHours", ("Name", "Office hours 11"))).Description);
 
-            Assert.Empty(Script($"Set-RASDayPlan -Id {first.Id} -ObjType LogonHours -WeekDays Monday -HourPlan h09,h10").Errors);
+            Assert.Empty(Run($"Set-RASDayPlan -Id {first.Id} -ObjType LogonHours -WeekDays Monday -HourPlan h09,h10").Errors);
             Assert.Equal("h09, h10", One($"Get-RASDayPlan -Id {first.Id} -ObjType LogonHours").Monday.ToString());
 
             Assert.Empty(Run("Remove-RASLogonHours", ("Id", (uint)second.Id)).Errors);

@@ -132,6 +132,10 @@ public class FarmSettingsRouteTests(WebAdminHost host)
         await Json(await client.GetAsync("api/RDSDefaultSettings/FSLogix/General"), HttpStatusCode.OK);
         Assert.Equal(HttpStatusCode.Created, (await client.PostAsJsonAsync("api/RDSDefaultSettings/FSLogix/ProfileContainer/FolderInclusion", new { folder = "WebDocuments" })).StatusCode);
         Assert.Contains((await Json(await client.GetAsync("api/RDSDefaultSettings/FSLogix/ProfileContainer/FolderInclusion"), HttpStatusCode.OK)).EnumerateArray(), f => f.GetString() == "WebDocuments");
+
+        await Json(await client.PutAsJsonAsync("api/RDSDefaultSettings/FSLogix/OfficeContainer", new { defaultSize = 4000, vhdLocations = new[] { "\\\\files\\office" } }), HttpStatusCode.NoContent);
+        Assert.Equal(4000, (await Json(await client.GetAsync("api/RDSDefaultSettings/FSLogix/OfficeContainer"), HttpStatusCode.OK)).GetProperty("defaultSize").GetInt32());
+        Assert.Equal("\\\\files\\office", (await Json(await client.GetAsync("api/RDSDefaultSettings/FSLogix/OfficeContainer/VHDLocations"), HttpStatusCode.OK))[0].GetString());
     }
 
     [Fact]

@@ -45,7 +45,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(200, Type = typeof(OfficeContainerSettings))]
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
-        [RASOperation(typeof(GetFSLogixProcModel), typeof(GetFSLogixProc), ForceParameterSetName = true, ReuseParameterSetName = true)]
+        [RASOperation(typeof(GetFSLogixProcModel), typeof(GetFSLogixProc), "Default", ForceParameterSetName = true, ReuseParameterSetName = true)]
         public void GetOffice([BindFromQuery] UInt32 siteId)
         {
         }
@@ -105,7 +105,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(200, Type = typeof(List<UserFilter>))]
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
-        [RASOperation(typeof(GetFSLogixUserProcModel), typeof(GetFSLogixUserProc), ForceParameterSetName = true, ReuseParameterSetName = true)]
+        [RASOperation(typeof(GetFSLogixUserProcModel), typeof(GetFSLogixUserProc), "Default", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [RASGroupOperation("User Inclusions")]
         [BindFromController<FSLogixListType>(FSLogixListType.Inclusion)]
         public void GetOfficeUserInclusion([BindFromQuery] UInt32 siteId)
@@ -171,7 +171,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(200, Type = typeof(List<UserFilter>))]
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
-        [RASOperation(typeof(GetFSLogixUserProcModel), typeof(GetFSLogixUserProc), ForceParameterSetName = true, ReuseParameterSetName = true)]
+        [RASOperation(typeof(GetFSLogixUserProcModel), typeof(GetFSLogixUserProc), "Default", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [RASGroupOperation("User Exclusions")]
         [BindFromController<FSLogixListType>(FSLogixListType.Exclusion)]
         public void GetOfficeUserExclusion([BindFromQuery] UInt32 siteId)
@@ -235,7 +235,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(200, Type = typeof(List<string>))]
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
-        [RASOperation(typeof(GetFSLogixCCDLocationProcModel), typeof(GetFSLogixCCDLocationProc), ForceParameterSetName = true, ReuseParameterSetName = true)]
+        [RASOperation(typeof(GetFSLogixCCDLocationProcModel), typeof(GetFSLogixCCDLocationProc), "Default", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [RASGroupOperation("CCD Locations")]
         public void GetOfficeCCDLocation([BindFromQuery] UInt32 siteId)
         {
@@ -295,7 +295,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(200, Type = typeof(List<string>))]
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
-        [RASOperation(typeof(GetFSLogixVHDLocationProcModel), typeof(GetFSLogixVHDLocationProc), ForceParameterSetName = true, ReuseParameterSetName = true)]
+        [RASOperation(typeof(GetFSLogixVHDLocationProcModel), typeof(GetFSLogixVHDLocationProc), "Default", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [RASGroupOperation("VHD Locations")]
         public void GetOfficeVHDLocation([BindFromQuery] UInt32 siteId)
         {

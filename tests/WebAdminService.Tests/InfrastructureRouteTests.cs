@@ -100,7 +100,7 @@ public class InfrastructureRouteTests(WebAdminHost host)
         Assert.Equal(4, (await client.GetFromJsonAsync<JsonElement>("api/Agent/Diagnostic/Broker?Server=localhost")).GetProperty("state").GetInt32());
     }
 
-    // A broker moves up over the one above it; the farm lists its agents, its RD sessions (none here) and its pools' statuses; a host moved into a pool is its member.
+    // A broker moves up over the one above it; the farm lists its agents, its RD sessions and their processes (none here) and its pools' statuses; a host moved into a pool is its member.
     [Fact]
     public async Task Broker_priority_agents_sessions_and_pool_members_answer()
     {
@@ -115,10 +115,12 @@ public class InfrastructureRouteTests(WebAdminHost host)
         await client.DeleteAsync($"api/ConnectionBroker/{b.GetProperty("id")}");
         Assert.Contains(await client.GetFromJsonAsync<JsonElement[]>("api/Agent"), o => o.GetProperty("serverType").GetInt32() == 7 && o.GetProperty("agentState").GetInt32() == 0);
         Assert.Empty(await client.GetFromJsonAsync<JsonElement[]>("api/RDSession"));
+        Assert.Empty(await client.GetFromJsonAsync<JsonElement[]>("api/RDS/Host/sessions/processes"));
         var pool = await Json(await client.PostAsync("api/RDS/HostPool", Body("{\"name\":\"w7-members\"}")), HttpStatusCode.Created);
         var rds = await Json(await client.PostAsync("api/RDS/Host", Body("{\"server\":\"w7-member\",\"noInstall\":true}")), HttpStatusCode.Created);
         await Json(await client.PutAsync($"api/RDS/HostPool/{pool.GetProperty("id")}/Members", Body($"{{\"rdsIds\":[{rds.GetProperty("id")}]}}")), HttpStatusCode.NoContent);
         Assert.Equal(rds.GetProperty("id").GetUInt32(), Assert.Single(await client.GetFromJsonAsync<JsonElement[]>($"api/RDS/HostPool/{pool.GetProperty("id")}/Members")).GetProperty("id").GetUInt32());
+        Assert.Empty(await client.GetFromJsonAsync<JsonElement[]>($"api/RDS/Host/{rds.GetProperty("id")}/sessions/processes"));
         Assert.Contains(await client.GetFromJsonAsync<JsonElement[]>("api/RDS/HostPool/status"), o => o.GetProperty("name").GetString() == "w7-members");
     }
 

@@ -17,7 +17,7 @@ namespace WebAdminService.API.REST
     [Route("api/RDS/Host")]
     [ApiController]
     [RASGroupController("0-Infrastructure/RD Session Hosts/2-Host", "Processes")]
-    [BindFromController<StatusLevel>(StatusLevel.Session)]
+    [BindFromController<StatusLevel>(StatusLevel.ApplicationLevelStatus)]
     public class RDSHostSessionAppStatusController
         : RASBaseController
     {

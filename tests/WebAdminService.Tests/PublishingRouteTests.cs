@@ -168,6 +168,25 @@ public class PublishingRouteTests(WebAdminHost host)
     }
 
     [Fact]
+    public async Task File_extensions_of_a_published_RDS_app_are_added_once_changed_and_removed()
+    {
+        var client = await host.LoggedOnClientAsync();
+        uint id = (await Json(await client.PostAsJsonAsync("api/PubItems/Apps/RDS", new { name = "WebExtensions", target = "C:\\a.exe" }), HttpStatusCode.Created)).GetProperty("id").GetUInt32();
+        async Task<JsonElement[]> Extensions() => (await Json(await client.GetAsync($"api/PubItems/{id}/Apps/RDS"), HttpStatusCode.OK)).GetProperty("fileExtensions").EnumerateArray().ToArray();
+
+        await Json(await client.PostAsJsonAsync($"api/PubItems/{id}/Apps/FileExtensions", new { extension = "xyz" }), HttpStatusCode.Created);
+        Assert.Equal("xyz", Assert.Single(await Extensions()).GetProperty("extension").GetString());
+        Assert.Equal("Extension already in list: XYZ", (await Json(await client.PostAsJsonAsync($"api/PubItems/{id}/Apps/FileExtensions", new { extension = "XYZ" }), HttpStatusCode.Conflict)).GetProperty("msg").GetString());
+
+        await Json(await client.PutAsJsonAsync($"api/PubItems/{id}/Apps/FileExtensions/xyz", new { parameters = "%1 /view" }), HttpStatusCode.NoContent);
+        Assert.Equal("%1 /view", Assert.Single(await Extensions()).GetProperty("parameters").GetString());
+
+        await Json(await client.DeleteAsync($"api/PubItems/{id}/Apps/FileExtensions/xyz"), HttpStatusCode.NoContent);
+        Assert.Empty(await Extensions());
+        await Json(await client.DeleteAsync($"api/PubItems/{id}/Apps/FileExtensions/xyz"), HttpStatusCode.NotFound);
+    }
+
+    [Fact]
     public async Task Theme_images_and_custom_images_are_uploaded_listed_renamed_downloaded_and_removed()
     {
         var client = await host.LoggedOnClientAsync();

@@ -25,7 +25,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
         [RASOperation(typeof(AddPubAppFileExtProc), "Id")]
-        public void Create(uint id, [InputModel]SetPubItemExtensionProcModel procModel)
+        public void Create(uint id, [InputModel]AddPubAppFileExtProcModel procModel)
         {
         }
 
@@ -33,7 +33,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(StatusCodes.Status204NoContent)]
         [ProducesResponseType(StatusCodes.Status401Unauthorized)]
         [ProducesResponseType(StatusCodes.Status404NotFound)]
-        [RASOperation(typeof(SetPubItemExtensionProcModel),typeof(RemovePubAppFileExtProc), "Id")]
+        [RASOperation(typeof(RemovePubAppFileExtProcModel),typeof(RemovePubAppFileExtProc), "Id")]
         public void Remove(uint id, string extension)
         {
         }

@@ -41,6 +41,7 @@ const uint32_t TableCertificate = 77;
 enum : uint32_t { SelfSigned = 0, Request = 1, Imported = 2 };           // CertType
 enum : uint32_t { Valid = 0, Expiring = 1, Expired = 2, InProgress = 3 }; // CertStatus
 
+using rs::AddAdmin;
 using rs::Take;
 using rs::Xml;
 
@@ -140,17 +141,6 @@ std::string AltNames(LPCWSTR names)
         san += (san.empty() ? "" : ",") + std::string(ip ? "IP:" : "DNS:") + item;
     }
     return san;
-}
-// The farm's record of who made a certificate and when (AdminCreate, AdminLastMod, TimeCreate, TimeLastMod) put in
-// its own XML, in place of what a saved copy holds: the engine reads a certificate from this one document.
-void AddAdmin(xmlDocPtr doc, xmlNodePtr root, xmlNodePtr adminRoot)
-{
-    for (xmlNodePtr n = root && adminRoot ? adminRoot->children : nullptr; n; n = n->next)
-    {
-        if (xmlNodePtr old = rs::Child(root, (const char*)n->name))
-            xmlUnlinkNode(old), xmlFreeNode(old);
-        xmlAddChild(root, xmlDocCopyNode(n, doc, 1));
-    }
 }
 } // namespace
 

@@ -1196,6 +1196,8 @@ static std::string PubXml(const Object& o)
         xmlAddPrevSibling(root->children, xmlNewDocNode(x.doc, nullptr, BAD_CAST "ID", BAD_CAST id.c_str()));
     else
         xmlNewChild(root, nullptr, BAD_CAST "ID", BAD_CAST id.c_str());
+    XmlDoc admin(AdminXml(o));
+    rs::AddAdmin(x.doc, root, admin.Root());
     return Dump(root);
 }
 

@@ -136,6 +136,18 @@ inline std::string Text(xmlNodePtr node)
 inline uint32_t Num(const std::string& s) { return (uint32_t)strtoul(s.c_str(), nullptr, 10); }
 inline uint32_t Num(xmlNodePtr node) { return Num(Text(node)); }
 
+// The farm's record of who made an object and when (AdminCreate, AdminLastMod, TimeCreate, TimeLastMod) put in
+// its own XML, in place of what a saved copy holds: the engine reads a certificate or a published item from this one document.
+inline void AddAdmin(xmlDocPtr doc, xmlNodePtr root, xmlNodePtr adminRoot)
+{
+    for (xmlNodePtr n = root && adminRoot ? adminRoot->children : nullptr; n; n = n->next)
+    {
+        if (xmlNodePtr old = Child(root, (const char*)n->name))
+            xmlUnlinkNode(old), xmlFreeNode(old);
+        xmlAddChild(root, xmlDocCopyNode(n, doc, 1));
+    }
+}
+
 // An element with its text.
 inline std::string Tag(const std::string& name, const std::string& value) { return "<" + name + ">" + Esc(value) + "</" + name + ">"; }
 

@@ -13,6 +13,7 @@ namespace RASAdmin.Tests
     [Collection("RASAdmin session")]
     public class PublishingTests : ModuleSession
     {
+        // An item of each kind is made, listed, read with who made it and when, changed (who and when moving) and removed.
         [Theory]
         [InlineData("RDSApp", "-Target C:\\app.exe")]
         [InlineData("RDSDesktop", "")]
@@ -31,11 +32,18 @@ namespace RASAdmin.Tests
             var names = Ok($"Get-RASPub{kind}").Select(o => (string)o.Name).ToList();
             Assert.Contains(a, names);
             Assert.Contains(b, names);
-            Assert.Equal(a, (string)Assert.Single(Ok($"Get-RASPub{kind} -Id {first.Id}")).Name);
+            dynamic read = Assert.Single(Ok($"Get-RASPub{kind} -Id {first.Id}"));
+            Assert.Equal(a, (string)read.Name);
+            Assert.Equal(Admin, (string)read.AdminCreate);
+            Assert.InRange((DateTime)read.TimeCreate, DateTime.Now.AddMinutes(-1), DateTime.Now);
             Assert.Equal((uint)second.Id, (uint)Assert.Single(Ok($"Get-RASPub{kind} -Name {b}")).Id);
 
+            System.Threading.Thread.Sleep(1100); // the farm counts whole seconds
             Ok($"Set-RASPub{kind} -Id {first.Id} -Description changed {setMore}");
-            Assert.Equal("changed", (string)Assert.Single(Ok($"Get-RASPub{kind} -Id {first.Id}")).Description);
+            dynamic changed = Assert.Single(Ok($"Get-RASPub{kind} -Id {first.Id}"));
+            Assert.Equal("changed", (string)changed.Description);
+            Assert.Equal(Admin, (string)changed.AdminLastMod);
+            Assert.True((DateTime)changed.TimeLastMod > (DateTime)read.TimeLastMod);
 
             Ok($"Remove-RASPub{kind} -Id {second.Id}");
             Assert.Equal($"Failed to retrieve published item with ID: {second.Id} (Published item {second.Id} does not exist.)", Refused($"Get-RASPub{kind} -Id {second.Id}").Message);

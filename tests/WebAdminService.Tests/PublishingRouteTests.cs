@@ -39,7 +39,10 @@ public class PublishingRouteTests(WebAdminHost host)
 
         var list = await Json(await client.GetAsync($"api/PubItems/{route}"), HttpStatusCode.OK);
         Assert.Contains(list.EnumerateArray(), i => i.GetProperty("id").GetUInt32() == second);
-        Assert.Equal(a, (await Json(await client.GetAsync($"api/PubItems/{first}/{route}"), HttpStatusCode.OK)).GetProperty("name").GetString());
+        var read = await Json(await client.GetAsync($"api/PubItems/{first}/{route}"), HttpStatusCode.OK);
+        Assert.Equal(a, read.GetProperty("name").GetString());
+        Assert.Equal(WebAdminHost.Administrator, read.GetProperty("adminCreate").GetString());
+        Assert.InRange(read.GetProperty("timeCreate").GetDateTime(), DateTime.Now.AddMinutes(-1), DateTime.Now);
         var byName = await Json(await client.GetAsync($"api/PubItems/{route}?Name={b}"), HttpStatusCode.OK);
         if (byName.ValueKind == JsonValueKind.Array) // the local apps' route reads no name: it lists them all
             byName = byName.EnumerateArray().Single(i => i.GetProperty("name").GetString() == b);

@@ -875,10 +875,49 @@ RS_EXPORT uint32_t Sett_SetListObjWithUninstall(uint64_t h, uint32_t table, uint
     return Sett_SetListObj(h, table, id, siteId, name, flags, data, err);
 }
 
-// A host pool's data lists its members (SrvID/item_N); the map is the pool's data.
+// A host pool's data lists its members (SrvID/item_N). The ids given leave it, and join it when join is set (the farm maps
+// each host to its pool, so the members then stand in the order of their ids); the members it keeps come back.
+static std::vector<std::string> PoolMembers(std::string& data, const std::vector<std::string>& ids = {}, bool join = false)
+{
+    XmlDoc x(data);
+    if (!x.Root())
+        return {};
+    xmlNodePtr list = Child(x.Root(), "SrvID");
+    std::vector<std::string> members;
+    for (xmlNodePtr n = Child(list, "item_0"); n; n = n->next)
+        if (std::find(ids.begin(), ids.end(), Text(n)) == ids.end())
+            members.push_back(Text(n));
+    if (join)
+    {
+        members.insert(members.end(), ids.begin(), ids.end());
+        std::sort(members.begin(), members.end(), [](const std::string& a, const std::string& b) { return Num(a) < Num(b); });
+    }
+    if (!list)
+        list = xmlNewChild(x.Root(), nullptr, BAD_CAST "SrvID", nullptr);
+    xmlNodeSetContent(list, nullptr); // its items are written anew
+    for (size_t i = 0; i < members.size(); ++i)
+        xmlNewChild(list, nullptr, BAD_CAST("item_" + std::to_string(i)).c_str(), BAD_CAST members[i].c_str());
+    data = Dump(x.Root());
+    return members;
+}
+
+// The map the engine hands lists the hosts being moved: they join the pool (or leave it, removeMembers), and as a host
+// stands in one pool of its site, they leave the one they were in.
 RS_EXPORT uint32_t Sett_UpdateRDSGroupMap(uint64_t h, uint32_t poolId, uint32_t siteId, BOOL removeMembers, LPCWSTR data, char16_t** err)
 {
-    return Sett_SetListObj(h, 19 /* RDSHostPool */, poolId, siteId, nullptr, 0, data, err);
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    Object* pool = FindById(19 /* RDSHostPool */, poolId);
+    if (!pool)
+        return SetOut(err, "Object " + std::to_string(poolId) + " does not exist."), RS_UpdateObj;
+    if (pool->lockedBy && pool->lockedBy != h && g_sessions.count(pool->lockedBy))
+        return SetOut(err, LockedMessage(*pool)), RS_ObjLocked;
+    std::string moved = ToUtf8(data);
+    std::vector<std::string> ids = PoolMembers(moved);
+    for (auto& kv : g_tables[19].objects)
+        if (kv.second.site == pool->site)
+            PoolMembers(kv.second.data, ids, !removeMembers && kv.first == poolId);
+    pool->adminLastMod = s->user, pool->timeLastMod = Now(), g_pendingChanges = true;
+    return RS_OK;
 }
 
 RS_EXPORT uint32_t Sett_GetGroupIdForRDS(uint64_t h, uint32_t rdsId, uint32_t* groupId, char16_t** err)
@@ -951,6 +990,9 @@ RS_EXPORT uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, 
                 SetChild(x.Root(), node, std::to_string(n - 1)), kv.second.data = Dump(x.Root());
         }
     }
+    if (table == 1 /* RDSHost */) // it leaves its host pool
+        for (auto& kv : g_tables[19].objects)
+            PoolMembers(kv.second.data, {std::to_string(o->id)});
     g_tables[table].objects.erase(o->id);
     g_pendingChanges = true;
     return RS_OK;

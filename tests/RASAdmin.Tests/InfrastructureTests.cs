@@ -172,15 +172,27 @@ namespace RASAdmin.Tests
             Assert.Equal("http://127.0.0.1:3000/?theme=light", One("Invoke-RASPerformanceMonitor -RetrieveURL -IsLightTheme"));
         }
 
-        // A host moved into a pool is listed among its members.
+        // A host moved into a pool is listed among its members; moved into another pool, it leaves the first one and stands
+        // beside that pool's members, in the order of their ids (moving it again changes nothing); a removed host leaves its pool.
         [Fact]
         public void HostMovedIntoPoolIsItsMember()
         {
             dynamic pool = One("New-RASRDSHostPool -Name a7-members"), host = One("New-RASRDSHost -Server a7-member -NoInstall");
+            dynamic other = One("New-RASRDSHost -Server a7-member2 -NoInstall");
+            One($"New-RASRDSHostPool -Name a7-members2 -RDSIds {other.Id}");
+            uint[] Members(string name) => Ok($"Get-RASRDSHostPoolMember -HostPoolName {name}").Select(m => (uint)m.Id).ToArray();
 
             Assert.Empty(Run($"Move-RASRDSHostPoolMember -HostPoolId {pool.Id} -RDSIds {host.Id}").Errors);
 
             Assert.Equal((uint)host.Id, (uint)One($"Get-RASRDSHostPoolMember -HostPoolName a7-members").Id);
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Empty(Run("Move-RASRDSHostPoolMember -HostPoolName a7-members2 -RDSServer a7-member").Errors);
+                Assert.Empty(Members("a7-members"));
+                Assert.Equal(new[] { (uint)host.Id, (uint)other.Id }, Members("a7-members2"));
+            }
+            Assert.Empty(Run($"Remove-RASRDSHost -Id {other.Id} -NoUninstall").Errors);
+            Assert.Equal(new[] { (uint)host.Id }, Members("a7-members2"));
         }
 
         // Commands go to the host's agent, which the farm here cannot reach: the farm's refusal comes back as the engine's error.

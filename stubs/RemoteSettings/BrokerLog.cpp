@@ -98,12 +98,18 @@ bool Zip(const std::string& archive, const std::string& folder, const std::vecto
 }
 } // namespace
 
-void AgentLog(uint32_t level, const std::string& line)
+uint32_t AgentLogLevel()
 {
     std::lock_guard<std::recursive_mutex> guard(g_agentLog);
     if (g_levelUntil && time(nullptr) >= g_levelUntil)
         g_level = Standard, g_levelUntil = 0;
-    if (level > g_level)
+    return g_level;
+}
+
+void AgentLog(uint32_t level, const std::string& line)
+{
+    std::lock_guard<std::recursive_mutex> guard(g_agentLog);
+    if (level > AgentLogLevel())
         return;
     mkdir(LogDir().c_str(), 0755);
     if (FILE* f = fopen((LogDir() + "broker.log").c_str(), "a"))

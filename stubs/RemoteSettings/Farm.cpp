@@ -9,7 +9,7 @@
 //   pub/<pub type>.xml           a new published item (Sett_GetNewPubObj)
 //   statuses/<object type>.xml   the status of one object; its root's attribute table="N" names the
 //                                table whose objects it reports (ID, Server and SiteID are filled in; a node
-//                                with the attribute from="X" takes the object's own node X)
+//                                with the attribute from="X" takes the object's own node X, from="X/Y" the Y in its X)
 //   licence.xml                  the farm's licence record (not activated)
 //   workarea<id>.jpg             a work area image of the themes (Sett_GetWorkAreaImagePath)
 // Adding a table is adding its data file. The farm administrator is the user named by the environment
@@ -1440,11 +1440,15 @@ static bool StatusOf(uint32_t objType, const Object& o, std::string& out)
     if (!x.Root())
         return false;
     xmlUnsetProp(x.Root(), BAD_CAST "table");
-    XmlDoc data(o.data); // a node from="X" reports the object's own X, where it has one
+    XmlDoc data(o.data); // a node from="X" reports the object's own X (from="X/Y": the Y in its X), where it has one
     for (xmlNodePtr n = x.Root()->children; n; n = n->next)
         if (xmlChar* from = n->type == XML_ELEMENT_NODE ? xmlGetProp(n, BAD_CAST "from") : nullptr)
         {
-            if (xmlNodePtr v = Child(data.Root(), (const char*)from))
+            xmlNodePtr v = data.Root();
+            std::stringstream path((const char*)from);
+            for (std::string step; std::getline(path, step, '/');)
+                v = Child(v, step.c_str());
+            if (v)
                 xmlNodeSetContent(n, BAD_CAST Esc(Text(v)).c_str());
             xmlUnsetProp(n, BAD_CAST "from"), xmlFree(from);
         }
@@ -1454,6 +1458,8 @@ static bool StatusOf(uint32_t objType, const Object& o, std::string& out)
     SetChild(x.Root(), "ServerName", objType == TableSite ? SiteBroker(o) : o.name);
     SetChild(x.Root(), "SiteName", o.name); // a site's status
     SetChild(x.Root(), "SiteID", std::to_string(o.site));
+    if (objType == 7 /* ConnectionBroker */ && IsThisMachine(o.name)) // the one agent here: its broker's log level
+        SetChild(x.Root(), "LogLevel", std::to_string(AgentLogLevel()));
     out = Dump(x.Root());
     return true;
 }
@@ -1508,7 +1514,7 @@ RS_EXPORT uint32_t Sett_GetObjStatusByServerAndName(uint64_t h, uint32_t objType
                                                     BOOL retList, UnicodeBuffer* status, uint32_t* id, UnicodeBuffer* err)
 {
     SESSION(h, [&](const char* m) { SetBuf(status, "<RootXML/>"); SetBuf(err, m); });
-    std::string wanted = ToUtf8(server), xml, one;
+    std::string wanted = ToUtf8(server && *server ? server : name), xml, one; // a site is asked for by its name
     for (uint32_t type : AgentTypes(objType))
         for (auto& kv : g_tables[StatusTable(type)].objects)
             if ((siteId == 0 || kv.second.site == siteId) && SameName(kv.second.name, wanted) && (retList || xml.empty()) && StatusOf(type, kv.second, one))

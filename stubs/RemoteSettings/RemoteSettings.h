@@ -67,6 +67,7 @@ std::string FarmAdmin();                             // the farm administrator's
 const char* const FarmVersion = "21.2.2";            // the version of the farm and of its agents
 const char* OrderNode(uint32_t table);                // the node that holds an object's place in its table's order, nullptr for a table the engine does not order (Farm.cpp)
 void AgentLog(uint32_t level, const std::string& line); // a line of this machine's broker's log, kept at its log level (BrokerLog.cpp)
+uint32_t AgentLogLevel();                              // the log level of this machine's broker, standard again when a raised level's duration ends (BrokerLog.cpp)
 // OpenSSL's helpers of the certificate jobs (Crypto.cpp).
 struct x509_st;
 struct evp_pkey_st;

@@ -52,21 +52,28 @@ namespace RASAdmin.Tests
         }
 
         // The Get-*Status jobs read what the farm reports for each server: its own broker answers, the others' agents cannot be reached here.
+        // A status is found by its object's server, or a site's by its name; a disabled HALB reports itself disabled.
         [Theory]
-        [InlineData("New-RASRDSHost -Server a7-status -NoInstall", "RDSHostStatus", "ConnectionFailed")]
-        [InlineData("New-RASGateway -Server 127.0.0.5 -NoInstall", "GatewayStatus", "ConnectionFailed")]
-        [InlineData("New-RASEnrollmentServer -Server 127.0.0.5 -NoInstall", "EnrollmentServerStatus", "ConnectionFailed")]
-        [InlineData("Get-RASConnectionBroker | Select-Object -First 1", "ConnectionBrokerStatus", "OK")]
-        [InlineData("Get-RASSite | Select-Object -First 1", "SiteStatus", "OK")]
-        public void StatusJobReportsTheAgentStateOfTheObject(string newObject, string statusNoun, string state)
+        [InlineData("New-RASRDSHost -Server a7-status -NoInstall", "RDSHostStatus", "ConnectionFailed", "Server")]
+        [InlineData("New-RASGateway -Server 127.0.0.5 -NoInstall", "GatewayStatus", "ConnectionFailed", "Server")]
+        [InlineData("New-RASEnrollmentServer -Server 127.0.0.5 -NoInstall", "EnrollmentServerStatus", "ConnectionFailed", "Server")]
+        [InlineData("Get-RASConnectionBroker | Select-Object -First 1", "ConnectionBrokerStatus", "OK", "Server")]
+        [InlineData("Get-RASSite | Select-Object -First 1", "SiteStatus", "OK", "Name")]
+        [InlineData("New-RASHALB -Name a7-halb-status -IPVersion Version4 -VirtualIPv4 127.0.0.10 -SubnetMask 255.0.0.0 -EnableGatewayPayload $true -LBGateways ((Get-RASGateway -Server 127.0.0.7 -ErrorAction Ignore) ?? (New-RASGateway -Server 127.0.0.7 -NoInstall)).Server", "HALBStatus", "NoDevices", "Name", "Set-RASHALB -Enabled $false")]
+        public void StatusJobReportsTheAgentStateOfTheObject(string newObject, string statusNoun, string state, string nameParam, string disable = null)
         {
             dynamic obj = Run(newObject).Output.First();
+            if (disable != null)
+                Assert.Empty(Run($"{disable} -Id {obj.Id}").Errors);
 
             dynamic status = One($"Get-RAS{statusNoun} -Id {obj.Id}");
 
             Assert.Equal(obj.Id.ToString(), status.Id.ToString());
             Assert.Equal(state, status.AgentState.ToString());
+            if (disable != null)
+                Assert.False((bool)status.Enabled);
             Assert.Contains(Run($"Get-RAS{statusNoun}").Output.Cast<dynamic>(), s => s.Id.ToString() == obj.Id.ToString());
+            Assert.Equal(obj.Id.ToString(), One($"Get-RAS{statusNoun} -{nameParam} {((PSObject)obj).Properties[nameParam].Value}").Id.ToString());
         }
 
         [Theory]
@@ -125,7 +132,7 @@ namespace RASAdmin.Tests
             Run($"Remove-RASCertificate -Id {request.Id}; Remove-RASCertificate -Id {imported.Id}");
         }
 
-        // A broker trades places with the one above it; the farm's agents (its broker, the hosts it cannot reach) are listed.
+        // A broker trades places with the one above it, and its status shows it disabled; the farm's agents (its broker, the hosts it cannot reach) are listed.
         [Fact]
         public void BrokerMovesUpAndAgentsAreListed()
         {
@@ -135,6 +142,8 @@ namespace RASAdmin.Tests
 
             Assert.Equal((uint)a.Priority, (uint)One($"Get-RASConnectionBroker -Id {b.Id}").Priority);
             Assert.Equal((uint)b.Priority, (uint)One($"Get-RASConnectionBroker -Id {a.Id}").Priority);
+            Assert.Empty(Run($"Set-RASConnectionBroker -Id {a.Id} -Enabled $false").Errors);
+            Assert.False((bool)One($"Get-RASConnectionBrokerStatus -Id {a.Id}").Enabled);
             Run($"Remove-RASConnectionBroker -Id {a.Id}; Remove-RASConnectionBroker -Id {b.Id}");
             One("New-RASRDSHost -Server a7-agent -NoInstall");
             var agents = Run("Get-RASAgent").Output.Cast<dynamic>();
@@ -142,7 +151,7 @@ namespace RASAdmin.Tests
             Assert.Contains(agents, o => o.Server == "a7-agent" && o.AgentState.ToString() == "ConnectionFailed");
         }
 
-        // The farm's own broker keeps a log: its level is set, it is cleared and retrieved as a zip archive holding what it did
+        // The farm's own broker keeps a log: its level is set (and its agent shows it), it is cleared and retrieved as a zip archive holding what it did
         // since; its diagnostic reports it; a broker of another machine is passed over with the engine's warning.
         [Fact]
         public void OwnBrokerLogIsSetClearedAndRetrievedAsZip()
@@ -157,6 +166,7 @@ namespace RASAdmin.Tests
                 Assert.Contains("Log file cleared", log);
                 Assert.DoesNotContain("Log level set", log);
             }
+            Assert.Equal("Extended", One("Get-RASAgent -Server (Get-RASConnectionBroker | Select-Object -First 1).Server").LogLevel.ToString());
             Assert.Equal("InUse", One("Get-RASAgentDiagnostic -Server localhost -AgentDiagnosticType Broker").State.ToString());
             dynamic other = One("New-RASConnectionBroker -Server 127.0.0.24 -NoInstall");
             Assert.Contains("'127.0.0.24' [Broker] failed", Assert.Single(Run("Set-RASAgentLogLevel -Server 127.0.0.24 -LogLevel Verbose 3>&1").Output).ToString());

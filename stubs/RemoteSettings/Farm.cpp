@@ -9,7 +9,7 @@
 //   pub/<pub type>.xml           a new published item (Sett_GetNewPubObj)
 //   statuses/<object type>.xml   the status of one object; its root's attribute table="N" names the
 //                                table whose objects it reports (ID, Server and SiteID are filled in; a node
-//                                with the attribute from="X" takes the object's own node X)
+//                                with the attribute from="X" takes the object's own node X, from="X/Y" the Y in its X)
 //   licence.xml                  the farm's licence record (not activated)
 //   workarea<id>.jpg             a work area image of the themes (Sett_GetWorkAreaImagePath)
 // Adding a table is adding its data file. The farm administrator is the user named by the environment
@@ -875,10 +875,49 @@ RS_EXPORT uint32_t Sett_SetListObjWithUninstall(uint64_t h, uint32_t table, uint
     return Sett_SetListObj(h, table, id, siteId, name, flags, data, err);
 }
 
-// A host pool's data lists its members (SrvID/item_N); the map is the pool's data.
+// A host pool's data lists its members (SrvID/item_N). The ids given leave it, and join it when join is set (the farm maps
+// each host to its pool, so the members then stand in the order of their ids); the members it keeps come back.
+static std::vector<std::string> PoolMembers(std::string& data, const std::vector<std::string>& ids = {}, bool join = false)
+{
+    XmlDoc x(data);
+    if (!x.Root())
+        return {};
+    xmlNodePtr list = Child(x.Root(), "SrvID");
+    std::vector<std::string> members;
+    for (xmlNodePtr n = Child(list, "item_0"); n; n = n->next)
+        if (std::find(ids.begin(), ids.end(), Text(n)) == ids.end())
+            members.push_back(Text(n));
+    if (join)
+    {
+        members.insert(members.end(), ids.begin(), ids.end());
+        std::sort(members.begin(), members.end(), [](const std::string& a, const std::string& b) { return Num(a) < Num(b); });
+    }
+    if (!list)
+        list = xmlNewChild(x.Root(), nullptr, BAD_CAST "SrvID", nullptr);
+    xmlNodeSetContent(list, nullptr); // its items are written anew
+    for (size_t i = 0; i < members.size(); ++i)
+        xmlNewChild(list, nullptr, BAD_CAST("item_" + std::to_string(i)).c_str(), BAD_CAST members[i].c_str());
+    data = Dump(x.Root());
+    return members;
+}
+
+// The map the engine hands lists the hosts being moved: they join the pool (or leave it, removeMembers), and as a host
+// stands in one pool of its site, they leave the one they were in.
 RS_EXPORT uint32_t Sett_UpdateRDSGroupMap(uint64_t h, uint32_t poolId, uint32_t siteId, BOOL removeMembers, LPCWSTR data, char16_t** err)
 {
-    return Sett_SetListObj(h, 19 /* RDSHostPool */, poolId, siteId, nullptr, 0, data, err);
+    SESSION(h, [&](const char* m) { SetOut(err, m); });
+    Object* pool = FindById(19 /* RDSHostPool */, poolId);
+    if (!pool)
+        return SetOut(err, "Object " + std::to_string(poolId) + " does not exist."), RS_UpdateObj;
+    if (pool->lockedBy && pool->lockedBy != h && g_sessions.count(pool->lockedBy))
+        return SetOut(err, LockedMessage(*pool)), RS_ObjLocked;
+    std::string moved = ToUtf8(data);
+    std::vector<std::string> ids = PoolMembers(moved);
+    for (auto& kv : g_tables[19].objects)
+        if (kv.second.site == pool->site)
+            PoolMembers(kv.second.data, ids, !removeMembers && kv.first == poolId);
+    pool->adminLastMod = s->user, pool->timeLastMod = Now(), g_pendingChanges = true;
+    return RS_OK;
 }
 
 RS_EXPORT uint32_t Sett_GetGroupIdForRDS(uint64_t h, uint32_t rdsId, uint32_t* groupId, char16_t** err)
@@ -951,6 +990,9 @@ RS_EXPORT uint32_t Sett_RemoveListObj(uint64_t h, uint32_t table, LPCWSTR name, 
                 SetChild(x.Root(), node, std::to_string(n - 1)), kv.second.data = Dump(x.Root());
         }
     }
+    if (table == 1 /* RDSHost */) // it leaves its host pool
+        for (auto& kv : g_tables[19].objects)
+            PoolMembers(kv.second.data, {std::to_string(o->id)});
     g_tables[table].objects.erase(o->id);
     g_pendingChanges = true;
     return RS_OK;
@@ -1196,6 +1238,8 @@ static std::string PubXml(const Object& o)
         xmlAddPrevSibling(root->children, xmlNewDocNode(x.doc, nullptr, BAD_CAST "ID", BAD_CAST id.c_str()));
     else
         xmlNewChild(root, nullptr, BAD_CAST "ID", BAD_CAST id.c_str());
+    XmlDoc admin(AdminXml(o));
+    rs::AddAdmin(x.doc, root, admin.Root());
     return Dump(root);
 }
 
@@ -1396,11 +1440,15 @@ static bool StatusOf(uint32_t objType, const Object& o, std::string& out)
     if (!x.Root())
         return false;
     xmlUnsetProp(x.Root(), BAD_CAST "table");
-    XmlDoc data(o.data); // a node from="X" reports the object's own X, where it has one
+    XmlDoc data(o.data); // a node from="X" reports the object's own X (from="X/Y": the Y in its X), where it has one
     for (xmlNodePtr n = x.Root()->children; n; n = n->next)
         if (xmlChar* from = n->type == XML_ELEMENT_NODE ? xmlGetProp(n, BAD_CAST "from") : nullptr)
         {
-            if (xmlNodePtr v = Child(data.Root(), (const char*)from))
+            xmlNodePtr v = data.Root();
+            std::stringstream path((const char*)from);
+            for (std::string step; std::getline(path, step, '/');)
+                v = Child(v, step.c_str());
+            if (v)
                 xmlNodeSetContent(n, BAD_CAST Esc(Text(v)).c_str());
             xmlUnsetProp(n, BAD_CAST "from"), xmlFree(from);
         }
@@ -1410,6 +1458,8 @@ static bool StatusOf(uint32_t objType, const Object& o, std::string& out)
     SetChild(x.Root(), "ServerName", objType == TableSite ? SiteBroker(o) : o.name);
     SetChild(x.Root(), "SiteName", o.name); // a site's status
     SetChild(x.Root(), "SiteID", std::to_string(o.site));
+    if (objType == 7 /* ConnectionBroker */ && IsThisMachine(o.name)) // the one agent here: its broker's log level
+        SetChild(x.Root(), "LogLevel", std::to_string(AgentLogLevel()));
     out = Dump(x.Root());
     return true;
 }
@@ -1464,7 +1514,7 @@ RS_EXPORT uint32_t Sett_GetObjStatusByServerAndName(uint64_t h, uint32_t objType
                                                     BOOL retList, UnicodeBuffer* status, uint32_t* id, UnicodeBuffer* err)
 {
     SESSION(h, [&](const char* m) { SetBuf(status, "<RootXML/>"); SetBuf(err, m); });
-    std::string wanted = ToUtf8(server), xml, one;
+    std::string wanted = ToUtf8(server && *server ? server : name), xml, one; // a site is asked for by its name
     for (uint32_t type : AgentTypes(objType))
         for (auto& kv : g_tables[StatusTable(type)].objects)
             if ((siteId == 0 || kv.second.site == siteId) && SameName(kv.second.name, wanted) && (retList || xml.empty()) && StatusOf(type, kv.second, one))

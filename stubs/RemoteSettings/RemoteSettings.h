@@ -67,6 +67,7 @@ std::string FarmAdmin();                             // the farm administrator's
 const char* const FarmVersion = "21.2.2";            // the version of the farm and of its agents
 const char* OrderNode(uint32_t table);                // the node that holds an object's place in its table's order, nullptr for a table the engine does not order (Farm.cpp)
 void AgentLog(uint32_t level, const std::string& line); // a line of this machine's broker's log, kept at its log level (BrokerLog.cpp)
+uint32_t AgentLogLevel();                              // the log level of this machine's broker, standard again when a raised level's duration ends (BrokerLog.cpp)
 // OpenSSL's helpers of the certificate jobs (Crypto.cpp).
 struct x509_st;
 struct evp_pkey_st;
@@ -135,6 +136,18 @@ inline std::string Text(xmlNodePtr node)
 
 inline uint32_t Num(const std::string& s) { return (uint32_t)strtoul(s.c_str(), nullptr, 10); }
 inline uint32_t Num(xmlNodePtr node) { return Num(Text(node)); }
+
+// The farm's record of who made an object and when (AdminCreate, AdminLastMod, TimeCreate, TimeLastMod) put in
+// its own XML, in place of what a saved copy holds: the engine reads a certificate or a published item from this one document.
+inline void AddAdmin(xmlDocPtr doc, xmlNodePtr root, xmlNodePtr adminRoot)
+{
+    for (xmlNodePtr n = root && adminRoot ? adminRoot->children : nullptr; n; n = n->next)
+    {
+        if (xmlNodePtr old = Child(root, (const char*)n->name))
+            xmlUnlinkNode(old), xmlFreeNode(old);
+        xmlAddChild(root, xmlDocCopyNode(n, doc, 1));
+    }
+}
 
 // An element with its text.
 inline std::string Tag(const std::string& name, const std::string& value) { return "<" + name + ">" + Esc(value) + "</" + name + ">"; }

@@ -45,7 +45,7 @@ namespace RASAdmin.Tests
         {
             dynamic first = One("New-RASLogonHours", ("Name", "Office hours 11"));
             dynamic second = One("New-RASLogonHours", ("Name", "Night hours 11"), ("Description", "night"));
-            dynamic third = One("New-RASLogonHours", ("Name", "Late hours 11"));
+            dynamic third = One("New-RASLogonHours", ("Name", "Late-hours-11"));
             Assert.NotEqual((uint)first.Id, (uint)second.Id);
 
             var names = Run("Get-RASLogonHours").Output.Select(o => (string)((dynamic)o).Name).ToList();
@@ -63,6 +63,10 @@ namespace RASAdmin.Tests
             Assert.Empty(Run("Remove-RASLogonHours", ("Id", (uint)second.Id)).Errors);
             Assert.Equal($"Object was not found: Logon Hours ({(uint)second.Id})", Error(Run("Get-RASLogonHours", ("Id", (uint)second.Id))));
             Assert.Empty(Run("Set-RASLogonHoursOrder", ("Id", (uint)third.Id), ("Direction", "Up")).Errors); // the place second left is closed
+            Assert.Equal((uint)first.Order, (uint)((dynamic)One("Get-RASLogonHours", ("Id", (uint)third.Id))).Order);
+            Assert.Empty(Run("Set-RASLogonHoursOrder", ("Name", "Late-hours-11"), ("Direction", "Down")).Errors);
+            Assert.Equal((uint)first.Order, (uint)((dynamic)One("Get-RASLogonHours", ("Name", "Office hours 11"))).Order);
+            Assert.Empty(Run("Get-RASLogonHours -Name 'Office hours 11' | Set-RASLogonHoursOrder -Direction Down").Errors);
             Assert.Equal((uint)first.Order, (uint)((dynamic)One("Get-RASLogonHours", ("Id", (uint)third.Id))).Order);
             Assert.Equal("Failed to add: Logon Hours (An object named 'Office hours 11' already exists.)", Error(Run("New-RASLogonHours", ("Name", "Office hours 11"))));
         }

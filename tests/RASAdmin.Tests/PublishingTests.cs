@@ -103,6 +103,10 @@ namespace RASAdmin.Tests
             Ok($"Set-RASClientPolicyOrder -Id {second.Id} -Direction Up");
             Assert.Equal((uint)first.Order, (uint)Assert.Single(Ok($"Get-RASClientPolicy -Id {second.Id}")).Order);
             Assert.Equal((uint)second.Order, (uint)Assert.Single(Ok($"Get-RASClientPolicy -Id {first.Id}")).Order);
+            Ok("Set-RASClientPolicyOrder -Name ModOrderA -Direction Up");
+            Assert.Equal((uint)first.Order, (uint)Assert.Single(Ok($"Get-RASClientPolicy -Id {first.Id}")).Order);
+            Ok("Get-RASClientPolicy -Name ModOrderA | Set-RASClientPolicyOrder -Direction Down");
+            Assert.Equal((uint)second.Order, (uint)Assert.Single(Ok($"Get-RASClientPolicy -Id {first.Id}")).Order);
             Assert.Equal("Rasobject order: ClientRules", Refused($"Set-RASClientPolicyOrder -Id {first.Id} -Direction Down").Message);
         }
 

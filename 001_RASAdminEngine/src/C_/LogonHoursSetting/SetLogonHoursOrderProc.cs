@@ -1,5 +1,6 @@
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
@@ -47,10 +48,26 @@ namespace RASAdminEngine.Processes.LogonHoursProc
         }
         protected override object BeginProcess()
         {
+            uint id;
+            switch (InputModel.ParameterSetName)
+            {
+                case RASConstants.Name:
+                    id = new ListsProcessHelper(CurrentSession).GetListObjByName(RASObject.LogonHours, InputModel.SiteId, InputModel.Name).Id;
+                    break;
+                case RASConstants.Id:
+                    id = InputModel.Id;
+                    break;
+                case RASConstants.InputObject:
+                    id = InputModel.InputObject.Id;
+                    break;
+                default:
+                    throw new RASOperationException(ErrorCode.AdminEngine_InvalidArgument, ResourceName.IDS_BAD_PARAMETER_SET_NAME);
+            }
+
             if (InputModel.Direction == MoveDirection.Up)
-                RASListObjWithOrder.ChangeOrder(CurrentSession, RASObject.LogonHours, InputModel.SiteId, InputModel.Id, 0, true, false);
+                RASListObjWithOrder.ChangeOrder(CurrentSession, RASObject.LogonHours, InputModel.SiteId, id, 0, true, false);
             else
-                RASListObjWithOrder.ChangeOrder(CurrentSession, RASObject.LogonHours, InputModel.SiteId, InputModel.Id, 0, false, true);
+                RASListObjWithOrder.ChangeOrder(CurrentSession, RASObject.LogonHours, InputModel.SiteId, id, 0, false, true);
             return null;
         }
     }

@@ -1,5 +1,6 @@
 using RASAdminEngine.Core;
 using RASAdminEngine.Core.Attributes;
+using RASAdminEngine.Core.Exceptions;
 using RASAdminEngine.Core.Interfaces;
 using RASAdminEngine.Core.OutputModels;
 using RASAdminEngine.Core.Process;
@@ -42,10 +43,26 @@ namespace RASAdminEngine.Processes.ClientPolicyProc
 
         protected override object BeginProcess()
         {
+            uint id;
+            switch (this.InputModel.ParameterSetName)
+            {
+                case "Name":
+                    id = new ListsProcessHelper(CurrentSession).GetListObjByName(RASObject.ClientRules, 0, this.InputModel.Name).Id;
+                    break;
+                case "Id":
+                    id = this.InputModel.Id;
+                    break;
+                case "InputObject":
+                    id = this.InputModel.InputObject.Id;
+                    break;
+                default:
+                    throw new RASOperationException(ErrorCode.AdminEngine_InvalidArgument, ResourceName.IDS_BAD_PARAMETER_SET_NAME);
+            }
+
             if (this.InputModel.Direction == MoveDirection.Up)
-                RASListObjWithOrder.ChangeOrder(CurrentSession, RASObject.ClientRules, 0, this.InputModel.Id, 0, true, false);
+                RASListObjWithOrder.ChangeOrder(CurrentSession, RASObject.ClientRules, 0, id, 0, true, false);
             else
-                RASListObjWithOrder.ChangeOrder(CurrentSession, RASObject.ClientRules, 0, this.InputModel.Id, 0, false, true);
+                RASListObjWithOrder.ChangeOrder(CurrentSession, RASObject.ClientRules, 0, id, 0, false, true);
 
             return null;
 

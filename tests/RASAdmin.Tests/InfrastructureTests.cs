@@ -181,6 +181,9 @@ namespace RASAdmin.Tests
             Assert.Empty(Run($"Move-RASRDSHostPoolMember -HostPoolId {pool.Id} -RDSIds {host.Id}").Errors);
 
             Assert.Equal((uint)host.Id, (uint)One($"Get-RASRDSHostPoolMember -HostPoolName a7-members").Id);
+            One("New-RASRDSHost -Server a7-member2 -NoInstall");
+            Assert.Empty(Run($"Move-RASRDSHostPoolMember -HostPoolId {pool.Id} -RDSServer a7-member2").Errors);
+            Assert.Contains("a7-member2", Ok("Get-RASRDSHostPoolMember -HostPoolName a7-members").Select(m => (string)m.Server));
         }
 
         // Commands go to the host's agent, which the farm here cannot reach: the farm's refusal comes back as the engine's error.

@@ -29,6 +29,7 @@ namespace RASAdminEngine.Processes.RDSProc
             {
                 case "HostPoolNameWithRDSServer":
                 case "HostPoolObjectWithRDSServer":
+                case "HostPoolIDWithRDSServer":
                     RDSHost currentRDSHost = (RDSHost)ListsProcessHelper.GetListObjByName(Core.RASObject.RDSHost, InputModel.SiteId, InputModel.RDSServer, false);
 
                     if (currentRDSHost == null)
@@ -80,6 +81,7 @@ namespace RASAdminEngine.Processes.RDSProc
                     break;
                 case "HostPoolObjectWithRDSServer":
                 case "HostPoolObjectWithRDSObject":
+                case "HostPoolIDWithRDSServer":
                 case "HostPoolIDWithRDSID":
                     uint i_id = (InputModel.HostPoolObject == null) ? InputModel.HostPoolId : InputModel.HostPoolObject.Id;
                     ListsProcessHelper.UpdateRDSHostPoolMembersByID(InputModel, Core.RASObject.RDSHostPool, i_id, false);

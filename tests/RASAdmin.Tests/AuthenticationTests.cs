@@ -10,11 +10,11 @@ namespace RASAdmin.Tests
     [Collection("RASAdmin session")]
     public class AuthenticationTests : ModuleSession
     {
-        // New of two objects, the list, one by id and by name, Set and Get, Remove and Get: the object kinds with a table.
+        // New of two objects, the list, one by id and by name, Set by id and by name and Get, Remove and Get: the object kinds with a table.
         [Theory]
-        [InlineData("MFA", "-TOTP -DisplayName Code", "-TOTP -Description changed", "Multi Factor Authentication")]
-        [InlineData("SAMLIDP", "-Host gw.example.test", "-Description changed", "ID Provider")]
-        [InlineData("Tenant", "", "-Description changed", "Tenant")]
+        [InlineData("MFA", "-EmailOTP -DisplayName Code", "-EmailOTP", "Multi Factor Authentication")]
+        [InlineData("SAMLIDP", "-Host gw.example.test", "", "ID Provider")]
+        [InlineData("Tenant", "", "", "Tenant")]
         public void ObjectsAreMadeListedChangedAndRemoved(string noun, string more, string set, string kind)
         {
             string a = "Mod" + noun + "A", b = "Mod" + noun + "B";
@@ -27,8 +27,10 @@ namespace RASAdmin.Tests
             Assert.Equal(a, (string)Assert.Single(Ok($"Get-RAS{noun} -Id {first.Id}")).Name);
             Assert.Equal((uint)second.Id, (uint)Assert.Single(Ok($"Get-RAS{noun} -Name {b}")).Id);
 
-            Ok($"Set-RAS{noun} -Id {first.Id} {set}");
+            Ok($"Set-RAS{noun} -Id {first.Id} {set} -Description changed");
             Assert.Equal("changed", (string)Assert.Single(Ok($"Get-RAS{noun} -Id {first.Id}")).Description);
+            Ok($"Set-RAS{noun} -Name {a} {set} -Description renamed");
+            Assert.Equal("renamed", (string)Assert.Single(Ok($"Get-RAS{noun} -Id {first.Id}")).Description);
 
             Ok($"Remove-RAS{noun} -Name {b}");
             Assert.DoesNotContain(b, Ok($"Get-RAS{noun}").Select(o => (string)o.Name));
@@ -41,7 +43,12 @@ namespace RASAdmin.Tests
         {
             dynamic radius = Assert.Single(Ok("New-RASMFA -Name ModRadius -Radius -RadiusServer 127.0.0.1 -RadiusPort 1812 -Retries 3 -Timeout 10 -DisplayName Radius -SecretKey (ConvertTo-SecureString s3cret -AsPlainText -Force)"));
             Ok($"Add-RASMFARadiusAuto -Id {radius.Id} -Command push -Title Push");
-            Assert.Equal("push", (string)Assert.Single(Ok($"Get-RASMFARadiusAuto -Id {radius.Id}")).Command);
+            dynamic auto = Assert.Single(Ok($"Get-RASMFARadiusAuto -Id {radius.Id}"));
+            Assert.Equal("push", (string)auto.Command);
+            Ok($"Set-RASMFARadiusAuto -Name ModRadius -RadiusAutoId {auto.Id} -NewTitle Pushed");
+            Assert.Equal("Pushed", (string)Assert.Single(Ok($"Get-RASMFARadiusAuto -Id {radius.Id}")).Title);
+            Ok($"Get-RASMFA -Id {radius.Id} | Set-RASMFARadiusAutoCondition -AutoConditionId 0 -AutoIds {auto.Id}");
+            Assert.Equal($"{auto.Id}", (string)Assert.Single(Ok($"(Get-RASMFARadiusAutoCondition -Id {radius.Id}).Default.AutoIds")).ToString());
 
             dynamic totp = Assert.Single(Ok("New-RASMFA -Name ModTotpForRadius -TOTP -DisplayName Code"));
             Assert.Equal("Wrong MFA type.", Refused($"Add-RASMFARadiusAuto -Id {totp.Id} -Command push -Title Push").Message);

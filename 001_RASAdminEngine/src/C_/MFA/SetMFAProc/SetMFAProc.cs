@@ -17,7 +17,7 @@ namespace RASAdminEngine.Processes.MFAProc
 
     public class SetMFARadiusAutoConditionProcModel : BaseSetMFARadiusProcModel
     {
-        [Parameter(ParameterSetName = "Id", Mandatory = true, Position = 0)]
+        [Parameter(Mandatory = true)]
         [ValidateRange(0, 0xFFFFFFFF)]
         [RASOptions(ObjectSelector = true)]
         public uint AutoConditionId { get; set; }
@@ -88,7 +88,7 @@ namespace RASAdminEngine.Processes.MFAProc
 
     public class SetMFARadiusAutoProcModel : BaseSetMFARadiusProcModel
     {
-        [Parameter(ParameterSetName = "Id", Mandatory = true, Position = 0)]
+        [Parameter(Mandatory = true)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public uint RadiusAutoId { get; set; }

@@ -20,6 +20,7 @@ namespace RASAdminEngine.Processes.MFAProc
         [Parameter(ParameterSetName = "Name-Radius", Mandatory = true, Position = 0)]
         [Parameter(ParameterSetName = "Name-Safenet", Mandatory = true, Position = 0)]
         [Parameter(ParameterSetName = "Name-TOTP", Mandatory = true, Position = 0)]
+        [Parameter(ParameterSetName = "Name-EmailOTP", Mandatory = true, Position = 0)]
         [ValidateLength]
         [RASOptions(ObjectSelector = true, AlternativeNameFor = nameof(NewName))]
         public string Name { get => m_Name; set => m_Name = value; }
@@ -28,6 +29,7 @@ namespace RASAdminEngine.Processes.MFAProc
         [Parameter(ParameterSetName = "Name-Radius", Mandatory = false, Position = 1)]
         [Parameter(ParameterSetName = "Name-Safenet", Mandatory = false, Position = 1)]
         [Parameter(ParameterSetName = "Name-TOTP", Mandatory = false, Position = 1)]
+        [Parameter(ParameterSetName = "Name-EmailOTP", Mandatory = false, Position = 1)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public uint SiteId { get => m_SiteId; set => m_SiteId = value; }

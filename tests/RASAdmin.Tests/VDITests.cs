@@ -21,10 +21,13 @@ namespace RASAdmin.Tests
             Assert.Equal("VMwarevCenter", vcenter.Type.ToString());
             dynamic hyperV = One("New-RASProvider -Server hv-a8.example.lan -HyperV -HyperVVersion Win2019Std " + Password);
             uint id = hyperV.Id;
+            dynamic dummy = One("New-RASProvider -Name dm-a8.example.lan -Server dm-a8.example.lan -Dummy -DummyVersion Dummy -ProviderUsername root -ProviderPassword (ConvertTo-SecureString pw -AsPlainText -Force)");
+            Assert.Equal("Dummy", dummy.Type.ToString());
 
             var names = Run("Get-RASProvider").Output.Select(p => (string)((dynamic)p).Name).ToList();
             Assert.Contains("vc-a8.example.lan", names);
             Assert.Contains("hv-a8.example.lan", names);
+            Assert.Contains("dm-a8.example.lan", names);
             Assert.Equal("hv-a8.example.lan", (string)One("Get-RASProvider", ("Id", id)).Name);
             Assert.Equal(id, (uint)One("Get-RASProvider", ("Name", "hv-a8.example.lan")).Id);
 
@@ -32,6 +35,8 @@ namespace RASAdmin.Tests
             dynamic changed = One("Get-RASProvider", ("Id", id));
             Assert.Equal("second", (string)changed.Description);
             Assert.False((bool)changed.Enabled);
+            Assert.Empty(Run($"Get-RASProvider -Id {dummy.Id} | Set-RASProvider -Description piped").Errors);
+            Assert.Equal("piped", (string)One("Get-RASProvider", ("Id", (uint)dummy.Id)).Description);
 
             dynamic status = One("Get-RASProviderStatus", ("Id", (uint)vcenter.Id));
             Assert.Equal("vc-a8.example.lan", (string)status.FriendlyName);

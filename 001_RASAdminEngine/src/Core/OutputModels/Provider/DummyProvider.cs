@@ -17,6 +17,6 @@ namespace RASAdminEngine.Core.OutputModels.Provider
             internal set => m_Version = (uint)value;
         }
 
-        public override ProviderMajorType GetHypervisorType() => ProviderMajorType.Dummy;
+        public override ProviderMajorType GetHypervisorType() => (ProviderMajorType)ProviderMajorTypeDummy.Dummy;
     }
 }

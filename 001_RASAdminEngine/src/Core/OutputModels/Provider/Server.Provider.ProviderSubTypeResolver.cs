@@ -57,7 +57,7 @@ namespace RASAdminEngine.Core.OutputModels.Provider
                 case ProviderMajorType.RemotePCStatic: return new RemotePCStaticProvider();
                 case ProviderMajorType.VMwarevCenter: return new VCenterProvider();
                 case ProviderMajorType.VMwareESXi: return new VMwareESXiProvider();
-                case ProviderMajorType.Dummy: return new DummyProvider();
+                case (ProviderMajorType)ProviderMajorTypeDummy.Dummy: return new DummyProvider();
                 case ProviderMajorType.Custom: return new CustomProvider();
                 default: return null;
             }

@@ -178,6 +178,7 @@ namespace RASAdmin.Tests
             dynamic notes = One($"New-RASAppPackage -PackageName Contoso.Notes -MSIXImagePath '{image}'");
             dynamic paint = One($"New-RASAppPackage -PackageName Contoso.Paint -MSIXImagePath '{image}' -DisplayName Paint");
             Assert.Equal("Contoso.Notes app", (string)notes.DisplayName);
+            Assert.Equal("vhdx", (string)notes.Type);
             Assert.Equal("App", One($"(Get-RASAppPackage -Id {notes.Id}).PackagedApps.Name").ToString());
             Assert.True(Ok("Get-RASAppPackage").Count >= 2);
             Assert.Equal("Paint", (string)One($"Get-RASAppPackage -Id {paint.Id}").DisplayName);

@@ -220,6 +220,7 @@ namespace RASAdminEngine.Core.OutputModels
 			DisplayName = package.DisplayName;
 			Version = package.Version;
 			Publisher = package.Publisher;
+			Type = package.Type;
 			MSIXImagePath = package.MSIXImagePath;
 			PackagedApps = package.PackagedApps;
 			Dependencies = package.Dependencies;

@@ -203,6 +203,8 @@ namespace RASAdmin.Tests
             }
             Assert.Empty(Run($"Remove-RASRDSHost -Id {other.Id} -NoUninstall").Errors);
             Assert.Equal(new[] { (uint)host.Id }, Members("a7-members2"));
+            Assert.Empty(Run($"Move-RASRDSHostPoolMember -HostPoolId {pool.Id} -RDSServer a7-member").Errors);
+            Assert.Equal(new[] { (uint)host.Id }, Members("a7-members"));
         }
 
         // Commands go to the host's agent, which the farm here cannot reach: the farm's refusal comes back as the engine's error.

@@ -42,6 +42,13 @@ namespace RASAdmin.Tests
             dynamic radius = Assert.Single(Ok("New-RASMFA -Name ModRadius -Radius -RadiusServer 127.0.0.1 -RadiusPort 1812 -Retries 3 -Timeout 10 -DisplayName Radius -SecretKey (ConvertTo-SecureString s3cret -AsPlainText -Force)"));
             Ok($"Add-RASMFARadiusAuto -Id {radius.Id} -Command push -Title Push");
             Assert.Equal("push", (string)Assert.Single(Ok($"Get-RASMFARadiusAuto -Id {radius.Id}")).Command);
+            string conditions = $"(Get-RASMFARadiusAutoCondition -Id {radius.Id}).AutoConditionsList";
+            Ok($"Add-RASMFARadiusAutoCondition -Id {radius.Id} -Patterns p1 -AutoIds 1");
+            Assert.Equal("1", One(conditions + ".Id").ToString()); // 0 is the Default condition's
+            Ok($"Set-RASMFARadiusAutoCondition -Id {radius.Id} -AutoConditionId 1 -Patterns p2");
+            Assert.Equal("p2", One(conditions + ".Patterns").ToString());
+            Ok($"Remove-RASMFARadiusAutoCondition -Id {radius.Id} -AutoConditionId 1");
+            Assert.Empty(Ok(conditions));
 
             dynamic totp = Assert.Single(Ok("New-RASMFA -Name ModTotpForRadius -TOTP -DisplayName Code"));
             Assert.Equal("Wrong MFA type.", Refused($"Add-RASMFARadiusAuto -Id {totp.Id} -Command push -Title Push").Message);

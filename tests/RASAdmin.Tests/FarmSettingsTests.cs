@@ -40,6 +40,15 @@ namespace RASAdmin.Tests
             Assert.Equal(value, ((PSObject)One("Get-RAS" + noun)).Properties[property].Value);
         }
 
+        // The farm keeps the mailbox's password encrypted; Get does not show it.
+        [Fact]
+        public void TheMailboxSettingsTakeAPassword()
+        {
+            Assert.Empty(Run("Set-RASMailboxSettings", ("Password", Secure("Mailpw1!")), ("SMTPServer", "smtp.farm.local")).Errors);
+
+            Assert.Equal("smtp.farm.local", (string)One("Get-RASMailboxSettings").SMTPServer);
+        }
+
         [Fact]
         public void LogonHoursAreMadeListedChangedAndRemoved()
         {
@@ -178,7 +187,9 @@ namespace RASAdmin.Tests
             Assert.True(Ok("Get-RASAppPackage").Count >= 2);
             Assert.Equal("Paint", (string)One($"Get-RASAppPackage -Id {paint.Id}").DisplayName);
             Assert.Equal((uint)notes.Id, (uint)One("Get-RASAppPackage -Name Contoso.Notes").Id);
-            Assert.Equal("1.0.0.0", (string)One("Get-RASAppPackageAvailVersions -Name Contoso.Notes").Version);
+            Ok("Set-RASAppPackageSettingsTags -Id 1 -Name Prod");
+            Assert.Equal(new[] { "Prod", "Pre-production", "Custom" }, Ok("(Get-RASAppPackageSettings).Tags.Name").Select(t => (string)t.ToString()));
+            Assert.Equal(new[] { "1.0.0.0", "Prod", "Pre-production", "Custom" }, Ok("Get-RASAppPackageAvailVersions -Name Contoso.Notes").Select(v => (string)(v.Version ?? v.TagName)));
 
             Assert.Empty(Run($"Set-RASAppPackage -Id {notes.Id} -Enabled $true").Errors);
             Assert.True((bool)One($"Get-RASAppPackage -Id {notes.Id}").Enabled);

@@ -19,13 +19,13 @@ namespace RASAdmin.Tests
     {
         // New of two, Get of the list, by id and by name, Set of a property and a Get showing it, Remove and a Get showing it gone.
         [Theory]
-        [InlineData("RDSHost", "Server", "a7-rds1", "a7-rds2", "-NoInstall", "-Description described", "Description", "described")]
+        [InlineData("RDSHost", "Server", "a7-rds1", "a7-rds2", "-NoInstall", "-InheritDefaultOptimizationSettings $false", "InheritDefaultOptimizationSettings", false)]
         [InlineData("RDSHostPool", "Name", "a7-pool1", "a7-pool2", "", "-Description described", "Description", "described")]
         [InlineData("Gateway", "Server", "127.0.0.2", "127.0.0.3", "-NoInstall", "-Description described", "Description", "described")]
         [InlineData("ConnectionBroker", "Server", "127.0.0.2", "127.0.0.3", "-NoInstall", "-Description described", "Description", "described")]
         [InlineData("EnrollmentServer", "Server", "127.0.0.2", "127.0.0.3", "-NoInstall", "-Description described", "Description", "described")]
         [InlineData("CustomRoute", "Name", "a7-route1", "a7-route2", "-PublicAddress ras.example.com", "-Port 8080", "Port", 8080u)]
-        [InlineData("HALB", "Name", "a7-halb1", "a7-halb2", "-IPVersion Version4 -VirtualIPv4 127.0.0.9 -SubnetMask 255.0.0.0 -EnableGatewayPayload $true -LBGateways ((Get-RASGateway -Server 127.0.0.7 -ErrorAction Ignore) ?? (New-RASGateway -Server 127.0.0.7 -NoInstall)).Server", "-Description described", "Description", "described")]
+        [InlineData("HALB", "Name", "a7-halb1", "a7-halb2", "-IPVersion Version4 -VirtualIPv4 127.0.0.9 -SubnetMask 255.0.0.0 -EnableGatewayPayload $true -LBGateways ((Get-RASGateway -Server 127.0.0.7 -ErrorAction Ignore) ?? (New-RASGateway -Server 127.0.0.7 -NoInstall)).Server", "-Description described -VRRPAuthenticationPassword (ConvertTo-SecureString s3cret -AsPlainText -Force)", "Description", "described")]
         [InlineData("TunnelingPolicy", "IP", "10.7.0.1", "10.7.0.2", "", "-NewIP 10.7.0.3", "IP", "10.7.0.3")]
         [InlineData("Site", "Name", "a7-site1", "a7-site2", "-Server 127.0.0.2 -NoInstall", "-NewName a7-site3", "Name", "a7-site3")]
         [InlineData("Certificate", "Name", "a7-cert1", "a7-cert2", "-Email a7@example.com -CommonName a7.example.com -CountryCode US -KeySize KeySize1024", "-Description described", "Description", "described")]
@@ -181,6 +181,18 @@ namespace RASAdmin.Tests
             Assert.Empty(Run($"Move-RASRDSHostPoolMember -HostPoolId {pool.Id} -RDSIds {host.Id}").Errors);
 
             Assert.Equal((uint)host.Id, (uint)One($"Get-RASRDSHostPoolMember -HostPoolName a7-members").Id);
+        }
+
+        // A pool that does not inherit the site's auto-upgrade keeps its own, with its messages.
+        [Fact]
+        public void PoolKeepsItsOwnAutoUpgradeAndItsMessages()
+        {
+            Ok("New-RASRDSHostPool -Name a7-upgrade; Set-RASRDSHostPool -Name a7-upgrade -InheritDefaultAutoUpgradeSettings $false");
+
+            Ok("Set-RASAutoUpgrade -Name a7-upgrade -ObjType RDSHostPool -Enabled $true; " +
+                "Add-RASAutoUpgradeMessage -Name a7-upgrade -ObjType RDSHostPool -Enabled $true -Message m7 -MessageTitle t7 -SendMsgSecs 60");
+
+            Assert.Equal("True t7", One("Get-RASAutoUpgrade -Name a7-upgrade -ObjType RDSHostPool | % { \"$($_.Enabled) $($_.Messages.MessageTitle)\" }").ToString());
         }
 
         // Commands go to the host's agent, which the farm here cannot reach: the farm's refusal comes back as the engine's error.

@@ -20,9 +20,9 @@ namespace RASAdmin.Tests
         [InlineData("VDIDesktop", "-VDIHostPoolId 1")]
         [InlineData("AVDApp", "-Target C:\\app.exe -AVDHostPoolID 1", "-AVDHostPoolID 1")]
         [InlineData("AVDDesktop", "-AVDHostPoolID 1", "-AVDHostPoolID 1")]
-        [InlineData("LocalApp", "-WindowsTarget C:\\app.exe")]
+        [InlineData("LocalApp", "-WindowsTarget C:\\app.exe", "-WindowsParameters -x", "Windows.Parameters", "-x")]
         [InlineData("Folder", "")]
-        public void PublishedItemsOfEachKindAreMadeListedChangedAndRemoved(string kind, string more, string setMore = "")
+        public void PublishedItemsOfEachKindAreMadeListedChangedAndRemoved(string kind, string more, string setMore = "", string shown = "Description", string expected = "changed")
         {
             string a = "Mod" + kind + "A", b = "Mod" + kind + "B";
             dynamic first = Assert.Single(Ok($"New-RASPub{kind} -Name {a} {more}"));
@@ -35,7 +35,7 @@ namespace RASAdmin.Tests
             Assert.Equal((uint)second.Id, (uint)Assert.Single(Ok($"Get-RASPub{kind} -Name {b}")).Id);
 
             Ok($"Set-RASPub{kind} -Id {first.Id} -Description changed {setMore}");
-            Assert.Equal("changed", (string)Assert.Single(Ok($"Get-RASPub{kind} -Id {first.Id}")).Description);
+            Assert.Equal(expected, One($"(Get-RASPub{kind} -Id {first.Id}).{shown}").ToString());
 
             Ok($"Remove-RASPub{kind} -Id {second.Id}");
             Assert.Equal($"Failed to retrieve published item with ID: {second.Id} (Published item {second.Id} does not exist.)", Refused($"Get-RASPub{kind} -Id {second.Id}").Message);
@@ -43,9 +43,9 @@ namespace RASAdmin.Tests
 
         [Theory]
         [InlineData("ClientPolicy")]
-        [InlineData("Theme")]
-        [InlineData("WinDeviceGroup")]
-        public void ObjectsOfEachKindAreMadeListedChangedAndRemovedAndNamedOnce(string kind)
+        [InlineData("Theme", "-LoginHint_en_US user@corp", "UserPortal.InputPrompt.en_US.LoginHint", "user@corp")]
+        [InlineData("WinDeviceGroup", "-AdminModePassword (ConvertTo-SecureString Secret1! -AsPlainText -Force)")]
+        public void ObjectsOfEachKindAreMadeListedChangedAndRemovedAndNamedOnce(string kind, string setMore = "", string shown = "Description", string expected = "changed")
         {
             string a = "Mod" + kind + "A", b = "Mod" + kind + "B";
             dynamic first = Assert.Single(Ok($"New-RAS{kind} -Name {a}"));
@@ -58,8 +58,8 @@ namespace RASAdmin.Tests
             Assert.Equal(a, (string)Assert.Single(Ok($"Get-RAS{kind} -Id {first.Id}")).Name);
             dynamic byName = Assert.Single(Ok($"Get-RAS{kind} -Name {b}"));
 
-            Ok($"Set-RAS{kind} -Name {a} -Description changed");
-            Assert.Equal("changed", (string)Assert.Single(Ok($"Get-RAS{kind} -Name {a}")).Description);
+            Ok($"Set-RAS{kind} -Name {a} -Description changed {setMore}");
+            Assert.Equal(expected, One($"(Get-RAS{kind} -Name {a}).{shown}").ToString());
 
             Ok($"Remove-RAS{kind} -Name {b}");
             var error = Assert.IsAssignableFrom<RASException>(Refused($"Get-RAS{kind} -Id {byName.Id}"));

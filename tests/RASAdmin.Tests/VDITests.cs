@@ -55,6 +55,11 @@ namespace RASAdmin.Tests
 
             Assert.Empty(Run("Set-RASVDIHostPool", ("Id", id), ("Description", "changed")).Errors);
             Assert.Equal("changed", (string)One("Get-RASVDIHostPool", ("Id", id)).Description);
+            Ok($"Set-RASVDIHostPool -Id {id} -InheritDefaultOptimizationSettings $false; Set-RASImageOptimization -Id {id} -ObjType VDIHostPool -EnableOptimization $true");
+            Ok($"Set-RASAutoUpgrade -Id {id} -ObjType VDIHostPool -Enabled $true; Add-RASFSLogixVHDLocation -Id {id} -ObjType VDIHostPool -ProfileContainer -VHDLocation \\\\files\\pool8");
+            Assert.Equal("False True True \\\\files\\pool8", $"{One("Get-RASVDIHostPool", ("Id", id)).InheritDefaultOptimizationSettings} " +
+                $"{One($"Get-RASImageOptimization -Id {id} -ObjType VDIHostPool").EnableOptimization} {One($"Get-RASAutoUpgrade -Id {id} -ObjType VDIHostPool").Enabled} " +
+                One($"Get-RASFSLogixVHDLocation -Id {id} -ObjType VDIHostPool -ProfileContainer"));
 
             dynamic status = One("Get-RASVDIHostPoolStatus", ("Id", (uint)first.Id));
             Assert.Equal("PoolA8", (string)status.Name);
@@ -114,6 +119,8 @@ namespace RASAdmin.Tests
 
             Assert.Empty(Run("Set-RASTemplate", ("ObjType", "VDITemplate"), ("Id", id), ("Description", "changed")).Errors);
             Assert.Equal("changed", (string)One("Get-RASTemplate", ("ObjType", "VDITemplate"), ("Id", id)).Description);
+            Ok($"Set-RASImageOptimization -Id {id} -ObjType VDITemplate -EnableOptimization $true");
+            Assert.True((bool)One($"Get-RASImageOptimization -Id {id} -ObjType VDITemplate").EnableOptimization);
             Assert.Empty(Run("Add-RASTemplateLicenseKey", ("ObjType", "VDITemplate"), ("Id", id), ("Key", "KEY-A8"), ("KeyLimit", 5u)).Errors);
             Assert.Equal("Key already in list: KEY-A8", Error("Add-RASTemplateLicenseKey", ("ObjType", "VDITemplate"), ("Id", id), ("Key", "KEY-A8"), ("KeyLimit", 5u)));
             Assert.Equal("KEY-A8", (string)((dynamic)One("Get-RASTemplateLicenseKey", ("ObjType", "VDITemplate"), ("Id", id)).Keys[0]).LicenseKey);
@@ -167,9 +174,14 @@ namespace RASAdmin.Tests
         [Fact]
         public void VDIDefaultSettingsAreReadAndChanged()
         {
-            Assert.Empty(Run("Set-RASVDIDefaultSettings", ("AutoRemovePersIfNotUsedAfterSec", 7200u)).Errors);
+            Assert.Empty(Run("Set-RASVDIDefaultSettings", ("AutoRemovePersIfNotUsedAfterSec", 7200u), ("AssignmentType", "User")).Errors);
+            Ok("Set-RASImageOptimization -DefObjType VDIDef -EnableOptimization $true; Set-RASAutoUpgrade -DefObjType VDIDef -Enabled $true");
+            Ok("Add-RASFSLogixVHDLocation -DefObjType VDIDef -ProfileContainer -VHDLocation \\\\files\\vdi8");
 
-            Assert.Equal(7200u, (uint)One("Get-RASVDIDefaultSettings").General.AutoRemovePersIfNotUsedAfterSec);
+            dynamic general = One("Get-RASVDIDefaultSettings").General;
+            Assert.Equal("7200 User", $"{general.AutoRemovePersIfNotUsedAfterSec} {general.AssignmentType}");
+            Assert.Equal("True True \\\\files\\vdi8", $"{One("Get-RASImageOptimization -DefObjType VDIDef").EnableOptimization} {One("Get-RASAutoUpgrade -DefObjType VDIDef").Enabled} " +
+                One("Get-RASFSLogixVHDLocation -DefObjType VDIDef -ProfileContainer"));
             Assert.Empty(Run("Set-RASAzureMarketplaceDeploymentSettings", ("SubscriptionID", "s"), ("TenantID", "t"), ("CustomerUsageAttributionID", "c"),
                 ("ManagedAppResourceUsageID", "m")).Errors);
         }
@@ -218,6 +230,8 @@ namespace RASAdmin.Tests
             dynamic changed = One("Get-RASAVDHostPool", ("Id", id));
             Assert.Equal("changed", (string)changed.Description);
             Assert.True((bool)changed.Agent.AllowRemoteExec);
+            Ok($"Set-RASAVDHostPool -Id {id} -InheritDefaultUserProfileSettings $false; Add-RASFSLogixVHDLocation -Id {id} -ObjType AVDHostPool -ProfileContainer -VHDLocation \\\\files\\avd8");
+            Assert.Equal("\\\\files\\avd8", One($"Get-RASFSLogixVHDLocation -Id {id} -ObjType AVDHostPool -ProfileContainer").ToString());
             Assert.Equal("HP-A8", (string)One("Get-RASAVDHostPoolStatus", ("Id", first)).Name);
 
             Assert.Empty(Run("Add-RASAVDHostPoolAssignment", ("Id", id), ("Account", "administrator")).Errors);
@@ -245,6 +259,11 @@ namespace RASAdmin.Tests
             Assert.Empty(Run("Set-RASAVDDefaultSettings", ("DefObjType", "AVDSingleSessionDefaultSettings"), ("PerformAction", "Shutdown"), ("PerformActionAfterSec", 60u)).Errors);
             dynamic single = One("Get-RASAVDDefaultSettings", ("DefObjType", "AVDSingleSessionDefaultSettings"));
             Assert.Equal("Shutdown 60", $"{single.Action.PerformAction} {single.Action.PerformActionAfterSec}");
+            Ok("Set-RASAutoUpgrade -DefObjType AVDMultiSessionDefaultSettings -Enabled $true; Set-RASImageOptimization -DefObjType AVDSingleSessionDefaultSettings -EnableOptimization $true");
+            Ok("Add-RASFSLogixVHDLocation -DefObjType AVDSingleSessionDefaultSettings -ProfileContainer -VHDLocation \\\\files\\avd8");
+            Assert.Equal("True True \\\\files\\avd8", $"{One("Get-RASAutoUpgrade -DefObjType AVDMultiSessionDefaultSettings").Enabled} " +
+                $"{One("Get-RASImageOptimization -DefObjType AVDSingleSessionDefaultSettings").EnableOptimization} " +
+                One("Get-RASFSLogixVHDLocation -DefObjType AVDSingleSessionDefaultSettings -ProfileContainer"));
 
             Assert.Empty(Run("Set-RASAVDSettings", ("Enabled", true), ("ClientFeatureSet", "Advanced")).Errors);
             dynamic settings = One("Get-RASAVDSettings");

@@ -49,6 +49,13 @@ namespace RASAdmin.Tests
             Assert.Equal("Pushed", (string)Assert.Single(Ok($"Get-RASMFARadiusAuto -Id {radius.Id}")).Title);
             Ok($"Get-RASMFA -Id {radius.Id} | Set-RASMFARadiusAutoCondition -AutoConditionId 0 -AutoIds {auto.Id}");
             Assert.Equal($"{auto.Id}", (string)Assert.Single(Ok($"(Get-RASMFARadiusAutoCondition -Id {radius.Id}).Default.AutoIds")).ToString());
+            string conditions = $"(Get-RASMFARadiusAutoCondition -Id {radius.Id}).AutoConditionsList";
+            Ok($"Add-RASMFARadiusAutoCondition -Id {radius.Id} -Patterns p1 -AutoIds 1");
+            Assert.Equal("1", One(conditions + ".Id").ToString()); // 0 is the Default condition's
+            Ok($"Set-RASMFARadiusAutoCondition -Id {radius.Id} -AutoConditionId 1 -Patterns p2");
+            Assert.Equal("p2", One(conditions + ".Patterns").ToString());
+            Ok($"Remove-RASMFARadiusAutoCondition -Id {radius.Id} -AutoConditionId 1");
+            Assert.Empty(Ok(conditions));
 
             dynamic totp = Assert.Single(Ok("New-RASMFA -Name ModTotpForRadius -TOTP -DisplayName Code"));
             Assert.Equal("Wrong MFA type.", Refused($"Add-RASMFARadiusAuto -Id {totp.Id} -Command push -Title Push").Message);

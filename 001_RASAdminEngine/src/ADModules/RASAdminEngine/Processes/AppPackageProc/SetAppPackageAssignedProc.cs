@@ -95,15 +95,15 @@ namespace RASAdminEngine.Processes.AppPackageProc
         private void UpdateAssignedApplicationSettingsOfVDIDef()
         {
             VDIDefaultSettings vdi = new VDIDefaultSettings();
-            RASBaseGenericObj obj = CurrentSession.GetLockedBaseGenericObj(InputModel.GetAPLock(), vdi.GetUniqueObjectIdentifier(), InputModel.Id);
+            RASBaseGenericObj obj = CurrentSession.GetLockedBaseGenericObj(InputModel.GetAPLock(), vdi.GetUniqueObjectIdentifier(), InputModel.SiteId);
             if (obj != null) vdi = (VDIDefaultSettings)obj;
 
             try
             {
-                if (obj == null) vdi = (VDIDefaultSettings)VDIProcessHelper.GetGenObjSettings(typeof(VDIDefaultSettings), InputModel.Id, true, true);
+                if (obj == null) vdi = (VDIDefaultSettings)VDIProcessHelper.GetGenObjSettings(typeof(VDIDefaultSettings), InputModel.SiteId, true, true);
 
                 InputModel.UpdateObject(vdi.AppPackagesAssigned);
-                VDIProcessHelper.SetGenObjSettings(vdi, InputModel.Id, InputModel.APLock);
+                VDIProcessHelper.SetGenObjSettings(vdi, InputModel.SiteId, InputModel.APLock);
             }
             catch (RASException)
             {

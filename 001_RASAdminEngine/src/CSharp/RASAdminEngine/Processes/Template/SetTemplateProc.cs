@@ -257,7 +257,7 @@ namespace RASAdminEngine.Processes.TemplateProc
                 }
 
                 if (model.Advanced.AWS != null)
-                    model.Advanced.AWS.InstanceType = InstanceType;
+                    model.Advanced.AWS.InstanceType = InstanceType ?? model.Advanced.AWS.InstanceType;
                 else if (InstanceType != null)
                     session.Log(verboseMsg.Replace("%s", "Advanced AWS"), LogLevel.Verbose);
                 if (model.Advanced.Azure != null)

@@ -33,8 +33,8 @@ namespace RASAdminEngine.Processes.RDSProc
         [HiddenInREST]
         public String GroupName { get; set; }
 
-        [Parameter(ParameterSetName = "GroupObjectWithRDSServer",Position = 0,Mandatory = true)]
-        [Parameter(ParameterSetName = "GroupObjectWithRDSObject",Position = 0,Mandatory = true)]
+        [Parameter(ParameterSetName = "GroupObjectWithRDSServer",Position = 2,Mandatory = true)]
+        [Parameter(ParameterSetName = "GroupObjectWithRDSObject",Position = 2,Mandatory = true)]
         public RDSGroup GroupObject { get; set; }
 
         [Parameter(ParameterSetName = "GroupNameWithRDSObject",Mandatory = true,Position = 0)]

@@ -94,7 +94,7 @@ namespace RASAdminEngine.Processes.MFAProc
         public uint RadiusAutoId { get; set; }
 
         [Parameter(Mandatory = false)]
-        public bool? Enabled { get; set; } = true;
+        public bool? Enabled { get; set; }
 
         [Parameter(Mandatory = false)]
         public bool? AutoSend { get; set; }

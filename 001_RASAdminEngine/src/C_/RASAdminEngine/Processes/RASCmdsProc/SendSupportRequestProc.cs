@@ -101,7 +101,7 @@ namespace RASAdminEngine.Processes.RASCmdsProc
                         var status = CurrentSession.DownloadFiles(exportLogSrv, tempPath, serverDir, ref serverPath);
                         if (!CurrentSession.IsSuccess(status))
                         {
-                            return serverPath;
+                            throw new RASOperationException(serverPath, RASErrorCategory.ReadError);
                         }
 
                         File.Move(tempPath + exportLogSrv, InputModel.strZipDir + InputModel.strZipFilename);

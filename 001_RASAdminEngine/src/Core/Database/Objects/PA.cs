@@ -100,7 +100,7 @@ namespace RASAdminEngine.Processes.PAProc
                 }
                 if (AlternativeIPs != null)
                 {
-                    string[] splitIPs = AlternativeIPs.Split(',');
+                    string[] splitIPs = AlternativeIPs.Length == 0 ? new string[0] : AlternativeIPs.Split(',');
                     foreach (var splitIP in splitIPs)
                     {
                         IPAddress addressholder; //used for validation only...

@@ -117,7 +117,7 @@ namespace RASAdminEngine.Core.OutputModels.Provider
         /// <returns></returns>
         private static string ConvertByteArrayToMacAddress(Byte[] macAddress)
         {
-            return BitConverter.ToString(macAddress);
+            return macAddress == null ? null : BitConverter.ToString(macAddress);
         }
         /// <summary>
         /// Conversion from mac address string to byte array

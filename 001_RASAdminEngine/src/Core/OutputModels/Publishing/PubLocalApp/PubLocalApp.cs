@@ -65,7 +65,7 @@ namespace RASAdminEngine.Core.OutputModels.Publishing.PubLocalApp
         
         private void SerializeLocalAppPerSiteSettings(bool bLoad, ref XmlNode node, bool isCreate, bool isSiteZero = false)
         {
-            if (CanSerializePerSiteSettings(isCreate, isSiteZero, ReplicateShortcutSettings))
+            if (CanSerializePerSiteSettings(isCreate, isSiteZero, ReplicateLocalAppSettings))
             {
                 URL = RASSerialize.Property(URL, bLoad, ref node);
                 Windows.Serialize(bLoad, ref node);

@@ -48,6 +48,7 @@ namespace RASAdminEngine.Core.OutputModels
 
             var intersect = Sessions.Except(otherAC.Sessions);
             if (intersect.Count() > 0) return -1;
+            if (otherAC.Sessions.Except(Sessions).Any()) return 1;
 
             return iVal;
         }

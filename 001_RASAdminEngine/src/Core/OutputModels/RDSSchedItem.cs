@@ -109,7 +109,7 @@ namespace RASAdminEngine.Core.OutputModels
             iVal = sDescription.CompareTo(sDescriptionOther);
             if (iVal != 0) return iVal;
             var intersect = TargetIds.Except(otherI.TargetIds);
-            if (intersect.Count() > 0) return -1;
+            if (intersect.Count() > 0 || otherI.TargetIds.Except(TargetIds).Any()) return -1;
             iVal = StartDateTime.CompareTo(otherI.StartDateTime);
             if (iVal != 0) return iVal;
             iVal = Repeat.CompareTo(otherI.Repeat);
@@ -119,7 +119,7 @@ namespace RASAdminEngine.Core.OutputModels
             iVal = m_EndDateTime.CompareTo(otherI.m_EndDateTime);
             if (iVal != 0) return iVal;
             var intersect2 = Messages.Except(otherI.Messages);
-            if (intersect2.Count() > 0) return -1;
+            if (intersect2.Count() > 0 || otherI.Messages.Except(Messages).Any()) return -1;
             iVal = m_EnforceOnInactive.CompareTo(otherI.m_EnforceOnInactive);
             if (iVal != 0) return iVal;
             iVal = m_DisableAction.CompareTo(otherI.m_DisableAction);

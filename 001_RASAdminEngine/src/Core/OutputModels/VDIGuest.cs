@@ -19,7 +19,7 @@ namespace RASAdminEngine.Core.OutputModels
         public VDIGuest(IRemoteSettings session, VM otherVM) : this() 
         {
             // populate details vmware guest details from template and guest vmware details
-            new VDIProcessHelper(session).GetNewVDIGuestObj(otherVM.Name, Id, this, otherVM.SiteId);
+            new VDIProcessHelper(session).GetNewVDIGuestObj(otherVM.Name, otherVM.Id, this, otherVM.SiteId);
 
             SiteId = otherVM.SiteId;
             Id = otherVM.Id;  // guest ID - not GUID, but our RASAdmin ID for guests
@@ -315,9 +315,9 @@ namespace RASAdminEngine.Core.OutputModels
         {
             int iVal = base.CompareToValues(other);
             if (iVal != 0) return iVal;
-            if (other as VDIGuestDefaultSettings == null) return CompareTypes(other);
+            if (other as VDIGuestDefaultSettingsNoSite == null) return CompareTypes(other);
 
-            var otherS = (VDIGuestDefaultSettings)other;
+            var otherS = (VDIGuestDefaultSettingsNoSite)other;
 
             iVal = m_vdiActionSettings.CompareTo(otherS.m_vdiActionSettings);
             if (iVal != 0) return iVal;

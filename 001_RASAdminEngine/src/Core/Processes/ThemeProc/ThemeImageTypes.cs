@@ -9,7 +9,7 @@ namespace RASAdminEngine.Processes.ThemeProc
     FaviconIcon = 2,
     ConnectionBanner = 4,
     ApplicationIcon = 8,
-    WorkAreaImage = 22, // 0x00000016
+    WorkAreaImage = 16, // 0x00000010
     All = 31, // 0x0000001F
   }
 }

@@ -784,6 +784,10 @@ namespace RASAdminEngine.Core.Process
            string error="";
            XmlDocument objXmlDoc = new XmlDocument();
            uint ret = CurrentSession.ValidateMFAADAccess(siteId, adCustomAttribute, userPrincipalName, ref error, ref objXmlDoc);
+            if (!CurrentSession.IsSuccess(ret))
+            {
+                throw new RASSerializationException((ErrorCode)ret, ResourceName.IDS_ERROR_MESSAGE, error);
+            }
            XmlNode rootXml = objXmlDoc.SelectSingleNode("RootXML");
             List<MFAValidateADAccess> MFAValidateADAccessList = new List<MFAValidateADAccess>();
             RASSerialize.List(MFAValidateADAccessList, true, ref rootXml, "item_0", 0, false);

@@ -83,11 +83,11 @@ namespace RASAdminEngine.Core.OutputModels
             if (result != 0) return result;
             result = AttributeType.CompareTo(cast.AttributeType);
             if (result != 0) return result;
-            result = Name.CompareTo(cast.Name);
+            result = string.Compare(Name, cast.Name);
             if (result != 0) return result;
-            result = Vendor.CompareTo(cast.Vendor);
+            result = string.Compare(Vendor, cast.Vendor);
             if (result != 0) return result;
-            result = Value.CompareTo(cast.Value);
+            result = string.Compare(Value, cast.Value);
             if (result != 0) return result;
 
             return string.Compare(HEXValue, cast.HEXValue, StringComparison.OrdinalIgnoreCase);

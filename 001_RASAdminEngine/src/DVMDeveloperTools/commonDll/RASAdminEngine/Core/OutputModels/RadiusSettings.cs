@@ -109,7 +109,7 @@ namespace RASAdminEngine.Core.OutputModels
 
             RadiusSettings cast = (RadiusSettings)other;
 
-            result = Server.CompareTo(cast.Server);
+            result = string.Compare(Server, cast.Server);
             if (result != 0) return result;
             result = Port.CompareTo(cast.Port);
             if (result != 0) return result;
@@ -119,14 +119,14 @@ namespace RASAdminEngine.Core.OutputModels
             if (result != 0) return result;
             result = Timeout.CompareTo(cast.Timeout);
             if (result != 0) return result;
-            result = TypeName.CompareTo(cast.TypeName);
+            result = string.Compare(TypeName, cast.TypeName);
             if (result != 0) return result;
             result = UsernameOnly.CompareTo(cast.UsernameOnly);
             if (result != 0) return result;
             result = ForwardFirstPwdToAD.CompareTo(cast.ForwardFirstPwdToAD);
             if (result != 0) return result;
 
-            return SecretKey.CompareTo(cast.SecretKey);
+            return string.Compare(SecretKey, cast.SecretKey);
         }
 
         public int CompareTo(RadiusSettings other)

@@ -357,8 +357,15 @@ namespace RASAdminEngine.Core.OutputModels
             if (result != 0) return result;
             result = ExcludeUserGroup.CompareTo(cast.ExcludeUserGroup);
             if (result != 0) return result;
-            var excludeedUserGroupOnlyInThis = ExcludeUserGroupList.Except(cast.ExcludeUserGroupList);
-            if (excludeedUserGroupOnlyInThis.Count() > 0) return -1;
+            result = CompareLists(ExcludeUserGroupList, cast.ExcludeUserGroupList);
+            if (result != 0) return result;
+            result = CompareLists(ExcludeClientMACList, cast.ExcludeClientMACList);
+            if (result != 0) return result;
+            result = CompareLists(ExcludeClientGWIPList, cast.ExcludeClientGWIPList);
+            if (result != 0) return result;
+            result = CompareLists(GetExclClientIPList(), cast.GetExclClientIPList());
+            if (result != 0) return result;
+            result = CompareLists(GetExclClientIPv6List(), cast.GetExclClientIPv6List());
 
             return result;
         }
@@ -366,6 +373,20 @@ namespace RASAdminEngine.Core.OutputModels
         public int CompareTo(TwoFactorAuthSetting other)
         {
             return base.CompareTo(other);
+        }
+
+        private static int CompareLists<T>(IEnumerable<T> mine, IEnumerable<T> theirs)
+        {
+            bool onlyInMine = mine.Except(theirs).Any();
+            bool onlyInTheirs = theirs.Except(mine).Any();
+            if (!onlyInMine && !onlyInTheirs) return 0;
+            if (onlyInMine != onlyInTheirs) return onlyInMine ? -1 : 1;
+            int result = mine.Count().CompareTo(theirs.Count());
+            if (result != 0) return result;
+            result = string.CompareOrdinal(
+                string.Join("\n", mine.Select(x => Convert.ToString(x)).OrderBy(s => s, StringComparer.Ordinal)),
+                string.Join("\n", theirs.Select(x => Convert.ToString(x)).OrderBy(s => s, StringComparer.Ordinal)));
+            return result != 0 ? result : -1;
         }
     }
 }

@@ -32,7 +32,7 @@ namespace RASAdminEngine.Core.OutputModels.UserProfile.FSLogix
         {
             base.Serialize(bLoad, ref parentNode);
 
-            XmlNode folder_Settings = parentNode.SelectSingleNode("//FolderSett");
+            XmlNode folder_Settings = parentNode.SelectSingleNode(".//FolderSett");
             if (folder_Settings != null)
             {
                 CustomizeProfileFolders = RASSerialize.Property(CustomizeProfileFolders, bLoad, ref folder_Settings, "CustomizeProfileFolders");

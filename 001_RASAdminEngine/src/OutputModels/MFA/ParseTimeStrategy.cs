@@ -9,9 +9,9 @@ namespace RASAdminEngine.Core.OutputModels.MFA
         {
             if (DateTime.TryParse(value, out DateTime dateFormat))
             {
-                DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Local);
+                DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
-                double total = dateFormat.Subtract(epoch).TotalSeconds;
+                double total = dateFormat.ToUniversalTime().Subtract(epoch).TotalSeconds;
                 return string.Format("0x{0:x6}", Convert.ToInt32(total));
             }
             else
@@ -26,7 +26,7 @@ namespace RASAdminEngine.Core.OutputModels.MFA
             try
             {
                 int epoch = Convert.ToInt32(value, 16);
-                DateTime date = (new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Local)).AddSeconds(epoch);
+                DateTime date = (new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).AddSeconds(epoch).ToLocalTime();
 
                 return date.ToString(CultureInfo.CurrentCulture);
             }

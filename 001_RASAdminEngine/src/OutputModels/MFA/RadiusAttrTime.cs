@@ -16,11 +16,11 @@ namespace RASAdminEngine.Core.OutputModels.MFA
         {
             if (!Int64.TryParse(value, out epoch))
             {
-                DateTime epochStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Local);
+                DateTime epochStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
                 if (!DateTime.TryParse(value, CultureInfo.CurrentCulture, DateTimeStyles.AssumeLocal, out DateTime date))
                     return ErrorType.TimeFormatInvalid;
 
-                double total = date.Subtract(epochStart).TotalSeconds;
+                double total = date.ToUniversalTime().Subtract(epochStart).TotalSeconds;
                 epoch = Convert.ToInt32(total);
             }
             return ErrorType.OK;

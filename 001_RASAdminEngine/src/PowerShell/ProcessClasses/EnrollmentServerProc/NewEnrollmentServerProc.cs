@@ -25,7 +25,7 @@ namespace RASAdminEngine.Processes.EnrollmentServerProc
         [ValidateRange]
         public uint SiteId { get { return m_SiteId; } set { m_SiteId = value; } }
         [Parameter(Mandatory = false)]
-        public bool Enabled { get; set; } = false;
+        public bool Enabled { get; set; } = true;
         [Parameter(Mandatory = false)]
         [ValidateDescription]
         public string Description { get; set; }
@@ -69,7 +69,7 @@ namespace RASAdminEngine.Processes.EnrollmentServerProc
                 return false;
             model.Server = Server;
             model.Description = Description;
-            model.Enabled = true;
+            model.Enabled = Enabled;
 
             return true;
         }

@@ -124,15 +124,15 @@ namespace RASAdminEngine.Processes.AppPackageProc
         private void UpdateAssignedApplicationSettingsOfVDIDef()
         {
             VDIDefaultSettings vdiDesktopSettings = new VDIDefaultSettings();
-            RASBaseGenericObj lockedData = ((ILockedSettings)CurrentSession).GetLockedBaseGenericObj(InputModel.GetAPLock(), vdiDesktopSettings.GetUniqueObjectIdentifier(), InputModel.Id);
+            RASBaseGenericObj lockedData = ((ILockedSettings)CurrentSession).GetLockedBaseGenericObj(InputModel.GetAPLock(), vdiDesktopSettings.GetUniqueObjectIdentifier(), InputModel.SiteId);
             if (lockedData != null)
                 vdiDesktopSettings = (VDIDefaultSettings)lockedData;
             try
             {
                 if (lockedData == null)
-                    vdiDesktopSettings = (VDIDefaultSettings)VDIProcessHelper.GetGenObjSettings(typeof(VDIDefaultSettings), InputModel.Id, true, true);
+                    vdiDesktopSettings = (VDIDefaultSettings)VDIProcessHelper.GetGenObjSettings(typeof(VDIDefaultSettings), InputModel.SiteId, true, true);
                 InputModel.UpdateObject(vdiDesktopSettings.AppPackagesAssigned);
-                VDIProcessHelper.SetGenObjSettings(vdiDesktopSettings, InputModel.Id, InputModel.APLock);
+                VDIProcessHelper.SetGenObjSettings(vdiDesktopSettings, InputModel.SiteId, InputModel.APLock);
             }
             catch (RASException)
             {

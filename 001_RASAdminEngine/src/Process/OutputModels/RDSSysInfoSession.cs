@@ -46,6 +46,7 @@ namespace RASAdminEngine.Core.OutputModels
 
             System.Collections.Generic.IEnumerable<RDPSession> diff = Sessions.Except(_other.Sessions);
             if (diff.Count<RDPSession>() > 0) return -1;
+            if (_other.Sessions.Except(Sessions).Count<RDPSession>() > 0) return 1;
            
             return result;
         }

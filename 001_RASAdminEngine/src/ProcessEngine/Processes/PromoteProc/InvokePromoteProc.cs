@@ -39,7 +39,7 @@ namespace RASAdminEngine.Processes.PromoteProc
     {
         protected StatusProcessHelper StatusProcessHelper { get; set; }
 
-        private static readonly BlockingCollection<SessionLoggedOffNotif> notifications =
+        private readonly BlockingCollection<SessionLoggedOffNotif> notifications =
             new BlockingCollection<SessionLoggedOffNotif>();
 
         protected bool bLicensingSite = false;

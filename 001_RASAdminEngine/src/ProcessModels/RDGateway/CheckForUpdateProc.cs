@@ -68,8 +68,18 @@ namespace RASAdminEngine.Processes.CheckForUpdateProc
 
     private bool IsUpdateRequired(Version ver, string versionToUpdate)
     {
-      var build = UInt32.Parse(versionToUpdate.Split('.').Last());
-      if (ver.Build > build)
+      var parts = versionToUpdate.Split('.');
+      var build = UInt32.Parse(parts.Last());
+      if (parts.Length > 2)
+      {
+        var major = UInt32.Parse(parts[0]);
+        var minor = UInt32.Parse(parts[1]);
+        if (major != ver.Major)
+          return major > ver.Major;
+        if (minor != ver.Minor)
+          return minor > ver.Minor;
+      }
+      if (ver.Build >= build)
         return false;
       return true;
     }

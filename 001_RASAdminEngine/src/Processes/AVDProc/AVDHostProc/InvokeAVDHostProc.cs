@@ -59,7 +59,7 @@ namespace RASAdminEngine.Processes.AVDProc.AVDHostProc
             switch (InputModel.ParameterSetName)
             {
                 case "InputObject":
-                    VDIProcessHelper.ExecuteVDISessionCmd(InputModel.InputObject.ProviderId, InputModel.InputObject.Id, 0, (uint) InputModel.Command, 0, "","", InputModel.InputObject.Name);
+                    VDIProcessHelper.ExecuteVDISessionCmd(InputModel.InputObject.ProviderId, InputModel.InputObject.Id, InputModel.InputObject.SiteId, (uint) InputModel.Command, 0, "","", InputModel.InputObject.Name);
                     break;
                 case "ProviderWithVMId":
                 case "ProviderId":

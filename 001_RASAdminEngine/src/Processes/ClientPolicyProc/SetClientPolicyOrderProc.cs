@@ -11,7 +11,7 @@ namespace RASAdminEngine.Processes.ClientPolicyProc
     public class SetClientPolicyOrderProcModel : BaseInputModel
     {
         [Parameter(Position = 0, ParameterSetName = "Name", Mandatory = true)]
-        [ValidateServer()]
+        [ValidateNotNullOrEmpty()]
         [RASOptions(ObjectSelector = true)]
         public string Name { get; set; }
 

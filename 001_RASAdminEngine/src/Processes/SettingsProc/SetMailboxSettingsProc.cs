@@ -69,7 +69,7 @@ namespace RASAdminEngine.Processes.SettingsProc
                     model.Password = null;
             }
             
-            if (model.RequireAuth && (string.IsNullOrEmpty(model.Username) || model.Password.Password == null || model.Password.Password.Length == 0))
+            if (model.RequireAuth && (string.IsNullOrEmpty(model.Username) || model.Password?.Password == null || model.Password.Password.Length == 0))
             {
                 throw new RASOperationException(ErrorCode.AdminEngine_InvalidData, ResourceName.IDS_USERNAME_AND_PASSWORD_ARE_REQUIRED);
             }

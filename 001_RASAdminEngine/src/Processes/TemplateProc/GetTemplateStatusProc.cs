@@ -72,19 +72,26 @@ namespace RASAdminEngine.Processes.TemplateProc
             {
                 case "Name":
                     if(InputModel.Name != null)
-                        return StatusProcessHelper.GetObjStatusByServerAndName(InputModel.statuses.GetType().GenericTypeArguments[0], InputModel.SiteId, InputModel.Name);
+                        return AddStatus(StatusProcessHelper.GetObjStatusByServerAndName(InputModel.statuses.GetType().GenericTypeArguments[0], InputModel.SiteId, InputModel.Name));
                     // There may be a top-level silk command that calls Get-TemplateStatus without a name or id, we'll need to call GetListOfObjStatus instead.
                     break;
                 case "Id":
-                    return StatusProcessHelper.GetObjStatusByID(InputModel.statuses.GetType().GenericTypeArguments[0], InputModel.Id);
+                    return AddStatus(StatusProcessHelper.GetObjStatusByID(InputModel.statuses.GetType().GenericTypeArguments[0], InputModel.Id));
                 case "InputObject":
-                    return StatusProcessHelper.GetObjStatusByID(InputModel.statuses.GetType().GenericTypeArguments[0], InputModel.InputObject.Id);
+                    return AddStatus(StatusProcessHelper.GetObjStatusByID(InputModel.statuses.GetType().GenericTypeArguments[0], InputModel.InputObject.Id));
                 default:
                     throw new RASOperationException(Exceptions.ErrorCode.AdminEngine_InvalidArgument, ResourceName.IDS_BAD_PARAMETER_SET_NAME);
             }
             
             StatusProcessHelper.GetListOfObjStatus(InputModel.statuses, InputModel.SiteId); // To get all Site statuses, sessionid= 0
             return InputModel.statuses;
+        }
+
+        private object AddStatus(object status)
+        {
+            if (status != null)
+                InputModel.statuses.Add(status);
+            return status;
         }
 
         protected override void PostProcess()

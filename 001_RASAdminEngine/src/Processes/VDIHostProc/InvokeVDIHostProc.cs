@@ -49,7 +49,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
             if (null != InputModel.VDITemplateObj)
                 VDITemplateId = InputModel.VDITemplateObj.Id;
 
-            var hostList = VDIProcessHelper.GetVDIHostList<VDIHost>(InputModel.Id, InputModel.ProviderId, VDITemplateId, InputModel.SiteId, "");
+            var hostList = VDIProcessHelper.GetVDIHostList<VDIHost>(InputModel.Id ?? InputModel.VMId, InputModel.ProviderId, VDITemplateId, InputModel.SiteId, "");
 
             if ((hostList.Count == 0) && (null != InputModel.VMId))
                 throw new RASOperationExceptionWithParams(ErrorCode.AdminEngine_ObjectNotFound, ResourceName.IDS_VM_WITH_ID_NOT_FOUND, InputModel.VMId);

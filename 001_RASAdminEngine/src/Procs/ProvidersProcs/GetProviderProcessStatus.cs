@@ -45,7 +45,10 @@ namespace RASAdminEngine.Processes.ProviderProc
 
             if (list.Count != 1)
             {
-                return list.SelectMany(h => h.Hosts).SelectMany(a => a.Applications);
+                return list.SelectMany(h => h.Hosts)
+                    .Where(host => string.IsNullOrEmpty(InputModel.VMId) || host.HostID == InputModel.VMId)
+                    .SelectMany(a => a.Applications)
+                    .Where(app => InputModel.ProcessId == null || app.PID == InputModel.ProcessId.Value);
             }
 
             var sys = list.FirstOrDefault();

@@ -204,6 +204,7 @@ namespace RASAdminEngine.Processes.RDSProc
 
         protected override object BeginProcess()
         {
+            InputModel.StatusLevel = StatusLevel.Level3;
             var data = base.BeginProcess();
 
             if (data == null)
@@ -253,6 +254,7 @@ namespace RASAdminEngine.Processes.RDSProc
 
         protected override object BeginProcess()
         {
+            InputModel.StatusLevel = StatusLevel.Level2;
             var data = base.BeginProcess();
 
             if (data == null)

@@ -140,7 +140,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         public override bool Equals(object obj)
         {
-            return this.CompareTo(obj) == 0;
+            return obj != null && this.CompareTo(obj) == 0;
         }
 
         protected int CompareTypes(RASSerilazableObj other)
@@ -285,7 +285,8 @@ namespace RASAdminEngine.Core.OutputModels
                 }
                 else
                 {
-                    code ^= ((IComparable)prop.GetValue(objInst)).GetHashCode();
+                    object value = prop.GetValue(objInst);
+                    code ^= (value == null || value is IDictionary) ? 0 : value.GetHashCode();
                 }
             }
 

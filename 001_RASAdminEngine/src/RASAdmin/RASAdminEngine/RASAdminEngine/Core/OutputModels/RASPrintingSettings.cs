@@ -114,13 +114,19 @@ namespace RASAdminEngine.Core.OutputModels
 
             var unMtched = PrinterDriversArray.Except(rasOther.PrinterDriversArray, new RASObjectComparer<string>());
             if (unMtched.Count() > 0) return -1;
+            unMtched = rasOther.PrinterDriversArray.Except(PrinterDriversArray, new RASObjectComparer<string>());
+            if (unMtched.Count() > 0) return 1;
 
 
             unMtched = ExcludedFontsArray.Except(rasOther.ExcludedFontsArray, new RASObjectComparer<string>());
             if (unMtched.Count() > 0) return -1;
+            unMtched = rasOther.ExcludedFontsArray.Except(ExcludedFontsArray, new RASObjectComparer<string>());
+            if (unMtched.Count() > 0) return 1;
 
             unMtched = AutoInstallFonts.Except(rasOther.AutoInstallFonts, new RASObjectComparer<string>());
             if (unMtched.Count() > 0) return -1;
+            unMtched = rasOther.AutoInstallFonts.Except(AutoInstallFonts, new RASObjectComparer<string>());
+            if (unMtched.Count() > 0) return 1;
 
             var a_this = PrinterNamePattern ?? (string.Empty);
             var a_other = rasOther.PrinterNamePattern ?? (string.Empty);

@@ -65,7 +65,7 @@ namespace RASAdminEngine.Core.OutputModels
             if (ntoh)
                 number = IPAddress.NetworkToHostOrder(number);
 
-            var ipAddress = IPAddress.Parse(number.ToString(CultureInfo.CurrentCulture));
+            var ipAddress = IPAddress.Parse(((uint)number).ToString(CultureInfo.CurrentCulture));
             return ipAddress.ToString();
         }
 
@@ -139,7 +139,7 @@ namespace RASAdminEngine.Core.OutputModels
         public override int GetHashCode()
         {
             this.value = this.value ?? String.Empty;
-            return base.GetHashCode() ^ this.value.GetHashCode();
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(this.value);
         }
 
         internal abstract void Serialize(XmlNode parentNode, string XMLName);

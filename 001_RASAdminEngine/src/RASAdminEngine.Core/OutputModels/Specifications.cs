@@ -135,8 +135,8 @@ namespace RASAdminEngine.Core.OutputModels
             OverrideStorage = RASSerialize.Property(OverrideStorage, bLoad, ref parentNode, "OverrideStorage", false);
             if (StorageDevices != null) StorageDevices.Serialize(bLoad, ref parentNode);
 
-            if (ClusterName != null) ClusterName = RASSerialize.Property(ClusterName, bLoad, ref parentNode, "FldrName");
-            if (ClusterId != null) ClusterId = RASSerialize.Property(ClusterId, bLoad, ref parentNode, "FldrID");
+            if (bLoad || ClusterName != null) ClusterName = RASSerialize.Property(ClusterName, bLoad, ref parentNode, "FldrName", false);
+            if (bLoad || ClusterId != null) ClusterId = RASSerialize.Property(ClusterId, bLoad, ref parentNode, "FldrID", false);
             OverrideNetwork = RASSerialize.Property(OverrideNetwork, bLoad, ref parentNode, "SubnetSource", false);
             if (Subnet != null) Subnet.Serialize(bLoad, ref parentNode);
 

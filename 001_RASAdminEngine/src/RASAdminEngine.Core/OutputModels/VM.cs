@@ -78,7 +78,7 @@ namespace RASAdminEngine.Core.OutputModels
 
         internal SecurityType m_SecurityType
         {
-            get { return (SecurityType)Enum.Parse(typeof(SecurityType), m_SecurityTypeStr); }
+            get { return string.IsNullOrEmpty(m_SecurityTypeStr) ? default(SecurityType) : (SecurityType)Enum.Parse(typeof(SecurityType), m_SecurityTypeStr); }
             set { m_SecurityTypeStr = value.ToString(); }
         }
 

@@ -214,7 +214,7 @@ namespace RASAdminEngine.Core.CodeEmission
                         foreach (CustomAttributeData attributeData in propertyAttrDatas)
                         {
                             object[] constructorArgs =
-                                attributeData.ConstructorArguments.Select(m => m.Value).ToArray();
+                                attributeData.ConstructorArguments.Select(GetAttributeArgumentValue).ToArray();
                             Dictionary<FieldInfo, object> namedFieldArgs =
                                 new Dictionary<FieldInfo, object>();
                             Dictionary<PropertyInfo, object> namedPropertyArgs =
@@ -298,6 +298,20 @@ namespace RASAdminEngine.Core.CodeEmission
         private static Func<FieldInfo, bool> FieldIsNotCompilerGenerated()
         {
             return (field) => { return !field.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute), false); };
+        }
+
+        private static object GetAttributeArgumentValue(CustomAttributeTypedArgument argument)
+        {
+            if (argument.Value is IList<CustomAttributeTypedArgument> items)
+            {
+                Array array = Array.CreateInstance(argument.ArgumentType.GetElementType(), items.Count);
+                for (int i = 0; i < items.Count; i++)
+                {
+                    array.SetValue(GetAttributeArgumentValue(items[i]), i);
+                }
+                return array;
+            }
+            return argument.Value;
         }
 
         private static Func<CustomAttributeData, bool> AttributeIsNotOfType(Type type)

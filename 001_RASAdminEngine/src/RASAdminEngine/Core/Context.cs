@@ -507,7 +507,7 @@ namespace RASAdminEngine.Core
         {
             string urlString = string.Empty;
             if (!bLoad)
-                urlString = m_Uri.AbsoluteUri;
+                urlString = m_Uri?.AbsoluteUri ?? string.Empty;
             urlString = OutputModels.RASSerialize.Property(urlString, bLoad, ref parentNode, name, true);
             if (bLoad & !string.IsNullOrEmpty(urlString))
                 m_Uri = new Uri(urlString);

@@ -153,7 +153,7 @@ namespace RASAdminEngine.Core.CppConstants
         // Import / Export related stuff
 
         // this string has to be equal for gateways + clients (regardless of language!)
-        public const string STR_EXPORTINFOBLOCK_MARK = "_T('#')";
+        public const string STR_EXPORTINFOBLOCK_MARK = "#";
 
         public const string STR_XML_EXPORTINFO = "exportinfo";
 

@@ -67,12 +67,12 @@ namespace RASAdminEngine.Core
     /// </summary>
     public enum SessionPublishingType : uint
     {
-        Desktop = SessionType.Desktop,
-        PublishedApps = SessionType.PublishedApps,
-        Application = SessionType.Application,
-        Admin = SessionType.Admin,
-        RemoteApps = SessionType.RemoteApps,
-        DirectRDP = SessionType.DirectRDP,
+        Desktop = (uint)SessionType.Desktop,
+        PublishedApps = (uint)SessionType.PublishedApps,
+        Application = (uint)SessionType.Application,
+        Admin = (uint)SessionType.Admin,
+        RemoteApps = (uint)SessionType.RemoteApps,
+        DirectRDP = (uint)SessionType.DirectRDP,
         Unknown = 0xFFFFFFFF
     }
 

@@ -20,6 +20,8 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.ClientOptions.Advan
         { 
             get
             {
+                if (string.IsNullOrEmpty(m_LoggingStart_Date) || string.IsNullOrEmpty(m_LoggingStart_Time))
+                    return DateTime.MinValue;
                 string sDateTime = m_LoggingStart_Date + " " + m_LoggingStart_Time;
                 return DateTime.ParseExact(sDateTime, "yyyy-MM-dd HH:mm:ss", Inv, DateTimeStyles.None);
             }

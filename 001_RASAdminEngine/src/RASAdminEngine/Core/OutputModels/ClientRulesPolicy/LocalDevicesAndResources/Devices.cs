@@ -28,7 +28,7 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.LocalDevicesAndReso
       this.RedirectDevices = RASSerialize.Property<bool>(this.RedirectDevices, bLoad, ref parentNode, "RedirectDevices", true);
       this.DynamicDevices = RASSerialize.Property<bool>(this.DynamicDevices, bLoad, ref parentNode, "DynDevices", true);
       this.RedirectToDevices = RASSerialize.CSVList(this.RedirectToDevices, bLoad, ref parentNode, "Devices", ';');
-      if (this.RedirectToDevices.Count > 0)
+      if (this.RedirectToDevices.Count == 0)
         this.UseAllDevices = true;
       else
         this.UseAllDevices = false;

@@ -27,6 +27,7 @@ namespace RASAdminEngine.Core.OutputModels
       {
         // If valid object passed copy data
 
+        SessionID = rDPSession.SessionID;
         IP = rDPSession.IP;
         ServerID = rDPSession.ServerID;
         User = rDPSession.User;
@@ -69,6 +70,8 @@ namespace RASAdminEngine.Core.OutputModels
         ClientOS = rDPSession.ClientOS;
         ClientOSVersion = rDPSession.ClientOSVersion;
         ClientVersion = rDPSession.ClientVersion;
+        ClientPolicyId = rDPSession.ClientPolicyId;
+        ClientPolicyVersion = rDPSession.ClientPolicyVersion;
         m_SessionStatesExt = rDPSession.m_SessionStatesExt;
         m_SessionState = rDPSession.m_SessionState;
         m_Type = rDPSession.m_Type;

@@ -55,7 +55,7 @@ namespace RASAdminEngine.Core.OutputModels.Status
 
             XmlNode list = parentNode.SelectSingleNode("DiskManagedBy");
             if (list != null)
-                RASSerialize.List(m_ManagedBy, true, ref parentNode, "item_0");
+                RASSerialize.List(m_ManagedBy, true, ref list, "item_0");
         }
     }
 }

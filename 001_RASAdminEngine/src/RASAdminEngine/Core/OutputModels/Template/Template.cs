@@ -339,7 +339,7 @@ namespace RASAdminEngine.Core.OutputModels.Template
 		internal string m_AvailabilityPreferredZone { get; set; }
 		public PreferredZone AvailabilityPreferredZone
 		{
-			get { return (PreferredZone)System.Enum.Parse(typeof(PreferredZone), m_AvailabilityPreferredZone); }
+			get { return string.IsNullOrEmpty(m_AvailabilityPreferredZone) ? default(PreferredZone) : (PreferredZone)System.Enum.Parse(typeof(PreferredZone), m_AvailabilityPreferredZone); }
 			set { m_AvailabilityPreferredZone = value.ToString(); }
 		}
 		internal List<Subnet> m_Subnets { get; set; }

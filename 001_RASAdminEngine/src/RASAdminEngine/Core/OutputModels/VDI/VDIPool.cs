@@ -102,6 +102,8 @@ namespace RASAdminEngine.Core.OutputModels
 
             diff = Members.Except(otherPoool.Members, new RASObjectComparer<VDIPoolMember>());
             if (diff.Count() > 0) return -1;
+            diff = otherPoool.Members.Except(Members, new RASObjectComparer<VDIPoolMember>());
+            if (diff.Count() > 0) return 1;
 
             return result;
         }

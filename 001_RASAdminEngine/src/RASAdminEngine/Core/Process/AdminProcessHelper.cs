@@ -179,9 +179,11 @@ namespace RASAdminEngine.Core.Process
                 model.UpdateObject(rasObj);
                 SetAdminObj(rasObj, false); // we never lock when setting by name so just pass false
             }
-            catch (RASException)
+            catch (RASException ex)
             {
-                UnlockObj(rasObj);
+                if (ex.ErrorCode != ErrorCode.AdminEngine_ObjectNotFound)
+                    UnlockObj(rasObj);
+
                 throw;
             }
             catch (System.Exception ex)

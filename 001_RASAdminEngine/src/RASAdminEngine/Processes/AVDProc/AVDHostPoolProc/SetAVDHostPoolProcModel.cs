@@ -401,7 +401,7 @@ namespace RASAdminEngine.Processes.AVDProc.AVDHostPoolProc
                     model.ProvisioningSettings.AutoScale.AutoScaleEnabled = (bool)(AutoScaleEnabled ?? model.ProvisioningSettings.AutoScale.AutoScaleEnabled);
                     model.ProvisioningSettings.AutoScale.MinServersFromTemplate = (uint)(MinServersFromTemplate ?? model.ProvisioningSettings.AutoScale.MinServersFromTemplate);
                     model.ProvisioningSettings.AutoScale.MaxServersFromTemplate = (uint)(MaxServersFromTemplate ?? model.ProvisioningSettings.AutoScale.MaxServersFromTemplate);
-                    if (MinServersFromTemplate > MaxServersFromTemplate)
+                    if (model.ProvisioningSettings.AutoScale.MinServersFromTemplate > model.ProvisioningSettings.AutoScale.MaxServersFromTemplate)
                         throw new RASOperationException(Core.Exceptions.ErrorCode.AdminEngine_InvalidData, Core.ResourceName.IDS_MINSERVERSFROMTEMPLATEISBIGGERTHENMAX);
                     model.ProvisioningSettings.AutoScale.WorkloadThreshold = WorkloadThreshold.GetValueOrDefault(model.ProvisioningSettings.AutoScale.WorkloadThreshold);
                     model.ProvisioningSettings.AutoScale.ServersToAddPerRequest = ServersToAddPerRequest.GetValueOrDefault(model.ProvisioningSettings.AutoScale.ServersToAddPerRequest);
@@ -466,7 +466,7 @@ namespace RASAdminEngine.Processes.AVDProc.AVDHostPoolProc
             model.Agent.UseSmallerPortRange = (bool)(UseSmallerPortRange ?? model.Agent.UseSmallerPortRange);
             model.Agent.MinRDPShortpathPort = (uint)(MinRDPShortpathPort ?? model.Agent.MinRDPShortpathPort);
             model.Agent.MaxRDPShortpathPort = (uint)(MaxRDPShortpathPort ?? model.Agent.MaxRDPShortpathPort);
-            if (MinRDPShortpathPort > MaxRDPShortpathPort)
+            if (model.Agent.MinRDPShortpathPort > model.Agent.MaxRDPShortpathPort)
                 throw new RASOperationException(Core.Exceptions.ErrorCode.AdminEngine_InvalidData, Core.ResourceName.IDS_MINRDPSHORTPATHPORTLARGERTHANMAXIMUM);
 
             // RDP Printer section

@@ -58,7 +58,7 @@ namespace RASAdminEngine.Processes.ClientPolicyProc
             XmlNode output = doc.CreateNode(XmlNodeType.Element, "RootXML", "");
             output.InnerXml = policies.OuterXml;
 
-            File.AppendAllText(InputModel.FilePath, output.OuterXml);
+            File.WriteAllText(InputModel.FilePath, output.OuterXml);
 
             return tempPolicyList;
         }

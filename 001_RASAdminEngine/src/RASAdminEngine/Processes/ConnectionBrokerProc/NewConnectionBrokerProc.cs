@@ -86,8 +86,8 @@ namespace RASAdminEngine.Processes.ConnectionBrokerProc
         [RASOptions(HiddenInREST = true)]
         public SwitchParameter Takeover
         {
-            get { return !m_Takeover; }
-            set { m_Takeover = !((bool)value); }
+            get { return m_Takeover; }
+            set { m_Takeover = (bool)value; }
         }
 
         public override string DefaultParameterSetName()

@@ -138,11 +138,15 @@ namespace RASAdminEngine.Processes.ConnectionBrokerProc
             if (cb != null)
             {
                 if (cb.Priority == 0)
+                {
+                    ListsProcessHelper.UnlockObj(cb);
                     throw new RASOperationException(ErrorCode.AdminEngine_InvalidData, ResourceName.IDS_CANNOT_DELETE_PRIMARY_CONNECTION_BROKER);
+                }
 
                 if (cb.MarkedForDeletion)
                 {
                     CurrentSession.Log(String.Format("Connection Broker '{0}' is already 'MarkedForDeletion'.", cb.Server), LogLevel.Warning);
+                    ListsProcessHelper.UnlockObj(cb);
                     return null;
                 }
 

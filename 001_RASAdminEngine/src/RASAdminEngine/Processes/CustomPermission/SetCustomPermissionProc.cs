@@ -94,7 +94,7 @@ namespace RASAdminEngine.Processes.CustomPermissionProc
             {
                 //if the perm already exists and matches the type, replace it
                 //otherwise it will still be added at the end of the function
-                if (perm.AdminId.Equals(newPerm.AdminId) && perm.LinkTarget.Equals(newPerm.LinkTarget))
+                if (perm.AdminId.Equals(newPerm.AdminId) && perm.SiteId.Equals(newPerm.SiteId) && perm.LinkTarget.Equals(newPerm.LinkTarget))
                 {
                     perm.Permissions = newPerm.Permissions;
                     return;

@@ -498,7 +498,7 @@ namespace RASAdminEngine.Processes.GWProc
                 {
                     StringBuilder finalUrl = new StringBuilder();
                     
-                    if (WebRequestsURL.Contains("www.") && !WebRequestsURL.StartsWith("http://"))
+                    if (WebRequestsURL.Contains("www.") && !WebRequestsURL.StartsWith("http://") && !WebRequestsURL.StartsWith("https://"))
                         finalUrl.Append("http://");
                     
                     finalUrl.Append(WebRequestsURL);

@@ -654,7 +654,7 @@ namespace RASAdminEngine.Processes.GWProc
       {
           StringBuilder urlBuilder = new StringBuilder();
 
-          if (WebRequestsURL.Contains("www.") && !WebRequestsURL.StartsWith("http://"))
+          if (WebRequestsURL.Contains("www.") && !WebRequestsURL.StartsWith("http://") && !WebRequestsURL.StartsWith("https://"))
             urlBuilder.Append("http://");
 
           urlBuilder.Append(WebRequestsURL);

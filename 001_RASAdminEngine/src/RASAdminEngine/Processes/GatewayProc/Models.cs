@@ -773,7 +773,7 @@ namespace RASAdminEngine.Processes.GatewayProc
             if (!string.IsNullOrEmpty(WebRequestsURL))
             {
                 StringBuilder urlTemp = new StringBuilder();
-                if (WebRequestsURL.Contains("www.") && !WebRequestsURL.StartsWith("http://", StringComparison.CurrentCultureIgnoreCase))
+                if (WebRequestsURL.Contains("www.") && !WebRequestsURL.StartsWith("http://", StringComparison.CurrentCultureIgnoreCase) && !WebRequestsURL.StartsWith("https://", StringComparison.CurrentCultureIgnoreCase))
                     urlTemp.Append("http://");
                 urlTemp.Append(WebRequestsURL);
 

@@ -821,6 +821,9 @@ namespace RASAdminEngine.Processes.ProviderProc
                     ValidateServer validate = new ValidateServer();
                     validate.Validate(NewServer);
                 }
+                //old server is the same as the direct address
+                if (model is Core.OutputModels.Provider.BaseVDIProvider vdiModel && vdiModel.Server == vdiModel.DirectAddress)
+                    vdiModel.DirectAddress = NewServer;
                 model.Server = NewServer;
             }
             if (Description != null) model.Description = Description;
@@ -970,6 +973,7 @@ namespace RASAdminEngine.Processes.ProviderProc
 
         private bool ValidateAWSEC2()
         {
+            if (LocationType == null) return true;
             if (string.IsNullOrWhiteSpace(RegionName) && string.IsNullOrWhiteSpace(EndpointUrl))
             {
                 throw new RASOperationException(ErrorCode.AdminEngine_InvalidType, ResourceName.IDS_REGION_OR_ENDPOINTURL_SHOULD_BE_PASSED);

@@ -95,7 +95,7 @@ namespace RASAdminEngine.Processes.RASCustomPermissionProc
         {
             foreach (T perm in permList)
             {
-                if (perm.AdminId.Equals(newPerm.AdminId) && perm.LinkTarget.Equals(newPerm.LinkTarget))
+                if (perm.AdminId.Equals(newPerm.AdminId) && perm.SiteId.Equals(newPerm.SiteId) && perm.LinkTarget.Equals(newPerm.LinkTarget))
                 {
                     perm.Permissions = newPerm.Permissions;
                     return;

@@ -100,7 +100,10 @@ namespace RASAdminEngine.Processes.VDIGuestProc
 
         public override bool Validate()
         {
+            if (!HasValues())
                 throw new RASOperationException("Missing parameters.", RASErrorCategory.InvalidOperation);
+
+            return true;
         }
 
     }

@@ -78,7 +78,7 @@ namespace RASAdminEngine.Processes.VDIHostPoolProc
 		}
 	}
 
-	[SignalRCommand("Remove", "VDIHostPoolMember", typeof(RemoveVDIHostPoolMemberProc), typeof(NewVDIHostPoolProcModel), APIVersion.v5)]
+	[SignalRCommand("Remove", "VDIHostPoolMember", typeof(RemoveVDIHostPoolMemberProc), typeof(RemoveVDIHostPoolMemberProcModel), APIVersion.v5)]
 	public class RemoveVDIHostPoolMemberProc : VDIHostPoolMemberProc<RemoveVDIHostPoolMemberProcModel>
 	{
 		public RemoveVDIHostPoolMemberProc(Context context) : base(context)

@@ -314,7 +314,7 @@ namespace RASAdminEngine.Processes.VDIHostPoolProc
             model.InheritDefaultAppPackageSettings = InheritDefaultAppPackageSettings.GetValueOrDefault(model.InheritDefaultAppPackageSettings);
 
             // Optimization
-            if (model.InheritDefaultOptimizationSettings.HasValue || InheritDefaultOptimizationSettings.HasValue)
+            if (InheritDefaultOptimizationSettings.HasValue)
                 model.InheritDefaultOptimizationSettings = InheritDefaultOptimizationSettings;
 
             // Agent settings

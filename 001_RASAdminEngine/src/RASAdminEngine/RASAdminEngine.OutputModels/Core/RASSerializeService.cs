@@ -129,7 +129,7 @@ namespace RASAdminEngine.Core.OutputModels
                             startindex = 1;
                             endindex = ip.IndexOf("]:", StringComparison.CurrentCultureIgnoreCase) - 1;
                         }
-                        else if (ip.Contains("::"))
+                        else if (ip.Contains("::") || ip.Count(c => c == ':') > 1)
                         {
                             //ipv6 without port number                       
                         }

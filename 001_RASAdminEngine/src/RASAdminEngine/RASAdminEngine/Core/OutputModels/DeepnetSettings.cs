@@ -93,11 +93,11 @@ namespace RASAdminEngine.Core.OutputModels
             if (cmp != 0)
                 return cmp;
 
-            cmp = App.CompareTo(cOther.App);
+            cmp = string.Compare(App, cOther.App);
             if (cmp != 0)
                 return cmp;
 
-            cmp = AppID.CompareTo(cOther.AppID);
+            cmp = string.Compare(AppID, cOther.AppID);
             if (cmp != 0)
                 return cmp;
 
@@ -105,7 +105,7 @@ namespace RASAdminEngine.Core.OutputModels
             if (cmp != 0)
                 return cmp;
 
-            cmp = DeepnetAgent.CompareTo(cOther.DeepnetAgent);
+            cmp = string.Compare(DeepnetAgent, cOther.DeepnetAgent);
             if (cmp != 0)
                 return cmp;
 
@@ -113,7 +113,7 @@ namespace RASAdminEngine.Core.OutputModels
             if (cmp != 0)
                 return cmp;
 
-            cmp = DefaultDomain.CompareTo(cOther.DefaultDomain);
+            cmp = string.Compare(DefaultDomain, cOther.DefaultDomain);
             if (cmp != 0)
                 return cmp;
 
@@ -121,7 +121,7 @@ namespace RASAdminEngine.Core.OutputModels
             if (cmp != 0)
                 return cmp;
 
-            cmp = Server.CompareTo(cOther.Server);
+            cmp = string.Compare(Server, cOther.Server);
             if (cmp != 0)
                 return cmp;
 

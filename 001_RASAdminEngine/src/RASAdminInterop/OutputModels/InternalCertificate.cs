@@ -38,7 +38,7 @@ namespace RASAdminEngine.Core.OutputModels
 			else
 			{
 				if (ExpirationDate != null)
-					expireSec = (ulong)((DateTime)ExpirationDate - baseTime).TotalSeconds;
+					expireSec = (ulong)(((DateTime)ExpirationDate).ToUniversalTime() - baseTime).TotalSeconds;
 				expireSec = RASSerialize.Property(expireSec, bLoad, ref parentNode, "ExpireDateInSec", false);
 			}
 			KeySize = RASSerialize.Property(KeySize, bLoad, ref parentNode, "CertKeysize", false);
@@ -128,6 +128,8 @@ namespace RASAdminEngine.Core.OutputModels
 		#region RASSerializeLib.ISerialize implemeentation
 		internal override void Serialize(bool bLoad, ref XmlNode parentNode)
 		{
+			if (!bLoad && Type == CertificateType.Request)
+				PublicKey = Request;
 			base.Serialize(bLoad, ref parentNode);
 			Name = RASSerialize.Property(Name, bLoad, ref parentNode, "CertName");
 			SiteId = RASSerialize.Property(SiteId, bLoad, ref parentNode, "SiteID", false);

@@ -30,7 +30,7 @@ namespace RASAdminEngine.Processes.CmdsProc
         [JsonConverter(typeof(SecureStringConverter))]
         public SecureString Password { get; set; }
 
-        [Parameter(Mandatory = false, Position = 4)]
+        [Parameter(Mandatory = false, Position = 9)]
         [Core.Attributes.ValidateLength]
         public string Locale { get; set; }
 

@@ -54,21 +54,28 @@ namespace RASAdminEngine.Processes.MPHelperProc
             catch(WebException we)
             {
                 response = (HttpWebResponse)we.Response;
+                if (response == null)
+                {
+                    throw;
+                }
             }
 
-            if (response.StatusCode == HttpStatusCode.OK)
+            using (response)
             {
-                return url;
-            }
-            else if(response.StatusCode == HttpStatusCode.Found || response.StatusCode == HttpStatusCode.MovedPermanently)
-            {
-                var newUrl = response.GetResponseHeader("Location");
-                return GetFinalRedirectedUrl(newUrl);
-            }
-            else
-            {
-                throw new RASOperationExceptionWithParams(ErrorCode.AdminEngine_InvalidResult
-                    , ResourceName.IDS_ERROR_MESSAGE, response.StatusDescription);
+                if (response.StatusCode == HttpStatusCode.OK)
+                {
+                    return url;
+                }
+                else if(response.StatusCode == HttpStatusCode.Found || response.StatusCode == HttpStatusCode.MovedPermanently)
+                {
+                    var newUrl = response.GetResponseHeader("Location");
+                    return GetFinalRedirectedUrl(new Uri(uri, newUrl).AbsoluteUri);
+                }
+                else
+                {
+                    throw new RASOperationExceptionWithParams(ErrorCode.AdminEngine_InvalidResult
+                        , ResourceName.IDS_ERROR_MESSAGE, response.StatusDescription);
+                }
             }
 
         }

@@ -95,9 +95,10 @@ namespace RASAdminEngine.Core.OutputModels.Core
                 list.Clear();
 
                 JArray childNodes = (JArray)_SerializeService.GetNode(itemName, ref parentNode);
-                for (int index = 0; index < childNodes?.Count; index++)
+                List<JToken> childNodeItems = childNodes?.ToList();
+                for (int index = 0; index < childNodeItems?.Count; index++)
                 {
-                    var childNode = childNodes[index];
+                    var childNode = childNodeItems[index];
                     Type listItemType = list.GetType().GetGenericArguments()[0];
                     if (typeof(ISerializable).IsAssignableFrom(listItemType))
                     {
@@ -194,6 +195,11 @@ namespace RASAdminEngine.Core.OutputModels.Core
                     ((ISerializable)list[index]).Serialize(false, ref obj);
                     if (!alreadyCreatingNode)
                         Thread.SetData(Thread.GetNamedDataSlot("CreateNode"), false);
+                    if (childNodes == null)
+                    {
+                        childNodes = new JArray();
+                        ((JObject)currNode).Add(itemName, childNodes);
+                    }
                     childNodes.Add(obj);
                 }
                 else

@@ -77,6 +77,9 @@ namespace RASAdminEngine.Core.OutputModels.Core
                 case "System.Int64":
                     return Int64.Parse(token.Value<string>(), CultureInfo.CurrentCulture);
 
+                case "System.Int32":
+                    return Int32.Parse(token.Value<string>(), CultureInfo.CurrentCulture);
+
                 case "System.Boolean":
                     return token.Value<bool>();
 

@@ -131,7 +131,7 @@ namespace RASAdminEngine.Core.Process
 
             foreach (var property in properties)
             {
-                ParameterAttribute parameterAttr = property.GetCustomAttributes<ParameterAttribute>().Where(a => a.ParameterSetName.Equals(parameterSetName, StringComparison.CurrentCultureIgnoreCase) || a.ParameterSetName.Equals(BaseInputModel.AllParameterSets, StringComparison.CurrentCultureIgnoreCase)).SingleOrDefault();
+                ParameterAttribute parameterAttr = property.GetCustomAttributes<ParameterAttribute>().Where(a => a.ParameterSetName.Equals(parameterSetName, StringComparison.CurrentCultureIgnoreCase) || a.ParameterSetName.Equals(BaseInputModel.AllParameterSets, StringComparison.CurrentCultureIgnoreCase)).OrderBy(a => a.ParameterSetName.Equals(BaseInputModel.AllParameterSets, StringComparison.CurrentCultureIgnoreCase)).FirstOrDefault();
                 if (parameterAttr != null)
                 {
                     string pName = property.Name.ToLower(System.Globalization.CultureInfo.CurrentCulture);
@@ -398,7 +398,7 @@ namespace RASAdminEngine.Core.Process
         /// <returns></returns>
         private void PreprocessCollectionProperty(PropertyInfo property)
         {
-            collection = (System.Collections.IList)property.GetValue(instance);
+            collection = property.GetValue(instance) as System.Collections.IList;
             if (collection == null)
             {
                 return;
@@ -497,6 +497,15 @@ namespace RASAdminEngine.Core.Process
             var type = instance.GetType();
             if (type.IsListOrArray()) {
                 var collection1 = (System.Collections.IList)instance;
+                if (type.IsArray)
+                {
+                    var array = (System.Collections.IList)((Array)instance).Clone();
+                    for (var i = 0; i < array.Count; i++)
+                    {
+                        array[i] = AugmentAndCreateInstance(array[i], apiVersion);
+                    }
+                    return array;
+                }
                 var collection2 = (System.Collections.IList)Activator.CreateInstance(type);
                 foreach (var child in collection1)
                 {

@@ -14,7 +14,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
     {
         [Parameter(Position = 0, Mandatory = false, ParameterSetName = ParamName_ProviderId)]
         [Parameter(Position = 0, Mandatory = true, ParameterSetName = ParamName_HostId)]
-        [Parameter(Position = 0, Mandatory = true, ParameterSetName = ParamName_InputObject)]
+        [Parameter(Mandatory = true, ParameterSetName = ParamName_InputObject)]
         [ValidateRange]
         [RASOptions(HiddenInREST = true)]
         public uint? ProviderId { get; set; }

@@ -140,7 +140,7 @@ namespace RASAdminEngine.Core.OutputModels
         internal override void LoadOverriddenSetings(IRemoteSettings session)
         {
             RDSDefaultSettings RDSDefaultSettings = null;
-            if ((InheritDefaultAgentSettings || InheritDefaultPrinterSettings || InheritDefaultUserProfileSettings || InheritDefaultDesktopAccessSettings) || InheritDefaultAppPackageSettings)
+            if ((InheritDefaultAgentSettings || InheritDefaultPrinterSettings || InheritDefaultUserProfileSettings || InheritDefaultDesktopAccessSettings) || InheritDefaultAppPackageSettings || InheritDefaultAutoUpgradeSettings)
             {
                 RDSDefaultSettings = new RDSDefaultSettings();
                 new Process.ListsProcessHelper(session).GetDefaultListObject(RDSDefaultSettings, SiteId, false, false);

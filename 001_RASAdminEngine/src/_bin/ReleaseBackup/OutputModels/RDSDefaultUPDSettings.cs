@@ -154,10 +154,10 @@ namespace RASAdminEngine.Core.OutputModels
             MaxUserProfileDiskSizeGB = other.MaxUserProfileDiskSizeGB;
             DiskPath = other.DiskPath;
             RoamingMode = other.RoamingMode;
-            IncludeFilePath = other.IncludeFilePath;
-            IncludeFolderPath = other.IncludeFolderPath;
-            ExcludeFilePath = other.ExcludeFilePath;
-            ExcludeFolderPath = other.ExcludeFolderPath;
+            IncludeFilePath = new List<string>(other.IncludeFilePath);
+            IncludeFolderPath = new List<string>(other.IncludeFolderPath);
+            ExcludeFilePath = new List<string>(other.ExcludeFilePath);
+            ExcludeFolderPath = new List<string>(other.ExcludeFolderPath);
         }
     }
 }

@@ -83,6 +83,8 @@ namespace RASAdminEngine.Core.OutputModels
             var eCPUExcludeList = CPUExcludeList.Except(o.CPUExcludeList);
             if (eCPUExcludeList.Count() > 0)
                 return -1;
+            if (o.CPUExcludeList.Except(CPUExcludeList).Count() > 0)
+                return 1;
 
             retVal = Method.CompareTo(o.Method);
             if (retVal != 0)

@@ -60,6 +60,8 @@ namespace RASAdminEngine.Core.OutputModels
             var sitePermsExcept = SitePermissions.Except(o.SitePermissions, new RASObjectComparer<SitePermission>());
             if (sitePermsExcept.Count() > 0)
                 return -1;
+            if (o.SitePermissions.Except(SitePermissions, new RASObjectComparer<SitePermission>()).Count() > 0)
+                return 1;
 
 
             retVal = GlobalPermissions.CompareTo(o.GlobalPermissions);

@@ -102,7 +102,7 @@ namespace RASAdminEngine.Core.OutputModels
                 return CompareTypes(other);
             var o = other as RASNotificationEvent;
             return base.CompareToValues(other) | Enabled.CompareTo(o.Enabled) | HasThreshold.CompareTo(o.HasThreshold) | Type.CompareTo(o.Type) |
-                Recipients.CompareTo(o.Recipients) | ExecuteScript.CompareTo(o.ExecuteScript) | ScriptId.CompareTo(o.ScriptId) | SendEmail.CompareTo(o.SendEmail) |
+                (Recipients ?? "").CompareTo(o.Recipients ?? "") | ExecuteScript.CompareTo(o.ExecuteScript) | ScriptId.CompareTo(o.ScriptId) | SendEmail.CompareTo(o.SendEmail) |
                 UseDefaults.CompareTo(o.UseDefaults) | DefNotifSettings.CompareTo(o.DefNotifSettings);
         }
 

@@ -205,6 +205,7 @@ namespace RASAdminEngine.Processes.RASAdminAccountProc
                 (AllowViewingPolicyInfo == null) && (AllowSessionManagement == null) &&
                 (Permissions == null) && (AllowClientManagementChanges == null) &&
                 (AllowPolicyChanges == null) && (AllowAllSites == null) &&
+                (AllowInSites == null) && (AllowInSiteIds == null || AllowInSiteIds.Count == 0) &&
                 String.IsNullOrEmpty(Mobile) && String.IsNullOrEmpty(Email)
                 )
                 throw new RASOperationException("Missing parameters", RASErrorCategory.InvalidOperation);

@@ -15,7 +15,7 @@ namespace RASAdminEngine.Processes.RASSettingsProc
         [ValidateLength(0, 255)]
         public string Name { get; set; }
 
-        [Parameter(Mandatory = false, Position = 0)]
+        [Parameter(Mandatory = false)]
         [ValidateLength(0, 255)]
         public string ExcludeDirectRDP { get; set; }
 

@@ -42,6 +42,7 @@ namespace RASAdminEngine.Processes.RASSettingsProc
 
         public override bool UpdateObject(RASMailboxSettings model)
         {
+            bool wasAuthRequired = model.RequireAuth == true;
             if (!String.IsNullOrEmpty(this.SMTPServer))
                 model.SMTPServer = this.SMTPServer;
             if (!String.IsNullOrEmpty(this.SenderAddress))
@@ -55,7 +56,7 @@ namespace RASAdminEngine.Processes.RASSettingsProc
             if ((this.Password != null) && (this.Password.Length > 0))
                 model.SetPassword(ParentProcess.GetSession(), this.Password);
 
-            if (model.RequireAuth == true && (String.IsNullOrEmpty(model.Username) || ((this.Password == null) || (this.Password.Length == 0))))
+            if (model.RequireAuth == true && (String.IsNullOrEmpty(model.Username) || (!wasAuthRequired && ((this.Password == null) || (this.Password.Length == 0)))))
                 throw new RASOperationException($"Username and Password are required for SMTP Server authentication!", RASErrorCategory.InvalidOperation);
 
             return true;

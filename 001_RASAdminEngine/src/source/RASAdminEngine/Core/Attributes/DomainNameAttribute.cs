@@ -41,7 +41,7 @@ namespace RASAdminEngine.Core.Attributes
             }
 
             string ext = Path.GetExtension(value.ToString());
-            if (!this.SupportedExtensions.Contains(ext))
+            if (!this.SupportedExtensions.Contains(ext, StringComparer.OrdinalIgnoreCase))
             {
                 throw new RASAttributeValidationException(
                     ResourceName.IDS_FILE_EXTENSION_NOT_SUPPORTED,

@@ -39,17 +39,17 @@ namespace RASAdminEngine.Core.CodeEmission
             ParentClassCtorILGen.Emit(OpCodes.Callvirt, OriginalProperty.GetGetMethod());
 
             ParentClassCtorILGen.Emit(OpCodes.Callvirt, OriginalProperty.PropertyType.GetMethod("GetEnumerator"));
-            ParentClassCtorILGen.Emit(OpCodes.Stloc_0);
+            ParentClassCtorILGen.Emit(OpCodes.Stloc, enumeratorLocal);
             ParentClassCtorILGen.Emit(OpCodes.Br_S, forEachGen);
             ParentClassCtorILGen.MarkLabel(forEachBody);
             ParentClassCtorILGen.Emit(OpCodes.Ldarg_0);
             ParentClassCtorILGen.Emit(OpCodes.Ldfld, (FieldInfo)backingField);
-            ParentClassCtorILGen.Emit(OpCodes.Ldloca_S, 0);
+            ParentClassCtorILGen.Emit(OpCodes.Ldloca_S, enumeratorLocal);
             ParentClassCtorILGen.Emit(OpCodes.Call, currentProperty.GetGetMethod());
             ParentClassCtorILGen.Emit(OpCodes.Newobj, GenericTypes[0].GetConstructor(new Type[] { currentProperty.PropertyType }));
             ParentClassCtorILGen.Emit(OpCodes.Callvirt, backingField.FieldType.GetMethod("Add"));
             ParentClassCtorILGen.MarkLabel(forEachGen);
-            ParentClassCtorILGen.Emit(OpCodes.Ldloca_S, 0);
+            ParentClassCtorILGen.Emit(OpCodes.Ldloca_S, enumeratorLocal);
             ParentClassCtorILGen.Emit(OpCodes.Call, propEnumaratorType.GetMethod("MoveNext"));
             ParentClassCtorILGen.Emit(OpCodes.Brtrue_S, forEachBody);
         }

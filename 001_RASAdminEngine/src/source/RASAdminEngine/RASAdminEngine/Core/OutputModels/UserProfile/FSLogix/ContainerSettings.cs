@@ -70,6 +70,7 @@ namespace RASAdminEngine.Core.OutputModels.UserProfile.FSLogix
             AllocationType = other.AllocationType;
             UserInclusionList = other.UserInclusionList;
             UserExclusionList = other.UserExclusionList;
+            CloudCache.CopyFrom(other.CloudCache);
         }
     }
 }

@@ -27,7 +27,7 @@ namespace RASAdminEngine.Processes.RDSProc
 
         [Parameter(ParameterSetName = "InputObject", Mandatory = true, ValueFromPipeline = true, Position = 0)]
         [RASOptions(ObjectSelector = true)]
-        public RDPSession InputObject { get; set; }
+        public RDSHost InputObject { get; set; }
 
         [Parameter(Mandatory = true)]
         [RASOptions(HiddenInREST = true)]

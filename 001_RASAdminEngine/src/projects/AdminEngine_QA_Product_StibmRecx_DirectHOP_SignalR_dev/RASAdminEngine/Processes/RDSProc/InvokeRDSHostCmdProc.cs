@@ -41,7 +41,7 @@ namespace RASAdminEngine.Processes.RDSProc
                     break;
 
                 case ParameterSet.InputObject:
-                    ListsProcessHelper.ExecuteRDSCmd(InputModel.InputObject.ServerID, 0, InputModel.Command);
+                    ListsProcessHelper.ExecuteRDSCmd(InputModel.InputObject.Id, InputModel.InputObject.SiteId, InputModel.Command);
                     break;
 
                 default:

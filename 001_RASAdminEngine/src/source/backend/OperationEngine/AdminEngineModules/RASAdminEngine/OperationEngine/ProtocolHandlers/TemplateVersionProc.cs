@@ -449,17 +449,17 @@ namespace RASAdminEngine.Processes.TemplateVersionProc
 
         private void UpdateTemplateVersion(TemplateVersion templateVersion, Template template)
         {
-            if (InputModel.TagId1.HasValue)
+            if (InputModel.TagId1.HasValue && (templateVersion.TagIds.Contains(1) || template.VersionTags.Tag1 == templateVersion.Id))
             {
                 template.VersionTags.Tag1 = templateVersion.TagIds.Contains(1) ? templateVersion.Id : 0;
             }
 
-            if (InputModel.TagId2.HasValue)
+            if (InputModel.TagId2.HasValue && (templateVersion.TagIds.Contains(2) || template.VersionTags.Tag2 == templateVersion.Id))
             {
                 template.VersionTags.Tag2 = templateVersion.TagIds.Contains(2) ? templateVersion.Id : 0;
             }
 
-            if (InputModel.TagId3.HasValue)
+            if (InputModel.TagId3.HasValue && (templateVersion.TagIds.Contains(3) || template.VersionTags.Tag3 == templateVersion.Id))
             {
                 template.VersionTags.Tag3 = templateVersion.TagIds.Contains(3) ? templateVersion.Id : 0;
             }

@@ -348,9 +348,12 @@ namespace RASSerializeLib
                     Type itemType = list.GetType().GetGenericArguments()[0];
                     if (typeof(ISerializable).IsAssignableFrom(itemType))
                     {
-                        Thread.SetData(Thread.GetNamedDataSlot("CreateXmlNode"), true);
+                        bool temp = (bool?)Thread.GetData(Thread.GetNamedDataSlot("CreateXmlNode")) == true;
+                        if (!temp)
+                            Thread.SetData(Thread.GetNamedDataSlot("CreateXmlNode"), true);
                         ((ISerializable)list[counter]).Serialize(false, ref node);
-                        Thread.SetData(Thread.GetNamedDataSlot("CreateXmlNode"), false);
+                        if (!temp)
+                            Thread.SetData(Thread.GetNamedDataSlot("CreateXmlNode"), false);
                     }
                     else
                     {

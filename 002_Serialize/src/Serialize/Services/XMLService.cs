@@ -31,6 +31,9 @@ namespace RASSerializeLib.Services
                 case "System.String":
                     val = node.InnerText;
                     break;
+                case "System.Int32":
+                    val = int.Parse(node.InnerText, CultureInfo.CurrentCulture);
+                    break;
                 case "System.UInt32":
                     val = uint.Parse(node.InnerText, CultureInfo.CurrentCulture);
                     break;
@@ -44,7 +47,7 @@ namespace RASSerializeLib.Services
                     val = Convert.FromBase64String(node.InnerText);
                     break;
                 default:
-                    if (itemType.IsEnum)
+                    if ((Nullable.GetUnderlyingType(itemType) ?? itemType).IsEnum)
                     {
                         // this is here because of xml files backwards compatibility
                         // Not all enums were defined as unsigned in the past but it was a bad decision 
@@ -144,16 +147,16 @@ namespace RASSerializeLib.Services
                     node.InnerText = Convert.ToBase64String((byte[])item);
                     break;
                 default:
-                    if (itemType.IsEnum)
+                    if ((undrlyingType ?? itemType).IsEnum)
                     {
                         try
                         {
-                            if (Type.GetTypeCode(itemType) == TypeCode.UInt32)
+                            if (Type.GetTypeCode(undrlyingType ?? itemType) == TypeCode.UInt32)
                             {
                                 dateTypeAttr.InnerText = "ui4";
                                 node.InnerText = ((uint)item).ToString(CultureInfo.CurrentCulture);
                             }
-                            else if (Type.GetTypeCode(itemType) == TypeCode.Int32)
+                            else if (Type.GetTypeCode(undrlyingType ?? itemType) == TypeCode.Int32)
                             {
                                 dateTypeAttr.InnerText = "i4";
                                 node.InnerText = ((int)item).ToString(CultureInfo.CurrentCulture);

@@ -183,17 +183,20 @@ namespace VDIBackend.AWSEC2.TemplateControls
 
                     var spotMarketOptions = new SpotMarketOptions();
                     var awsSpotMarketOptions = instruction.InstanceMarketOptions.SpotOptions;
-                    request.InstanceMarketOptions.SpotOptions = spotMarketOptions;
+                    if (awsSpotMarketOptions != null)
+                    {
+                        request.InstanceMarketOptions.SpotOptions = spotMarketOptions;
 
-                    if (AWSSDKUtils.IsPropertySet(awsSpotMarketOptions, "BlockDurationMinutes"))
-                        spotMarketOptions.BlockDurationMinutes = awsSpotMarketOptions.BlockDurationMinutes;
+                        if (AWSSDKUtils.IsPropertySet(awsSpotMarketOptions, "BlockDurationMinutes"))
+                            spotMarketOptions.BlockDurationMinutes = awsSpotMarketOptions.BlockDurationMinutes;
 
-                    spotMarketOptions.InstanceInterruptionBehavior = awsSpotMarketOptions.InstanceInterruptionBehavior;
-                    spotMarketOptions.MaxPrice = awsSpotMarketOptions.MaxPrice;
-                    spotMarketOptions.SpotInstanceType = awsSpotMarketOptions.SpotInstanceType;
+                        spotMarketOptions.InstanceInterruptionBehavior = awsSpotMarketOptions.InstanceInterruptionBehavior;
+                        spotMarketOptions.MaxPrice = awsSpotMarketOptions.MaxPrice;
+                        spotMarketOptions.SpotInstanceType = awsSpotMarketOptions.SpotInstanceType;
 
-                    if (AWSSDKUtils.IsPropertySet(awsSpotMarketOptions, "ValidUntil"))
-                        spotMarketOptions.ValidUntil = awsSpotMarketOptions.ValidUntil;
+                        if (AWSSDKUtils.IsPropertySet(awsSpotMarketOptions, "ValidUntil"))
+                            spotMarketOptions.ValidUntil = awsSpotMarketOptions.ValidUntil;
+                    }
                 }
 
                 if (instruction.CreditSpecification != null)

@@ -260,6 +260,9 @@ namespace VDIBackend.Azure.TemplateControls
             }
             catch (global::Azure.RequestFailedException ex)
             {
+                if (ex.Status != 404)
+                    throw;
+
                 if (ex.ErrorCode == "ResourceNotFound" && allowCreate)
                 {
                     var galleryCollection = GetResourceGroup(imageInfo).GetGalleries();
@@ -282,6 +285,9 @@ namespace VDIBackend.Azure.TemplateControls
             }
             catch (global::Azure.RequestFailedException ex)
             {
+                if (ex.Status != 404)
+                    throw;
+
                 if (ex.ErrorCode == "ResourceNotFound" && allowCreate)
                 {
                     var galleryImageData =  new global::Azure.ResourceManager.Compute.GalleryImageData(imageInfo.Location)

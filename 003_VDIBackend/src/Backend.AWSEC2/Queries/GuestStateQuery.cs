@@ -22,6 +22,11 @@ namespace VDIBackend.AWSEC2.Queries
         {
             Dictionary<string, GuestState> states = [];
 
+            if (ids.Count == 0)
+            {
+                return states;
+            }
+
             GuestDictionaryCollector<GuestState> collector = new(states, ParseGuestState, new ExpectedGuestCollector(ids));
 
             var request = new DescribeInstancesRequest()

@@ -81,6 +81,10 @@ internal class GuestExtraInfoQuery : IGuestExtraInfoQuery<GuestExtraInfo, GuestO
         }
         foreach (var device in devices)
         {
+            if (device.Ebs == null)
+            {
+                continue;
+            }
             var blockDeviceInfo = new BlockDeviceInfo()
             {
                 DeviceName = device.DeviceName,

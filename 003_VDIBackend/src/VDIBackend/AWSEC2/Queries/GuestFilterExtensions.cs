@@ -36,7 +36,7 @@ internal static class GuestFilterExtensions
         if (filter.OSFlags != 0)
         {
             var osFlags = ConvertToOSFlags(instance.Platform);
-            if (!filter.OSFlags.HasFlag(osFlags))
+            if (osFlags == GuestOSFlags.None ? (filter.OSFlags & ~GuestOSFlags.Windows) == 0 : !filter.OSFlags.HasFlag(osFlags))
             {
                 return false;
             }

@@ -75,7 +75,8 @@ public class UnitOfWorkHelper
         //Filter out sessions that are not within the timeframe
         rdSessions = rdSessions.Where(s => s.Started == s.Ended ||
                                            (s.Started > poweredOn && s.Started < poweredOff) ||
-                                           (s.Ended > poweredOn && s.Ended < poweredOff)).ToList();
+                                           (s.Ended > poweredOn && s.Ended < poweredOff) ||
+                                           (s.Started <= poweredOn && s.Ended >= poweredOff)).ToList();
 
         //if no sessions, return the whole timeframe
         if (rdSessions.Count == 0)
@@ -86,7 +87,7 @@ public class UnitOfWorkHelper
         //add the time from the poweredOn to the first session
         TimeSpan noSessionTimespan = TimeSpan.Zero;
         var currentSession = rdSessions[0];
-        noSessionTimespan += currentSession.Started - poweredOn;
+        noSessionTimespan += currentSession.Started > poweredOn ? currentSession.Started - poweredOn : TimeSpan.Zero;
 
         //if the first is currently active, break out of the function
         if (currentSession.IsCurrentlyActive)
@@ -116,7 +117,7 @@ public class UnitOfWorkHelper
         }
 
         //add time from the end of the last session until the end
-        if (!currentSession.IsCurrentlyActive)
+        if (!currentSession.IsCurrentlyActive && currentSession.Ended < poweredOff)
         {
             noSessionTimespan += poweredOff - currentSession.Ended;
         }
@@ -335,7 +336,7 @@ public class UnitOfWorkHelper
                     }
                     else
                     {
-                        CalculateMachineActivity(lastAction.Action, machineRDSessions, action.Timestamp, lastAction.Timestamp, machineActivity);
+                        CalculateMachineActivity(action.Action, machineRDSessions, action.Timestamp, lastAction.Timestamp, machineActivity);
                     }
                 }
 

@@ -70,7 +70,7 @@ public class CurrencyRepository : ICurrencyRepository
             //calculate the exchange rate
             var currencyExchangeRate = new CurrencyExchangeRate()
             {
-                ExchangeRate = Math.Round(toAzurePrice[0].RetailPrice / fromAzurePrice[0].RetailPrice, 2),
+                ExchangeRate = toAzurePrice[0].RetailPrice / fromAzurePrice[0].RetailPrice,
                 From = fromCurrency,
                 To = toCurrency
             };

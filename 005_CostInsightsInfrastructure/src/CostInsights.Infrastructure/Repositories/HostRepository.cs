@@ -25,13 +25,13 @@ public class HostRepository : IHostRepository
 
         public async Task<IEnumerable<HostDto>?> GetHostsByAzureIds(IEnumerable<string>? azureIds)
         {
-            _logger.LogTrace("Retrieving hosts from DB with AzureIds: {azureIds}.", azureIds.LogAzureIdCollection());
+            _logger.LogTrace("Retrieving hosts from DB with AzureIds: {azureIds}.", azureIds?.LogAzureIdCollection());
             var rawHosts = await _dbContext.Hosts.ToListAsync();
             if (rawHosts == null || rawHosts.Count == 0)
             {
                 _logger.LogWarning("No hosts found in DB.");
             }
-            var hosts = _mapper.Map<IEnumerable<HostDto>?>(rawHosts.Where(h => azureIds.Any(aid => h.AzureId.ToLower() == aid.ToLower())));
+            var hosts = _mapper.Map<IEnumerable<HostDto>?>(rawHosts.Where(h => azureIds != null && azureIds.Any(aid => h.AzureId.ToLower() == aid.ToLower())));
             if (hosts == null || !hosts.Any())
             {
                 _logger.LogWarning("No hosts found for provided Azure Ids.");

@@ -48,7 +48,7 @@ public static class ObjectExtensions
 				continue;
 			}
 
-			property.SetValue(customObject, Convert.ChangeType(value.GetValue(item), value.PropertyType));
+			property.SetValue(customObject, Convert.ChangeType(value.GetValue(item), property.PropertyType));
 		}
 	}
 }

@@ -22,21 +22,10 @@ public static class RandomExtensions
 
 		int multiplier = (int)Math.Pow(10, roundingDecimals);
 
-		if (min < multiplier)
-		{
-			min *= multiplier;
+		long scaledMin = (long)min * multiplier;
+		long scaledMax = (long)max * multiplier;
 
-			if (max != int.MaxValue && max * multiplier > 0)
-			{
-				max *= multiplier;
-			}
-			else if (max != int.MaxValue)
-			{
-				max = int.MaxValue;
-			}
-		}
-
-		return Math.Round(rng.Next(min, max) / (decimal)Math.Pow(10, roundingDecimals), roundingDecimals);
+		return Math.Round(rng.NextInt64(scaledMin, scaledMax) / (decimal)Math.Pow(10, roundingDecimals), roundingDecimals);
 	}
 
 	/// <summary>

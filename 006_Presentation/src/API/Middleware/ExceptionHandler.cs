@@ -32,9 +32,10 @@ namespace CostInsights.API.Middleware
                     problemDetails.Status = exceptionContext!.Error.GetStatusCode() ?? problemDetails.Status ?? StatusCodes.Status500InternalServerError;
                     context.Response.StatusCode = problemDetails.Status ?? StatusCodes.Status500InternalServerError;
 
-                    if (exceptionContext.Error.Source!.Contains("SqlServer"))
+                    if (exceptionContext.Error.Source?.Contains("SqlServer") == true)
                     {
-                        problemDetails.Detail = exceptionContext.Error.InnerException!.Message;
+                        logger.LogError("{message}", (exceptionContext.Error.InnerException ?? exceptionContext.Error).Message);
+                        problemDetails.Detail = "A database error occurred.";
                     }
                     else if (AzureConnectionExceptions.Any(e => exceptionContext.Error.Message.Contains(e)))
                     {
@@ -66,7 +67,8 @@ namespace CostInsights.API.Middleware
 
             if (statusCodeProp != null)
             {
-                return (int)statusCodeProp.GetValue(exception)!;
+                var value = statusCodeProp.GetValue(exception);
+                return value is int || value is Enum ? (int?)Convert.ToInt32(value) : null;
             }
 
             return null;

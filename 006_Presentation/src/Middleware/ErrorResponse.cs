@@ -33,12 +33,22 @@ namespace CostInsights.API.Middleware
 
         public static bool operator ==(ErrorResponse lvalue, ErrorResponse rValue)
         {
-            return lvalue.Code.Equals(rValue.Code) && lvalue.Message.Equals(rValue.Message, StringComparison.CurrentCulture);
+            if (ReferenceEquals(lvalue, rValue))
+            {
+                return true;
+            }
+
+            if (lvalue is null || rValue is null)
+            {
+                return false;
+            }
+
+            return lvalue.Code.Equals(rValue.Code) && string.Equals(lvalue.Message, rValue.Message, StringComparison.CurrentCulture);
         }
 
         public static bool operator !=(ErrorResponse lvalue, ErrorResponse rValue)
         {
-            return !lvalue.Code.Equals(rValue.Code) || !lvalue.Message.Equals(rValue.Message, StringComparison.CurrentCulture);
+            return !(lvalue == rValue);
         }
 
         public bool Equals(ErrorResponse other)
@@ -54,7 +64,7 @@ namespace CostInsights.API.Middleware
         public override int GetHashCode()
         {
             var serverResponseMessage = Message ?? string.Empty;
-            return base.GetHashCode() ^ serverResponseMessage.GetHashCode(StringComparison.CurrentCulture) ^ Code.GetHashCode();
+            return serverResponseMessage.GetHashCode(StringComparison.CurrentCulture) ^ Code.GetHashCode();
         }
     }
 }

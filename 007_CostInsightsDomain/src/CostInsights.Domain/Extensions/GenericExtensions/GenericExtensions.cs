@@ -35,6 +35,9 @@ namespace CostInsights.Domain.Extensions
                 if (property.GetCustomAttribute<DoNotLogAttribute>() != null)
                     continue;
 
+                if (property.GetIndexParameters().Length > 0)
+                    continue;
+
                 if (builder.Length > 0)
                     builder.Append(", ");
 

@@ -41,7 +41,7 @@ internal abstract class Serializer : ISerializer
 
     protected void SaveValue(string key, long value)
     {
-        SerializeValue(key, value.ToString(), "i4");
+        SerializeValue(key, value.ToString(), value is >= int.MinValue and <= int.MaxValue ? "i4" : "i8");
     }
 
     protected void SaveValue(string key, string value)

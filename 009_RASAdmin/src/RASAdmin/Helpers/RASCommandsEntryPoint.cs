@@ -40,6 +40,7 @@ namespace RASAdmin.Helpers
             catch (RASException e)
             {
                 Console.Write(e);
+                throw;
             }
             finally
             {

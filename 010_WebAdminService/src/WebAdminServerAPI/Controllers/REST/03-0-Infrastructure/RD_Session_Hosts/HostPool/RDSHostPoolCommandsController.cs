@@ -44,7 +44,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204)]
         [ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostPoolCmdProcModel), typeof(InvokeRDSHostPoolCmdProc), "Id")]
-        [BindFromController<RDSHostPoolCmd>(RDSHostPoolCmd.CancelPendingReboot)]
+        [BindFromController<RDSHostPoolCmd>(RDSHostPoolCmd.CancelPendingShutdown)]
         public void RDSHostPoolCancelPendingShutdown(uint id)
         {
         }
@@ -58,7 +58,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204)]
         [ProducesResponseType(401)]
         [RASOperation(typeof(InvokeRDSHostPoolCmdProcModel), typeof(InvokeRDSHostPoolCmdProc), "Id")]
-        [BindFromController<RDSHostPoolCmd>(RDSHostPoolCmd.CancelPendingReboot)]
+        [BindFromController<RDSHostPoolCmd>(RDSHostPoolCmd.CancelDisabledState)]
         public void RDSHostPoolCancelDisabledState(uint id)
         {
         }

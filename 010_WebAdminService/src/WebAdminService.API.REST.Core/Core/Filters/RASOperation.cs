@@ -1,5 +1,6 @@
 using System.Net;
 using System.Reflection;
+using System.Threading;
 using System.Web;
 using RASAdminEngine.Core;
 using Microsoft.AspNetCore.Mvc;
@@ -30,7 +31,8 @@ namespace WebAdminService.API.REST.Core.Filters
         public Type ProcType { get => ProcessType; set => ProcessType = value; }
         public string LogProperty { get; set; }
         private IFileManager m_FileManager { get; set; }
-        private List<string> m_files { get; set; }
+        private readonly AsyncLocal<List<string>> m_filesPerRequest = new AsyncLocal<List<string>>();
+        private List<string> m_files { get => m_filesPerRequest.Value; set => m_filesPerRequest.Value = value; }
 
         internal Func<object, IActionResult> Status200OK { get; set; }
         internal Func<object, IActionResult> Status201Created { get; set; }
@@ -75,6 +77,7 @@ namespace WebAdminService.API.REST.Core.Filters
                 throw new ArgumentNullException(nameof(next));
             }
 
+            m_files = new List<string>();
             OnActionExecuting(context);
             
             if(OverrideExecuteProcess)
@@ -123,12 +126,13 @@ namespace WebAdminService.API.REST.Core.Filters
 
             RetrieveParametersAndBindToModel(context, model);
 
+            var parameterSetName = ParameterSetName;
             if(!ForceParameterSetName)
             {
-                ParameterSetName = ProcessEngine.ResolveParameterSet(model.GetBoundParameters(),model);
+                parameterSetName = ProcessEngine.ResolveParameterSet(model.GetBoundParameters(),model);
             }
 
-            model.SetParameterSetName(ParameterSetName);
+            model.SetParameterSetName(parameterSetName);
             ((RASBaseController)context.Controller).CurrentModel = (IInputModel)model;
         }
 

@@ -126,7 +126,10 @@ namespace WebAdminService.API.REST
             var applications = ((RDSSSysInfoSessionApp)res).Sessions
                 .Where(appSession => appSession.SessionID == sessionId)
                 .SingleOrDefault()?.Applications?
-                .Where(app => app.PID == pid) ?? new List<ServerAppInfo>();
+                .FirstOrDefault(app => app.PID == pid);
+
+            if (applications == null)
+                return NotFound();
 
             return Ok(applications);
         }

@@ -35,7 +35,7 @@ namespace WebAdminService.API.REST
             var res = await this.ProcessRequest<NewSessionProc>(procModel).ConfigureAwait(true);
             if (procModel.AuthToken != null)
             {
-                var option = new CookieOptions();
+                var option = new CookieOptions { HttpOnly = true, Secure = true, SameSite = SameSiteMode.Strict };
                 option.Expires = DateTime.Now.AddDays(7);
                 Response.Cookies.Append( "auth_token",((Session)res).AuthToken, option );
             }

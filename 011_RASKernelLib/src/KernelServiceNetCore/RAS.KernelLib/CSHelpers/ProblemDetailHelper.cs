@@ -131,7 +131,7 @@ public static class ProblemDetailHelper
         try
         {
             problemDetail = System.Text.Json.JsonSerializer.Deserialize<T>(content, PVADJsonSerializer.PVADJsonSerializerOptions);
-            return true;
+            return problemDetail is ProblemDetails pd && pd.Type != null && ProblemDetailsTypes.Titles.ContainsKey(pd.Type);
         }
         catch (Exception e)
         {

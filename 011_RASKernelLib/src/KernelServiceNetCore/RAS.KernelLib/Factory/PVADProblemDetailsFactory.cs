@@ -67,12 +67,12 @@ public class PVADProblemDetailsFactory : ProblemDetailsFactory
             {
                 problemDetails = new ProblemDetails()
                 {
-                    Type = ProblemDetailsTypes.InternalServerError,
-                    Title = ProblemDetailsTypes.Titles[ProblemDetailsTypes.InternalServerError],
-                    Status = StatusCodes.Status500InternalServerError,
-                    Detail = detail ?? exceptionHandlerFeature?.Error?.Message ?? CSHelpers.Constants.DEFAULT_INTERNAL_ERROR
+                    Type = type ?? ProblemDetailsTypes.InternalServerError,
+                    Title = title ?? ProblemDetailsTypes.Titles[ProblemDetailsTypes.InternalServerError],
+                    Status = statusCode ?? StatusCodes.Status500InternalServerError,
+                    Detail = detail ?? CSHelpers.Constants.DEFAULT_INTERNAL_ERROR
                 };
-                _logger.LogError("Exception occured : {Detail} - {StackTrace}", problemDetails.Detail,
+                _logger.LogError("Exception occured : {Detail} - {StackTrace}", exceptionHandlerFeature?.Error?.Message ?? problemDetails.Detail,
                     exceptionHandlerFeature?.Error?.StackTrace);
             }
 

@@ -197,15 +197,15 @@ namespace RASAdminEngine.Processes.AppPackageProc
         private void UpdateAssignedApplicationSettingsOfVDIDef()
         {
             VDIDefaultSettings vdiDefaultSettings = new VDIDefaultSettings();
-            RASBaseGenericObj session = ((ILockedSettings)CurrentSession).GetLockedBaseGenericObj(InputModel.GetAPLock(), vdiDefaultSettings.GetUniqueObjectIdentifier(), InputModel.Id);
+            RASBaseGenericObj session = ((ILockedSettings)CurrentSession).GetLockedBaseGenericObj(InputModel.GetAPLock(), vdiDefaultSettings.GetUniqueObjectIdentifier(), InputModel.SiteId);
             if (session != null)
                 vdiDefaultSettings = (VDIDefaultSettings)session;
             try
             {
                 if (session == null)
-                    vdiDefaultSettings = (VDIDefaultSettings)VDIProcessHelper.GetGenObjSettings(typeof(VDIDefaultSettings), InputModel.Id, true, true); // locks the record
+                    vdiDefaultSettings = (VDIDefaultSettings)VDIProcessHelper.GetGenObjSettings(typeof(VDIDefaultSettings), InputModel.SiteId, true, true); // locks the record
                 InputModel.UpdateObject(vdiDefaultSettings.AppPackagesAssigned);
-                VDIProcessHelper.SetGenObjSettings(vdiDefaultSettings, InputModel.Id, InputModel.APLock);
+                VDIProcessHelper.SetGenObjSettings(vdiDefaultSettings, InputModel.SiteId, InputModel.APLock);
             }
             catch (RASException)
             {

@@ -60,16 +60,16 @@ namespace RASAdminEngine.Processes.ImageOptimizationProc
         {
             VDIDefaultSettings vdiDef = new VDIDefaultSettings();
 
-            var rasObj = CurrentSession.GetLockedBaseGenericObj(InputModel.GetAPLock(), vdiDef.GetUniqueObjectIdentifier(), InputModel.Id);
+            var rasObj = CurrentSession.GetLockedBaseGenericObj(InputModel.GetAPLock(), vdiDef.GetUniqueObjectIdentifier(), InputModel.SiteId);
             if (rasObj != null)
                 vdiDef = (VDIDefaultSettings)rasObj;
 
             try
             {
                 if (rasObj == null)
-                    vdiDef = (VDIDefaultSettings)VDIProcessHelper.GetGenObjSettings(typeof(VDIDefaultSettings), InputModel.Id, true, true);
+                    vdiDef = (VDIDefaultSettings)VDIProcessHelper.GetGenObjSettings(typeof(VDIDefaultSettings), InputModel.SiteId, true, true);
                 InputModel.UpdateObject(vdiDef.Optimization);
-                VDIProcessHelper.SetGenObjSettings(vdiDef, InputModel.Id, InputModel.APLock);
+                VDIProcessHelper.SetGenObjSettings(vdiDef, InputModel.SiteId, InputModel.APLock);
             }
             catch (RASException)
             {

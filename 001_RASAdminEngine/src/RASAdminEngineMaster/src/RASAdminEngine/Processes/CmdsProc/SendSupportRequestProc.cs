@@ -146,7 +146,7 @@ namespace RASAdminEngine.Processes.CmdsProc
                         uint returnValue = CurrentSession.DownloadFiles(archiveName, downloadPath, archivePath, true, ref downloadMessage);
                         if (!CurrentSession.IsSuccess(returnValue))
                         {
-                            return downloadMessage;
+                            throw new RASOperationExceptionWithParams(ErrorCode.AdminEngine_InvalidResult, ResourceName.IDS_ERROR_MESSAGE, downloadMessage);
                         }
 
                         string strArchiveFullFilepath = InputModel.strArchiveDir + InputModel.strArchiveFilename;

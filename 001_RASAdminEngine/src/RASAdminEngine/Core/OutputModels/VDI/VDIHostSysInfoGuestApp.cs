@@ -39,6 +39,7 @@ namespace RASAdminEngine.Core.OutputModels
 
             diff = Guests.Except(otherGuest.Guests);
             if (diff.Count() > 0) return -1;
+            if (otherGuest.Guests.Except(Guests).Any()) return 1;
 
             return result;
 

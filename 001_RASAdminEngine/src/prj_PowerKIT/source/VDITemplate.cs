@@ -523,7 +523,7 @@ namespace RASAdminEngine.Core.OutputModels
                 return result;
 
             IEnumerable<VDITemplateLicKey> licDif = LicKeys.Except(vdiTempl.LicKeys);
-            if ( licDif.Count() > 0 )
+            if ( licDif.Count() > 0 || vdiTempl.LicKeys.Except(LicKeys).Any() )
                 return -1;
 
             result = x64.CompareTo(vdiTempl.x64);

@@ -59,6 +59,9 @@ namespace RASAdmin.Tests
 
             dynamic totp = Assert.Single(Ok("New-RASMFA -Name ModTotpForRadius -TOTP -DisplayName Code"));
             Assert.Equal("Wrong MFA type.", Refused($"Add-RASMFARadiusAuto -Id {totp.Id} -Command push -Title Push").Message);
+
+            Ok($"Set-RASMFARadiusAuto -Name ModRadius -RadiusAutoId {auto.Id} -Enabled $false; Set-RASMFARadiusAuto -Name ModRadius -RadiusAutoId {auto.Id} -NewTitle Paused");
+            Assert.False((bool)Assert.Single(Ok($"Get-RASMFARadiusAuto -Id {radius.Id}")).Enabled); // a change that leaves Enabled out keeps it
         }
 
         [Fact]
@@ -179,6 +182,7 @@ namespace RASAdmin.Tests
         [InlineData("New-RASAdminAccount -SID S-1-5-21-1", "Failed to translate account.")]
         [InlineData("Set-RASADIntegrationSettings -SiteId 77 -NLAUsername nla", "Failed to retrieve defaults for: AD Integration Settings (Site 77 does not exist.)")]
         [InlineData("Invoke-RASADIntegrationSettings -Validate -EnrollmentServerId 99999", "Failed to validate AD settings error: Sett_VerifyADSettings is not available")]
+        [InlineData("Invoke-RASMFA -ValidateADAccess -ADCustomAttribute mail -UserPrincipalName user@example.test", "Sett_ValidateMFAADAccess is not available")]
         public void MistakesAreRefusedWithTheEnginesError(string script, string message)
         {
             Assert.StartsWith(message, Refused(script).Message);

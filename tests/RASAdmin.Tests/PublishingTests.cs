@@ -237,6 +237,7 @@ namespace RASAdmin.Tests
 
             dynamic theme = Assert.Single(Ok("New-RASTheme -Name ModImages"));
             Assert.Contains(Path.Combine(dir, "workarea0.jpg"), Ok($"Get-RASThemeImage -Id {theme.Id} -DirPath {dir}").Select(p => p.ToString())); // all its images
+            Assert.Equal(Path.Combine(dir, "workarea0.jpg"), Assert.Single(Ok($"Get-RASThemeImage -Id {theme.Id} -DirPath {dir} -ImageType WorkAreaImage")).ToString());
             Ok($"Set-RASTheme -Id {theme.Id} -CompanyLogoFile {jpg} -WorkAreaImage Custom -CustomWorkAreaImageId {banner.Id}");
             Assert.Equal(Path.Combine(dir, "company_logo.jpg"), Assert.Single(Ok($"Get-RASThemeImage -Id {theme.Id} -DirPath {dir} -ImageType CompanyLogo")).ToString());
             Assert.Equal(File.ReadAllBytes(jpg), File.ReadAllBytes(Path.Combine(dir, "company_logo.jpg")));

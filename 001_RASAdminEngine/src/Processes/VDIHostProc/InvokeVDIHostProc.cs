@@ -34,7 +34,7 @@ namespace RASAdminEngine.Processes.VDIHostProc
             switch (InputModel.ParameterSetName)
             {
                 case InputObjectParameterSet:
-                    VDIProcessHelper.ExecuteVDISessionCmd(InputModel.InputObject.ProviderId, InputModel.InputObject.Id, 0, (uint)InputModel.Command,
+                    VDIProcessHelper.ExecuteVDISessionCmd(InputModel.InputObject.ProviderId, InputModel.InputObject.Id, InputModel.InputObject.SiteId, (uint)InputModel.Command,
                         0, "", "", InputModel.InputObject.Name);
                     return null;
 

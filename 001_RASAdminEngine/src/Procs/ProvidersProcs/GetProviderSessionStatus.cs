@@ -33,7 +33,8 @@ namespace RASAdminEngine.Processes.ProviderProc
 
             if (list.Count != 1)
             {
-                return list.SelectMany(h => h.Hosts);
+                return list.SelectMany(h => h.Hosts)
+                    .Where(host => string.IsNullOrEmpty(InputModel.VMId) || host.HostID == InputModel.VMId);
             }
 
             var sys = list.FirstOrDefault();

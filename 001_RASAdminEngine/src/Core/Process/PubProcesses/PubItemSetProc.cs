@@ -208,6 +208,7 @@ namespace RASAdminEngine.Processes.PublishingProc
         protected bool ValidateMaintenanceMessages()
         {
             return (MaintenanceMessage_en_US != null &&
+                     MaintenanceMessage_de_DE != null &&
                      MaintenanceMessage_es_ES != null &&
                      MaintenanceMessage_fr_FR != null &&
                      MaintenanceMessage_it_IT != null &&

@@ -11,7 +11,7 @@ namespace RASAdminEngine.Processes.LogonHoursProc
     public class SetLogonHoursOrderProcModel : ListObjInputModel<LogonHours>
     {
         [Parameter(Position = 0, ParameterSetName = RASConstants.Name, Mandatory = true)]
-        [ValidateServer, RASOptions(ObjectSelector = true)]
+        [ValidateLength, RASOptions(ObjectSelector = true)]
         public string Name { get; set; }
 
         [Parameter(ParameterSetName = RASConstants.Name, Mandatory = false, Position = 1)]

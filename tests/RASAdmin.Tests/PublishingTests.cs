@@ -116,6 +116,9 @@ namespace RASAdmin.Tests
             Ok("Get-RASClientPolicy -Name ModOrderA | Set-RASClientPolicyOrder -Direction Down");
             Assert.Equal((uint)second.Order, (uint)Assert.Single(Ok($"Get-RASClientPolicy -Id {first.Id}")).Order);
             Assert.Equal("Rasobject order: ClientRules", Refused($"Set-RASClientPolicyOrder -Id {first.Id} -Direction Down").Message);
+            dynamic third = Assert.Single(Ok("New-RASClientPolicy -Name 'Mod Order C'"));
+            Ok("Set-RASClientPolicyOrder -Name 'Mod Order C' -Direction Up");
+            Assert.Equal((uint)third.Order, (uint)Assert.Single(Ok($"Get-RASClientPolicy -Id {first.Id}")).Order);
         }
 
         [Fact]

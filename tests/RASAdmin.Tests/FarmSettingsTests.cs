@@ -78,6 +78,8 @@ namespace RASAdmin.Tests
             Assert.Empty(Run("Get-RASLogonHours -Name 'Office hours 11' | Set-RASLogonHoursOrder -Direction Down").Errors);
             Assert.Equal((uint)first.Order, (uint)((dynamic)One("Get-RASLogonHours", ("Id", (uint)third.Id))).Order);
             Assert.Equal("Failed to add: Logon Hours (An object named 'Office hours 11' already exists.)", Error(Run("New-RASLogonHours", ("Name", "Office hours 11"))));
+            Assert.Empty(Run("Set-RASLogonHoursOrder", ("Name", "Office hours 11"), ("Direction", "Up")).Errors);
+            Assert.Equal((uint)first.Order, (uint)((dynamic)One("Get-RASLogonHours", ("Name", "Office hours 11"))).Order);
         }
 
         [Fact]

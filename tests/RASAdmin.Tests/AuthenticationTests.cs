@@ -62,6 +62,8 @@ namespace RASAdmin.Tests
 
             Ok($"Set-RASMFARadiusAuto -Name ModRadius -RadiusAutoId {auto.Id} -Enabled $false; Set-RASMFARadiusAuto -Name ModRadius -RadiusAutoId {auto.Id} -NewTitle Paused");
             Assert.False((bool)Assert.Single(Ok($"Get-RASMFARadiusAuto -Id {radius.Id}")).Enabled); // a change that leaves Enabled out keeps it
+            Ok($"Add-RASMFARadiusAttr -Id {radius.Id} -AttributeType IP -VendorID 0 -AttributeID 8 -Value 192.168.1.10 -RadiusAttrName Framed-IP-Address -Vendor IETF");
+            Assert.Equal("192.168.1.10", (string)Assert.Single(Ok($"Get-RASMFARadiusAttr -Id {radius.Id}")).Value);
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace RASAdminEngine.Core.OutputModels.ClientRulesPolicy.Session.LocalDevice
 
             CamerasIDs = RASSerialize.CSVList(CamerasIDs, bLoad, ref parentNode, "CamerasIDs", ';');
 
-            if (CamerasIDs.Count > 0)
+            if (CamerasIDs.Count == 0)
             {
                 VideoCaptureUseAllDevices = true;
             }

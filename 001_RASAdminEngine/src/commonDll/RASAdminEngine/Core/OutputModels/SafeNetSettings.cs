@@ -62,12 +62,12 @@ namespace RASAdminEngine.Core.OutputModels
 
             result = AuthMode.CompareTo(cast.AuthMode);
             if (result != 0) return result;
-            result = OTPServiceURL.CompareTo(cast.OTPServiceURL);
+            result = string.Compare(OTPServiceURL, cast.OTPServiceURL);
             if (result != 0) return result;
-            result = UserRepository.CompareTo(cast.UserRepository);
+            result = string.Compare(UserRepository, cast.UserRepository);
             if (result != 0) return result;
 
-            return TMSWebApiURL.CompareTo(cast.TMSWebApiURL);
+            return string.Compare(TMSWebApiURL, cast.TMSWebApiURL);
         }
 
         public int CompareTo(SafeNetSettings other)

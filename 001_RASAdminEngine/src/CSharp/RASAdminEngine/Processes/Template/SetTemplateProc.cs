@@ -338,7 +338,7 @@ namespace RASAdminEngine.Processes.TemplateProc
                 session.Log(verboseMsg.Replace("%s", "Preparation"), LogLevel.Verbose);
             }
 
-            if (model.InheritDefaultOptimizationSettings != null || InheritDefaultOptimizationSettings != null)
+            if (InheritDefaultOptimizationSettings != null)
                 model.InheritDefaultOptimizationSettings = InheritDefaultOptimizationSettings;
 
             return true;

@@ -108,10 +108,14 @@ namespace RASAdminEngine.Processes.PAProc
             if (selectedPA != null)
             {
                 if (selectedPA.Priority == 0)
+                {
+                    ListsProcessHelper.UnlockObj(selectedPA);
                     throw new RASOperationException("Cannot delete Master Publishing agent.", RASErrorCategory.InvalidOperation);
+                }
                 if (selectedPA.MarkedForDeletion)
                 {
                     CurrentSession.Log("Publishing agent '" + selectedPA.Server + "' is already 'MarkedForDeletion'.", LogLevel.Warning);
+                    ListsProcessHelper.UnlockObj(selectedPA);
                 }
                 else
                 {

@@ -140,6 +140,14 @@ namespace RASAdmin.Tests
             // adding lets the administrator view and modify too
             Assert.Equal("View, Modify, Add", permission.SitePermissions[0].Publishing.SitePermission.Permissions.ToString());
             Assert.Equal("View", permission.GlobalPermissions.Monitoring.Permissions.ToString());
+
+            // the same type on a second site is that site's own: the first site's permission stays
+            uint site = One("New-RASSite -Name a-perm-site2 -Server 127.0.0.31 -NoInstall").Id;
+            Ok($"Set-RASCustomPermission -AdminId 100 -SiteId {site} -ObjectType Publishing -Permissions View");
+            string Publishing(uint id) => One($"((Get-RASCustomPermission -AdminId 100).SitePermissions | Where-Object SiteId -eq {id}).Publishing.SitePermission.Permissions").ToString();
+            Assert.Equal("View, Modify, Add", Publishing(1));
+            Assert.Equal("View", Publishing(site));
+            Ok($"Remove-RASSite -Id {site}");
         }
 
         [Fact]

@@ -43,6 +43,11 @@ namespace RASAdmin.Tests
 
             Assert.Empty(Run("Remove-RASProvider", ("Id", id)).Errors);
             Assert.Equal($"Object was not found: Provider ({id})", Error("Get-RASProvider", ("Id", id)));
+
+            // an AWS EC2 provider is changed without naming its location again
+            uint aws = One("New-RASProvider -Name aws-a8 -AWSEC2 -AWSEC2Version AWSEC2 -AccessKeyID AKIAEXAMPLE -SecretAccessKey (ConvertTo-SecureString s -AsPlainText -Force)").Id;
+            Assert.Empty(Run("Set-RASProvider", ("Id", aws), ("Description", "aws changed")).Errors);
+            Assert.Equal("aws changed", (string)One("Get-RASProvider", ("Id", aws)).Description);
         }
 
         [Fact]

@@ -36,6 +36,18 @@ public class ProcessHubTests(WebAdminHost host)
         var sessions = await RequestAsync(connection, responses, "Get-AdminSession", "2", new { });
         Assert.Equal("get-adminsession", sessions.GetProperty("cmd").GetString().ToLowerInvariant());
         Assert.NotEmpty(sessions.GetProperty("data").EnumerateArray());
+
+        // a VDI host pool member is removed on that session, as the web console removes it
+        var client = await host.LoggedOnClientAsync();
+        var created = System.Net.HttpStatusCode.Created;
+        var pool = await HttpAnswer.Send(client, "POST", "api/VDI/HostPool", "{\"name\":\"PoolHub8\",\"provisioningType\":\"Standalone\"}", created);
+        var provider = await HttpAnswer.Send(client, "POST", "api/Provider/hyperv", "{\"server\":\"hv-hub8.example.lan\",\"providerUsername\":\"root\",\"providerPassword\":\"pw\",\"hyperVVersion\":\"Win2019Std\"}", created);
+        string members = $"api/VDI/HostPool/{pool.GetProperty("id")}/Members";
+        await HttpAnswer.Send(client, "POST", members, $"{{\"type\":\"AllHostsInProvider\",\"name\":\"all\",\"providerId\":{provider.GetProperty("id")}}}", created);
+        var member = Assert.Single((await HttpAnswer.Json(await client.GetAsync(members))).EnumerateArray());
+        var removed = await RequestAsync(connection, responses, "Remove-VDIHostPoolMember", "3", new { vdiHostPoolId = pool.GetProperty("id").GetUInt32(), id = member.GetProperty("id").GetUInt32() });
+        Assert.Equal(JsonValueKind.Null, removed.GetProperty("error").ValueKind);
+        Assert.Empty((await HttpAnswer.Json(await client.GetAsync(members))).EnumerateArray());
     }
 
     internal static async Task<JsonElement> RequestAsync(HubConnection connection, Channel<JsonElement> responses, string cmd, string tid, object parameters)

@@ -21,6 +21,8 @@ namespace RASAdminEngine.Core.OutputModels.MFA
                     return ErrorType.TimeFormatInvalid;
 
                 double total = date.ToUniversalTime().Subtract(epochStart).TotalSeconds;
+                if (Math.Abs(total) > int.MaxValue)
+                    return ErrorType.TimeFormatInvalid;
                 epoch = Convert.ToInt32(total);
             }
             return ErrorType.OK;

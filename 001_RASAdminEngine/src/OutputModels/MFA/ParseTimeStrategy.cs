@@ -12,6 +12,8 @@ namespace RASAdminEngine.Core.OutputModels.MFA
                 DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
                 double total = dateFormat.ToUniversalTime().Subtract(epoch).TotalSeconds;
+                if (Math.Abs(total) > int.MaxValue)
+                    return string.Empty;
                 return string.Format("0x{0:x6}", Convert.ToInt32(total));
             }
             else

@@ -110,6 +110,8 @@ namespace RASAdmin.Tests
             Assert.Equal("Request", request.Type.ToString());
             Assert.Equal(Admin, (string)request.AdminCreate);
             Assert.InRange((DateTime)request.TimeCreate, DateTime.Now.AddMinutes(-1), DateTime.Now);
+            Assert.Empty(Run($"Set-RASCertificate -Id {request.Id} -Description requested").Errors);
+            Assert.Equal((string)request.Request, (string)One($"Get-RASCertificate -Id {request.Id}").Request);
             using RSA caKey = RSA.Create(2048);
             using X509Certificate2 ca = new CertificateRequest("CN=a7 CA", caKey, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1).CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(30));
             var toSign = CertificateRequest.LoadSigningRequestPem(File.ReadAllText(csr), HashAlgorithmName.SHA256, CertificateRequestLoadOptions.Default, RSASignaturePadding.Pkcs1);

@@ -231,6 +231,7 @@ namespace RASAdmin.Tests
 
             Assert.Contains("Failed to send RDS host command: Drain", Assert.Single(result.Errors).Exception.Message);
             Assert.Empty(Run("Get-RASRDSession").Output);
+            Assert.Contains("Failed to send RDS host command: Drain", Assert.Single(Run($"Get-RASRDSHost -Id {host.Id} | Invoke-RASRDSHostCmd -Command Drain").Errors).Exception.Message);
         }
     }
 }

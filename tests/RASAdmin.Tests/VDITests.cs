@@ -176,6 +176,8 @@ namespace RASAdmin.Tests
             Assert.Equal("Gold changed", $"{gold.Name} {gold.Description}");
             Assert.Equal(new uint[] { 1 }, (List<uint>)gold.TagIds);
             Assert.Equal("OK", One("Get-RASTemplateVersionStatus", Of(("Id", 2u))).Status.ToString());
+            Assert.Empty(Run("Set-RASTemplateVersion", Of(("Id", 1u), ("TagId1", false))).Errors);
+            Assert.Equal(new uint[] { 1 }, (List<uint>)One("Get-RASTemplateVersion", Of(("Id", 2u))).TagIds);
 
             Assert.Empty(Run("Remove-RASTemplateVersion", Of(("Id", 1u))).Errors);
             Assert.Equal("Gold", (string)One("Get-RASTemplateVersion", Of()).Name);

@@ -63,6 +63,11 @@ namespace VDIBackend.AWSEC2.Queries
         {
             List<GuestInfo> guests = [];
 
+            if (ids.Count == 0)
+            {
+                return guests;
+            }
+
             MultipleGuestCollector<GuestInfo> collector = new(guests, m_ParseGuest, new ExpectedGuestCollector(ids));
 
             DescribeInstancesRequest request = new DescribeInstancesRequest()

@@ -20,12 +20,12 @@ namespace WebAdminService.API.REST.Core.Models
 
         public static bool operator ==(ErrorResponse lvalue, ErrorResponse rValue)
         {
-            return lvalue.Code == rValue.Code && lvalue.Message.Equals(rValue.Message, StringComparison.CurrentCulture);
+            return lvalue.Code == rValue.Code && string.Equals(lvalue.Message, rValue.Message, StringComparison.CurrentCulture);
         }
 
         public static bool operator !=(ErrorResponse lvalue, ErrorResponse rValue)
         {
-            return lvalue.Code != rValue.Code || !lvalue.Message.Equals(rValue.Message, StringComparison.CurrentCulture);
+            return !(lvalue == rValue);
         }
 
         public bool Equals(ErrorResponse other)

@@ -60,9 +60,10 @@ public class ExceptionHandler
         }
         catch (Exception ex)
         {
+            logger?.LogError(ex, "Internal Server error.");
             httpContext.Response.ContentType = "application/json";
             httpContext.Response.StatusCode = 500;
-            await httpContext.Response.WriteAsync(JObject.FromObject(new ErrorResponse("Internal Server error. " + ex.Message)).ToString()).ConfigureAwait(true);
+            await httpContext.Response.WriteAsync(JObject.FromObject(new ErrorResponse("Internal Server error.")).ToString()).ConfigureAwait(true);
         }
     }
 

@@ -74,7 +74,7 @@ public class CostInsightsHost : WebApplicationFactory<Program>
 /// </summary>
 public class RetailPrices : DispatchProxy
 {
-    public static readonly Dictionary<string, decimal> PerCurrency = new() { ["USD"] = 2.00m, ["EUR"] = 1.70m };
+    public static readonly Dictionary<string, decimal> PerCurrency = new() { ["USD"] = 2.00m, ["EUR"] = 1.70m, ["KWD"] = 0.61m };
 
     public static IAzureManager Create() => Create<IAzureManager, RetailPrices>();
 

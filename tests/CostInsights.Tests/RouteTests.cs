@@ -119,5 +119,9 @@ public class RouteTests : IClassFixture<CostInsightsHost>
         Assert.Equal("USD", rate.RootElement.GetProperty("from").GetString());
         Assert.Equal("EUR", rate.RootElement.GetProperty("to").GetString());
         Assert.Equal(0.85m, rate.RootElement.GetProperty("exchangeRate").GetDecimal());
+
+        // A rate well below one keeps its digits: 0.61 / 2.00.
+        using var small = JsonDocument.Parse(await client.GetStringAsync("api/Currency/ExchangeRate?currencyCode=KWD"));
+        Assert.Equal(0.305m, small.RootElement.GetProperty("exchangeRate").GetDecimal());
     }
 }

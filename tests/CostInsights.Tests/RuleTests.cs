@@ -6,6 +6,7 @@ using CostInsights.Domain.DTOs;
 using CostInsights.Domain.DTOs.CostInsightsSettings;
 using CostInsights.Domain.Enums;
 using CostInsights.Infrastructure.Interfaces;
+using CostInsights.Infrastructure.Persistency.UnitOfWorks;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using RAS.KernelLib.Exceptions;
@@ -136,5 +137,15 @@ public class RuleTests : IClassFixture<CostInsightsHost>
         var retrievalTime = new RetrievalTimeConfig { Hour = hour, Minute = minute };
 
         Assert.Equal(new TimeSpan(expectedHour, expectedMinute, 0), retrievalTime.ValidateAzureTime(NullLogger.Instance));
+    }
+
+    [Fact]
+    public void Idle_time_of_a_powered_on_window_is_only_what_no_session_covers_within_it()
+    {
+        var on = new DateTime(2026, 1, 5, 8, 0, 0);
+        RDSessionDto Session(int from, int to) => new() { Started = on.AddHours(from), Ended = on.AddHours(to) };
+
+        Assert.Equal(TimeSpan.Zero, UnitOfWorkHelper.GetActiveTimeWithNoSessions([Session(-1, 3)], on, on.AddHours(2)));
+        Assert.Equal(TimeSpan.FromHours(1), UnitOfWorkHelper.GetActiveTimeWithNoSessions([Session(-1, 1)], on, on.AddHours(2)));
     }
 }

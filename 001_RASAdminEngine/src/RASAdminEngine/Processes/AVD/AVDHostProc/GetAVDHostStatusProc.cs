@@ -17,7 +17,7 @@ namespace RASAdminEngine.Processes.AVDHostProc
     {
         [Parameter(Position = 0, Mandatory = false, ParameterSetName = ParameterSetId.PROVIDERID)]
         [Parameter(Position = 0, Mandatory = true, ParameterSetName = ParameterSetId.HOST_ID)]
-        [Parameter(Position = 0, Mandatory = true, ParameterSetName = ParameterSetId.INPUTOBJECT)]
+        [Parameter(Mandatory = true, ParameterSetName = ParameterSetId.INPUTOBJECT)]
         [ValidateRange]
         [RASOptions(HiddenInREST = true)]
         public uint? ProviderId { get; set; }

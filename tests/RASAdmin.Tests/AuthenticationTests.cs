@@ -59,6 +59,11 @@ namespace RASAdmin.Tests
 
             dynamic totp = Assert.Single(Ok("New-RASMFA -Name ModTotpForRadius -TOTP -DisplayName Code"));
             Assert.Equal("Wrong MFA type.", Refused($"Add-RASMFARadiusAuto -Id {totp.Id} -Command push -Title Push").Message);
+
+            Ok($"Set-RASMFARadiusAuto -Name ModRadius -RadiusAutoId {auto.Id} -Enabled $false; Set-RASMFARadiusAuto -Name ModRadius -RadiusAutoId {auto.Id} -NewTitle Paused");
+            Assert.False((bool)Assert.Single(Ok($"Get-RASMFARadiusAuto -Id {radius.Id}")).Enabled); // a change that leaves Enabled out keeps it
+            Ok($"Add-RASMFARadiusAttr -Id {radius.Id} -AttributeType IP -VendorID 0 -AttributeID 8 -Value 192.168.1.10 -RadiusAttrName Framed-IP-Address -Vendor IETF");
+            Assert.Equal("192.168.1.10", (string)Assert.Single(Ok($"Get-RASMFARadiusAttr -Id {radius.Id}")).Value);
         }
 
         [Fact]
@@ -135,6 +140,14 @@ namespace RASAdmin.Tests
             // adding lets the administrator view and modify too
             Assert.Equal("View, Modify, Add", permission.SitePermissions[0].Publishing.SitePermission.Permissions.ToString());
             Assert.Equal("View", permission.GlobalPermissions.Monitoring.Permissions.ToString());
+
+            // the same type on a second site is that site's own: the first site's permission stays
+            uint site = One("New-RASSite -Name a-perm-site2 -Server 127.0.0.31 -NoInstall").Id;
+            Ok($"Set-RASCustomPermission -AdminId 100 -SiteId {site} -ObjectType Publishing -Permissions View");
+            string Publishing(uint id) => One($"((Get-RASCustomPermission -AdminId 100).SitePermissions | Where-Object SiteId -eq {id}).Publishing.SitePermission.Permissions").ToString();
+            Assert.Equal("View, Modify, Add", Publishing(1));
+            Assert.Equal("View", Publishing(site));
+            Ok($"Remove-RASSite -Id {site}");
         }
 
         [Fact]
@@ -179,6 +192,7 @@ namespace RASAdmin.Tests
         [InlineData("New-RASAdminAccount -SID S-1-5-21-1", "Failed to translate account.")]
         [InlineData("Set-RASADIntegrationSettings -SiteId 77 -NLAUsername nla", "Failed to retrieve defaults for: AD Integration Settings (Site 77 does not exist.)")]
         [InlineData("Invoke-RASADIntegrationSettings -Validate -EnrollmentServerId 99999", "Failed to validate AD settings error: Sett_VerifyADSettings is not available")]
+        [InlineData("Invoke-RASMFA -ValidateADAccess -ADCustomAttribute mail -UserPrincipalName user@example.test", "Sett_ValidateMFAADAccess is not available")]
         public void MistakesAreRefusedWithTheEnginesError(string script, string message)
         {
             Assert.StartsWith(message, Refused(script).Message);

@@ -116,6 +116,9 @@ namespace RASAdmin.Tests
             Ok("Get-RASClientPolicy -Name ModOrderA | Set-RASClientPolicyOrder -Direction Down");
             Assert.Equal((uint)second.Order, (uint)Assert.Single(Ok($"Get-RASClientPolicy -Id {first.Id}")).Order);
             Assert.Equal("Rasobject order: ClientRules", Refused($"Set-RASClientPolicyOrder -Id {first.Id} -Direction Down").Message);
+            dynamic third = Assert.Single(Ok("New-RASClientPolicy -Name 'Mod Order C'"));
+            Ok("Set-RASClientPolicyOrder -Name 'Mod Order C' -Direction Up");
+            Assert.Equal((uint)third.Order, (uint)Assert.Single(Ok($"Get-RASClientPolicy -Id {first.Id}")).Order);
         }
 
         [Fact]
@@ -237,6 +240,7 @@ namespace RASAdmin.Tests
 
             dynamic theme = Assert.Single(Ok("New-RASTheme -Name ModImages"));
             Assert.Contains(Path.Combine(dir, "workarea0.jpg"), Ok($"Get-RASThemeImage -Id {theme.Id} -DirPath {dir}").Select(p => p.ToString())); // all its images
+            Assert.Equal(Path.Combine(dir, "workarea0.jpg"), Assert.Single(Ok($"Get-RASThemeImage -Id {theme.Id} -DirPath {dir} -ImageType WorkAreaImage")).ToString());
             Ok($"Set-RASTheme -Id {theme.Id} -CompanyLogoFile {jpg} -WorkAreaImage Custom -CustomWorkAreaImageId {banner.Id}");
             Assert.Equal(Path.Combine(dir, "company_logo.jpg"), Assert.Single(Ok($"Get-RASThemeImage -Id {theme.Id} -DirPath {dir} -ImageType CompanyLogo")).ToString());
             Assert.Equal(File.ReadAllBytes(jpg), File.ReadAllBytes(Path.Combine(dir, "company_logo.jpg")));

@@ -257,7 +257,7 @@ namespace RASAdminEngine.Processes.TemplateProc
                 }
 
                 if (model.Advanced.AWS != null)
-                    model.Advanced.AWS.InstanceType = InstanceType;
+                    model.Advanced.AWS.InstanceType = InstanceType ?? model.Advanced.AWS.InstanceType;
                 else if (InstanceType != null)
                     session.Log(verboseMsg.Replace("%s", "Advanced AWS"), LogLevel.Verbose);
                 if (model.Advanced.Azure != null)
@@ -338,7 +338,7 @@ namespace RASAdminEngine.Processes.TemplateProc
                 session.Log(verboseMsg.Replace("%s", "Preparation"), LogLevel.Verbose);
             }
 
-            if (model.InheritDefaultOptimizationSettings != null || InheritDefaultOptimizationSettings != null)
+            if (InheritDefaultOptimizationSettings != null)
                 model.InheritDefaultOptimizationSettings = InheritDefaultOptimizationSettings;
 
             return true;

@@ -48,8 +48,8 @@ namespace RASAdminEngine.Processes.AutoUpgradeProc.MessagesProc
             schedMsg.SendMsgSecs = SendMsgSecs ?? schedMsg.SendMsgSecs;
             schedMsg.SendMsgWhen = SendMsgWhen ?? schedMsg.SendMsgWhen;
 
-            var mcTs = model.Messages.Where(Sm => Sm.SendMsgSecs == schedMsg.SendMsgSecs && Sm.SendMsgWhen == schedMsg.SendMsgWhen && Sm.Id != MessageId).FirstOrDefault();
-            if (mcTs != null) throw new RASOperationException(ErrorCode.AdminEngine_ResourceExists, ResourceName.IDS_MESSAGE_ALREADY_EXISTS);
+            var clashingMessage = model.Messages.Where(Sm => Sm.SendMsgSecs == schedMsg.SendMsgSecs && Sm.SendMsgWhen == schedMsg.SendMsgWhen && Sm.Id != MessageId).FirstOrDefault();
+            if (clashingMessage != null) throw new RASOperationException(ErrorCode.AdminEngine_ResourceExists, ResourceName.IDS_MESSAGE_ALREADY_EXISTS);
 
             return true;
         }

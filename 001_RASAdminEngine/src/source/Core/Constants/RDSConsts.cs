@@ -10,13 +10,13 @@ namespace RASAdminEngine.Core.CppConstants
         public const string P_E_LB_LICKEYINDEX = "LicKeyIndex";
         public const int P_D_LB_LICKEYINDEX = (int)0;
         public const string P_E_LB_CURRENTMACADDRESSRANGE = "CurMacRange";
-        public const int P_D_LB_CURRENTMACADDRESSRANGE = (int)0;
+        public const int P_D_LB_CURRENTMACADDRESSRANGE = 0;
 
         public const string P_K_LOADBALANCER = "LoadBalancer";
         public const string P_E_LB_METHOD = "Method";
-        public const int P_V_LB_METHOD_RESOURCE = (int)0;
-        public const int P_V_LB_METHOD_ROUNDROBIN = (int)1;
-        public const int P_D_LB_METHOD = (int)0;
+        public const int P_V_LB_METHOD_RESOURCE = 0;
+        public const int P_V_LB_METHOD_ROUNDROBIN = 1;
+        public const int P_D_LB_METHOD = 0;
         public const string P_E_LB_TRIGVALUE = "TrigValue";
         public const int P_D_LB_TRIGVALUE = 95;
         public const string P_E_LB_CPU_EXCLUDELIST = "CPUExcludeList";
@@ -105,10 +105,10 @@ namespace RASAdminEngine.Core.CppConstants
         public const string P_E_LB_USEREMOTEAPPSIFAVAIL = "UseRemoteApps";
         public const bool P_D_LB_USEREMOTEAPPSIFAVAIL = false;
         public const string P_E_LB_ENABLEAPPMONITOR = "AppMonitor";
-        public const int P_V_LB_ENABLEAPPMONITOR_OFF = (int)0;
-        public const int P_V_LB_ENABLEAPPMONITOR_ALL = (int)1;
-        public const int P_V_LB_ENABLEAPPMONITOR_PUBLISHEDONLY = (int)2;
-        public const int P_D_LB_ENABLEAPPMONITOR = (int)P_V_LB_ENABLEAPPMONITOR_ALL;
+        public const int P_V_LB_ENABLEAPPMONITOR_OFF = 0;
+        public const int P_V_LB_ENABLEAPPMONITOR_ALL = 1;
+        public const int P_V_LB_ENABLEAPPMONITOR_PUBLISHEDONLY = 2;
+        public const int P_D_LB_ENABLEAPPMONITOR = P_V_LB_ENABLEAPPMONITOR_ALL;
         public const string P_E_LB_PREFPAIDOVERRIDE = "PrefPAIDOverride";
         public const int P_D_LB_PREFPAIDOVERRIDE = 0;
         public const string P_E_LB_ALLOWFT = "AllowFT";
@@ -130,11 +130,11 @@ namespace RASAdminEngine.Core.CppConstants
         public const bool P_D_LB_SHELLURLNAMESPACE = true;
 
         public const string P_E_LB_DRAGANDDROPMODE = "AllowDragAndDrop";
-        public const int P_V_DRAGANDDROP_DISABLED = (int)0;
-        public const int P_V_DRAGANDDROP_CLIENT_TO_SERVER = (int)1;
-        public const int P_V_DRAGANDDROP_SERVER_TO_CLIENT = (int)2;
-        public const int P_V_DRAGANDDROP_BIDIRECTIONAL = (int)3;
-        public const int P_D_LB_DRAGANDDROPMODE = (int)P_V_DRAGANDDROP_CLIENT_TO_SERVER;
+        public const int P_V_DRAGANDDROP_DISABLED = 0;
+        public const int P_V_DRAGANDDROP_CLIENT_TO_SERVER = 1;
+        public const int P_V_DRAGANDDROP_SERVER_TO_CLIENT = 2;
+        public const int P_V_DRAGANDDROP_BIDIRECTIONAL = 3;
+        public const int P_D_LB_DRAGANDDROPMODE = P_V_DRAGANDDROP_CLIENT_TO_SERVER;
 
         public const string P_E_LB_ENABLEZORDER = "EnableZOrder";
         public const bool P_D_LB_ENABLEZORDER = false;
@@ -171,21 +171,21 @@ namespace RASAdminEngine.Core.CppConstants
         public const string P_E_LB_EXCLUDED_FONTS = "ExcludedFonts";
         public const string P_E_LB_AUTOINSTALL_FONTS = "AutoInstallFonts";
         public const string P_E_LB_SESSION_DISCONNECT_TIMEOUT = "SessionTimeout";
-        public const int P_V_LB_SESSION_DISCONNECT_NEVER = (int)0;
-        public const int P_V_LB_SESSION_DISCONNECT_MIN = (int)15;
+        public const int P_V_LB_SESSION_DISCONNECT_NEVER = 0;
+        public const int P_V_LB_SESSION_DISCONNECT_MIN = 15;
         public const int P_D_LB_SESSION_DISCONNECT_TIMEOUT = 25;
 
         public const string P_E_LB_SESSION_LOGOFF_TIMEOUT = "SessionLogoffTimeout";
-        public const int P_V_LB_SESSION_LOGOFF_NEVER = (int)0;
+        public const int P_V_LB_SESSION_LOGOFF_NEVER = 0;
         public const uint P_V_LB_SESSION_LOGOFF_IMMEDIATE = (uint)1;
-        public const int P_V_LB_SESSION_LOGOFF_MIN = (int)15;
+        public const int P_V_LB_SESSION_LOGOFF_MIN = 15;
         public const uint P_D_LB_SESSION_LOGOFF_TIMEOUT = (uint)1;
 
         public const string P_E_LB_ENABLED = "Enabled";
         public const string P_E_LB_TYPE = "Type";
-        public const int P_V_LB_TYPE_RDP = (int)0;
-        public const int P_V_LB_TYPE_ICA = (int)1;
-        public const int P_V_LB_TYPE_BOTH = (int)2;
+        public const int P_V_LB_TYPE_RDP = 0;
+        public const int P_V_LB_TYPE_ICA = 1;
+        public const int P_V_LB_TYPE_BOTH = 2;
         public const string P_E_LB_PORTRDP = "PortRDP";
         public const string P_E_LB_DIRECTADDY = "Direct";
         public const string P_E_LB_PORTICA = "PortICA";
@@ -193,14 +193,14 @@ namespace RASAdminEngine.Core.CppConstants
         public const string P_E_LB_SERVERSCOUNT = "ServerIndex";
         public const string P_E_LB_RDPSERVERSGROUPCOUNT = "RDPServersGroupIndex";
         public const string P_E_LB_SHELL_VER = "ShellVersion";
-        public const int P_V_LB_SHELL_V1 = (int)1;
-        public const int P_V_LB_SHELL_V2 = (int)2;
-        public const int P_D_LB_SHELL_VER = (int)P_V_LB_SHELL_V2;
+        public const int P_V_LB_SHELL_V1 = 1;
+        public const int P_V_LB_SHELL_V2 = 2;
+        public const int P_D_LB_SHELL_VER = P_V_LB_SHELL_V2;
 
-        public const int P_V_SESSION_ENABLELOGONS = (int)0;
-        public const int P_V_SESSION_DRAINUNTILRESTART = (int)1;
-        public const int P_V_SESSION_DRAIN = (int)2;
-        public const int P_V_SESSION_DISABLELOGONSRECONNS = (int)3;
+        public const int P_V_SESSION_ENABLELOGONS = 0;
+        public const int P_V_SESSION_DRAINUNTILRESTART = 1;
+        public const int P_V_SESSION_DRAIN = 2;
+        public const int P_V_SESSION_DISABLELOGONSRECONNS = 3;
 
         public const string P_E_LB_SITEID = "SiteID";
 

@@ -55,7 +55,7 @@ namespace RASAdminEngine.Processes.VMProc
                     throw new RASOperationException(ErrorCode.AdminEngine_InvalidArgument, ResourceName.IDS_BAD_PARAMETER_SET_NAME);
             }
 
-            var VMs = VDIProcessHelper.GetVMList<BaseVM>(InputModel.Id, (uint)InputModel.ProviderId, 0);
+            var VMs = VDIProcessHelper.GetVMList<BaseVM>(InputModel.Id, InputModel.ProviderId, 0);
 
             if (VMs.Count == 0)
             {

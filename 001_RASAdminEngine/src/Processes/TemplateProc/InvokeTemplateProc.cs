@@ -86,7 +86,7 @@ namespace RASAdminEngine.Processes.TemplateProc
         public override bool ValidateInputModel()
         {
             // If we use RecreateHosts, we must use either of the options --all or --vdihostid
-            if (Command == TemplateCmd.RecreateHosts && ((bool)!RecreateAllHosts && string.IsNullOrEmpty(VDIHostId)
+            if (Command == TemplateCmd.RecreateHosts && (!RecreateAllHosts && string.IsNullOrEmpty(VDIHostId)
                 || (bool)RecreateAllHosts && !string.IsNullOrEmpty(VDIHostId)))
             {
                     throw new RASOperationException(Core.Exceptions.ErrorCode.AdminEngine_InvalidArgument, 

@@ -164,7 +164,7 @@ namespace RASAdminEngine.Processes.ConnectionBrokerProc
             bool bForcedSession = CurrentSession.GetIsSessionForced();
             if (!bForcedSession)
             {                
-                ServerStatusInfo status = (ServerStatusInfo)GetStatus(connectionBroker.Id, typeof(ConnectionBrokerSysInfo));
+                ServerStatusInfo status = GetStatus(connectionBroker.Id, typeof(ConnectionBrokerSysInfo));
                 agentState = status.AgentState;
             }
 

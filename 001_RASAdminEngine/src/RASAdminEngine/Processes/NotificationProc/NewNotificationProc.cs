@@ -106,12 +106,12 @@ namespace RASAdminEngine.Processes.NotificationProc
             {
                 // Set wait until recovered automatically if enable interval is not true
                 model.EnableInterval = EnableInterval;
-                model.WaitUntilRecovered = !(bool)model.EnableInterval;
+                model.WaitUntilRecovered = !model.EnableInterval;
             }
             if (BoundParameters.Contains(nameof(WaitUntilRecovered)))
             {
                 model.WaitUntilRecovered = WaitUntilRecovered;
-                model.EnableInterval = !(bool)model.WaitUntilRecovered;
+                model.EnableInterval = !model.WaitUntilRecovered;
             }
             model.AllServers = AllServers.GetValueOrDefault(model.AllServers);
             model.TargetIds = TargetIds ?? new List<uint>();
@@ -132,7 +132,7 @@ namespace RASAdminEngine.Processes.NotificationProc
 
         public override bool ValidateInputModel()
         {
-            var notificationModel = (NewNotificationProcModel)this;
+            var notificationModel = this;
             notificationModel.ValidateNotificationCriteria(notificationModel.Type);
             if (notificationModel.BoundParameters.Contains(nameof(EnableInterval)) &&
                 notificationModel.BoundParameters.Contains(nameof(WaitUntilRecovered)))

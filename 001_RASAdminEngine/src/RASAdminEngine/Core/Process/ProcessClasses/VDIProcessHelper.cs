@@ -217,7 +217,7 @@ namespace RASAdminEngine.Core.Process
 
         internal void RemoveVDIHostObj(RemoveVDIHostProcModel model, string Password = "")
         {
-            VDIHost hostFromTemplateObj = (VDIHost)GetVDIHostObj<VDIHost>(0, model.ProviderId, model.Id);
+            VDIHost hostFromTemplateObj = GetVDIHostObj<VDIHost>(0, model.ProviderId, model.Id);
             bool isRealHost = !hostFromTemplateObj.Id.StartsWith("fake_guest_agent_for_integration_testing", StringComparison.CurrentCultureIgnoreCase);
             string vmName = hostFromTemplateObj.Name;
             if (String.Compare(vmName, "%Default%", StringComparison.CurrentCultureIgnoreCase) == 0) vmName = ""; //If no VMName is specified, then set as default as empty

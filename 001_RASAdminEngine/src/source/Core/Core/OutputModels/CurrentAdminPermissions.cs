@@ -178,7 +178,7 @@ namespace RASAdminEngine.Core.OutputModels
                             cp.Serialize(bLoad, ref permissionsNode);
 
                             CustomPermission = new CustomPermission();
-                            CustomPermission = (CustomPermission)PermProcessHelper.ParseObj(cp);
+                            CustomPermission = PermProcessHelper.ParseObj(cp);
                             break;
                         }
                     default: break;

@@ -21,7 +21,7 @@ namespace RASAdminEngine.Core.OutputModels.Assignment.Criteria
         /// </summary>
         public DevicesCriteria Devices
         {
-            get { return (DevicesCriteria)m_Devices; }
+            get { return m_Devices; }
             internal set { m_Devices = value; }
         }
         

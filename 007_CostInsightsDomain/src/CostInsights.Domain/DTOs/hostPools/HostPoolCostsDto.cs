@@ -29,13 +29,13 @@ namespace CostInsights.Domain.DTOs.HostPools
             logger.LogTrace("Calculating Hostpool {HostPoolId} costs\nfrom cache {cacheId}\nwith exchange rate: {exchangeRate}.", cache.HostPoolId, cache.Id, exchangeRate.LogObject());
             VirtualMachineType ??= cache.VirtualMachineType;
             if (!VirtualMachineType.Contains(cache.VirtualMachineType)) VirtualMachineType = $"{VirtualMachineType}, {cache.VirtualMachineType}";
-            HostPoolCost += Math.Round(cache.Cost * (decimal)exchangeRate.ExchangeRate, roundingDecimals);
-            ComputeCost += Math.Round(cache.ComputeCost * (decimal)exchangeRate.ExchangeRate, roundingDecimals);
-            StorageCost += Math.Round(cache.StorageCost * (decimal)exchangeRate.ExchangeRate, roundingDecimals);
-            NetworkCost += Math.Round(cache.NetworkCost * (decimal)exchangeRate.ExchangeRate, roundingDecimals);
-            RASCurrentSavings += Math.Round(cache.RASCurrentSavings * (decimal)exchangeRate.ExchangeRate, roundingDecimals);
-            RASPotentialSavings += Math.Round(cache.RASPotentialSavings * (decimal)exchangeRate.ExchangeRate, roundingDecimals);
-            InfrastructureCost += Math.Round(cache.InfrastructureCost * (decimal)exchangeRate.ExchangeRate, roundingDecimals);
+            HostPoolCost += Math.Round(cache.Cost * exchangeRate.ExchangeRate, roundingDecimals);
+            ComputeCost += Math.Round(cache.ComputeCost * exchangeRate.ExchangeRate, roundingDecimals);
+            StorageCost += Math.Round(cache.StorageCost * exchangeRate.ExchangeRate, roundingDecimals);
+            NetworkCost += Math.Round(cache.NetworkCost * exchangeRate.ExchangeRate, roundingDecimals);
+            RASCurrentSavings += Math.Round(cache.RASCurrentSavings * exchangeRate.ExchangeRate, roundingDecimals);
+            RASPotentialSavings += Math.Round(cache.RASPotentialSavings * exchangeRate.ExchangeRate, roundingDecimals);
+            InfrastructureCost += Math.Round(cache.InfrastructureCost * exchangeRate.ExchangeRate, roundingDecimals);
             MaxNoOfSessionHosts = MaxNoOfSessionHosts > cache.TotalNumberOfSessions ? MaxNoOfSessionHosts : cache.TotalNumberOfSessions;
             MaxNoOfActiveUsers = MaxNoOfActiveUsers > cache.TotalNumberOfUsers ? MaxNoOfActiveUsers : cache.TotalNumberOfUsers;
             TotalCostPerUser = Math.Round(MaxNoOfActiveUsers == 0 ? 0 : HostPoolCost / MaxNoOfActiveUsers, roundingDecimals);
@@ -51,7 +51,7 @@ namespace CostInsights.Domain.DTOs.HostPools
             plotPoint = new DataPlotPointDto
             {
                 Date = cache.DateAt,
-                Cost = Math.Round(((cache.TotalNumberOfUsers == 0 ? 0 : cache.Cost / cache.TotalNumberOfUsers) * (decimal)exchangeRate.ExchangeRate), roundingDecimals)
+                Cost = Math.Round(((cache.TotalNumberOfUsers == 0 ? 0 : cache.Cost / cache.TotalNumberOfUsers) * exchangeRate.ExchangeRate), roundingDecimals)
             };
             logger.LogTrace("Added Users Cost:\n{plotPoint}", plotPoint.LogObject());
             UsersCostsPerDay.Add(plotPoint);
@@ -59,7 +59,7 @@ namespace CostInsights.Domain.DTOs.HostPools
             plotPoint = new DataPlotPointDto
             {
                 Date = cache.DateAt,
-                Cost = Math.Round(cache.Cost * (decimal)exchangeRate.ExchangeRate, roundingDecimals)
+                Cost = Math.Round(cache.Cost * exchangeRate.ExchangeRate, roundingDecimals)
             };
             logger.LogTrace("Added Hostpool Cost:\n{plotPoint}", plotPoint.LogObject());
             HostPoolCostsPerDay.Add(plotPoint);

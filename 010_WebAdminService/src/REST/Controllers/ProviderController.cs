@@ -61,7 +61,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("AVD")]
         [RASOperation(typeof(NewProviderProc<AVDProvider>), "AVD", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "AVD")]
+        [BindFromController(true, "AVD")]
         public void Create([InputModel] NewAVDProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
@@ -80,7 +80,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("AWSEC2")]
         [RASOperation(typeof(NewProviderProc<AWSEC2Provider>), "AWSEC2", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "AWSEC2")]
+        [BindFromController(true, "AWSEC2")]
         public void Create([InputModel] NewAWSEC2ProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
@@ -99,7 +99,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("Azure")]
         [RASOperation(typeof(NewProviderProc<AzureProvider>), "Azure", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "Azure")]
+        [BindFromController(true, "Azure")]
         public void Create([InputModel] NewAzureProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules, string name)
         {
         }
@@ -118,7 +118,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("Custom")]
         [RASOperation(typeof(NewProviderProc<CustomProvider>), "CustomProvider", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "CustomProvider")]
+        [BindFromController(true, "CustomProvider")]
         public void Create([InputModel] NewCustomProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
@@ -137,7 +137,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("Hyper-V")]
         [RASOperation(typeof(NewProviderProc<HyperVProvider>), "HyperV", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "HyperV")]
+        [BindFromController(true, "HyperV")]
         public void CreateHyperv([InputModel] NewHyperVProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
@@ -156,7 +156,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("Hyper-V Failover Cluster")]
         [RASOperation(typeof(NewProviderProc<HyperVClusterProvider>), "HyperVFailover", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "HyperVFailover")]
+        [BindFromController(true, "HyperVFailover")]
         public void Create([InputModel] NewHyperVFailoverProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
@@ -175,7 +175,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("Nutanix")]
         [RASOperation(typeof(NewProviderProc<NutanixProvider>), "Nutanix", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "Nutanix")]
+        [BindFromController(true, "Nutanix")]
         public void Create([InputModel] NewNutanixProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
@@ -194,7 +194,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("Nutanix Prism Central")]
         [RASOperation(typeof(NewProviderProc<NutanixPCProvider>), "NutanixPC", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "NutanixPC")]
+        [BindFromController(true, "NutanixPC")]
         public void Create([InputModel] NewNutanixPCProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
@@ -213,7 +213,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("Remote PC Dynamic")]
         [RASOperation(typeof(NewProviderProc<RemotePCDynamicProvider>), "RemotePCDynamic", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "RemotePCDynamic")]
+        [BindFromController(true, "RemotePCDynamic")]
         public void Create([InputModel] NewRemotePCDynamicProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
@@ -232,7 +232,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("Remote PC Static")]
         [RASOperation(typeof(NewProviderProc<RemotePCStaticProvider>), "RemotePCStatic", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "RemotePCStatic")]
+        [BindFromController(true, "RemotePCStatic")]
         public void Create([InputModel] NewRemotePCStaticProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
@@ -251,7 +251,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("Scale")]
         [RASOperation(typeof(NewProviderProc<ScaleComputingProvider>), "Scale", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "Scale")]
+        [BindFromController(true, "Scale")]
         public void Create([InputModel] NewScaleComputingProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
@@ -270,7 +270,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("VCenter")]
         [RASOperation(typeof(NewProviderProc<VCenterProvider>), "VCenter", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "VCenter")]
+        [BindFromController(true, "VCenter")]
         public void Create([InputModel] NewVCenterProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
@@ -289,7 +289,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(409)]
         [RASGroupOperation("VMware ESX")]
         [RASOperation(typeof(NewProviderProc<VMwareESXiProvider>), "VMwareESX", ForceParameterSetName = true, ReuseParameterSetName = true)]
-        [BindFromController((bool)true, "VMwareESXi")]
+        [BindFromController(true, "VMwareESXi")]
         public void Create([InputModel] NewVMwareESXiProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }

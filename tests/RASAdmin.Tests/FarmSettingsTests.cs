@@ -60,11 +60,11 @@ namespace RASAdmin.Tests
             var names = Run("Get-RASLogonHours").Output.Select(o => (string)((dynamic)o).Name).ToList();
             Assert.Contains("Office hours 11", names);
             Assert.Contains("Night hours 11", names);
-            Assert.Equal("night", ((dynamic)One("Get-RASLogonHours", ("Id", (uint)second.Id))).Description);
-            Assert.Equal((uint)first.Id, (uint)((dynamic)One("Get-RASLogonHours", ("Name", "Office hours 11"))).Id);
+            Assert.Equal("night", One("Get-RASLogonHours", ("Id", (uint)second.Id)).Description);
+            Assert.Equal((uint)first.Id, (uint)One("Get-RASLogonHours", ("Name", "Office hours 11")).Id);
 
             Assert.Empty(Run("Set-RASLogonHours", ("Name", "Office hours 11"), ("Description", "changed")).Errors);
-            Assert.Equal("changed", ((dynamic)One("Get-RASLogonHours", ("Name", "Office hours 11"))).Description);
+            Assert.Equal("changed", One("Get-RASLogonHours", ("Name", "Office hours 11")).Description);
 
             Assert.Empty(Run($"Set-RASDayPlan -Id {first.Id} -ObjType LogonHours -WeekDays Monday -HourPlan h09,h10").Errors);
             Assert.Equal("h09, h10", One($"Get-RASDayPlan -Id {first.Id} -ObjType LogonHours").Monday.ToString());
@@ -72,11 +72,11 @@ namespace RASAdmin.Tests
             Assert.Empty(Run("Remove-RASLogonHours", ("Id", (uint)second.Id)).Errors);
             Assert.Equal($"Object was not found: Logon Hours ({(uint)second.Id})", Error(Run("Get-RASLogonHours", ("Id", (uint)second.Id))));
             Assert.Empty(Run("Set-RASLogonHoursOrder", ("Id", (uint)third.Id), ("Direction", "Up")).Errors); // the place second left is closed
-            Assert.Equal((uint)first.Order, (uint)((dynamic)One("Get-RASLogonHours", ("Id", (uint)third.Id))).Order);
+            Assert.Equal((uint)first.Order, (uint)One("Get-RASLogonHours", ("Id", (uint)third.Id)).Order);
             Assert.Empty(Run("Set-RASLogonHoursOrder", ("Name", "Late-hours-11"), ("Direction", "Down")).Errors);
-            Assert.Equal((uint)first.Order, (uint)((dynamic)One("Get-RASLogonHours", ("Name", "Office hours 11"))).Order);
+            Assert.Equal((uint)first.Order, (uint)One("Get-RASLogonHours", ("Name", "Office hours 11")).Order);
             Assert.Empty(Run("Get-RASLogonHours -Name 'Office hours 11' | Set-RASLogonHoursOrder -Direction Down").Errors);
-            Assert.Equal((uint)first.Order, (uint)((dynamic)One("Get-RASLogonHours", ("Id", (uint)third.Id))).Order);
+            Assert.Equal((uint)first.Order, (uint)One("Get-RASLogonHours", ("Id", (uint)third.Id)).Order);
             Assert.Equal("Failed to add: Logon Hours (An object named 'Office hours 11' already exists.)", Error(Run("New-RASLogonHours", ("Name", "Office hours 11"))));
         }
 
@@ -91,10 +91,10 @@ namespace RASAdmin.Tests
             var ids = Run("Get-RASNotification").Output.Select(o => (uint)((dynamic)o).Id).ToList();
             Assert.Contains((uint)cpu.Id, ids);
             Assert.Contains((uint)memory.Id, ids);
-            Assert.Equal(7u, (uint)((dynamic)One("Get-RASNotification", ("Id", (uint)cpu.Id))).GracePeriod);
+            Assert.Equal(7u, (uint)One("Get-RASNotification", ("Id", (uint)cpu.Id)).GracePeriod);
 
             Assert.Empty(Run("Set-RASNotification", ("Id", (uint)cpu.Id), ("GracePeriod", 9u)).Errors);
-            Assert.Equal(9u, (uint)((dynamic)One("Get-RASNotification", ("Id", (uint)cpu.Id))).GracePeriod);
+            Assert.Equal(9u, (uint)One("Get-RASNotification", ("Id", (uint)cpu.Id)).GracePeriod);
 
             Assert.Empty(Run("Remove-RASNotification", ("Id", (uint)memory.Id)).Errors);
             Assert.Equal($"Object was not found: RAS Notification ({(uint)memory.Id})", Error(Run("Get-RASNotification", ("Id", (uint)memory.Id))));
@@ -106,12 +106,12 @@ namespace RASAdmin.Tests
             dynamic first = One("New-RASNotificationScript", ("Name", "Restart 11"), ("Command", "restart.cmd"), ("Arguments", "($SERVER-ADDRESS)"));
             dynamic second = One("New-RASNotificationScript", ("Name", "Alert 11"), ("Command", "alert.cmd"));
 
-            Assert.Equal("($SERVER-ADDRESS)", ((dynamic)One("Get-RASNotificationScript", ("Id", (uint)first.Id))).Arguments);
-            Assert.Equal((uint)second.Id, (uint)((dynamic)One("Get-RASNotificationScript", ("Name", "Alert 11"))).Id);
+            Assert.Equal("($SERVER-ADDRESS)", One("Get-RASNotificationScript", ("Id", (uint)first.Id)).Arguments);
+            Assert.Equal((uint)second.Id, (uint)One("Get-RASNotificationScript", ("Name", "Alert 11")).Id);
             Assert.True(Run("Get-RASNotificationScript").Output.Count >= 2);
 
             Assert.Empty(Run("Set-RASNotificationScript", ("Name", "Alert 11"), ("Command", "page.cmd")).Errors);
-            Assert.Equal("page.cmd", ((dynamic)One("Get-RASNotificationScript", ("Name", "Alert 11"))).Command);
+            Assert.Equal("page.cmd", One("Get-RASNotificationScript", ("Name", "Alert 11")).Command);
 
             Assert.Empty(Run("Remove-RASNotificationScript", ("Id", (uint)second.Id)).Errors);
             Assert.Empty(Run("Get-RASNotificationScript", ("Name", "Alert 11")).Output);
@@ -129,7 +129,7 @@ namespace RASAdmin.Tests
             Assert.DoesNotContain(Run("Get-RASImageOptimizationRegistry", site).Output, o => (string)((dynamic)o).RegistryName == "Wallpaper11");
 
             Assert.Empty(Run("Set-RASAutoUpgrade", site, ("Enabled", true)).Errors);
-            Assert.True((bool)((dynamic)One("Get-RASAutoUpgrade", site)).Enabled);
+            Assert.True((bool)One("Get-RASAutoUpgrade", site).Enabled);
         }
 
         [Fact]

@@ -192,7 +192,7 @@ namespace RASAdmin.Tests
             int offset = 6 + 16 * sizes.Length;
             foreach (var image in images)
             {
-                file.AddRange(new byte[] { (byte)(image[4]), (byte)(image[4]), 0, 0, 1, 0, 32, 0 }.Concat(BitConverter.GetBytes(image.Length)).Concat(BitConverter.GetBytes(offset)));
+                file.AddRange(new byte[] { image[4], image[4], 0, 0, 1, 0, 32, 0 }.Concat(BitConverter.GetBytes(image.Length)).Concat(BitConverter.GetBytes(offset)));
                 offset += image.Length;
             }
             return file.Concat(images.SelectMany(i => i)).ToArray();

@@ -20,8 +20,7 @@ namespace RASAdminEngine.Processes.RASCmdsProc
 
         protected override dynamic BeginProcess()
         {
-            RASVersion output = new RASVersion{ Version = CurrentSession.GetVersion() };
-            return output;
+            return new RASVersion{ Version = CurrentSession.GetVersion() };
         }
     } //End class GetRASVersionProc
 } //End namespace

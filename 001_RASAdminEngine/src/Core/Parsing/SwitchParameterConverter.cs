@@ -15,8 +15,7 @@ namespace RASAdminEngine.Core.Parsing
                 throw new RASOperationException(ErrorCode.AdminEngine_InvalidData, ResourceName.IDS_INTERNAL_PARAMETER_FAILURE);
             }
             bool value = Convert.ToBoolean(reader.Value);
-            SwitchParameter x = new SwitchParameter(value);
-            return x;
+            return new SwitchParameter(value);
 
         }
 

@@ -14,8 +14,7 @@ namespace RASAdminEngine.Processes.ImageOptimizationProc
 
         protected override object BeginProcess()
         {
-            var imageOptimizationSettings = (ImageOptimization)base.BeginProcess();
-            return imageOptimizationSettings;
+            return (ImageOptimization)base.BeginProcess();
         }
     }
 }

@@ -1260,8 +1260,7 @@ namespace RASAdminEngine.Core
         /// <returns>Returns True on success otherwise false</returns>
         public bool ZipFolder(string szFolderPath)
         {
-            bool result = NativeMethods.Sett_ZipFolder(szFolderPath);
-            return result;
+            return NativeMethods.Sett_ZipFolder(szFolderPath);
         }
 
         /// <summary>

@@ -359,8 +359,7 @@ namespace RASAdminEngine.Core.OutputModels
             string encPassword = "";
             UInt32 bufLen = (UInt32)password.Length;
             session.EncryptTemplatePassStr(password, ref encPassword, ref bufLen);
-            byte[] ret = System.Convert.FromBase64String(encPassword);
-            return ret;
+            return System.Convert.FromBase64String(encPassword);
         }
 
         private string GetTemplatePassword(IRemoteSettings session, byte[] encPassword)

@@ -37,8 +37,7 @@ namespace VDIBackend.AWSEC2
         {
             AWSConfigs.InitializeCollections = true; // AWSSDK v4 leaves empty collections null unless asked; this code expects them as v3 gave them
             var ec2Config = CreateEC2Config(settings);
-            AmazonEC2Client ec2Client = CreateEC2Client(settings.AccessKeyId, settings.SecretAccessKey, ec2Config);
-            return ec2Client;
+            return CreateEC2Client(settings.AccessKeyId, settings.SecretAccessKey, ec2Config);
         }
 
         private static AmazonEC2Config CreateEC2Config(VDIConnectionSettings settings)

@@ -11,7 +11,6 @@ internal static class Factory<T>
             builder.AddRASLogger(loggerListener).SetMinimumLevel(LogLevel.Trace);
         });
 
-        var ilog = loggerFactory.CreateLogger<T>();
-        return ilog;
+        return loggerFactory.CreateLogger<T>();
     }
 }

@@ -29,8 +29,7 @@ internal static class NetworkAddressesExtensions
         if (collector.IsEmpty())
             return m_EmptyNetworkAddresses;
 
-        var networkAddresses = collector.BuildNetworkAddresses();
-        return networkAddresses;
+        return collector.BuildNetworkAddresses();
     }
     
     private static NetworkAddressesCollector CollectValid(IReadOnlyCollection<Backend.Models.NetworkAdapter> adapters)

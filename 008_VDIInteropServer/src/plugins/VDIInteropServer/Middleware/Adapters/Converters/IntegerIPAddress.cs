@@ -27,8 +27,7 @@ namespace VDIInteropServer.Middleware.Adapters.Converters
         private static uint ConvertNetworkBytes(IPAddress ipAddress)
         {
             byte[] ipBytes = ipAddress.GetAddressBytes();
-            uint ip = ToUInt32(ipBytes);
-            return ip;
+            return ToUInt32(ipBytes);
         }
     }
 }

@@ -79,7 +79,7 @@ namespace RASAdmin.Tests
             Assert.Equal((uint)first.Order, (uint)One("Get-RASLogonHours", ("Id", (uint)third.Id)).Order);
             Assert.Equal("Failed to add: Logon Hours (An object named 'Office hours 11' already exists.)", Error(Run("New-RASLogonHours", ("Name", "Office hours 11"))));
             Assert.Empty(Run("Set-RASLogonHoursOrder", ("Name", "Office hours 11"), ("Direction", "Up")).Errors);
-            Assert.Equal((uint)first.Order, (uint)((dynamic)One("Get-RASLogonHours", ("Name", "Office hours 11"))).Order);
+            Assert.Equal((uint)first.Order, (uint)One("Get-RASLogonHours", ("Name", "Office hours 11")).Order);
         }
 
         [Fact]

@@ -75,7 +75,7 @@ namespace WebAdminService.API.REST
         [RASOperation(typeof(InvokeRemoveAgentProc), "Server")]
         public void DeleteAgent([InputModel] ExecuteAgentProcModel procModel, [BindFromQuery] string server,
                                 [BindFromQuery] uint siteId, [BindFromQuery] bool? force,
-                                [BindFromQuery] string? username, [BindFromQuery] string? password)
+                                [BindFromQuery] string? username, [FromHeader] string? password)
         {
         }
 
@@ -96,7 +96,7 @@ namespace WebAdminService.API.REST
         [RASOperation(typeof(InvokeUpdateAgentProc), "Server")]
         public void UpdateAgent([InputModel] ExecuteAgentProcModel procModel, [BindFromQuery] string server,
                                 [BindFromQuery] uint siteId, [BindFromQuery] bool? force,
-                                [BindFromQuery] string? username, [BindFromQuery] string? password)
+                                [BindFromQuery] string? username, [FromHeader] string? password)
         {
         }
 

@@ -51,7 +51,7 @@ public class ConnectionBrokerController(IHeaderService headerService) : RASBaseC
     [ProducesResponseType(401)]
     [ProducesResponseType(409)]
     [RASOperation(typeof(NewConnectionBrokerProc), "Server")]
-    public void Create([InputModel] NewConnectionBrokerProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+    public void Create([InputModel] NewConnectionBrokerProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
     {
     }
 
@@ -75,7 +75,7 @@ public class ConnectionBrokerController(IHeaderService headerService) : RASBaseC
     [ProducesResponseType(401)]
     [ProducesResponseType(404)]
     [RASOperation(typeof(RemoveConnectionBrokerProcModel), typeof(RemoveConnectionBrokerProc), "Id")]
-    public void Remove([BindFromQuery] bool? noUninstall, [BindFromQuery] string username, [BindFromQuery] string password, uint id)
+    public void Remove([BindFromQuery] bool? noUninstall, [BindFromQuery] string username, [FromHeader] string password, uint id)
     {
     }
 

@@ -50,7 +50,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(401)]
         [ProducesResponseType(409)]
         [RASOperation(typeof(NewEnrollmentServerProc), nameof(NewEnrollmentServerProcModel.Server))]
-        public void Create([InputModel] NewEnrollmentServerProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noFireWallRules) { }
+        public void Create([InputModel] NewEnrollmentServerProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noFireWallRules) { }
 
         /// <summary>
         /// Updates the given Enrollment Server
@@ -74,6 +74,6 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
         [RASOperation(typeof(RemoveEnrollmentServerProcModel), typeof(RemoveEnrollmentServerProc), nameof(RemoveEnrollmentServerProcModel.Id))]
-        public void Remove([BindFromQuery] bool? noUninstall, [BindFromQuery] string username, [BindFromQuery] string password, uint id) { }
+        public void Remove([BindFromQuery] bool? noUninstall, [BindFromQuery] string username, [FromHeader] string password, uint id) { }
     }
 }

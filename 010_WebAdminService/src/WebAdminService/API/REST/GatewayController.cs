@@ -54,7 +54,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(401)]
         [ProducesResponseType(409)]
         [RASOperation(typeof(NewGatewayProc), nameof(NewGatewayProcModel.Server))]
-        public void Create([InputModel] NewGatewayProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void Create([InputModel] NewGatewayProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -82,7 +82,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204)]
         [ProducesResponseType(401)]
         [RASOperation(typeof(SetGatewayProcModel), typeof(SetGatewayProc), nameof(SetGatewayProcModel.Id), FileDirectory = "Certificates")]
-        public void UploadPfxFile(IFormFile pfxFile, [BindFromQuery] string pfxPassword, uint id)
+        public void UploadPfxFile(IFormFile pfxFile, [FromHeader] string pfxPassword, uint id)
         {
         }
 
@@ -108,7 +108,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
         [RASOperation(typeof(RemoveGatewayProcModel), typeof(RemoveGatewayProc), nameof(RemoveGatewayProcModel.Id))]
-        public void Remove([BindFromQuery] bool? noUninstall, [BindFromQuery] string username, [BindFromQuery] string password, uint id)
+        public void Remove([BindFromQuery] bool? noUninstall, [BindFromQuery] string username, [FromHeader] string password, uint id)
         {
         }
     }

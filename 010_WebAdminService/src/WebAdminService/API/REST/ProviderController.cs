@@ -62,7 +62,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("AVD")]
         [RASOperation(typeof(NewProviderProc<AVDProvider>), "AVD", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "AVD")]
-        public void Create([InputModel] NewAVDProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void Create([InputModel] NewAVDProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -81,7 +81,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("AWSEC2")]
         [RASOperation(typeof(NewProviderProc<AWSEC2Provider>), "AWSEC2", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "AWSEC2")]
-        public void Create([InputModel] NewAWSEC2ProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void Create([InputModel] NewAWSEC2ProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -100,7 +100,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("Azure")]
         [RASOperation(typeof(NewProviderProc<AzureProvider>), "Azure", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "Azure")]
-        public void Create([InputModel] NewAzureProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules, string name)
+        public void Create([InputModel] NewAzureProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules, string name)
         {
         }
 
@@ -119,7 +119,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("Custom")]
         [RASOperation(typeof(NewProviderProc<CustomProvider>), "CustomProvider", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "CustomProvider")]
-        public void Create([InputModel] NewCustomProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void Create([InputModel] NewCustomProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -138,7 +138,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("Hyper-V")]
         [RASOperation(typeof(NewProviderProc<HyperVProvider>), "HyperV", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "HyperV")]
-        public void CreateHyperv([InputModel] NewHyperVProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void CreateHyperv([InputModel] NewHyperVProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -157,7 +157,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("Hyper-V Failover Cluster")]
         [RASOperation(typeof(NewProviderProc<HyperVClusterProvider>), "HyperVFailover", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "HyperVFailover")]
-        public void Create([InputModel] NewHyperVFailoverProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void Create([InputModel] NewHyperVFailoverProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -176,7 +176,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("Nutanix")]
         [RASOperation(typeof(NewProviderProc<NutanixProvider>), "Nutanix", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "Nutanix")]
-        public void Create([InputModel] NewNutanixProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void Create([InputModel] NewNutanixProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -195,7 +195,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("Nutanix Prism Central")]
         [RASOperation(typeof(NewProviderProc<NutanixPCProvider>), "NutanixPC", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "NutanixPC")]
-        public void Create([InputModel] NewNutanixPCProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void Create([InputModel] NewNutanixPCProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -214,7 +214,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("Remote PC Dynamic")]
         [RASOperation(typeof(NewProviderProc<RemotePCDynamicProvider>), "RemotePCDynamic", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "RemotePCDynamic")]
-        public void Create([InputModel] NewRemotePCDynamicProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void Create([InputModel] NewRemotePCDynamicProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -233,7 +233,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("Remote PC Static")]
         [RASOperation(typeof(NewProviderProc<RemotePCStaticProvider>), "RemotePCStatic", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "RemotePCStatic")]
-        public void Create([InputModel] NewRemotePCStaticProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void Create([InputModel] NewRemotePCStaticProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -252,7 +252,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("Scale")]
         [RASOperation(typeof(NewProviderProc<ScaleComputingProvider>), "Scale", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "Scale")]
-        public void Create([InputModel] NewScaleComputingProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void Create([InputModel] NewScaleComputingProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -271,7 +271,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("VCenter")]
         [RASOperation(typeof(NewProviderProc<VCenterProvider>), "VCenter", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "VCenter")]
-        public void Create([InputModel] NewVCenterProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void Create([InputModel] NewVCenterProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -290,7 +290,7 @@ namespace WebAdminService.API.REST
         [RASGroupOperation("VMware ESX")]
         [RASOperation(typeof(NewProviderProc<VMwareESXiProvider>), "VMwareESX", ForceParameterSetName = true, ReuseParameterSetName = true)]
         [BindFromController(true, "VMwareESXi")]
-        public void Create([InputModel] NewVMwareESXiProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [BindFromQuery] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
+        public void Create([InputModel] NewVMwareESXiProviderProcModel procModel, [BindFromQuery] bool? noInstall, [BindFromQuery] string username, [FromHeader] string password, [BindFromQuery] bool? noRestart, [BindFromQuery] bool? noFireWallRules)
         {
         }
 
@@ -324,7 +324,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
         [RASOperation(typeof(RemoveProviderProcModel), typeof(RemoveProviderProc), nameof(RemoveProviderProcModel.Id))]
-        public void Remove([BindFromQuery] bool? noUninstall, [BindFromQuery] string username, [BindFromQuery] string password, uint id)
+        public void Remove([BindFromQuery] bool? noUninstall, [BindFromQuery] string username, [FromHeader] string password, uint id)
         {
         }
 

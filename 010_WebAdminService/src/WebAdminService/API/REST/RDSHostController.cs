@@ -44,7 +44,7 @@ namespace WebAdminService.API.REST
         ProducesResponseType(401),
         ProducesResponseType(409)]
         [RASOperation(typeof(NewRDSHostProc), "Server", OverrideExecuteProcess = false)]
-        public async Task<IActionResult> Create([InputModel] NewRDSHostProcModel procModel, [BindFromQuery] Boolean? noInstall, [BindFromQuery] String username, [BindFromQuery] String password, [BindFromQuery] Boolean? noRestart, [BindFromQuery] Boolean? noFireWallRules, [BindFromQuery] Boolean? noDesktopExperience, [BindFromQuery] Boolean? noTerminalServices,[BindFromQuery] String addUsersToRDSUsers)
+        public async Task<IActionResult> Create([InputModel] NewRDSHostProcModel procModel, [BindFromQuery] Boolean? noInstall, [BindFromQuery] String username, [FromHeader] String password, [BindFromQuery] Boolean? noRestart, [BindFromQuery] Boolean? noFireWallRules, [BindFromQuery] Boolean? noDesktopExperience, [BindFromQuery] Boolean? noTerminalServices,[BindFromQuery] String addUsersToRDSUsers)
         {
             if ((addUsersToRDSUsers != null) && (addUsersToRDSUsers.Length > 0))
                 procModel.AddUsersToRDSUsers = addUsersToRDSUsers.Split(",");
@@ -66,7 +66,7 @@ namespace WebAdminService.API.REST
         ProducesResponseType(401),
         ProducesResponseType(404)]
         [RASOperation(typeof(RemoveRDSHostProcModel), typeof(RemoveRDSHostProc), "Id")]
-        public void Remove([BindFromQuery] Boolean? noUninstall, [BindFromQuery] String username, [BindFromQuery] String password, uint id)
+        public void Remove([BindFromQuery] Boolean? noUninstall, [BindFromQuery] String username, [FromHeader] String password, uint id)
         {
         }
 

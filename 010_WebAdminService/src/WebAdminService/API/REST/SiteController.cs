@@ -56,7 +56,7 @@ namespace WebAdminService.API.REST
             [InputModel] NewSiteProcModel procModel,
             [BindFromQuery(nameof(NewSiteProcModel.NoInstall))] bool? noInstall,
             [BindFromQuery(nameof(NewSiteProcModel.Username))] string username,
-            [BindFromQuery(nameof(NewSiteProcModel.Password))] string password,
+            [FromHeader] string password,
             [BindFromQuery(nameof(NewSiteProcModel.NoRestart))] bool? noRestart,
             [BindFromQuery(nameof(NewSiteProcModel.NoFireWallRules))] bool? noFireWallRules
             )

@@ -63,7 +63,7 @@ public class VDIHostController : RASBaseController
     [RASOperation(typeof(RemoveVDIHostProcModel),
                   typeof(RemoveVDIHostProc),
                   nameof(RemoveVDIHostProcModel.Id))]
-    public void Remove([BindFromQuery]Boolean? noUninstall, [BindFromQuery]string username, [BindFromQuery]string password, UInt32 providerId, string id) { }
+    public void Remove([BindFromQuery]Boolean? noUninstall, [BindFromQuery]string username, [FromHeader]string password, UInt32 providerId, string id) { }
     
     [HttpPost("{providerId}/VM/{id}/VDIHost/CancelSchedule")]
     [ProducesResponseType(StatusCodes.Status204NoContent)]

@@ -42,7 +42,7 @@ namespace WebAdminService.API.REST
                                  uint vdiHostPoolId, 
                                  [BindFromQuery] bool? noInstall, 
                                  [BindFromQuery] string? username,
-                                 [BindFromQuery] string? password) 
+                                 [FromHeader] string? password) 
         {
         }
 

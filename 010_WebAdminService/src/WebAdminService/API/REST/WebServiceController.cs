@@ -58,7 +58,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204)]
         [ProducesResponseType(401)]
         [RASOperation(typeof(SetWebAdminSettProcModel), typeof(SetWebAdminSettingsProc))]
-        public void ImportCertificate(IFormFile CertificateFile, [BindFromQuery] string? CertificatePassword)
+        public void ImportCertificate(IFormFile CertificateFile, [FromHeader] string? CertificatePassword)
         {
 
         }

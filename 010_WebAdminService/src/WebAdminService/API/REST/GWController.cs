@@ -97,7 +97,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(401)]
         [RASOperation(ParameterSetName = "Server")]
         [HttpPost]
-        public async Task<IActionResult> Create([InputModel] NewGWProcModel procModel, [FromQuery] bool? noInstall, [FromQuery] string username, [FromQuery] string password)
+        public async Task<IActionResult> Create([InputModel] NewGWProcModel procModel, [FromQuery] bool? noInstall, [FromQuery] string username, [FromHeader] string password)
         {
             if (procModel == null) throw new RASOperationException($"Failed to bind to {procModel.TypeName()}", RASErrorCategory.InvalidUsage);
 
@@ -161,7 +161,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(401)]
         [RASOperation(ModelType = typeof(SetGWProcModel), ParameterSetName = "Id")]
         [HttpPost("{id}/PrivateKey")]
-        public async Task<IActionResult> UploadPfxFile([FromForm(Name = "pfxFile")] IFormFile pfxFile,[FromQuery]string pfxPassword, uint id)
+        public async Task<IActionResult> UploadPfxFile([FromForm(Name = "pfxFile")] IFormFile pfxFile,[FromHeader]string pfxPassword, uint id)
         {
             if (pfxFile == null) throw new RASOperationException("Failed to retrieve file from form. Make sure the key is correct.", RASErrorCategory.InvalidArgument);
 
@@ -234,7 +234,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204)]
         [ProducesResponseType(404)]
         [HttpDelete("{id}")]
-        public async Task<IActionResult> Remove([InputModel] RemoveGWProcModel procModel, [FromQuery] bool? noUninstall, [FromQuery] string username, [FromQuery] string password, uint id)
+        public async Task<IActionResult> Remove([InputModel] RemoveGWProcModel procModel, [FromQuery] bool? noUninstall, [FromQuery] string username, [FromHeader] string password, uint id)
         {
             if (procModel == null) throw new RASOperationException($"Failed to bind to {procModel.TypeName()}", RASErrorCategory.InvalidUsage);
 

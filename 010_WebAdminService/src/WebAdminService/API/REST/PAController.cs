@@ -90,7 +90,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(401)]
         [RASOperation(ParameterSetName = "Server")]
         [HttpPost]
-        public async Task<IActionResult> Create([InputModel] NewPAProcModel procModel, [FromQuery] bool? noInstall, [FromQuery] string username, [FromQuery] string password)
+        public async Task<IActionResult> Create([InputModel] NewPAProcModel procModel, [FromQuery] bool? noInstall, [FromQuery] string username, [FromHeader] string password)
         {
             if (procModel == null) throw new RASOperationException($"Failed to bind to {procModel.TypeName()}", RASErrorCategory.InvalidUsage);
 
@@ -136,7 +136,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(401)]
         [ProducesResponseType(204)]
         [HttpDelete("{id}")]
-        public async Task<IActionResult> Remove([InputModel] RemovePAProcModel procModel, [FromQuery] bool? noUninstall, [FromQuery] string username, [FromQuery] string password, uint id)
+        public async Task<IActionResult> Remove([InputModel] RemovePAProcModel procModel, [FromQuery] bool? noUninstall, [FromQuery] string username, [FromHeader] string password, uint id)
         {
             if (procModel == null) throw new RASOperationException($"Failed to bind to {procModel.TypeName()}", RASErrorCategory.InvalidUsage);
 

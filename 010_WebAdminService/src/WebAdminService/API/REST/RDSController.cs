@@ -89,7 +89,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(typeof(RDS), 201)]
         [ProducesResponseType(401)]
         [ProducesResponseType(409)]
-        public async Task<IActionResult> Create([InputModel] NewRDSProcModel procModel, [FromQuery] bool? noInstall, [FromQuery] string username, [FromQuery] string password, [FromQuery] bool? noRestart)
+        public async Task<IActionResult> Create([InputModel] NewRDSProcModel procModel, [FromQuery] bool? noInstall, [FromQuery] string username, [FromHeader] string password, [FromQuery] bool? noRestart)
         {
             //Process Model
             if (procModel == null)
@@ -147,7 +147,7 @@ namespace WebAdminService.API.REST
         [ProducesResponseType(204)]
         [ProducesResponseType(401)]
         [ProducesResponseType(404)]
-        public async Task<IActionResult> Remove([InputModel] RemoveRDSProcModel procModel, [FromQuery] bool? noUninstall, [FromQuery] string username, [FromQuery] string password, uint id)
+        public async Task<IActionResult> Remove([InputModel] RemoveRDSProcModel procModel, [FromQuery] bool? noUninstall, [FromQuery] string username, [FromHeader] string password, uint id)
         {
             //Process Model
             if (procModel == null)

@@ -47,7 +47,7 @@ public class InfrastructureRouteTests(WebAdminHost host)
         await Json(await client.DeleteAsync($"{route}/{idA}"), HttpStatusCode.NoContent);
     }
 
-    // The install account's password travels in a header, out of the URL: the server is created with it there, and one sent in the query string is refused.
+    // The install account's password travels in a header, out of the URL: the server is created and removed with it there, and one sent in the query string is refused.
     [Fact]
     public async Task Install_password_is_taken_from_a_header_not_the_query()
     {
@@ -55,7 +55,12 @@ public class InfrastructureRouteTests(WebAdminHost host)
         var request = new HttpRequestMessage(HttpMethod.Post, "api/EnrollmentServer?username=w7-installer") { Content = Body("{\"server\":\"127.0.0.18\"}") };
         request.Headers.Add("password", "w7-secret");
 
-        Assert.Equal("127.0.0.18", (await Json(await client.SendAsync(request), HttpStatusCode.Created)).GetProperty("server").GetString());
+        var created = await Json(await client.SendAsync(request), HttpStatusCode.Created);
+        Assert.Equal("127.0.0.18", created.GetProperty("server").GetString());
+
+        var remove = new HttpRequestMessage(HttpMethod.Delete, $"api/EnrollmentServer/{created.GetProperty("id")}?username=w7-installer");
+        remove.Headers.Add("password", "w7-secret");
+        Assert.Equal(HttpStatusCode.NoContent, (await client.SendAsync(remove)).StatusCode);
 
         var refused = await Json(await client.PostAsync("api/EnrollmentServer?username=w7-installer&password=w7-secret", Body("{\"server\":\"127.0.0.19\"}")), HttpStatusCode.BadRequest);
         Assert.Contains("password is a mandatory parameter.", refused.GetProperty("msg").GetString());

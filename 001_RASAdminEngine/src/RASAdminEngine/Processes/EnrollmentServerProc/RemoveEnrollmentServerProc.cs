@@ -19,16 +19,19 @@ namespace RASAdminEngine.Processes.EnrollmentServerProc
     public class RemoveEnrollmentServerProcModel : ListObjInputModel<EnrollmentServer>
     {
         [Parameter(Mandatory = true, ParameterSetName = "Server", Position = 0)]
+        [Parameter(Mandatory = true, ParameterSetName = "ServerWithCreds", Position = 0)]
         [ValidateServer]
         [RASOptions(ObjectSelector = true)]
         public string Server { get { return m_Name; } set { m_Name = value; } }
 
         [Parameter(Mandatory = false, ParameterSetName = "Server", Position = 1)]
+        [Parameter(Mandatory = false, ParameterSetName = "ServerWithCreds", Position = 1)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public uint SiteId { get { return m_SiteId; } set { m_SiteId = value; } }
 
         [Parameter(Mandatory = true, ParameterSetName = "Id", Position = 0)]
+        [Parameter(Mandatory = true, ParameterSetName = "IdWithCreds", Position = 0)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
         public new uint Id { get { return m_Id; } set { m_Id = value; } }
@@ -66,6 +69,7 @@ namespace RASAdminEngine.Processes.EnrollmentServerProc
         public SecureString Password { get { return m_Password; } set { m_Password = value; } }
 
         [Parameter(Mandatory = true, ValueFromPipeline = true, Position = 0, ParameterSetName = "InputObject")]
+        [Parameter(Mandatory = true, ValueFromPipeline = true, Position = 0, ParameterSetName = "InputObjectWithCreds")]
         [RASOptions(ObjectSelector = true)]
         public new EnrollmentServer InputObject { get { return (EnrollmentServer)m_InputObject; } set { m_InputObject = value; } }
 

@@ -161,7 +161,7 @@ namespace WebAdminService.API.REST
             [BindFromQuery("")] HAMode HAMode,
             [BindFromQuery("")] uint Timeout,
             [BindFromQuery("")] uint Retries,
-            [BindFromQuery("")] string SecretKey,
+            [FromHeader] string SecretKey,
             [BindFromQuery("")] PasswordEncoding PasswordEncoding) { }
 
 

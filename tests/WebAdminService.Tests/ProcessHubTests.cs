@@ -48,6 +48,10 @@ public class ProcessHubTests(WebAdminHost host)
         var removed = await RequestAsync(connection, responses, "Remove-VDIHostPoolMember", "3", new { vdiHostPoolId = pool.GetProperty("id").GetUInt32(), id = member.GetProperty("id").GetUInt32() });
         Assert.Equal(JsonValueKind.Null, removed.GetProperty("error").ValueKind);
         Assert.Empty((await HttpAnswer.Json(await client.GetAsync(members))).EnumerateArray());
+
+        // the custom hosts are asked for by their object name, as the other commands are; the stand-in cannot list them
+        var customHosts = await RequestAsync(connection, responses, "Get-AVDCustomHost", "4", new { providerId = 1 });
+        Assert.StartsWith("Failed to retrieve the list of AVD Custom Host", customHosts.GetProperty("error").GetProperty("errorMessage").GetString());
     }
 
     internal static async Task<JsonElement> RequestAsync(HubConnection connection, Channel<JsonElement> responses, string cmd, string tid, object parameters)

@@ -27,7 +27,7 @@ namespace RASAdminEngine.Processes.AVDProc.AVDCustomHostProc
     /// <summary>
     /// This process allows admin to get specified custom hosts or all custom hosts on AVD server
     /// </summary>
-    [SignalRCommand("Get", "AVDCustomHostProc", typeof(GetAVDCustomHostProc), typeof(GetAVDCustomHostProcModel), APIVersion.v5)]
+    [SignalRCommand("Get", "AVDCustomHost", typeof(GetAVDCustomHostProc), typeof(GetAVDCustomHostProcModel), APIVersion.v5)]
     public class GetAVDCustomHostProc : GetVirtualListObjProc<GetAVDCustomHostProcModel, AVDCustomHost>
     {
         public GetAVDCustomHostProc(IContext context) : base(context, Core.RASObject.AVDCustomHost)

@@ -52,6 +52,11 @@ public class ProcessHubTests(WebAdminHost host)
         // the custom hosts are asked for by their object name, as the other commands are; the stand-in cannot list them
         var customHosts = await RequestAsync(connection, responses, "Get-AVDCustomHost", "4", new { providerId = 1 });
         Assert.StartsWith("Failed to retrieve the list of AVD Custom Host", customHosts.GetProperty("error").GetProperty("errorMessage").GetString());
+
+        // an admin account read twice under the console's lock is the same account both times
+        for (int read = 5; read <= 6; read++)
+            Assert.Equal(WebAdminHost.Administrator, (await RequestAsync(connection, responses, "Get-AdminAccount", $"{read}", new { id = 100, apLock = true })).GetProperty("data").GetProperty("name").GetString());
+        await RequestAsync(connection, responses, "Invoke-UnlockBaseObj", "7", new { tableId = "Admin", id = 100 });
     }
 
     internal static async Task<JsonElement> RequestAsync(HubConnection connection, Channel<JsonElement> responses, string cmd, string tid, object parameters)

@@ -31,14 +31,14 @@ namespace RASAdminEngine.Core.Process
             return objList;
         }
 
-        internal void GetAdminObjByID(RASBaseObj rasObj, uint objId, bool bLock = false, bool bForUpdate = false)
+        internal RASBaseObj GetAdminObjByID(RASBaseObj rasObj, uint objId, bool bLock = false, bool bForUpdate = false)
         {
 
             RASBaseObj initObj = InitialiseOrGetCachedObj(bLock, RASObject.Admin, objId);
-            if (initObj != null)
+            // the admin table is cached as the class that locked it: another class (RASPowerPermission for AdminAccount) is read anew
+            if (initObj != null && initObj.GetType() == rasObj.GetType())
             {
-                rasObj = initObj;
-                return;
+                return initObj;
             }
 
             XmlDocument serversDoc = new XmlDocument();
@@ -59,6 +59,7 @@ namespace RASAdminEngine.Core.Process
             //we should store obj which has been locked, for when we may release them under communication exceptions
             if (bLock && !bForUpdate)
                 CurrentSession.AddLockedBaseObj(rasObj);
+            return rasObj;
         }
 
         internal void GetAdminObjByName(RASBaseObj rasObj, string name, bool bLock = false)
@@ -146,14 +147,15 @@ namespace RASAdminEngine.Core.Process
             CurrentSession.Log("Successfully removed " + adminObj.GetObjectTableDesc() + " - " + adminObj.Name, LogLevel.Verbose);
         }
 
-        internal void UpdateAdminObjByID(IInputModel model, InternalRASAdminAccount rasObj, uint objId)
+        internal InternalRASAdminAccount UpdateAdminObjByID(IInputModel model, InternalRASAdminAccount rasObj, uint objId)
         {
             try
             {
-                GetAdminObjByID(rasObj, objId, true, true);
+                rasObj = (InternalRASAdminAccount)GetAdminObjByID(rasObj, objId, true, true);
                 model.UpdateObject(rasObj);
 
                 SetAdminObj(rasObj, model.GetAPLock());
+                return rasObj;
             }
             // it's crucial that we don't unlock the object if it doesn't exist or else we'll end up with a lock id but no lock within UserInfo in DB
             // which makes it look like the object is locked but there is no way to unlock it since the object was never created

@@ -52,8 +52,7 @@ namespace RASAdminEngine.Processes.AdminAccountProc
                     break;
 
                 case "Id":
-                    AdminProcessHelper.GetAdminObjByID(admin, InputModel.Id, InputModel.APLock, false);
-                    break;
+                    return AdminProcessHelper.GetAdminObjByID(admin, InputModel.Id, InputModel.APLock, false);
                     default: 
                     throw new RASOperationException(ErrorCode.AdminEngine_InvalidArgument, ResourceName.IDS_BAD_PARAMETER_SET_NAME);
             }

@@ -107,7 +107,7 @@ namespace RASAdminEngine.Processes.AdminAccountProc
                 case "Id":
                 case "InputObject":
                     adminId = InputModel.InputObject != null ? InputModel.InputObject.Id : InputModel.Id;
-                    AdminProcessHelper.UpdateAdminObjByID(InputModel, admin, adminId);
+                    admin = (AdminAccount)AdminProcessHelper.UpdateAdminObjByID(InputModel, admin, adminId);
                     break;
 
                 default:

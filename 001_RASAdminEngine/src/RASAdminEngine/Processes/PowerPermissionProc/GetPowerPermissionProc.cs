@@ -28,8 +28,7 @@ namespace RASAdminEngine.Processes.PowerPermissionProc
         protected override object BeginProcess()
         {
             var model = new RASPowerPermission();
-            AdminProcessHelper.GetAdminObjByID(model, InputModel.AdminId, InputModel.APLock, false);
-            return model;
+            return AdminProcessHelper.GetAdminObjByID(model, InputModel.AdminId, InputModel.APLock, false);
         }
     }
 }

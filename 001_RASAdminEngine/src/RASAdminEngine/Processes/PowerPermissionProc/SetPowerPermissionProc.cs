@@ -158,7 +158,7 @@ namespace RASAdminEngine.Processes.PowerPermissionProc
         {
             var model = new RASPowerPermission();
 
-            AdminProcessHelper.UpdateAdminObjByID(InputModel, model, InputModel.AdminId);
+            model = (RASPowerPermission)AdminProcessHelper.UpdateAdminObjByID(InputModel, model, InputModel.AdminId);
 
             if(model.m_Permissions != 0)
             {

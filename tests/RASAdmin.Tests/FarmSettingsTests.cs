@@ -206,15 +206,18 @@ namespace RASAdmin.Tests
             Assert.Equal("Failed to add: Application Package (An object named 'Contoso.Notes' already exists.)", Refused($"New-RASAppPackage -PackageName Contoso.Notes -MSIXImagePath '{image}'").Message);
             Assert.Equal("No matching apppackages found from network share path.", Refused($"New-RASAppPackage -PackageName Contoso.Mail -MSIXImagePath '{image}'").Message);
 
-            // The VDI default settings of the site that SiteId names take, change and drop an assigned package; the current site's keep none.
+            // The VDI and RDS default settings of the site that SiteId names take, change and drop an assigned package; the current site's keep none.
             dynamic site = One("New-RASSite -Name apps-site11 -Server 127.0.0.2 -NoInstall");
             Ok($"New-RASAppPackage -PackageName Contoso.Notes -MSIXImagePath '{image}' -SiteId {site.Id}");
-            string vdiDef = $"-DefObjType VDIDef -SiteId {site.Id} -PackageName Contoso.Notes";
-            Ok($"Add-RASAppPackageAssigned {vdiDef} -Version 1.0.0.0; Set-RASAppPackageAssigned {vdiDef} -Version Pre-production");
-            Assert.Equal(2u, (uint)One($"Get-RASAppPackageAssigned -DefObjType VDIDef -SiteId {site.Id}").TagId); // Pre-production
-            Assert.Empty(Ok("Get-RASAppPackageAssigned -DefObjType VDIDef"));
-            Ok($"Remove-RASAppPackageAssigned {vdiDef}");
-            Assert.Empty(Ok($"Get-RASAppPackageAssigned -DefObjType VDIDef -SiteId {site.Id}"));
+            foreach (string defObjType in new[] { "VDIDef", "RDSDef" })
+            {
+                string siteDef = $"-DefObjType {defObjType} -SiteId {site.Id} -PackageName Contoso.Notes";
+                Ok($"Add-RASAppPackageAssigned {siteDef} -Version 1.0.0.0; Set-RASAppPackageAssigned {siteDef} -Version Pre-production");
+                Assert.Equal(2u, (uint)One($"Get-RASAppPackageAssigned -DefObjType {defObjType} -SiteId {site.Id}").TagId); // Pre-production
+                Assert.Empty(Ok($"Get-RASAppPackageAssigned -DefObjType {defObjType}"));
+                Ok($"Remove-RASAppPackageAssigned {siteDef}");
+                Assert.Empty(Ok($"Get-RASAppPackageAssigned -DefObjType {defObjType} -SiteId {site.Id}"));
+            }
             Ok($"Remove-RASSite -Id {site.Id}");
             Directory.Delete(image, true);
         }

@@ -25,7 +25,11 @@ namespace RASAdminEngine.Processes.AppPackageProc
         [Parameter(ParameterSetName = "Default", Mandatory = false)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
-        public uint SiteId { get; set; } = 0;
+        public uint SiteId
+        {
+            get { return m_SiteId; }
+            set { m_SiteId = value; }
+        }
 
         /// <summary>
         /// Name of AppPackage

@@ -65,7 +65,11 @@ namespace RASAdminEngine.Processes.AppPackageProc
         [Parameter(Mandatory = false, ParameterSetName = ParameterSetNameName, Position = 1)]
         [Parameter(Mandatory = false, ParameterSetName = ParameterSetNameDefault)]
         [RASOptions(ObjectSelector = true), ValidateRange]
-        public uint SiteId { get; set; } = 0;
+        public uint SiteId
+        {
+            get { return m_SiteId; }
+            set { m_SiteId = value; }
+        }
 
         public override bool UpdateObject(AppPackagesAssigned model)
         {

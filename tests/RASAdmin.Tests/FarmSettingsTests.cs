@@ -132,6 +132,12 @@ namespace RASAdmin.Tests
 
             Assert.Empty(Run("Set-RASAutoUpgrade", site, ("Enabled", true)).Errors);
             Assert.True((bool)One("Get-RASAutoUpgrade", site).Enabled);
+
+            // The auto-upgrade of a second site's defaults, named by SiteId, changes there.
+            dynamic second = One("New-RASSite -Name upgrade-site11 -Server 127.0.0.12 -NoInstall");
+            Ok($"Set-RASAutoUpgrade -DefObjType RDSDef -SiteId {second.Id} -Enabled $true");
+            Assert.True((bool)One($"Get-RASAutoUpgrade -DefObjType RDSDef -SiteId {second.Id}").Enabled);
+            Ok($"Remove-RASSite -Id {second.Id}");
         }
 
         [Fact]

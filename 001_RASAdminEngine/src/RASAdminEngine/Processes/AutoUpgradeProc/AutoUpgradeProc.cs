@@ -159,7 +159,7 @@ namespace RASAdminEngine.Processes.AutoUpgradeProc
         [Parameter(ParameterSetName = "Default", Mandatory = false)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
-        public uint SiteId { get; set; } = 0;
+        public uint SiteId { get => m_SiteId; set => m_SiteId = value; }
         /// <summary>
         /// HostPool Id
         /// </summary>

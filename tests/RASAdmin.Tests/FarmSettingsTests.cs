@@ -271,6 +271,12 @@ namespace RASAdmin.Tests
             Assert.Empty(Run($"Remove-RASFSLogixFolder {profile} -FolderListType Inclusion -Folder Documents11; Remove-RASFSLogixVHDLocation {profile} -VHDLocation \\\\files\\vhd11").Errors);
             Assert.DoesNotContain("Documents11", Run($"Get-RASFSLogixFolder {profile} -FolderListType Inclusion").Output.Select(f => (string)f.BaseObject));
             Assert.DoesNotContain("\\\\files\\vhd11", Run($"Get-RASFSLogixVHDLocation {profile}").Output.Select(l => (string)l.BaseObject));
+
+            // The profile container of a second site's defaults, named by SiteId, is enabled there.
+            dynamic site = One("New-RASSite -Name fslogix-site11 -Server 127.0.0.13 -NoInstall");
+            Ok($"Set-RASFSLogix {profile} -SiteId {site.Id} -ProfileContainerEnabled $true");
+            Assert.True((bool)One($"Get-RASFSLogix -DefObjType RDSDef -SiteId {site.Id}").ProfileContainer.Enabled);
+            Ok($"Remove-RASSite -Id {site.Id}");
         }
 
         // The mistakes the area's jobs check for, answered with the engine's error (or the farm's) and nothing changed.

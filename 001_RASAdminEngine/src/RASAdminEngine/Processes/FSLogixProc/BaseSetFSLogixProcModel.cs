@@ -42,7 +42,11 @@ namespace RASAdminEngine.Processes.FSLogixProc
         [Parameter(ParameterSetName = "Default-General", Mandatory = false)]
         [ValidateRange]
         [RASOptions(ObjectSelector = true)]
-        public new uint SiteId { get; set; } = 0;
+        public new uint SiteId
+        {
+            get => m_SiteId;
+            set => m_SiteId = value;
+        }
 
         [Parameter(ParameterSetName = "Id-Profile", Mandatory = true, Position = 0)]
         [Parameter(ParameterSetName = "Id-Office", Mandatory = true, Position = 0)]

@@ -132,6 +132,12 @@ namespace RASAdmin.Tests
 
             Assert.Empty(Run("Set-RASAutoUpgrade", site, ("Enabled", true)).Errors);
             Assert.True((bool)One("Get-RASAutoUpgrade", site).Enabled);
+
+            // The auto-upgrade of a second site's defaults, named by SiteId, changes there.
+            dynamic second = One("New-RASSite -Name upgrade-site11 -Server 127.0.0.12 -NoInstall");
+            Ok($"Set-RASAutoUpgrade -DefObjType RDSDef -SiteId {second.Id} -Enabled $true");
+            Assert.True((bool)One($"Get-RASAutoUpgrade -DefObjType RDSDef -SiteId {second.Id}").Enabled);
+            Ok($"Remove-RASSite -Id {second.Id}");
         }
 
         [Fact]
@@ -206,15 +212,18 @@ namespace RASAdmin.Tests
             Assert.Equal("Failed to add: Application Package (An object named 'Contoso.Notes' already exists.)", Refused($"New-RASAppPackage -PackageName Contoso.Notes -MSIXImagePath '{image}'").Message);
             Assert.Equal("No matching apppackages found from network share path.", Refused($"New-RASAppPackage -PackageName Contoso.Mail -MSIXImagePath '{image}'").Message);
 
-            // The VDI default settings of the site that SiteId names take, change and drop an assigned package; the current site's keep none.
+            // The VDI and RDS default settings of the site that SiteId names take, change and drop an assigned package; the current site's keep none.
             dynamic site = One("New-RASSite -Name apps-site11 -Server 127.0.0.2 -NoInstall");
             Ok($"New-RASAppPackage -PackageName Contoso.Notes -MSIXImagePath '{image}' -SiteId {site.Id}");
-            string vdiDef = $"-DefObjType VDIDef -SiteId {site.Id} -PackageName Contoso.Notes";
-            Ok($"Add-RASAppPackageAssigned {vdiDef} -Version 1.0.0.0; Set-RASAppPackageAssigned {vdiDef} -Version Pre-production");
-            Assert.Equal(2u, (uint)One($"Get-RASAppPackageAssigned -DefObjType VDIDef -SiteId {site.Id}").TagId); // Pre-production
-            Assert.Empty(Ok("Get-RASAppPackageAssigned -DefObjType VDIDef"));
-            Ok($"Remove-RASAppPackageAssigned {vdiDef}");
-            Assert.Empty(Ok($"Get-RASAppPackageAssigned -DefObjType VDIDef -SiteId {site.Id}"));
+            foreach (string defObjType in new[] { "VDIDef", "RDSDef" })
+            {
+                string siteDef = $"-DefObjType {defObjType} -SiteId {site.Id} -PackageName Contoso.Notes";
+                Ok($"Add-RASAppPackageAssigned {siteDef} -Version 1.0.0.0; Set-RASAppPackageAssigned {siteDef} -Version Pre-production");
+                Assert.Equal(2u, (uint)One($"Get-RASAppPackageAssigned -DefObjType {defObjType} -SiteId {site.Id}").TagId); // Pre-production
+                Assert.Empty(Ok($"Get-RASAppPackageAssigned -DefObjType {defObjType}"));
+                Ok($"Remove-RASAppPackageAssigned {siteDef}");
+                Assert.Empty(Ok($"Get-RASAppPackageAssigned -DefObjType {defObjType} -SiteId {site.Id}"));
+            }
             Ok($"Remove-RASSite -Id {site.Id}");
             Directory.Delete(image, true);
         }
@@ -262,6 +271,12 @@ namespace RASAdmin.Tests
             Assert.Empty(Run($"Remove-RASFSLogixFolder {profile} -FolderListType Inclusion -Folder Documents11; Remove-RASFSLogixVHDLocation {profile} -VHDLocation \\\\files\\vhd11").Errors);
             Assert.DoesNotContain("Documents11", Run($"Get-RASFSLogixFolder {profile} -FolderListType Inclusion").Output.Select(f => (string)f.BaseObject));
             Assert.DoesNotContain("\\\\files\\vhd11", Run($"Get-RASFSLogixVHDLocation {profile}").Output.Select(l => (string)l.BaseObject));
+
+            // The profile container of a second site's defaults, named by SiteId, is enabled there.
+            dynamic site = One("New-RASSite -Name fslogix-site11 -Server 127.0.0.13 -NoInstall");
+            Ok($"Set-RASFSLogix {profile} -SiteId {site.Id} -ProfileContainerEnabled $true");
+            Assert.True((bool)One($"Get-RASFSLogix -DefObjType RDSDef -SiteId {site.Id}").ProfileContainer.Enabled);
+            Ok($"Remove-RASSite -Id {site.Id}");
         }
 
         // The mistakes the area's jobs check for, answered with the engine's error (or the farm's) and nothing changed.

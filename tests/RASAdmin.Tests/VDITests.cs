@@ -81,6 +81,9 @@ namespace RASAdmin.Tests
             Assert.Equal(provider, (uint)member.ProviderId);
             Assert.Empty(Run("Remove-RASVDIHostPoolMember", ("VDIHostPoolId", (uint)first.Id), ("Id", (uint)member.Id)).Errors);
             Assert.Empty(Run("Get-RASVDIHostPoolMember", ("VDIHostPoolId", (uint)first.Id)).Output);
+            // members are numbered in hexadecimal: the tenth is kept like the first nine
+            Ok($"1..10 | % {{ Add-RASVDIHostPoolMember -VDIHostPoolId {first.Id} -Type Host -Name h$_ -ProviderId {provider} -VMId vm-$_ -NoInstall }}");
+            Assert.Equal(10, Run("Get-RASVDIHostPoolMember", ("VDIHostPoolId", (uint)first.Id)).Output.Count);
 
             Assert.Empty(Run("Remove-RASVDIHostPool", ("Id", id)).Errors);
             Assert.Equal($"Object was not found: VDI Host Pool ({id})", Error("Get-RASVDIHostPool", ("Id", id)));

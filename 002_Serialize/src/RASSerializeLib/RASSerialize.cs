@@ -264,7 +264,7 @@ namespace RASSerializeLib
                 {
                     tmpnode = parentNode.OwnerDocument.CreateNode(XmlNodeType.Element, nodenames[0], "");
                     parentNode.AppendChild(tmpnode);
-                    SaveList(list, tmpnode, nodenames, 1, initCounter);
+                    SaveList(list, tmpnode, nodenames, 1, initCounter, useHex);
                 }
             }
             else
@@ -277,7 +277,7 @@ namespace RASSerializeLib
                     if (child.Name.StartsWith(XMLNameStart, System.StringComparison.CurrentCultureIgnoreCase))
                     {
                         int i;
-                        if (int.TryParse(child.Name.Substring(fIndex, child.Name.Length - fIndex), out i))
+                        if (int.TryParse(child.Name.Substring(fIndex, child.Name.Length - fIndex), useHex ? NumberStyles.HexNumber : NumberStyles.Integer, CultureInfo.CurrentCulture, out i))
                         {
                             nodesToRemove.Add(child);
                         }
@@ -287,7 +287,7 @@ namespace RASSerializeLib
                     parentNode.RemoveChild(node);
 
                 if (list.Count > 0)
-                    SaveList(list, parentNode, nodenames, 0, initCounter);
+                    SaveList(list, parentNode, nodenames, 0, initCounter, useHex);
             }
         }
 
@@ -299,7 +299,8 @@ namespace RASSerializeLib
         /// <param name="nodenames">Array of all nodenames in the list.</param>
         /// <param name="curr">Current node.</param>
         /// <param name="counter">Current iteration.</param>
-        public void SaveList(IList list, XmlNode currNode, string[] nodenames, int curr, int counter = 0)
+        /// <param name="useHex">Indicates if the list uses hexadecimal numbering scheme.</param>
+        public void SaveList(IList list, XmlNode currNode, string[] nodenames, int curr, int counter = 0, bool useHex = false)
         {
             string currName = nodenames[curr++];
 
@@ -310,6 +311,8 @@ namespace RASSerializeLib
                 String XMLNameStart = currName.Substring(0, fIndex);
                 String XMLnameEnd = currName.Substring(lIndex + 1, currName.Length - (lIndex + 1));
                 String format = currName.Substring(fIndex, lIndex - fIndex + 1);
+                if (useHex)
+                    format = "x" + format.Length;
 
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -335,7 +338,7 @@ namespace RASSerializeLib
                     }
                     else
                     {
-                        SaveList(list, node, nodenames, curr, i);
+                        SaveList(list, node, nodenames, curr, i, useHex);
                     }
                 }
             }
@@ -362,7 +365,7 @@ namespace RASSerializeLib
                 }
                 else
                 {
-                    SaveList(list, node, nodenames, curr, counter);
+                    SaveList(list, node, nodenames, curr, counter, useHex);
                 }
             }
         }

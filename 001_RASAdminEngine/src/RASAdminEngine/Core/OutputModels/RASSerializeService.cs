@@ -423,9 +423,10 @@ namespace RASAdminEngine.Core.OutputModels
                 {
                     foreach (string rassObj in arr)
                     {
-                        Property(rassObj, false, ref parentNode, "InboundPorts", false);
+                        XmlNode itemNode = parentNode.OwnerDocument.CreateElement(XMLName);
+                        CreateNode(XMLName, ref itemNode).InnerText = rassObj;
                         T serObj = (T)Activator.CreateInstance(typeof(T));
-                        serObj.Serialize(bLoad, ref parentNode);
+                        serObj.Serialize(bLoad, ref itemNode);
                         list.Add(serObj);
                     }
                 }

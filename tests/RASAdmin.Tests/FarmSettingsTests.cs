@@ -255,7 +255,7 @@ namespace RASAdmin.Tests
         }
 
         [Fact]
-        public void TheDefaultFSLogixProfileContainerKeepsItsFoldersUsersAndLocations()
+        public void TheDefaultFSLogixProfileContainerKeepsItsFoldersUsersLocationsAndCloudCache()
         {
             const string profile = "-DefObjType RDSDef -ProfileContainer";
             Assert.Empty(Run($"Add-RASFSLogixFolder {profile} -FolderListType Inclusion -Folder Documents11; Add-RASFSLogixFolder {profile} -FolderListType Exclusion -Folder Downloads11").Errors);
@@ -271,6 +271,11 @@ namespace RASAdmin.Tests
             Assert.Empty(Run($"Remove-RASFSLogixFolder {profile} -FolderListType Inclusion -Folder Documents11; Remove-RASFSLogixVHDLocation {profile} -VHDLocation \\\\files\\vhd11").Errors);
             Assert.DoesNotContain("Documents11", Run($"Get-RASFSLogixFolder {profile} -FolderListType Inclusion").Output.Select(f => (string)f.BaseObject));
             Assert.DoesNotContain("\\\\files\\vhd11", Run($"Get-RASFSLogixVHDLocation {profile}").Output.Select(l => (string)l.BaseObject));
+
+            // A pool that inherits the default user profile settings takes the default container's cloud cache.
+            Ok($"Set-RASFSLogix {profile} -UseMaxCacheSizeInMBs $true -MaxCacheSizeInMBs 4096");
+            dynamic pool = One("New-RASRDSHostPool -Name 'FSLogix pool 11'");
+            Assert.Equal(4096u, (uint)One($"Get-RASFSLogix -Id {pool.Id} -ObjType RDSHostPool -ProfileContainer").CloudCache.MaxCacheSizeInMBs);
 
             // The profile container of a second site's defaults, named by SiteId, is enabled there.
             dynamic site = One("New-RASSite -Name fslogix-site11 -Server 127.0.0.13 -NoInstall");

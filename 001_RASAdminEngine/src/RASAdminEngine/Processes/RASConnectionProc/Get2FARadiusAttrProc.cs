@@ -39,6 +39,9 @@ namespace RASAdminEngine.Processes.RASConnectionProc
 
         protected override object BeginProcess()
         {
+            if (InputModel.SiteId == 0)
+                InputModel.SiteId = CurrentSession.GetCurrentSiteId();
+
             TwoFactorAuthSetting setting =
                 (TwoFactorAuthSetting)GenericProcessHelper.GetGenObjSettings(typeof(TwoFactorAuthSetting), InputModel.SiteId, false);
             if (setting == null)

@@ -147,5 +147,7 @@ public class RuleTests : IClassFixture<CostInsightsHost>
 
         Assert.Equal(TimeSpan.Zero, UnitOfWorkHelper.GetActiveTimeWithNoSessions([Session(-1, 3)], on, on.AddHours(2)));
         Assert.Equal(TimeSpan.FromHours(1), UnitOfWorkHelper.GetActiveTimeWithNoSessions([Session(-1, 1)], on, on.AddHours(2)));
+        // A session still open (Started == Ended) that began after the window leaves the window idle.
+        Assert.Equal(TimeSpan.FromHours(2), UnitOfWorkHelper.GetActiveTimeWithNoSessions([Session(7, 7)], on, on.AddHours(2)));
     }
 }

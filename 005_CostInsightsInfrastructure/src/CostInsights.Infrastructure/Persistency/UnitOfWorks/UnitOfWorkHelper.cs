@@ -73,7 +73,7 @@ public class UnitOfWorkHelper
     public static TimeSpan GetActiveTimeWithNoSessions(IList<RDSessionDto> rdSessions, DateTime poweredOn, DateTime poweredOff)
     {
         //Filter out sessions that are not within the timeframe
-        rdSessions = rdSessions.Where(s => s.Started == s.Ended ||
+        rdSessions = rdSessions.Where(s => (s.Started == s.Ended && s.Started < poweredOff) ||
                                            (s.Started > poweredOn && s.Started < poweredOff) ||
                                            (s.Ended > poweredOn && s.Ended < poweredOff) ||
                                            (s.Started <= poweredOn && s.Ended >= poweredOff)).ToList();

@@ -193,6 +193,7 @@ namespace RASAdmin.Tests
         [InlineData("Set-RASADIntegrationSettings -SiteId 77 -NLAUsername nla", "Failed to retrieve defaults for: AD Integration Settings (Site 77 does not exist.)")]
         [InlineData("Invoke-RASADIntegrationSettings -Validate -EnrollmentServerId 99999", "Failed to validate AD settings error: Sett_VerifyADSettings is not available")]
         [InlineData("Invoke-RASMFA -ValidateADAccess -ADCustomAttribute mail -UserPrincipalName user@example.test", "Sett_ValidateMFAADAccess is not available")]
+        [InlineData("Invoke-RASMFA -CheckConnection -Server radius.example.test -Port 1812", "Sett_CheckConnectionMFA is not available")]
         public void MistakesAreRefusedWithTheEnginesError(string script, string message)
         {
             Assert.StartsWith(message, Refused(script).Message);

@@ -1020,7 +1020,10 @@ namespace RASAdminEngine.Core.Process
         {
             string szOutput = "";
             XmlDocument objXmlDoc = new XmlDocument();
-            CurrentSession.MFACheckConnection(szServer, szBackupServer, dwPort, bIsSerialMode, dwTimeout, dwRetries, dwPwdEncoding, bEnforceMessageAuthenticator, ref objXmlDoc, ref szOutput);
+            if (!CurrentSession.MFACheckConnection(szServer, szBackupServer, dwPort, bIsSerialMode, dwTimeout, dwRetries, dwPwdEncoding, bEnforceMessageAuthenticator, ref objXmlDoc, ref szOutput))
+            {
+                throw new RASOperationExceptionWithParams(ErrorCode.AdminEngine_InvalidResult, ResourceName.IDS_ERROR_MESSAGE, szOutput);
+            }
             return szOutput;
         }
         public string ProviderCheckCredentials(UInt32 dwProviderId, bool bCostInsights = false)
